@@ -1,0 +1,9 @@
+using System;
+
+namespace DRAVEVIO.CT.Common.WinForms.Parameters.Events
+{
+    public class DataPointItemValueChangedEventArgs : EventArgs
+    {
+        public int DataPointId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DRAVEVIO.CT.Common.WinForms.Parameters.Filter
+{
+    public interface IFilter<T>
+    {
+        bool IsItemValid(T item);
+    }
+}

@@ -1,0 +1,7 @@
+namespace DRAVEVIO.CT.Common.WinForms.Parameters
+{
+    public interface IParametersAvailabilityProvider
+    {
+        bool CanStoreColdRetain();
+    }
+}

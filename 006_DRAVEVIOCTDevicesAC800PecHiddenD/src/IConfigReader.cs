@@ -1,0 +1,7 @@
+namespace DRAVEVIO.CT.Devices.AC800Pec.HiddenData.Common
+{
+	public interface IConfigReader
+	{
+		HiddenSectionNodes GetSerializedHiddenData();
+	}
+}

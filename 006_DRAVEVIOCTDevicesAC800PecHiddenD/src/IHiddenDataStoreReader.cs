@@ -1,0 +1,9 @@
+using System;
+
+namespace DRAVEVIO.CT.Devices.AC800Pec.HiddenData.Common
+{
+    public interface IHiddenDataStoreReader : IDisposable
+	{
+        HiddenData Read();
+	}
+}

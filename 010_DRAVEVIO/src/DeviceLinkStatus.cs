@@ -1,0 +1,17 @@
+#pragma warning disable
+
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:pecv1-webservices")]
+[System.SerializableAttribute()]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.1")]
+public enum DeviceLinkStatus {
+    
+    DeviceLinkUnknown,
+
+    DeviceLinkIdle,
+
+    DeviceLinkBusy,
+
+    DeviceLinkNotConnected,
+
+    DeviceLinkNotEnabled,
+}

@@ -1,0 +1,23 @@
+#pragma warning disable
+
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:pecv1-webservices")]
+[System.SerializableAttribute()]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.1")]
+public enum ExceptionId {
+    
+    SoapNoException,
+
+    SoapException,
+
+    SoapGlobalIdException,
+
+    SoapChannelException,
+
+    SoapModeException,
+
+    SoapRangeException,
+
+    SoapTypeException,
+
+    SoapFileException,
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common;
+
+namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
+{
+    internal interface IEventModel
+    {
+        IList<EventDescription> SimulatedEvents { get; }
+        void AddSimulatedEvent(EventDescription eventDescription);
+        EventPSEDetailedV11 GetEventDefinition(uint eventId);
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using PECConfigurator.BL.Core;
+
+namespace DRAVEVIO.CT.PecTool.Core
+{
+    public interface IStatusNotifier
+    {
+        event EventHandler<StatusControlEventArgs> StatusControlEvent;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
+{
+    internal interface IChartMode
+    {
+        IValuesProvider ValuesProvider { set; }
+        void UpdateChart(IChartLayoutManager layout);
+        void Render();
+    }
+}

@@ -1,0 +1,7 @@
+namespace DRAVEVIO.CT.Plugins.TasksCore
+{
+	public interface ISynchronousOperation<TResult>
+	{
+		SynchronousOperationResult<TResult> Execute();
+	}
+}

@@ -1,0 +1,18 @@
+/*
+ * WPF user control whose code only loads its markup; the markup declares no child elements.
+ */
+using System.Windows.Controls;
+
+namespace RENLEZA.Win.UI.Editors.TouchPanel.EditorDialogs.WPF.UI
+{
+    /// <summary>
+    /// Interaction logic for NumericPecToolDisplay.xaml
+    /// </summary>
+    public partial class NumericPecToolDisplay : UserControl
+    {
+        public NumericPecToolDisplay()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DRAVEVIO.PLCRC.Common.Forms
+{
+    public interface IGridViewCellPainter
+    {
+        void Paint(TreeDataGridViewCellPaintingEventArgs e);
+        TreeGlyphsPainter TreeGlyphsPainter { get; set; }
+    }
+
+}

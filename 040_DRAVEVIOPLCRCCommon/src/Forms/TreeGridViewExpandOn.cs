@@ -1,0 +1,10 @@
+namespace DRAVEVIO.PLCRC.Common.Forms
+{
+    public enum TreeGridViewExpandOn
+    {
+        SingleClick,
+        DoubleClick,
+        PlusMinusClick
+    }
+
+}

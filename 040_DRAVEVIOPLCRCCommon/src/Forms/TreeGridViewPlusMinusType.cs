@@ -1,0 +1,9 @@
+namespace DRAVEVIO.PLCRC.Common.Forms
+{
+    public enum TreeGridViewPlusMinusType
+    {
+        System,
+        Icon
+    }
+
+}

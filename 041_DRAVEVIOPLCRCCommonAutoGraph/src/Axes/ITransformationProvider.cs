@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
+{
+  public interface ITransformationProvider
+  {
+    Transformation CreateTransformation(Rectangle bounds);
+  }
+}

@@ -1,0 +1,8 @@
+namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
+{
+  public enum YAxisAlign
+  {
+    Left,
+    Right
+  }
+}

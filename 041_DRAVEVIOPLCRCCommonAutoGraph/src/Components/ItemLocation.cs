@@ -1,0 +1,9 @@
+namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
+{
+  public enum ItemLocation
+  {
+    Left,
+    Right,
+    Centered
+  }
+}

@@ -1,0 +1,8 @@
+using DRAVEVIO.PLCRC.Common.AutoGraph.Drawing.Shapes;
+
+namespace DRAVEVIO.PLCRC.Common.AutoGraph.Drawing.Curves
+{
+    public class TrianglePoints : PointStyle<Triangle>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using DRAVEVIO.PLCRC.Common.AutoGraph.Components;
+
+namespace DRAVEVIO.PLCRC.Common.AutoGraph.Drawing
+{
+  public interface ILabelStyle
+  {
+    void Draw(ICanvas canvas, Label label);
+  }
+}

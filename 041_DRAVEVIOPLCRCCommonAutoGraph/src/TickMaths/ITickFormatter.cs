@@ -1,0 +1,7 @@
+namespace DRAVEVIO.PLCRC.Common.AutoGraph.TickMaths
+{
+  public interface ITickFormatter
+  {
+    string GetFormat(TickElement element);
+  }
+}

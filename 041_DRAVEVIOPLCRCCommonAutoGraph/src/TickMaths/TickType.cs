@@ -1,0 +1,8 @@
+namespace DRAVEVIO.PLCRC.Common.AutoGraph.TickMaths
+{
+  public enum TickType
+  {
+    Major,
+    Minor
+  }
+}

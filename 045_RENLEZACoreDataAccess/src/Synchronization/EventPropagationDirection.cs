@@ -1,0 +1,10 @@
+namespace RENLEZA.Core.DataAccess.Synchronization
+{
+    public enum EventPropagationDirection
+    {
+        None,
+        Up,
+        Down,
+        UpDown
+    }
+}

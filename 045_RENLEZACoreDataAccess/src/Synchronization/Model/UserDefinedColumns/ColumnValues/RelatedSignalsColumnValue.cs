@@ -1,0 +1,64 @@
+namespace RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.ColumnValues
+{
+    using System.Xml.Serialization;
+
+    using RENLEZA.Core.DataAccess.Synchronization.Contex;
+    using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.ColumnDescriptors;
+
+    [XmlInclude(typeof(RelatedSignalsColumnValue))]
+    [XmlType("RelatedSignalsValue")]
+    public class RelatedSignalsColumnValue : TypedUserDefinedColumnValue<RelatedItems>
+    {
+        public RelatedSignalsColumnValue()
+        {
+            Descriptor = new RelatedSignalsColumnDescriptor();
+            Value = new RelatedItems();
+        }
+
+        public override event System.EventHandler ValueChanged
+        {
+            add
+            {
+                if (Value != null)
+                {
+                    Value.SignalsChanged += value;
+                }
+            }
+
+            remove
+            {
+                if (Value != null)
+                {
+                    Value.SignalsChanged -= value;
+                }
+            }
+        }
+
+        public override int CompareTo(IUserDefinedColumnValue other)
+        {
+            if (other == null)
+            {
+                return -1;
+            }
+
+            TypedUserDefinedColumnValue<RelatedItems> otherCasted = (TypedUserDefinedColumnValue<RelatedItems>)other;
+            if (otherCasted.Value == null && Value == null)
+            {
+                return 0;
+            }
+
+            if (otherCasted.Value == null)
+            {
+                return 1;
+            }
+
+            if (Value == null)
+            {
+                return -1;
+            }
+
+            ReletedItemsComparator comparator = new ReletedItemsComparator();
+            return comparator.Compare(Value, otherCasted.Value);
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using SD.LLBLGen.Pro.ORMSupportClasses;
+using SD.LLBLGen.Pro.LinqSupportClasses;
+using RENLEZA.DataAccess.Entities.FactoryClasses;
+using RENLEZA.DataAccess.Entities.HelperClasses;
+using RENLEZA.DataAccess.Entities.EntityClasses;
+using RENLEZA.DataAccess.Entities.RelationClasses;
+
+using RENLEZA.DataAccess.Entities;
+
+
+namespace RENLEZA.DataAccess.Entities.RelationClasses
+{
+	/// <summary>Implements the relations factory for the entity: EventTag. </summary>
+	public class EventTagRelations
+	{
+		/// <summary>CTor</summary>
+		public EventTagRelations()
+		{
+		}
+		
+		/// <summary>Gets all relations of the EventTagEntity as a list of IEntityRelation objects.</summary>
+		/// <returns>a list of IEntityRelation objects</returns>
+		public virtual List<IEntityRelation> GetAllRelations()
+		{
+			return new List<IEntityRelation>()
+			{
+				this.AppTagEntityUsingAppTagId,
+				this.EventEntityUsingEventId
+			};
+		}
+		
+		/// <summary>Returns a new IEntityRelation object, between EventTagEntity and AppTagEntity over the m:1 relation they have, using the relation between the fields:
+		/// EventTag.AppTagId - AppTag.Id
+		/// </summary>
+		public virtual IEntityRelation AppTagEntityUsingAppTagId
+		{
+			get
+			{
+				IEntityRelation relation = new EntityRelation(RelationType.ManyToOne, "AppTag", false);
+				relation.AddEntityFieldPair(AppTagFields.Id, EventTagFields.AppTagId);
+				relation.InheritanceInfoPkSideEntity = InheritanceInfoProviderSingleton.GetInstance().GetInheritanceInfo("AppTagEntity", false);
+				relation.InheritanceInfoFkSideEntity = InheritanceInfoProviderSingleton.GetInstance().GetInheritanceInfo("EventTagEntity", true);
+				return relation;
+			}
+		}
+
+		/// <summary>Returns a new IEntityRelation object, between EventTagEntity and EventEntity over the m:1 relation they have, using the relation between the fields:
+		/// EventTag.EventId - Event.Id
+		/// </summary>
+		public virtual IEntityRelation EventEntityUsingEventId
+		{
+			get
+			{
+				IEntityRelation relation = new EntityRelation(RelationType.ManyToOne, "Event", false);
+				relation.AddEntityFieldPair(EventFields.Id, EventTagFields.EventId);
+				relation.InheritanceInfoPkSideEntity = InheritanceInfoProviderSingleton.GetInstance().GetInheritanceInfo("EventEntity", false);
+				relation.InheritanceInfoFkSideEntity = InheritanceInfoProviderSingleton.GetInstance().GetInheritanceInfo("EventTagEntity", true);
+				return relation;
+			}
+		}
+		
+		/// <summary>Returns the subtype relation for the subtype specified.</summary>
+		/// <param name="subTypeEntityName">Name of the subtype entity factory to get the related relation for.</param>
+		/// <returns>IEntityRelation instance for the subtype specified or null if the relation isn't defined (ie. the specified entity isn't a subtype or the factory doesn't support returning the sub type relation)</returns>
+		public virtual IEntityRelation GetSubTypeRelation(string subTypeEntityName)
+		{
+			// Not supported. 
+			return null;
+		}
+
+
+		/// <summary>Returns the IEntityRelation for this entity's super/direct parent type or null if not available.
+		/// </summary>
+		public virtual IEntityRelation GetSuperTypeRelation()
+		{
+			// Not supported.
+			return null;
+		}
+	}
+
+	/// <summary>Used by static EventTagEntity class to initialize the relations
+	/// Because the static initializer class is only executed before the first field is called we initialize the relations
+	/// in an extra class, which doesn't have any field, so we know for sure the initializer is called before any 
+	/// field on EventTagEntity is called by user-code.
+	/// </summary>
+	internal static class StaticEventTagRelations
+	{
+		internal static readonly IEntityRelation AppTagEntityUsingAppTagIdStatic = new EventTagRelations().AppTagEntityUsingAppTagId;
+		internal static readonly IEntityRelation EventEntityUsingEventIdStatic = new EventTagRelations().EventEntityUsingEventId;
+
+		/// <summary>CTor</summary>
+		static StaticEventTagRelations()
+		{
+		}
+	}
+}

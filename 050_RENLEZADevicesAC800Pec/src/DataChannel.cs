@@ -1,0 +1,11 @@
+namespace RENLEZA.Devices.AC800Pec
+{
+    public enum DataChannel
+    {
+        Undefined,
+
+        ControlIT,
+
+        Simulink
+    }
+}

@@ -1,0 +1,11 @@
+namespace RENLEZA.Devices.AC800Pec
+{
+    public enum SOAPEventTypeSource
+    {
+        Undefined,
+
+        Device,
+
+        Database,
+    }
+}

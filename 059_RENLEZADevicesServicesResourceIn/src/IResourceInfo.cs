@@ -1,0 +1,8 @@
+namespace RENLEZA.Devices.Services.ResourceInfo
+{
+    public interface IResourceInfo
+    {
+        MemInfo MemInfo { get; }
+        DiscInfo DiscInfo { get; }
+    }
+}

@@ -1,0 +1,25 @@
+namespace RENLEZA.Core.Platform.Devices
+{
+  /// <summary>
+  /// Specifies the status of a device data request.
+  /// </summary>
+  public enum DataRequestStatus
+  {
+    /// <summary>
+    /// Read or write completed successfully.
+    /// </summary>
+    OK = 0,
+    /// <summary>
+    /// The device could not read the data point value.
+    /// </summary>
+    ReadFailed,
+    /// <summary>
+    /// The device could not write the data point value or the value was incorrect.
+    /// </summary>
+    WriteFailed,
+    /// <summary>
+    /// An unspecified error occured.
+    /// </summary>
+    Error
+  }
+}

@@ -1,0 +1,7 @@
+namespace RENLEZA.Util.Logs
+{
+    public interface ILogGroupInfoSerializer
+    {
+        void Serialize(LogGroupInfo groupInfo);
+    }
+}

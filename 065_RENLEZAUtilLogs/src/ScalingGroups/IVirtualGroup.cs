@@ -1,0 +1,7 @@
+namespace RENLEZA.Util.Logs.ScalingGroups
+{
+    public interface IVirtualGroup : IIndexedLogEntriesGroup
+    {
+        IVirtualGroupConfiguration Configuration { get; }
+    }
+}

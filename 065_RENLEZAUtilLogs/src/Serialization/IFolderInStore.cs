@@ -1,0 +1,11 @@
+using System.IO;
+
+namespace RENLEZA.Util.Logs.Serialization
+{
+    public interface IFolderInStore
+    {
+        IFolderInStore CreateSubfolder(string subfolderName);
+
+        Stream CreateNewFile(string fileName);
+    }
+}

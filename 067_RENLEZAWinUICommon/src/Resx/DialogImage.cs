@@ -1,0 +1,22 @@
+/*
+ * Selects the image shown in a dialog; members run from Process at 0 to Timer at 12.
+ */
+namespace RENLEZA.Win.UI.Common.Resx
+{
+    public enum DialogImage
+    {
+        Process = 0,
+        Connect = 1,
+        Excecute = 2,
+        Exit = 3,
+        Find = 4,
+        Key = 5,
+        MsgCritical = 6,
+        MsgInformation = 7,
+        MsgWarning = 8,
+        Receive = 9,
+        Send = 10,
+        Stop = 11,
+        Timer = 12
+    }
+}

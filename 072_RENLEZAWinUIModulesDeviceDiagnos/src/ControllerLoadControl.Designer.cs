@@ -1,0 +1,783 @@
+namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.ControllerLoad
+{
+    partial class ControllerLoadControl
+    {
+        private System.ComponentModel.IContainer components;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ControllerLoadControl));
+            Infragistics.UltraChart.Resources.Appearance.PaintElement paintElement1 = new Infragistics.UltraChart.Resources.Appearance.PaintElement();
+            Infragistics.UltraChart.Resources.Appearance.GradientEffect gradientEffect1 = new Infragistics.UltraChart.Resources.Appearance.GradientEffect();
+            Infragistics.UltraChart.Resources.Appearance.PaintElement paintElement2 = new Infragistics.UltraChart.Resources.Appearance.PaintElement();
+            Infragistics.UltraChart.Resources.Appearance.ColumnChartAppearance columnChartAppearance1 = new Infragistics.UltraChart.Resources.Appearance.ColumnChartAppearance();
+            Infragistics.UltraChart.Resources.Appearance.ChartTextAppearance chartTextAppearance1 = new Infragistics.UltraChart.Resources.Appearance.ChartTextAppearance();
+            Infragistics.UltraChart.Resources.Appearance.GradientEffect gradientEffect2 = new Infragistics.UltraChart.Resources.Appearance.GradientEffect();
+            Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("LoadItem", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn1 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ItemId");
+            Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn2 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("Name");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn3 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ActivationCount");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn4 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("RunningTime");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn5 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("AverageExecutionTime");
+            Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn6 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("MaxExecutionTime");
+            Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn7 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("MinExecutionTime");
+            Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn8 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ItemLoad");
+            Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn9 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ItemType");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn10 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ItemTypeNumeric", -1, null, 0, Infragistics.Win.UltraWinGrid.SortIndicator.Descending, false);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn11 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("Priority");
+            Infragistics.Win.UltraWinGrid.ColScrollRegion colScrollRegion1 = new Infragistics.Win.UltraWinGrid.ColScrollRegion(637);
+            Infragistics.Win.UltraWinGrid.ColScrollRegion colScrollRegion2 = new Infragistics.Win.UltraWinGrid.ColScrollRegion(647);
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+            Infragistics.Win.ValueList valueList1 = new Infragistics.Win.ValueList(14488344);
+            Infragistics.Win.ValueListItem valueListItem1 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.Appearance appearance31 = new Infragistics.Win.Appearance();
+            Infragistics.Win.ValueListItem valueListItem2 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.Appearance appearance32 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab1 = new Infragistics.Win.UltraWinTabControl.UltraTab(true);
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab2 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            this.ultraTabPageControl1 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            this.summaryChart = new Infragistics.Win.UltraWinChart.UltraChart();
+            this.deviceLoadChart = new Infragistics.Win.UltraWinChart.UltraChart();
+            this.ultraTabPageControl2 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+            this.loadItemGrid = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.loadItemCollectionBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.lblSnapshotTimestamp = new System.Windows.Forms.Label();
+            this.viewTabs = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
+            this.ultraTabSharedControlsPage1 = new Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage();
+            this.btTrigger = new System.Windows.Forms.Button();
+            this.txDuration = new RENLEZA.Win.UI.TouchPanel.Controls.PanelTextBox();
+            this.txInterval = new RENLEZA.Win.UI.TouchPanel.Controls.PanelTextBox();
+            this.ultraTabPageControl1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.summaryChart)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.deviceLoadChart)).BeginInit();
+            this.ultraTabPageControl2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.loadItemGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.loadItemCollectionBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.viewTabs)).BeginInit();
+            this.viewTabs.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // ultraTabPageControl1
+            // 
+            this.ultraTabPageControl1.Controls.Add(this.summaryChart);
+            this.ultraTabPageControl1.Controls.Add(this.deviceLoadChart);
+            resources.ApplyResources(this.ultraTabPageControl1, "ultraTabPageControl1");
+            this.ultraTabPageControl1.Name = "ultraTabPageControl1";
+            // 
+            // summaryChart
+            // 
+            this.summaryChart.ChartType = Infragistics.UltraChart.Shared.Styles.ChartType.BarChart;
+            resources.ApplyResources(this.summaryChart, "summaryChart");
+            this.summaryChart.Axis.BackColor = System.Drawing.Color.FromArgb(0, 255, 248, 220);
+            paintElement1.ElementType = Infragistics.UltraChart.Shared.Styles.PaintElementType.None;
+            paintElement1.Fill = System.Drawing.Color.Cornsilk;
+            paintElement1.FillOpacity = ((byte)(0));
+            this.summaryChart.Axis.PE = paintElement1;
+            this.summaryChart.Axis.X.Extent = 25;
+            this.summaryChart.Axis.X.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.X.Labels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.summaryChart.Axis.X.Labels.ItemFormatString = "<DATA_VALUE:0%>";
+            this.summaryChart.Axis.X.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.X.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.summaryChart.Axis.X.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.X.Labels.SeriesLabels.FormatString = "";
+            this.summaryChart.Axis.X.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.summaryChart.Axis.X.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.X.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.summaryChart.Axis.X.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.X.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.X.LineThickness = 1;
+            this.summaryChart.Axis.X.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.X.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.summaryChart.Axis.X.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.X.MajorGridLines.Visible = true;
+            this.summaryChart.Axis.X.Margin.Near.Value = -0.40816326530612246D;
+            this.summaryChart.Axis.X.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.X.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.summaryChart.Axis.X.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.X.MinorGridLines.Visible = true;
+            this.summaryChart.Axis.X.RangeMax = 1D;
+            this.summaryChart.Axis.X.RangeType = Infragistics.UltraChart.Shared.Styles.AxisRangeType.Custom;
+            this.summaryChart.Axis.X.TickmarkInterval = 0.1D;
+            this.summaryChart.Axis.X.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.summaryChart.Axis.X.Visible = true;
+            this.summaryChart.Axis.X2.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.X2.Labels.FontColor = System.Drawing.Color.Gray;
+            this.summaryChart.Axis.X2.Labels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.summaryChart.Axis.X2.Labels.ItemFormatString = "<DATA_VALUE:00.##>";
+            this.summaryChart.Axis.X2.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.X2.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.summaryChart.Axis.X2.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.X2.Labels.SeriesLabels.FontColor = System.Drawing.Color.Gray;
+            this.summaryChart.Axis.X2.Labels.SeriesLabels.FormatString = "";
+            this.summaryChart.Axis.X2.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.summaryChart.Axis.X2.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.X2.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.summaryChart.Axis.X2.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.X2.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.X2.Labels.Visible = false;
+            this.summaryChart.Axis.X2.LineThickness = 1;
+            this.summaryChart.Axis.X2.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.X2.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.summaryChart.Axis.X2.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.X2.MajorGridLines.Visible = true;
+            this.summaryChart.Axis.X2.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.X2.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.summaryChart.Axis.X2.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.X2.MinorGridLines.Visible = false;
+            this.summaryChart.Axis.X2.TickmarkInterval = 40D;
+            this.summaryChart.Axis.X2.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.summaryChart.Axis.X2.Visible = false;
+            this.summaryChart.Axis.Y.Extent = 40;
+            this.summaryChart.Axis.Y.Labels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.summaryChart.Axis.Y.Labels.ItemFormatString = "<ITEM_LABEL>";
+            this.summaryChart.Axis.Y.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.Y.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.summaryChart.Axis.Y.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Y.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.Y.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.summaryChart.Axis.Y.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Y.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Y.LineThickness = 1;
+            this.summaryChart.Axis.Y.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.Y.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.summaryChart.Axis.Y.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.Y.MajorGridLines.Visible = false;
+            this.summaryChart.Axis.Y.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.Y.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.summaryChart.Axis.Y.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.Y.MinorGridLines.Visible = false;
+            this.summaryChart.Axis.Y.Visible = true;
+            this.summaryChart.Axis.Y2.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.Y2.Labels.FontColor = System.Drawing.Color.Gray;
+            this.summaryChart.Axis.Y2.Labels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.summaryChart.Axis.Y2.Labels.ItemFormatString = "<ITEM_LABEL>";
+            this.summaryChart.Axis.Y2.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.Y2.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.summaryChart.Axis.Y2.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.Y2.Labels.SeriesLabels.FontColor = System.Drawing.Color.Gray;
+            this.summaryChart.Axis.Y2.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Y2.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.Y2.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.summaryChart.Axis.Y2.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Y2.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Y2.Labels.Visible = false;
+            this.summaryChart.Axis.Y2.LineThickness = 1;
+            this.summaryChart.Axis.Y2.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.Y2.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.summaryChart.Axis.Y2.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.Y2.MajorGridLines.Visible = true;
+            this.summaryChart.Axis.Y2.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.Y2.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.summaryChart.Axis.Y2.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.Y2.MinorGridLines.Visible = false;
+            this.summaryChart.Axis.Y2.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.summaryChart.Axis.Y2.Visible = false;
+            this.summaryChart.Axis.Z.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.Z.Labels.FontColor = System.Drawing.Color.DimGray;
+            this.summaryChart.Axis.Z.Labels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.summaryChart.Axis.Z.Labels.ItemFormatString = "";
+            this.summaryChart.Axis.Z.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.Z.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.summaryChart.Axis.Z.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.Z.Labels.SeriesLabels.FontColor = System.Drawing.Color.DimGray;
+            this.summaryChart.Axis.Z.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.summaryChart.Axis.Z.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.Z.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.summaryChart.Axis.Z.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Z.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Z.Labels.Visible = false;
+            this.summaryChart.Axis.Z.LineThickness = 1;
+            this.summaryChart.Axis.Z.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.Z.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.summaryChart.Axis.Z.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.Z.MajorGridLines.Visible = true;
+            this.summaryChart.Axis.Z.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.Z.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.summaryChart.Axis.Z.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.Z.MinorGridLines.Visible = false;
+            this.summaryChart.Axis.Z.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.summaryChart.Axis.Z.Visible = false;
+            this.summaryChart.Axis.Z2.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.Z2.Labels.FontColor = System.Drawing.Color.Gray;
+            this.summaryChart.Axis.Z2.Labels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.summaryChart.Axis.Z2.Labels.ItemFormatString = "";
+            this.summaryChart.Axis.Z2.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.Z2.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.summaryChart.Axis.Z2.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.summaryChart.Axis.Z2.Labels.SeriesLabels.FontColor = System.Drawing.Color.Gray;
+            this.summaryChart.Axis.Z2.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.summaryChart.Axis.Z2.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.summaryChart.Axis.Z2.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.summaryChart.Axis.Z2.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Z2.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.summaryChart.Axis.Z2.Labels.Visible = false;
+            this.summaryChart.Axis.Z2.LineThickness = 1;
+            this.summaryChart.Axis.Z2.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.Z2.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.summaryChart.Axis.Z2.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.Z2.MajorGridLines.Visible = true;
+            this.summaryChart.Axis.Z2.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.summaryChart.Axis.Z2.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.summaryChart.Axis.Z2.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.summaryChart.Axis.Z2.MinorGridLines.Visible = false;
+            this.summaryChart.Axis.Z2.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.summaryChart.Axis.Z2.Visible = false;
+            this.summaryChart.Border.Thickness = 0;
+            this.summaryChart.ColorModel.AlphaLevel = ((byte)(150));
+            this.summaryChart.ColorModel.ColorBegin = System.Drawing.Color.Pink;
+            this.summaryChart.ColorModel.ColorEnd = System.Drawing.Color.DarkRed;
+            this.summaryChart.ColorModel.ModelStyle = Infragistics.UltraChart.Shared.Styles.ColorModels.CustomLinear;
+            this.summaryChart.Data.SwapRowsAndColumns = true;
+            this.summaryChart.Data.UseRowLabelsColumn = true;
+            this.summaryChart.Effects.Effects.Add(gradientEffect1);
+            this.summaryChart.Legend.DataAssociation = Infragistics.UltraChart.Shared.Styles.ChartTypeData.BarData;
+            this.summaryChart.Legend.MoreIndicatorText = resources.GetString("resource.MoreIndicatorText");
+            this.summaryChart.Legend.SpanPercentage = 40;
+            this.summaryChart.Name = "summaryChart";
+            this.summaryChart.Tooltips.FormatString = "<DATA_VALUE:0.00%>";
+            this.summaryChart.Tooltips.HighlightFillColor = System.Drawing.Color.DimGray;
+            this.summaryChart.Tooltips.HighlightOutlineColor = System.Drawing.Color.DarkGray;
+            // 
+            // deviceLoadChart
+            // 
+            this.deviceLoadChart.ChartType = Infragistics.UltraChart.Shared.Styles.ChartType.StackColumnChart;
+            resources.ApplyResources(this.deviceLoadChart, "deviceLoadChart");
+            this.deviceLoadChart.Axis.BackColor = System.Drawing.Color.FromArgb(0, 255, 248, 220);
+            paintElement2.ElementType = Infragistics.UltraChart.Shared.Styles.PaintElementType.None;
+            paintElement2.Fill = System.Drawing.Color.FromArgb(255, 248, 220);
+            paintElement2.FillOpacity = ((byte)(0));
+            this.deviceLoadChart.Axis.PE = paintElement2;
+            this.deviceLoadChart.Axis.X.Extent = 25;
+            this.deviceLoadChart.Axis.X.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.X.Labels.FontColor = System.Drawing.Color.DimGray;
+            this.deviceLoadChart.Axis.X.Labels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.deviceLoadChart.Axis.X.Labels.ItemFormatString = "<ITEM_LABEL>";
+            this.deviceLoadChart.Axis.X.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.X.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.deviceLoadChart.Axis.X.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.X.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.X.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.X.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.deviceLoadChart.Axis.X.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.X.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.X.Labels.Visible = false;
+            this.deviceLoadChart.Axis.X.LineThickness = 1;
+            this.deviceLoadChart.Axis.X.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.X.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.deviceLoadChart.Axis.X.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.X.MajorGridLines.Visible = true;
+            this.deviceLoadChart.Axis.X.Margin.Near.Value = -0.40816326530612246D;
+            this.deviceLoadChart.Axis.X.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.X.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.deviceLoadChart.Axis.X.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.X.MinorGridLines.Visible = false;
+            this.deviceLoadChart.Axis.X.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.deviceLoadChart.Axis.X.Visible = true;
+            this.deviceLoadChart.Axis.X2.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.X2.Labels.FontColor = System.Drawing.Color.Gray;
+            this.deviceLoadChart.Axis.X2.Labels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.deviceLoadChart.Axis.X2.Labels.ItemFormatString = "<ITEM_LABEL>";
+            this.deviceLoadChart.Axis.X2.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.X2.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.deviceLoadChart.Axis.X2.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.X2.Labels.SeriesLabels.FontColor = System.Drawing.Color.Gray;
+            this.deviceLoadChart.Axis.X2.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.deviceLoadChart.Axis.X2.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.X2.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.deviceLoadChart.Axis.X2.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.X2.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.X2.Labels.Visible = false;
+            this.deviceLoadChart.Axis.X2.LineThickness = 1;
+            this.deviceLoadChart.Axis.X2.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.X2.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.deviceLoadChart.Axis.X2.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.X2.MajorGridLines.Visible = true;
+            this.deviceLoadChart.Axis.X2.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.X2.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.deviceLoadChart.Axis.X2.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.X2.MinorGridLines.Visible = false;
+            this.deviceLoadChart.Axis.X2.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.deviceLoadChart.Axis.X2.Visible = false;
+            this.deviceLoadChart.Axis.Y.Extent = 40;
+            this.deviceLoadChart.Axis.Y.Labels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.deviceLoadChart.Axis.Y.Labels.ItemFormatString = "<DATA_VALUE:0.00%>";
+            this.deviceLoadChart.Axis.Y.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.UseCollection;
+            this.deviceLoadChart.Axis.Y.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.deviceLoadChart.Axis.Y.Labels.SeriesLabels.FormatString = "<ITEM_LABEL>";
+            this.deviceLoadChart.Axis.Y.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Far;
+            this.deviceLoadChart.Axis.Y.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.Y.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.deviceLoadChart.Axis.Y.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.Y.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.Y.LineThickness = 1;
+            this.deviceLoadChart.Axis.Y.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.Y.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.deviceLoadChart.Axis.Y.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.Y.MajorGridLines.Visible = true;
+            this.deviceLoadChart.Axis.Y.Margin.Far.Value = 5D;
+            this.deviceLoadChart.Axis.Y.Margin.Near.Value = 5D;
+            this.deviceLoadChart.Axis.Y.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.Y.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.deviceLoadChart.Axis.Y.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.Y.MinorGridLines.Visible = true;
+            this.deviceLoadChart.Axis.Y.RangeMax = 1D;
+            this.deviceLoadChart.Axis.Y.RangeType = Infragistics.UltraChart.Shared.Styles.AxisRangeType.Custom;
+            this.deviceLoadChart.Axis.Y.ScrollScale.Height = 20;
+            this.deviceLoadChart.Axis.Y.TickmarkInterval = 0.1D;
+            this.deviceLoadChart.Axis.Y.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.deviceLoadChart.Axis.Y.Visible = true;
+            this.deviceLoadChart.Axis.Y2.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.Y2.Labels.FontColor = System.Drawing.Color.Gray;
+            this.deviceLoadChart.Axis.Y2.Labels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.deviceLoadChart.Axis.Y2.Labels.ItemFormatString = "<DATA_VALUE:00.##>";
+            this.deviceLoadChart.Axis.Y2.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.Y2.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.deviceLoadChart.Axis.Y2.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.Y2.Labels.SeriesLabels.FontColor = System.Drawing.Color.Gray;
+            this.deviceLoadChart.Axis.Y2.Labels.SeriesLabels.FormatString = "";
+            this.deviceLoadChart.Axis.Y2.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.deviceLoadChart.Axis.Y2.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.Y2.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.deviceLoadChart.Axis.Y2.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.Y2.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.Y2.Labels.Visible = false;
+            this.deviceLoadChart.Axis.Y2.LineThickness = 1;
+            this.deviceLoadChart.Axis.Y2.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.Y2.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.deviceLoadChart.Axis.Y2.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.Y2.MajorGridLines.Visible = false;
+            this.deviceLoadChart.Axis.Y2.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.Y2.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.deviceLoadChart.Axis.Y2.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.Y2.MinorGridLines.Visible = false;
+            this.deviceLoadChart.Axis.Y2.TickmarkInterval = 100D;
+            this.deviceLoadChart.Axis.Y2.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.deviceLoadChart.Axis.Y2.Visible = false;
+            this.deviceLoadChart.Axis.Z.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.Z.Labels.FontColor = System.Drawing.Color.DimGray;
+            this.deviceLoadChart.Axis.Z.Labels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.deviceLoadChart.Axis.Z.Labels.ItemFormatString = "";
+            this.deviceLoadChart.Axis.Z.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.Z.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.deviceLoadChart.Axis.Z.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.Z.Labels.SeriesLabels.FontColor = System.Drawing.Color.DimGray;
+            this.deviceLoadChart.Axis.Z.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.deviceLoadChart.Axis.Z.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.Z.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.deviceLoadChart.Axis.Z.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.Z.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.Z.Labels.Visible = false;
+            this.deviceLoadChart.Axis.Z.LineThickness = 1;
+            this.deviceLoadChart.Axis.Z.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.Z.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.deviceLoadChart.Axis.Z.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.Z.MajorGridLines.Visible = true;
+            this.deviceLoadChart.Axis.Z.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.Z.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.deviceLoadChart.Axis.Z.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.Z.MinorGridLines.Visible = false;
+            this.deviceLoadChart.Axis.Z.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.deviceLoadChart.Axis.Z.Visible = false;
+            this.deviceLoadChart.Axis.Z2.Labels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.Z2.Labels.FontColor = System.Drawing.Color.Gray;
+            this.deviceLoadChart.Axis.Z2.Labels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.deviceLoadChart.Axis.Z2.Labels.ItemFormatString = "";
+            this.deviceLoadChart.Axis.Z2.Labels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.Z2.Labels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.deviceLoadChart.Axis.Z2.Labels.SeriesLabels.Font = new System.Drawing.Font("Verdana", 7F);
+            this.deviceLoadChart.Axis.Z2.Labels.SeriesLabels.FontColor = System.Drawing.Color.Gray;
+            this.deviceLoadChart.Axis.Z2.Labels.SeriesLabels.HorizontalAlign = System.Drawing.StringAlignment.Near;
+            this.deviceLoadChart.Axis.Z2.Labels.SeriesLabels.Layout.Behavior = Infragistics.UltraChart.Shared.Styles.AxisLabelLayoutBehaviors.Auto;
+            this.deviceLoadChart.Axis.Z2.Labels.SeriesLabels.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.Horizontal;
+            this.deviceLoadChart.Axis.Z2.Labels.SeriesLabels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.Z2.Labels.VerticalAlign = System.Drawing.StringAlignment.Center;
+            this.deviceLoadChart.Axis.Z2.Labels.Visible = false;
+            this.deviceLoadChart.Axis.Z2.LineThickness = 1;
+            this.deviceLoadChart.Axis.Z2.MajorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.Z2.MajorGridLines.Color = System.Drawing.Color.Gainsboro;
+            this.deviceLoadChart.Axis.Z2.MajorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.Z2.MajorGridLines.Visible = true;
+            this.deviceLoadChart.Axis.Z2.MinorGridLines.AlphaLevel = ((byte)(255));
+            this.deviceLoadChart.Axis.Z2.MinorGridLines.Color = System.Drawing.Color.LightGray;
+            this.deviceLoadChart.Axis.Z2.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
+            this.deviceLoadChart.Axis.Z2.MinorGridLines.Visible = false;
+            this.deviceLoadChart.Axis.Z2.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
+            this.deviceLoadChart.Axis.Z2.Visible = false;
+            this.deviceLoadChart.ColorModel.AlphaLevel = ((byte)(150));
+            this.deviceLoadChart.ColorModel.ColorBegin = System.Drawing.Color.Pink;
+            this.deviceLoadChart.ColorModel.ColorEnd = System.Drawing.Color.DarkRed;
+            this.deviceLoadChart.ColorModel.ModelStyle = Infragistics.UltraChart.Shared.Styles.ColorModels.CustomLinear;
+            chartTextAppearance1.ChartTextFont = new System.Drawing.Font("Arial", 7F);
+            chartTextAppearance1.ClipText = false;
+            chartTextAppearance1.Column = -2;
+            chartTextAppearance1.ItemFormatString = "<DATA_VALUE_ITEM:0.00%> (<ITEM_LABEL>)";
+            chartTextAppearance1.Row = -2;
+            chartTextAppearance1.Visible = true;
+            columnChartAppearance1.ChartText.Add(chartTextAppearance1);
+            this.deviceLoadChart.ColumnChart = columnChartAppearance1;
+            this.deviceLoadChart.Data.SwapRowsAndColumns = true;
+            this.deviceLoadChart.Data.UseRowLabelsColumn = true;
+            this.deviceLoadChart.Effects.Effects.Add(gradientEffect2);
+            this.deviceLoadChart.Legend.Visible = true;
+            this.deviceLoadChart.Name = "deviceLoadChart";
+            this.deviceLoadChart.TitleTop.Orientation = Infragistics.UltraChart.Shared.Styles.TextOrientation.VerticalLeftFacing;
+            this.deviceLoadChart.Tooltips.FormatString = "<DATA_VALUE:0.00%> (<SERIES_LABEL>)";
+            this.deviceLoadChart.Tooltips.HighlightFillColor = System.Drawing.Color.DimGray;
+            this.deviceLoadChart.Tooltips.HighlightOutlineColor = System.Drawing.Color.DarkGray;
+            // 
+            // ultraTabPageControl2
+            // 
+            this.ultraTabPageControl2.Controls.Add(this.loadItemGrid);
+            resources.ApplyResources(this.ultraTabPageControl2, "ultraTabPageControl2");
+            this.ultraTabPageControl2.Name = "ultraTabPageControl2";
+            // 
+            // loadItemGrid
+            // 
+            this.loadItemGrid.DataSource = this.loadItemCollectionBindingSource;
+            appearance1.BackColor = System.Drawing.SystemColors.Window;
+            resources.ApplyResources(appearance1.FontData, "appearance1.FontData");
+            resources.ApplyResources(appearance1, "appearance1");
+            appearance1.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Appearance = appearance1;
+            this.loadItemGrid.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ResizeAllColumns;
+            resources.ApplyResources(appearance15, "appearance15");
+            appearance15.ForceApplyResources = "";
+            ultraGridColumn1.Header.Appearance = appearance15;
+            resources.ApplyResources(ultraGridColumn1.Header, "ultraGridColumn1.Header");
+            ultraGridColumn1.Header.VisiblePosition = 4;
+            ultraGridColumn1.Hidden = true;
+            ultraGridColumn1.Width = 33;
+            ultraGridColumn1.ForceApplyResources = "Header";
+            ultraGridColumn2.Header.VisiblePosition = 2;
+            ultraGridColumn2.MinWidth = 120;
+            ultraGridColumn2.Width = 248;
+            resources.ApplyResources(ultraGridColumn3.Header, "ultraGridColumn3.Header");
+            ultraGridColumn3.Header.VisiblePosition = 10;
+            ultraGridColumn3.Hidden = true;
+            ultraGridColumn3.Width = 80;
+            ultraGridColumn3.ForceApplyResources = "Header";
+            resources.ApplyResources(ultraGridColumn4, "ultraGridColumn4");
+            resources.ApplyResources(ultraGridColumn4.Header, "ultraGridColumn4.Header");
+            ultraGridColumn4.Header.VisiblePosition = 9;
+            ultraGridColumn4.MaxWidth = 80;
+            ultraGridColumn4.MinWidth = 80;
+            ultraGridColumn4.Width = 80;
+            ultraGridColumn4.ForceApplyResources = "|Header";
+            resources.ApplyResources(ultraGridColumn5, "ultraGridColumn5");
+            resources.ApplyResources(appearance16, "appearance16");
+            appearance16.ForceApplyResources = "";
+            ultraGridColumn5.Header.Appearance = appearance16;
+            resources.ApplyResources(ultraGridColumn5.Header, "ultraGridColumn5.Header");
+            ultraGridColumn5.Header.VisiblePosition = 8;
+            ultraGridColumn5.MaxWidth = 80;
+            ultraGridColumn5.MinWidth = 80;
+            ultraGridColumn5.Width = 80;
+            ultraGridColumn5.ForceApplyResources = "|Header";
+            resources.ApplyResources(ultraGridColumn6, "ultraGridColumn6");
+            resources.ApplyResources(appearance17, "appearance17");
+            appearance17.ForceApplyResources = "";
+            ultraGridColumn6.Header.Appearance = appearance17;
+            resources.ApplyResources(ultraGridColumn6.Header, "ultraGridColumn6.Header");
+            ultraGridColumn6.Header.VisiblePosition = 7;
+            ultraGridColumn6.MaxWidth = 80;
+            ultraGridColumn6.MinWidth = 80;
+            ultraGridColumn6.Width = 80;
+            ultraGridColumn6.ForceApplyResources = "|Header";
+            resources.ApplyResources(ultraGridColumn7, "ultraGridColumn7");
+            resources.ApplyResources(appearance18, "appearance18");
+            appearance18.ForceApplyResources = "";
+            ultraGridColumn7.Header.Appearance = appearance18;
+            resources.ApplyResources(ultraGridColumn7.Header, "ultraGridColumn7.Header");
+            ultraGridColumn7.Header.VisiblePosition = 6;
+            ultraGridColumn7.MaxWidth = 75;
+            ultraGridColumn7.MinWidth = 75;
+            ultraGridColumn7.Width = 75;
+            ultraGridColumn7.ForceApplyResources = "|Header";
+            resources.ApplyResources(ultraGridColumn8, "ultraGridColumn8");
+            resources.ApplyResources(appearance19, "appearance19");
+            appearance19.ForceApplyResources = "";
+            ultraGridColumn8.Header.Appearance = appearance19;
+            resources.ApplyResources(ultraGridColumn8.Header, "ultraGridColumn8.Header");
+            ultraGridColumn8.Header.VisiblePosition = 3;
+            ultraGridColumn8.MaxWidth = 50;
+            ultraGridColumn8.MinWidth = 50;
+            ultraGridColumn8.Width = 50;
+            ultraGridColumn8.ForceApplyResources = "|Header";
+            ultraGridColumn9.Header.VisiblePosition = 1;
+            ultraGridColumn9.Hidden = true;
+            ultraGridColumn9.Width = 43;
+            resources.ApplyResources(ultraGridColumn10.Header, "ultraGridColumn10.Header");
+            ultraGridColumn10.Header.VisiblePosition = 0;
+            ultraGridColumn10.MaxWidth = 24;
+            ultraGridColumn10.MinWidth = 24;
+            ultraGridColumn10.Width = 24;
+            ultraGridColumn10.ForceApplyResources = "Header";
+            ultraGridColumn11.Header.VisiblePosition = 5;
+            ultraGridColumn11.Hidden = true;
+            ultraGridColumn11.Width = 41;
+            ultraGridBand1.Columns.AddRange(new object[] {
+            ultraGridColumn1,
+            ultraGridColumn2,
+            ultraGridColumn3,
+            ultraGridColumn4,
+            ultraGridColumn5,
+            ultraGridColumn6,
+            ultraGridColumn7,
+            ultraGridColumn8,
+            ultraGridColumn9,
+            ultraGridColumn10,
+            ultraGridColumn11});
+            this.loadItemGrid.DisplayLayout.BandsSerializer.Add(ultraGridBand1);
+            this.loadItemGrid.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            this.loadItemGrid.DisplayLayout.ColScrollRegions.Add(colScrollRegion1);
+            this.loadItemGrid.DisplayLayout.ColScrollRegions.Add(colScrollRegion2);
+            appearance2.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance2.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance2.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance2.BorderColor = System.Drawing.SystemColors.Window;
+            resources.ApplyResources(appearance2.FontData, "appearance2.FontData");
+            resources.ApplyResources(appearance2, "appearance2");
+            appearance2.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.GroupByBox.Appearance = appearance2;
+            appearance3.ForeColor = System.Drawing.SystemColors.GrayText;
+            resources.ApplyResources(appearance3.FontData, "appearance3.FontData");
+            resources.ApplyResources(appearance3, "appearance3");
+            appearance3.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.GroupByBox.BandLabelAppearance = appearance3;
+            this.loadItemGrid.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance4.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance4.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance4.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance4.ForeColor = System.Drawing.SystemColors.GrayText;
+            resources.ApplyResources(appearance4.FontData, "appearance4.FontData");
+            resources.ApplyResources(appearance4, "appearance4");
+            appearance4.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.GroupByBox.PromptAppearance = appearance4;
+            this.loadItemGrid.DisplayLayout.MaxColScrollRegions = 1;
+            this.loadItemGrid.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance5.BackColor = System.Drawing.SystemColors.Window;
+            appearance5.ForeColor = System.Drawing.SystemColors.ControlText;
+            resources.ApplyResources(appearance5.FontData, "appearance5.FontData");
+            resources.ApplyResources(appearance5, "appearance5");
+            appearance5.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.ActiveCellAppearance = appearance5;
+            appearance6.BackColor = System.Drawing.SystemColors.MenuHighlight;
+            appearance6.ForeColor = System.Drawing.Color.White;
+            resources.ApplyResources(appearance6.FontData, "appearance6.FontData");
+            resources.ApplyResources(appearance6, "appearance6");
+            appearance6.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.ActiveRowAppearance = appearance6;
+            this.loadItemGrid.DisplayLayout.Override.AllowAddNew = Infragistics.Win.UltraWinGrid.AllowAddNew.No;
+            this.loadItemGrid.DisplayLayout.Override.AllowColMoving = Infragistics.Win.UltraWinGrid.AllowColMoving.NotAllowed;
+            this.loadItemGrid.DisplayLayout.Override.AllowColSwapping = Infragistics.Win.UltraWinGrid.AllowColSwapping.NotAllowed;
+            this.loadItemGrid.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.False;
+            this.loadItemGrid.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.None;
+            this.loadItemGrid.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.None;
+            appearance7.BackColor = System.Drawing.SystemColors.Window;
+            resources.ApplyResources(appearance7.FontData, "appearance7.FontData");
+            resources.ApplyResources(appearance7, "appearance7");
+            appearance7.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.CardAreaAppearance = appearance7;
+            appearance8.BorderColor = System.Drawing.Color.Silver;
+            appearance8.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            resources.ApplyResources(appearance8.FontData, "appearance8.FontData");
+            resources.ApplyResources(appearance8, "appearance8");
+            appearance8.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.CellAppearance = appearance8;
+            this.loadItemGrid.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+            this.loadItemGrid.DisplayLayout.Override.CellPadding = 0;
+            this.loadItemGrid.DisplayLayout.Override.DefaultRowHeight = 20;
+            appearance9.BackColor = System.Drawing.SystemColors.Control;
+            appearance9.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance9.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance9.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance9.BorderColor = System.Drawing.SystemColors.Window;
+            resources.ApplyResources(appearance9.FontData, "appearance9.FontData");
+            resources.ApplyResources(appearance9, "appearance9");
+            appearance9.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.GroupByRowAppearance = appearance9;
+            resources.ApplyResources(appearance10, "appearance10");
+            resources.ApplyResources(appearance10.FontData, "appearance10.FontData");
+            appearance10.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.HeaderAppearance = appearance10;
+            this.loadItemGrid.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.loadItemGrid.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance11.BackColor = System.Drawing.Color.WhiteSmoke;
+            resources.ApplyResources(appearance11.FontData, "appearance11.FontData");
+            resources.ApplyResources(appearance11, "appearance11");
+            appearance11.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.RowAlternateAppearance = appearance11;
+            appearance12.BackColor = System.Drawing.SystemColors.Window;
+            appearance12.BorderColor = System.Drawing.Color.Silver;
+            resources.ApplyResources(appearance12, "appearance12");
+            resources.ApplyResources(appearance12.FontData, "appearance12.FontData");
+            appearance12.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.RowAppearance = appearance12;
+            this.loadItemGrid.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance13.BackColor = System.Drawing.SystemColors.MenuHighlight;
+            appearance13.BorderColor = System.Drawing.Color.Black;
+            resources.ApplyResources(appearance13.FontData, "appearance13.FontData");
+            resources.ApplyResources(appearance13, "appearance13");
+            appearance13.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.SelectedRowAppearance = appearance13;
+            this.loadItemGrid.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            appearance14.BackColor = System.Drawing.SystemColors.ControlLight;
+            resources.ApplyResources(appearance14.FontData, "appearance14.FontData");
+            resources.ApplyResources(appearance14, "appearance14");
+            appearance14.ForceApplyResources = "FontData|";
+            this.loadItemGrid.DisplayLayout.Override.TemplateAddRowAppearance = appearance14;
+            this.loadItemGrid.DisplayLayout.Override.WrapHeaderText = Infragistics.Win.DefaultableBoolean.True;
+            this.loadItemGrid.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.loadItemGrid.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            valueList1.DisplayStyle = Infragistics.Win.ValueListDisplayStyle.Picture;
+            valueList1.Key = "LoadItemTypes";
+            appearance31.Image = resources.GetObject("appearance31.Image");
+            resources.ApplyResources(appearance31.FontData, "appearance31.FontData");
+            resources.ApplyResources(appearance31, "appearance31");
+            appearance31.ForceApplyResources = "FontData|";
+            valueListItem1.Appearance = appearance31;
+            valueListItem1.DataValue = 1;
+            appearance32.Image = resources.GetObject("appearance32.Image");
+            resources.ApplyResources(appearance32.FontData, "appearance32.FontData");
+            resources.ApplyResources(appearance32, "appearance32");
+            appearance32.ForceApplyResources = "FontData|";
+            valueListItem2.Appearance = appearance32;
+            valueListItem2.DataValue = 2;
+            valueList1.ValueListItems.AddRange(new Infragistics.Win.ValueListItem[] {
+            valueListItem1,
+            valueListItem2});
+            this.loadItemGrid.DisplayLayout.ValueLists.AddRange(new Infragistics.Win.ValueList[] {
+            valueList1});
+            this.loadItemGrid.DisplayLayout.ViewStyle = Infragistics.Win.UltraWinGrid.ViewStyle.SingleBand;
+            resources.ApplyResources(this.loadItemGrid, "loadItemGrid");
+            this.loadItemGrid.Name = "loadItemGrid";
+            // 
+            // loadItemCollectionBindingSource
+            // 
+            this.loadItemCollectionBindingSource.DataSource = typeof(RENLEZA.Devices.Services.DeviceLoad.LoadItemCollection);
+            // 
+            // lblSnapshotTimestamp
+            // 
+            resources.ApplyResources(this.lblSnapshotTimestamp, "lblSnapshotTimestamp");
+            this.lblSnapshotTimestamp.Name = "lblSnapshotTimestamp";
+            // 
+            // viewTabs
+            // 
+            resources.ApplyResources(this.viewTabs, "viewTabs");
+            this.viewTabs.Controls.Add(this.ultraTabSharedControlsPage1);
+            this.viewTabs.Controls.Add(this.ultraTabPageControl1);
+            this.viewTabs.Controls.Add(this.ultraTabPageControl2);
+            this.viewTabs.Name = "viewTabs";
+            this.viewTabs.NavigationStyle = Infragistics.Win.UltraWinTabControl.NavigationStyle.AutoSelect;
+            this.viewTabs.SharedControlsPage = this.ultraTabSharedControlsPage1;
+            this.viewTabs.TabLayoutStyle = Infragistics.Win.UltraWinTabs.TabLayoutStyle.SingleRowFixed;
+            ultraTab1.TabPage = this.ultraTabPageControl1;
+            resources.ApplyResources(ultraTab1, "ultraTab1");
+            ultraTab1.ForceApplyResources = "";
+            ultraTab2.TabPage = this.ultraTabPageControl2;
+            resources.ApplyResources(ultraTab2, "ultraTab2");
+            ultraTab2.ForceApplyResources = "";
+            this.viewTabs.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] {
+            ultraTab1,
+            ultraTab2});
+            this.viewTabs.UseHotTracking = Infragistics.Win.DefaultableBoolean.True;
+            // 
+            // ultraTabSharedControlsPage1
+            // 
+            resources.ApplyResources(this.ultraTabSharedControlsPage1, "ultraTabSharedControlsPage1");
+            this.ultraTabSharedControlsPage1.Name = "ultraTabSharedControlsPage1";
+            // 
+            // btTrigger
+            // 
+            resources.ApplyResources(this.btTrigger, "btTrigger");
+            this.btTrigger.Image = global::RENLEZA.Win.UI.Modules.DeviceDiagnostics.ControllerLoad.Properties.Resources.TriggerLatest;
+            this.btTrigger.Name = "btTrigger";
+            this.btTrigger.UseVisualStyleBackColor = true;
+            this.btTrigger.Click += new System.EventHandler(this.TriggerClick);
+            // 
+            // txDuration
+            // 
+            resources.ApplyResources(this.txDuration, "txDuration");
+            this.txDuration.Name = "txDuration";
+            this.txDuration.SelectionLength = 0;
+            this.txDuration.SelectionStart = 0;
+            this.txDuration.EditorButtonClicked += new System.EventHandler<Infragistics.Win.UltraWinEditors.EditorButtonEventArgs>(this.DurationEditorClicked);
+            this.txDuration.EditorTextChanged += new System.EventHandler(this.DurationValueChanged);
+            // 
+            // txInterval
+            // 
+            resources.ApplyResources(this.txInterval, "txInterval");
+            this.txInterval.Name = "txInterval";
+            this.txInterval.SelectionLength = 0;
+            this.txInterval.SelectionStart = 0;
+            this.txInterval.EditorButtonClicked += new System.EventHandler<Infragistics.Win.UltraWinEditors.EditorButtonEventArgs>(this.IntervalEditorClicked);
+            this.txInterval.EditorTextChanged += new System.EventHandler(this.IntervalValueChanged);
+            // 
+            // ControllerLoadControl
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.lblSnapshotTimestamp);
+            this.Controls.Add(this.btTrigger);
+            this.Controls.Add(this.txDuration);
+            this.Controls.Add(this.txInterval);
+            this.Controls.Add(this.viewTabs);
+            this.Name = "ControllerLoadControl";
+            this.ultraTabPageControl1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.summaryChart)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.deviceLoadChart)).EndInit();
+            this.ultraTabPageControl2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.loadItemGrid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.loadItemCollectionBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.viewTabs)).EndInit();
+            this.viewTabs.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private Infragistics.Win.UltraWinTabControl.UltraTabControl viewTabs;
+        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl2;
+        protected Infragistics.Win.UltraWinGrid.UltraGrid loadItemGrid;
+        private RENLEZA.Win.UI.TouchPanel.Controls.PanelTextBox txInterval;
+        private RENLEZA.Win.UI.TouchPanel.Controls.PanelTextBox txDuration;
+        private System.Windows.Forms.Button btTrigger;
+        private System.Windows.Forms.Label lblSnapshotTimestamp;
+        private Infragistics.Win.UltraWinChart.UltraChart deviceLoadChart;
+        private Infragistics.Win.UltraWinChart.UltraChart summaryChart;
+        private System.Windows.Forms.BindingSource loadItemCollectionBindingSource;
+    }
+}

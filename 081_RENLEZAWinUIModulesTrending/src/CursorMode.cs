@@ -1,0 +1,8 @@
+namespace RENLEZA.Win.UI.Modules.Trending
+{
+  public enum CursorMode
+  {
+    Default,
+    RangeSelection
+  }
+}

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using Hardcodet.XItems;
+
+namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
+{
+    /// <summary>
+    /// Annotations for front end project.
+    /// </summary>
+    public class ModeAnnotations : XItem
+    {
+        private const string AreasElement = "Areas";
+        private const string ModeItem = "Mode";
+        internal const string AreaElement = "Area";
+        
+        private readonly ICollection<AreaAnnotation> _areaAnnotations;
+
+        /// <summary>
+        /// Gets /sets chart mode at this annotations.
+        /// </summary>
+        public ChartMode Mode
+        {
+            get
+            {
+                return GetAttributeValue(ModeItem, ChartMode.Merged);
+            }
+            set
+            {
+                SetAttributeValue(ModeItem, ModeItem, value);
+            }
+        }
+
+        /// <summary>
+        /// Gets colleciton of area annotations.
+        /// </summary>
+        public ICollection<AreaAnnotation> AreaAnnotations
+        {
+            get
+            {
+                return _areaAnnotations;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace FlashUtility.BL.UseCases
+{
+	public interface IOpcDataHandler
+	{
+		void HandleOpcData();
+	}
+}

@@ -1,0 +1,17 @@
+using PECConfigurator.BL.Validation;
+using LansaLin.DA.PeldaTra;
+
+namespace PECConfigurator.BL.TargetConfiguration.ConfigFile
+{
+    internal class ConfigMvbFileProviderRelease353 : IConfigMvbFileProvider
+    {
+        #region IConfigMvbFileProvider Members
+
+        public IConfigFile CreateMvbConfigFile(string file, string path, IPecTargetAccess targetAccess, IValidator validator)
+        {
+            return new ConfigMvbFileV3(file, path, targetAccess, validator);
+        }
+
+        #endregion
+    }
+}

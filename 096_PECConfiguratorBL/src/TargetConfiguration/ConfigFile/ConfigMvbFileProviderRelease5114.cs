@@ -1,0 +1,18 @@
+using PECConfigurator.BL.Validation;
+using LansaLin.DA.PeldaTra;
+
+namespace PECConfigurator.BL.TargetConfiguration.ConfigFile
+{
+    internal class ConfigMvbFileProviderRelease5114 : IConfigMvbFileProvider
+    {
+        #region IConfigMvbFileProvider Members
+
+        public IConfigFile CreateMvbConfigFile(string file, string path, IPecTargetAccess targetAccess,
+                                               IValidator validator)
+        {
+            return new ConfigMvbFileV5(file, path, targetAccess, validator);
+        }
+
+        #endregion
+    }
+}

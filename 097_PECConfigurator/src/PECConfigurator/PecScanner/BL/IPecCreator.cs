@@ -1,0 +1,7 @@
+namespace PECConfigurator.PecScanner.BL
+{
+    public interface IPecCreator
+    {
+        IPec CreateFor(PecScanResult scanResult);
+    }
+}

@@ -1,0 +1,9 @@
+namespace LansaLin.DA.PeldaTra
+{
+    public enum Filesystem
+    {
+        Unknown,
+        DosFs,
+        RelianceFs
+    }
+}

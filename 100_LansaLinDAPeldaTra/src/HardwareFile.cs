@@ -1,0 +1,7 @@
+namespace LansaLin.DA.PeldaTra
+{
+    public struct HardwareFile
+    {
+        public string ControllerType;
+    }
+}
