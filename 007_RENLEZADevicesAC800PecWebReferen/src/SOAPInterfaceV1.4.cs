@@ -1,9 +1,4 @@
 namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name = "SOAPInterfaceV1", Namespace = "urn:pecv1-webservices")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BaseApplicationInfo))]
     public partial class SOAPInterfaceV1 : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public void UpdateAndRebootIoAsync(int iLinkMask, object userState) {
@@ -15,9 +10,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnUpdateAndRebootIoOperationCompleted(object arg) {
-            if ((this.UpdateAndRebootIoCompleted != null)) {
+            if ((this.aq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.UpdateAndRebootIoCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aq(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -50,9 +45,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnCheckUpdateStatusOperationCompleted(object arg) {
-            if ((this.CheckUpdateStatusCompleted != null)) {
+            if ((this.ar != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CheckUpdateStatusCompleted(this, new CheckUpdateStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ar(this, new CheckUpdateStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -87,9 +82,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnRebootIoOperationCompleted(object arg) {
-            if ((this.RebootIoCompleted != null)) {
+            if ((this.at != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RebootIoCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.at(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -121,9 +116,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnGetCompleteDataOperationCompleted(object arg) {
-            if ((this.GetCompleteDataCompleted != null)) {
+            if ((this.au != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetCompleteDataCompleted(this, new GetCompleteDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.au(this, new GetCompleteDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -155,9 +150,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnGetScanDataOperationCompleted(object arg) {
-            if ((this.GetScanDataCompleted != null)) {
+            if ((this.av != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetScanDataCompleted(this, new GetScanDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.av(this, new GetScanDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -192,9 +187,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnFPGAProgramOperationCompleted(object arg) {
-            if ((this.FPGAProgramCompleted != null)) {
+            if ((this.aw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.FPGAProgramCompleted(this, new FPGAProgramCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aw(this, new FPGAProgramCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -223,9 +218,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnResetSignalSaverSODataOperationCompleted(object arg) {
-            if ((this.ResetSignalSaverSODataCompleted != null)) {
+            if ((this.ax != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ResetSignalSaverSODataCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ax(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -254,9 +249,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnClearEventBufferOperationCompleted(object arg) {
-            if ((this.ClearEventBufferCompleted != null)) {
+            if ((this.ay != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ClearEventBufferCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ay(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -294,9 +289,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnReadEventBufferOperationCompleted(object arg) {
-            if ((this.ReadEventBufferCompleted != null)) {
+            if ((this.az != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReadEventBufferCompleted(this, new ReadEventBufferCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.az(this, new ReadEventBufferCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -334,9 +329,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnReadEventBufferV11OperationCompleted(object arg) {
-            if ((this.ReadEventBufferV11Completed != null)) {
+            if ((this.ba != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReadEventBufferV11Completed(this, new ReadEventBufferV11CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ba(this, new ReadEventBufferV11CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -371,9 +366,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnNewEventsAvailableOperationCompleted(object arg) {
-            if ((this.NewEventsAvailableCompleted != null)) {
+            if ((this.bb != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.NewEventsAvailableCompleted(this, new NewEventsAvailableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bb(this, new NewEventsAvailableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -406,9 +401,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnReadEventListOperationCompleted(object arg) {
-            if ((this.ReadEventListCompleted != null)) {
+            if ((this.bc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReadEventListCompleted(this, new ReadEventListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bc(this, new ReadEventListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -441,9 +436,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnReadEventListV11OperationCompleted(object arg) {
-            if ((this.ReadEventListV11Completed != null)) {
+            if ((this.bd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReadEventListV11Completed(this, new ReadEventListV11CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bd(this, new ReadEventListV11CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -479,9 +474,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnGetPendingEventsOperationCompleted(object arg) {
-            if ((this.GetPendingEventsCompleted != null)) {
+            if ((this.be != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPendingEventsCompleted(this, new GetPendingEventsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.be(this, new GetPendingEventsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -517,9 +512,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnGetPendingEventsV11OperationCompleted(object arg) {
-            if ((this.GetPendingEventsV11Completed != null)) {
+            if ((this.bf != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPendingEventsV11Completed(this, new GetPendingEventsV11CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bf(this, new GetPendingEventsV11CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -554,9 +549,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnGetTransRecTriggerChannelOperationCompleted(object arg) {
-            if ((this.GetTransRecTriggerChannelCompleted != null)) {
+            if ((this.bg != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetTransRecTriggerChannelCompleted(this, new GetTransRecTriggerChannelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bg(this, new GetTransRecTriggerChannelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

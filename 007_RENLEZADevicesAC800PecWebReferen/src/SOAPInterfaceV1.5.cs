@@ -8,11 +8,6 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="SOAPInterfaceV1", Namespace="urn:pecv1-webservices")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BaseApplicationInfo))]
     public partial class SOAPInterfaceV1 : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>
@@ -40,9 +35,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnListTransRecsOperationCompleted(object arg) {
-            if ((this.ListTransRecsCompleted != null)) {
+            if ((this.bh != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ListTransRecsCompleted(this, new ListTransRecsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bh(this, new ListTransRecsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -82,9 +77,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnConfigureTransRecStdOperationCompleted(object arg) {
-            if ((this.ConfigureTransRecStdCompleted != null)) {
+            if ((this.bi != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ConfigureTransRecStdCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bi(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -124,9 +119,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnConfigureTransRecCfgOperationCompleted(object arg) {
-            if ((this.ConfigureTransRecCfgCompleted != null)) {
+            if ((this.bj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ConfigureTransRecCfgCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bj(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -166,9 +161,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnReadTransRecRamOperationCompleted(object arg) {
-            if ((this.ReadTransRecRamCompleted != null)) {
+            if ((this.bk != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReadTransRecRamCompleted(this, new ReadTransRecRamCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bk(this, new ReadTransRecRamCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -211,9 +206,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnReadTransRecFileOperationCompleted(object arg) {
-            if ((this.ReadTransRecFileCompleted != null)) {
+            if ((this.bl != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ReadTransRecFileCompleted(this, new ReadTransRecFileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bl(this, new ReadTransRecFileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -250,9 +245,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnClearTransRecOperationCompleted(object arg) {
-            if ((this.ClearTransRecCompleted != null)) {
+            if ((this.bm != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ClearTransRecCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bm(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -289,9 +284,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnDeleteTransRecFilesOperationCompleted(object arg) {
-            if ((this.DeleteTransRecFilesCompleted != null)) {
+            if ((this.bn != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DeleteTransRecFilesCompleted(this, new DeleteTransRecFilesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bn(this, new DeleteTransRecFilesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -328,9 +323,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnTriggerTransRecOperationCompleted(object arg) {
-            if ((this.TriggerTransRecCompleted != null)) {
+            if ((this.bo != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.TriggerTransRecCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bo(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -367,9 +362,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnCancelTransRecOperationCompleted(object arg) {
-            if ((this.CancelTransRecCompleted != null)) {
+            if ((this.bp != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CancelTransRecCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bp(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -414,9 +409,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnGetSignalValuesOperationCompleted(object arg) {
-            if ((this.GetSignalValuesCompleted != null)) {
+            if ((this.bq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSignalValuesCompleted(this, new GetSignalValuesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bq(this, new GetSignalValuesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -458,9 +453,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnGetSignalValuesShortOperationCompleted(object arg) {
-            if ((this.GetSignalValuesShortCompleted != null)) {
+            if ((this.br != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSignalValuesShortCompleted(this, new GetSignalValuesShortCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.br(this, new GetSignalValuesShortCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -509,9 +504,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnGetAllSignalsOperationCompleted(object arg) {
-            if ((this.GetAllSignalsCompleted != null)) {
+            if ((this.bs != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetAllSignalsCompleted(this, new GetAllSignalsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bs(this, new GetAllSignalsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -548,9 +543,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnStoreSignalsOperationCompleted(object arg) {
-            if ((this.StoreSignalsCompleted != null)) {
+            if ((this.bt != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.StoreSignalsCompleted(this, new StoreSignalsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bt(this, new StoreSignalsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -592,9 +587,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnSetSignalValuesOperationCompleted(object arg) {
-            if ((this.SetSignalValuesCompleted != null)) {
+            if ((this.bu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SetSignalValuesCompleted(this, new SetSignalValuesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bu(this, new SetSignalValuesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -7,11 +7,6 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
     using System.Xml.Serialization;
 
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="SOAPInterfaceV1", Namespace="urn:pecv1-webservices")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BaseApplicationInfo))]
     public partial class SOAPInterfaceV1 : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>
@@ -39,9 +34,9 @@ namespace RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1 {
         }
         
         private void OnListTrendRecsOperationCompleted(object arg) {
-            if ((this.ListTrendRecsCompleted != null)) {
+            if ((this.bv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ListTrendRecsCompleted(this, new ListTrendRecsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bv(this, new ListTrendRecsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
