@@ -6,7 +6,7 @@
  * class sets no link between the two, so callers must read the flag themselves.
  */
 using System;
-using DRAVEVIO.CT.Devices.AC800Pec.WebReference.PecSoapV1;
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 
 namespace LansaLin.DA.PecSoap
 {

@@ -2,7 +2,7 @@
  * Holds one I/O link's status and the result of its last update, as both a number and text, as
  * PecSoapClientV2.CheckUpdateStatus builds it from the SOAP reply.
  */
-using DRAVEVIO.CT.Devices.AC800Pec.WebReference.PecSoapV1;
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 
 namespace LansaLin.DA.PecSoap
 {
@@ -17,7 +17,7 @@ namespace LansaLin.DA.PecSoap
         /// </summary>
         public PecDeviceLinkStatusEntry(DeviceLinkStatus pecDeviceLinkStatus, int lastUpdateResultField, string lastUpdateResultFieldString)
         {
-            DeviceLinkStatusField = pecDeviceLinkStatus;
+            DeviceLinkStatusField = (PecDeviceLinkStatus) pecDeviceLinkStatus;
             LastUpdateResultField = lastUpdateResultField;
             LastUpdateResultFieldString = lastUpdateResultFieldString;
         }

@@ -7,7 +7,7 @@
  */
 using System.Collections.Generic;
 using System.Linq;
-using DRAVEVIO.CT.Devices.AC800Pec.WebReference.PecSoapV1;
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using LansaLin.DA.IpConfiguration;
 
 namespace LansaLin.DA.PecSoap

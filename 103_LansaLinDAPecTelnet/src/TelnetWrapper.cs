@@ -14,7 +14,7 @@ using System.Net.Sockets;
 using System.Threading;
 
 using LansaLin.DA.TargetAccessException;
-using LansaLin.Util.Common;
+using CommonSettings = LansaLin.Util.Common.CommonSettings;
 
 namespace LansaLin.DA.PecTelnet {
     public class TelnetWrapper {

@@ -48,5 +48,23 @@ namespace LansaLin.DA.PeldaTra.Properties {
                 return ((string)(this["GatewayTemplateFileV1"]));
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("flash/sys/release.txt")]
+        public string ReleaseFile {
+            get {
+                return ((string)(this["ReleaseFile"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("flash/project/MSVersion.xml")]
+        public string MsReleaseFile {
+            get {
+                return ((string)(this["MsReleaseFile"]));
+            }
+        }
     }
 }

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using LansaLin.DA.PeldaTra;
+using Xunit;
+
+namespace ControllerAccess.Tests
+{
+    /// <summary>
+    /// The controller's telnet shell as a tiny listener on 127.0.0.1 and the settings' telnet
+    /// port: login, then one reply per command line, ending in the "-> " prompt.
+    /// </summary>
+    public class TelnetTests
+    {
+        private readonly List<string> _received = new List<string>();
+
+        private Task ServeShell(Func<string, string> reply)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 23);
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            listener.Start();
+            return Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                using (var reader = new StreamReader(client.GetStream()))
+                using (var writer = new StreamWriter(client.GetStream()) { AutoFlush = true })
+                {
+                    listener.Stop();
+                    writer.Write("\r\nlogin: ");
+                    _received.Add(reader.ReadLine());
+                    writer.Write("Password: ");
+                    _received.Add(reader.ReadLine());
+                    writer.Write("\r\n-> ");
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        _received.Add(line);
+                        writer.Write(reply(line) + "\r\n-> ");
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public async Task ControllerTypeIsAskedAfterLoginWithTheLogTaskSuspended()
+        {
+            Task shell = ServeShell(line => line.StartsWith("printf") ? "PEC800\r\nvalue = 7 = 0x7" : "value = 0 = 0x0");
+
+            string controllerType = new FtpPecTarget("127.0.0.1", "", "", true).UseTelnet(telnet => telnet.GetControllerType());
+
+            await shell;
+            Assert.Equal("PEC800", controllerType);
+            Assert.Equal(new[] { "user", "PASSWORD_PLACEHOLDER", "ts(\"tLogTask\")", "printf(\"%s\\n\", getControllerType())", "tr(\"tLogTask\")" }, _received);
+        }
+
+        [Fact]
+        public async Task FunctionReturnCodeIsParsedAndNonzeroFails()
+        {
+            Task shell = ServeShell(line => line.StartsWith("VIP_") ? "value = 2 = 0x2" : "value = 0 = 0x0");
+
+            var exception = Assert.Throws<InvalidOperationException>(() =>
+                new FtpPecTarget("127.0.0.1", "", "", true).UseTelnet(telnet => telnet.ValidateFunction("VIP_GetSupportedLicensingMechanism")));
+
+            await shell;
+            Assert.Contains("Return code is: 2", exception.Message);
+        }
+    }
+}
