@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Threading;
 
 namespace RENLEZA.Win.UI.ViewCommon.ViewModels
@@ -60,7 +61,7 @@ namespace RENLEZA.Win.UI.ViewCommon.ViewModels
             return Equals(first, second);
         }
 
-        protected void SetProperty<T>(ref T field, T value, string propertyName, IEqualityComparer<T> comparer = null)
+        protected void SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null, IEqualityComparer<T> comparer = null)
         {
             // compare new value with the actual field value, return if values are equals
             if (CompareFieldWithValue(field, value, comparer))
@@ -79,7 +80,7 @@ namespace RENLEZA.Win.UI.ViewCommon.ViewModels
         /// For values that cannot be passed by ref: the caller gives the current value and a
         /// setter, which runs only when the value differs.
         /// </summary>
-        protected void SetProperty<T>(Action<T> setValue, T fieldValue, T value, string propertyName, IEqualityComparer<T> comparer = null)
+        protected void SetProperty<T>(Action<T> setValue, T fieldValue, T value, [CallerMemberName] string propertyName = null, IEqualityComparer<T> comparer = null)
         {
             // compare new value with the actual field value, return if values are equals
             if (CompareFieldWithValue(fieldValue, value, comparer))

@@ -25,7 +25,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
         /// <param name="rect">The rect.</param>
         protected override void DrawPlusMinus (Rectangle rect)
         {
-            if (Node.State == TreeGridState.Closed)
+            if (Node.State == ExpandedState.Collapsed)
             {
                 DrawClosedTreeNode (rect);
                 return;

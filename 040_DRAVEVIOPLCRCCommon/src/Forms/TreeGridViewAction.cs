@@ -10,7 +10,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
         Partial = 2,
 
         Check = 16,
-        UnCheck = 17
+        Uncheck = 17
     }
 
 }

@@ -2,7 +2,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 {
     public enum TreeGridViewExpandOn
     {
-        SingleClick,
+        Click,
         DoubleClick,
         PlusMinusClick
     }

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using DRAVEVIO.PLCRC.Common;
+using DRAVEVIO.PLCRC.Common.Forms;
+using Xunit;
+
+namespace UiCommon.Tests
+{
+    public class GridTests
+    {
+        public class Row
+        {
+            public string Name { get; set; }
+        }
+
+        // The grid's data source: it applies the filter fields the grid sets, through LambdaBuilder.
+        private class FilteredRows : BindingList<Row>, IFilter
+        {
+            private readonly Row[] _all;
+
+            public FilteredRows(params Row[] all)
+                : base(all.ToList())
+            {
+                _all = all;
+                Filter = new FilterFieldCollection();
+            }
+
+            public FilterFieldCollection Filter { get; private set; }
+
+            public void SuspendFiltering()
+            {
+            }
+
+            public void ResumeFiltering()
+            {
+                Func<Row, bool> keep = Filter.Count == 0 ? (r => true) : new LambdaBuilder<Row>().CreateLambda(Filter);
+                ClearItems();
+                foreach (var row in _all.Where(keep))
+                    Add(row);
+            }
+        }
+
+        [Fact]
+        public void FilterTypedInColumnHeaderHidesNonMatchingRows()
+        {
+            var grid = new FilteredDataGridView { AutoGenerateColumns = false, AllowUserToAddRows = false };
+            var column = new FilteredDataGridTextBoxColumn { DataPropertyName = "Name" };
+            grid.Columns.Add(column);
+            grid.DataSource = new BindingSource(new FilteredRows(new Row { Name = "Pump1" }, new Row { Name = "Valve" }, new Row { Name = "pump2" }), null);
+            grid.BindingContext = new BindingContext();
+            Assert.Equal(3, grid.Rows.Count);
+
+            column.Filter = new FilterInfo(FilterOperator.Like, "pu*");
+
+            Assert.Equal(new[] { "Pump1", "pump2" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Row)r.DataBoundItem).Name).ToArray());
+        }
+
+        [Fact]
+        public void ExpandingAndCollapsingANodeShowsAndHidesItsChildRows()
+        {
+            var grid = new TreeGridView();
+            grid.AddColumn("Name", "Name");
+            var folder = grid.Nodes.Add("Folder");
+            folder.Nodes.Add("A");
+            folder.Nodes.Add("B");
+            grid.Nodes.Add("Leaf");
+            grid.RefreshView();
+            Assert.Equal(2, grid.RowCount);
+
+            folder.Expand();
+            Assert.Equal(4, grid.RowCount);
+            Assert.Equal(new[] { "Folder", "A", "B", "Leaf" }, Enumerable.Range(0, 4).Select(i => grid.GetNodeAtRow(i).Text).ToArray());
+
+            folder.Collapse();
+            Assert.Equal(2, grid.RowCount);
+            Assert.Equal("Leaf", grid.GetNodeAtRow(1).Text);
+        }
+    }
+}
