@@ -17,7 +17,7 @@ namespace RENLEZA.DataAccess.Entities
 		{
 			// The explicit static constructor runs once per AppDomain, before the first use of the
 			// class, and the runtime makes that run thread-safe, so no lock is needed.
-			_providerInstance = new RENLEZA.DataAccess.Entities.FieldInfoProviderCore();
+			_providerInstance = new RENLEZA.DataAccess.Entities.HelperClasses.FieldInfoProviderCore();
 		}
 
 		/// <summary>Gets the singleton instance of the FieldInfoProviderCore</summary>

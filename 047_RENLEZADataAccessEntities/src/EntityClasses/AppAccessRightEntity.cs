@@ -10,7 +10,6 @@ using System.ComponentModel;
 
 using RENLEZA.DataAccess.Entities;
 using RENLEZA.DataAccess.Entities.FactoryClasses;
-using RENLEZA.DataAccess.Entities.CollectionClasses;
 using RENLEZA.DataAccess.Entities.RelationClasses;
 using RENLEZA.DataAccess.Entities.HelperClasses;
 

@@ -17,7 +17,6 @@ using System.Data.Common;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using SD.LLBLGen.Pro.ORMSupportClasses.Internal;
 using RENLEZA.DataAccess.Entities.FactoryClasses;
 using RENLEZA.DataAccess.Entities.RelationClasses;
 using RENLEZA.DataAccess.Entities.HelperClasses;

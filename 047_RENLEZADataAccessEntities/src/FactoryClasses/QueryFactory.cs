@@ -1,7 +1,6 @@
 using System;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using SD.LLBLGen.Pro.QuerySpec;
-using SD.LLBLGen.Pro.QuerySpec.SelfServicing;
 using RENLEZA.DataAccess.Entities.FactoryClasses;
 using RENLEZA.DataAccess.Entities.HelperClasses;
 

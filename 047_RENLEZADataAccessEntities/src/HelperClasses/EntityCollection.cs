@@ -50,7 +50,7 @@ namespace RENLEZA.DataAccess.Entities.HelperClasses
 
 		/// <summary>Initializes a new instance of the <see cref="EntityCollection{TEntity}"/> class.</summary>
 		public EntityCollection()
-			: base(null)
+			: base((IEntityFactory2)null)
 		{
 		}
 
