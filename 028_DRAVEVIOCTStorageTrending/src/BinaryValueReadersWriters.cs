@@ -25,19 +25,19 @@ namespace DRAVEVIO.CT.Storage.Trending
         static BinaryValueReadersWriters()
         {
             ValueReaderWriters = new Dictionary<CTDataType, IBinaryValueReaderWriter>();
-            ValueReaderWriters[CTDataType.CT_INT8] = new Int8BinaryValueReaderWriter(CTDataType.CT_INT8);
-            ValueReaderWriters[CTDataType.CT_INT16] = new Int16BinaryValueReaderWriter(CTDataType.CT_INT16);
-            ValueReaderWriters[CTDataType.CT_INT32] = new Int32BinaryValueReaderWriter(CTDataType.CT_INT32);
-            ValueReaderWriters[CTDataType.CT_INT64] = new Int64BinaryValueReaderWriter(CTDataType.CT_INT64);
-            ValueReaderWriters[CTDataType.CT_UINT8] = new UInt8BinaryValueReaderWriter(CTDataType.CT_UINT8);
-            ValueReaderWriters[CTDataType.CT_UINT16] = new UInt16BinaryValueReaderWriter(CTDataType.CT_UINT16);
-            ValueReaderWriters[CTDataType.CT_UINT32] = new UInt32BinaryValueReaderWriter(CTDataType.CT_UINT32);
-            ValueReaderWriters[CTDataType.CT_UINT64] = new UInt64BinaryValueReaderWriter(CTDataType.CT_UINT64);
-            ValueReaderWriters[CTDataType.CT_BOOL] = new BooleanBinaryValueReaderWriter();
-            ValueReaderWriters[CTDataType.CT_REAL64] = new DoubleBinaryValueReaderWriter(CTDataType.CT_REAL64);
-            ValueReaderWriters[CTDataType.CT_REAL32] = new SingleBinaryValueReaderWriter(CTDataType.CT_REAL32);
-            ValueReaderWriters[CTDataType.CT_DATETIME] = new DateTimeBinaryValueReaderWriter(CTDataType.CT_DATETIME);
-            ValueReaderWriters[CTDataType.CT_ENUM] = ValueReaderWriters[CTDataType.CT_INT32];
+            ValueReaderWriters[CTDataType.SByte] = new Int8BinaryValueReaderWriter(CTDataType.SByte);
+            ValueReaderWriters[CTDataType.Int16] = new Int16BinaryValueReaderWriter(CTDataType.Int16);
+            ValueReaderWriters[CTDataType.Int32] = new Int32BinaryValueReaderWriter(CTDataType.Int32);
+            ValueReaderWriters[CTDataType.Int64] = new Int64BinaryValueReaderWriter(CTDataType.Int64);
+            ValueReaderWriters[CTDataType.Byte] = new UInt8BinaryValueReaderWriter(CTDataType.Byte);
+            ValueReaderWriters[CTDataType.UInt16] = new UInt16BinaryValueReaderWriter(CTDataType.UInt16);
+            ValueReaderWriters[CTDataType.UInt32] = new UInt32BinaryValueReaderWriter(CTDataType.UInt32);
+            ValueReaderWriters[CTDataType.UInt64] = new UInt64BinaryValueReaderWriter(CTDataType.UInt64);
+            ValueReaderWriters[CTDataType.Boolean] = new BooleanBinaryValueReaderWriter();
+            ValueReaderWriters[CTDataType.Double] = new DoubleBinaryValueReaderWriter(CTDataType.Double);
+            ValueReaderWriters[CTDataType.Single] = new SingleBinaryValueReaderWriter(CTDataType.Single);
+            ValueReaderWriters[CTDataType.DateTime] = new DateTimeBinaryValueReaderWriter(CTDataType.DateTime);
+            ValueReaderWriters[CTDataType.Enumeration] = ValueReaderWriters[CTDataType.Int32];
         }
 
         private abstract class CtDataTypeBinaryValueReaderWriter : IBinaryValueReaderWriter

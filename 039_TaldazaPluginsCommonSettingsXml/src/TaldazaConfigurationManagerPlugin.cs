@@ -92,7 +92,7 @@ namespace Taldaza.Plugins.Common.Settings.Xml
         {
             var commonAppData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
-            var fullPath = Path.Combine(commonAppData, configurationFilePath);
+            var fullPath = Path.Combine(commonAppData, configurationFilePath.Replace('\\', Path.DirectorySeparatorChar));
 
             var directoryPath = Path.GetDirectoryName(fullPath);
 

@@ -152,9 +152,15 @@ namespace Taldaza.Plugins.Common.Settings.Xml {
 
         public virtual void SerializeToXml (XmlWriter writer)
         {
-            var hasElements = base.SerializeToXmlElement(writer, SectionElementName);
+            // through SerializeSection: Mono serializes an element only once it was prepared for saving
+            var xml = base.SerializeSection(null, SectionElementName, ConfigurationSaveMode.Full);
+            var hasElements = !string.IsNullOrEmpty(xml);
 
-            if (!hasElements)
+            if (hasElements)
+            {
+                writer.WriteNode(XmlReader.Create(new System.IO.StringReader(xml)), true);
+            }
+            else
             {
                 writer.WriteElementString(SectionElementName, string.Empty);
             }

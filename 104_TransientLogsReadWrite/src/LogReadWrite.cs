@@ -142,33 +142,33 @@ namespace TransientLogsReadWrite
                 case "Undefined":
                     return CTDataType.Undefined;
                 case "SoapDtBoolean":
-                    return CTDataType.SoapDtBoolean;
+                    return CTDataType.Boolean;
                 case "SoapDtInt8":
-                    return CTDataType.SoapDtInt8;
+                    return CTDataType.SByte;
                 case "SoapDtUnsignedInt8":
-                    return CTDataType.SoapDtUnsignedInt8;
+                    return CTDataType.Byte;
                 case "SoapDtInt16":
-                    return CTDataType.SoapDtInt16;
+                    return CTDataType.Int16;
                 case "SoapDtUnsignedInt16":
-                    return CTDataType.SoapDtUnsignedInt16;
+                    return CTDataType.UInt16;
                 case "SoapDtInt32":
-                    return CTDataType.SoapDtInt32;
+                    return CTDataType.Int32;
                 case "SoapDtUnsignedInt32":
-                    return CTDataType.SoapDtUnsignedInt32;
+                    return CTDataType.UInt32;
                 case "SoapDtInt64":
-                    return CTDataType.SoapDtInt64;
+                    return CTDataType.Int64;
                 case "SoapDtUnsignedInt64":
-                    return CTDataType.SoapDtUnsignedInt64;
+                    return CTDataType.UInt64;
                 case "SoapDtSingle":
-                    return CTDataType.SoapDtSingle;
+                    return CTDataType.Single;
                 case "SoapDtDouble":
-                    return CTDataType.SoapDtDouble;
+                    return CTDataType.Double;
                 case "SoapDtString":
-                    return CTDataType.SoapDtString;
+                    return CTDataType.String;
                 case "SoapDtEnumeration":
-                    return CTDataType.SoapDtEnumeration;
+                    return CTDataType.Enumeration;
                 case "SoapDtDateTime":
-                    return CTDataType.SoapDtDateTime;
+                    return CTDataType.DateTime;
                 default:
                     return CTDataType.Undefined;
             }
@@ -180,33 +180,33 @@ namespace TransientLogsReadWrite
             {
                 case CTDataType.Undefined:
                     return "Undefined";
-                case CTDataType.SoapDtBoolean:
+                case CTDataType.Boolean:
                     return "SoapDtBoolean";
-                case CTDataType.SoapDtInt8:
+                case CTDataType.SByte:
                     return "SoapDtInt8";
-                case  CTDataType.SoapDtUnsignedInt8:
+                case  CTDataType.Byte:
                     return "SoapDtUnsignedInt8";
-                case CTDataType.SoapDtInt16:
+                case CTDataType.Int16:
                     return "SoapDtInt16";
-                case  CTDataType.SoapDtUnsignedInt16:
+                case  CTDataType.UInt16:
                     return "SoapDtUnsignedInt16";
-                case  CTDataType.SoapDtInt32:
+                case  CTDataType.Int32:
                     return "SoapDtInt32";
-                case  CTDataType.SoapDtUnsignedInt32:
+                case  CTDataType.UInt32:
                     return "SoapDtUnsignedInt32";
-                case  CTDataType.SoapDtInt64:
+                case  CTDataType.Int64:
                     return "SoapDtInt64";
-                case  CTDataType.SoapDtUnsignedInt64:
+                case  CTDataType.UInt64:
                     return "SoapDtUnsignedInt64";
-                case  CTDataType.SoapDtSingle:
+                case  CTDataType.Single:
                     return "SoapDtSingle";
-                case  CTDataType.SoapDtDouble:
+                case  CTDataType.Double:
                     return "SoapDtDouble";
-                case  CTDataType.SoapDtString:
+                case  CTDataType.String:
                     return "SoapDtString";
-                case  CTDataType.SoapDtEnumeration:
+                case  CTDataType.Enumeration:
                     return "SoapDtEnumeration";
-                case  CTDataType.SoapDtDateTime:
+                case  CTDataType.DateTime:
                     return "SoapDtDateTime";
                 default:
                     return "Undefined";
@@ -438,26 +438,26 @@ namespace TransientLogsReadWrite
             {
                 case CTDataType.Undefined:
                     break;
-                case CTDataType.SoapDtBoolean:
+                case CTDataType.Boolean:
                     if (Convert.ToBoolean(value))
                         valueString = "true";
                     else
                         valueString = "false";
                     break;
-                case CTDataType.SoapDtInt8:
-                case CTDataType.SoapDtUnsignedInt8:
-                case CTDataType.SoapDtInt16:
-                case CTDataType.SoapDtUnsignedInt16:
-                case CTDataType.SoapDtInt32:
-                case CTDataType.SoapDtUnsignedInt32:
-                case CTDataType.SoapDtInt64:
-                case CTDataType.SoapDtUnsignedInt64:
-                case CTDataType.SoapDtSingle:
-                case CTDataType.SoapDtDouble:
-                case CTDataType.SoapDtEnumeration:
+                case CTDataType.SByte:
+                case CTDataType.Byte:
+                case CTDataType.Int16:
+                case CTDataType.UInt16:
+                case CTDataType.Int32:
+                case CTDataType.UInt32:
+                case CTDataType.Int64:
+                case CTDataType.UInt64:
+                case CTDataType.Single:
+                case CTDataType.Double:
+                case CTDataType.Enumeration:
                     valueString = Convert.ToString(value);
                     break;
-                case  CTDataType.SoapDtDateTime:
+                case  CTDataType.DateTime:
                     break;
             }
 
@@ -472,23 +472,23 @@ namespace TransientLogsReadWrite
             {
                 case CTDataType.Undefined:
                     break;
-                case CTDataType.SoapDtBoolean:
-                case CTDataType.SoapDtInt8:
-                case CTDataType.SoapDtUnsignedInt8:
-                case CTDataType.SoapDtInt16:
-                case CTDataType.SoapDtUnsignedInt16:
-                case CTDataType.SoapDtInt32:
-                case CTDataType.SoapDtUnsignedInt32:
-                case CTDataType.SoapDtInt64:
-                case CTDataType.SoapDtUnsignedInt64:
-                case  CTDataType.SoapDtSingle:
-                case  CTDataType.SoapDtDouble:
-                case  CTDataType.SoapDtEnumeration:
+                case CTDataType.Boolean:
+                case CTDataType.SByte:
+                case CTDataType.Byte:
+                case CTDataType.Int16:
+                case CTDataType.UInt16:
+                case CTDataType.Int32:
+                case CTDataType.UInt32:
+                case CTDataType.Int64:
+                case CTDataType.UInt64:
+                case  CTDataType.Single:
+                case  CTDataType.Double:
+                case  CTDataType.Enumeration:
                     val = Convert.ToDouble(deserializedValue);
                     break;
-                case  CTDataType.SoapDtString:
+                case  CTDataType.String:
                     break;
-                case  CTDataType.SoapDtDateTime:
+                case  CTDataType.DateTime:
                     break;
             }
 

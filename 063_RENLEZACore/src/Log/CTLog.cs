@@ -12,6 +12,7 @@ using Application=System.Windows.Forms.Application;
 
 namespace RENLEZA.Core.Log
 {
+    using Environment = System.Environment; // RENLEZA.Core.Environment would hide System.Environment here
     /// <summary>
     /// This class is the gateway for all logging operations.
     /// </summary>

@@ -16,11 +16,11 @@ namespace RENLEZA.Core.Platform
     /// <summary>
     /// Denotes an 8-Bit signed integer type.
     /// </summary>
-    Int8,
+    SByte,
     /// <summary>
     /// Denotes an 8-Bit unsigned integer type.
     /// </summary>
-    UnsignedInt8,
+    Byte,
     /// <summary>
     /// Denotes a 16-Bit signed integer type.
     /// </summary>
@@ -28,7 +28,7 @@ namespace RENLEZA.Core.Platform
     /// <summary>
     /// Denotes a 16-Bit unsigned integer type.
     /// </summary>
-    UnsignedInt16,
+    UInt16,
     /// <summary>
     /// Denotes a 32-Bit signed integer type.
     /// </summary>
@@ -36,7 +36,7 @@ namespace RENLEZA.Core.Platform
     /// <summary>
     /// Denotes a 32-Bit unsigned integer type.
     /// </summary>
-    UnsignedInt32,
+    UInt32,
     /// <summary>
     /// Denotes a 64-Bit signed integer type.
     /// </summary>
@@ -44,7 +44,7 @@ namespace RENLEZA.Core.Platform
     /// <summary>
     /// Denotes a 64-Bit unsigned integer type.
     /// </summary>
-    UnsignedInt64,
+    UInt64,
     /// <summary>
     /// Denotes a single precision floating point type.<br />
     /// This is the default floating point type.
@@ -65,6 +65,19 @@ namespace RENLEZA.Core.Platform
     /// <summary>
     /// Denotes a <see cref="System.DateTime"/> type.
     /// </summary>
-    DateTime
+    DateTime,
+    /// <summary>
+    /// Denotes a type the device reports but the tool cannot handle.
+    /// </summary>
+    NotSupported,
+    Pointer,
+    Param,
+    Struct,
+    BitField_8,
+    BitField_16,
+    BitField_32,
+    SOE_8,
+    SOE_16,
+    SOE_32
   }
 }

@@ -23,11 +23,11 @@ namespace RENLEZA.Core.Platform
       double min, max;
       switch (dataType)
       {
-        case CTDataType.Int8:
+        case CTDataType.SByte:
           min = sbyte.MinValue;
           max = sbyte.MaxValue;
           break;
-        case CTDataType.UnsignedInt8:
+        case CTDataType.Byte:
           min = byte.MinValue;
           max = byte.MaxValue;
           break;
@@ -35,7 +35,7 @@ namespace RENLEZA.Core.Platform
           min = short.MinValue;
           max = short.MaxValue;
           break;
-        case CTDataType.UnsignedInt16:
+        case CTDataType.UInt16:
           min = ushort.MinValue;
           max = ushort.MaxValue;
           break;
@@ -43,7 +43,7 @@ namespace RENLEZA.Core.Platform
           min = int.MinValue;
           max = int.MaxValue;
           break;
-        case CTDataType.UnsignedInt32:
+        case CTDataType.UInt32:
           min = uint.MinValue;
           max = uint.MaxValue;
           break;
@@ -51,7 +51,7 @@ namespace RENLEZA.Core.Platform
           min = long.MinValue;
           max = long.MaxValue;
           break;
-        case CTDataType.UnsignedInt64:
+        case CTDataType.UInt64:
           min = ulong.MinValue;
           max = ulong.MaxValue;
           break;
@@ -100,20 +100,20 @@ namespace RENLEZA.Core.Platform
       switch (type)
       {
         case CTDataType.Int16:
-        case CTDataType.UnsignedInt16:
+        case CTDataType.UInt16:
           return 16;
         case CTDataType.Int32:
-        case CTDataType.UnsignedInt32:
+        case CTDataType.UInt32:
         case CTDataType.Single:
         case CTDataType.Enumeration:
           return 32;
-        case CTDataType.Int8:
-        case CTDataType.UnsignedInt8:
+        case CTDataType.SByte:
+        case CTDataType.Byte:
           return 8;
         case CTDataType.Boolean:
           return 1;
         case CTDataType.Int64:
-        case CTDataType.UnsignedInt64:
+        case CTDataType.UInt64:
         case CTDataType.Double:
         case CTDataType.DateTime:
           return 64;

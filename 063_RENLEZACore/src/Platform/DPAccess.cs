@@ -12,7 +12,7 @@ namespace RENLEZA.Core.Platform
     /// <summary>
     /// The data point can be read from and written to.
     /// </summary>
-    Full,
+    ReadWrite,
     /// <summary>
     /// Can be read from but is not writable by users (often denoted in the device's settings for quick use).
     /// </summary>
@@ -20,6 +20,18 @@ namespace RENLEZA.Core.Platform
     /// <summary>
     /// Is only writable, cannot be read from.
     /// </summary>
-    WriteOnly
+    Write,
+    /// <summary>
+    /// The data point can neither be read nor written.
+    /// </summary>
+    None,
+    /// <summary>
+    /// The data point is not shown to users.
+    /// </summary>
+    Hidden,
+    /// <summary>
+    /// Writable, while reads are answered from the cache.
+    /// </summary>
+    ReadCacheOnly
   }
 }

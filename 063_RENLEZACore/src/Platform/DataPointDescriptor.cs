@@ -176,7 +176,7 @@ namespace RENLEZA.Core.Platform
         public DataPointDescriptor()
         {
             DataType = CTDataType.Undefined;
-            Access = DPAccess.Full;
+            Access = DPAccess.ReadWrite;
             // This is essential for XmlSerializer because there's no way to define default value
             // as constant or enum value, expression MUST be a constant expression.
             MaxValue = double.NaN;

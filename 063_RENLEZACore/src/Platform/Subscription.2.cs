@@ -32,7 +32,8 @@ namespace RENLEZA.Core.Platform
     Low = 1,
     Minimum = 2,
     Maximum = 3,
-    UserDefined = 4
+    UserDefined = 4,
+    High = 5
   }
 
   /// <summary>

@@ -70,13 +70,13 @@ namespace RENLEZA.Core.Util
       return DateTime.ParseExact(value, format.ShortDatePattern, format);
       }
 
-    public static string FormatTimestamp(DateTime dt, string pattern, TargetLocale locale)
+    public static string FormatTimestamp(DateTime dt, string pattern, TargetLocale locale = TargetLocale.Invariant)
       {
       var format = LocalizationUtil.GetDateFormat(locale);
       return dt.ToString(pattern, format);
       }
 
-    public static DateTime ParseTimestamp(string val, string pattern, TargetLocale locale)
+    public static DateTime ParseTimestamp(string val, string pattern, TargetLocale locale = TargetLocale.Invariant)
       {
       var format = LocalizationUtil.GetDateFormat(locale);
       return DateTime.ParseExact(val, pattern, format);

@@ -36,7 +36,7 @@ namespace RENLEZA.Util.Logs.ScalingGroups {
         }
 
         public object Clone() {
-            return new ScalingConfiguration((Range<double>) _yAxisRange.Clone());
+            return new ScalingConfiguration(new Range<double>(_yAxisRange.Start, _yAxisRange.End));
         }
     }
 }

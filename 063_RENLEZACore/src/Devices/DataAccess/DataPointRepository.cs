@@ -65,7 +65,7 @@ namespace RENLEZA.Core.Devices.DataAccess
             /// <param name="dataPoint">The target data point to assign the value to.</param>
             private void AssignDataPointValue(IDataPointValueItem item, DataRequestInfo statusInfo, IDataPoint dataPoint)
             {
-                if (statusInfo.Status == DataRequestStatus.Succeeded)
+                if (statusInfo.Status == DataRequestStatus.Success)
                 {
                     dataPoint.SetValue(item);
                 }

@@ -8,7 +8,7 @@ namespace RENLEZA.Core.Platform.Devices
     /// <summary>
     /// Read or write completed successfully.
     /// </summary>
-    OK = 0,
+    Success = 0,
     /// <summary>
     /// The device could not read the data point value.
     /// </summary>
@@ -16,10 +16,14 @@ namespace RENLEZA.Core.Platform.Devices
     /// <summary>
     /// The device could not write the data point value or the value was incorrect.
     /// </summary>
-    WriteFailed,
+    InvalidValue,
     /// <summary>
     /// An unspecified error occured.
     /// </summary>
-    Error
+    Failure,
+    /// <summary>
+    /// An exception was raised while the request was processed.
+    /// </summary>
+    InternalException
   }
 }

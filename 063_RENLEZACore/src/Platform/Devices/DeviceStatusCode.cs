@@ -12,19 +12,39 @@ namespace RENLEZA.Core.Platform.Devices
     /// <summary>
     /// The device is online.
     /// </summary>
-    ConnectionEstablished,
+    Ok,
     /// <summary>
     /// The device is offline.
     /// </summary>
-    ConnectionLost,
+    Offline,
     /// <summary>
     /// The device could not be reached.
     /// </summary>
-    DestinationUnreachable,
+    NotReachable,
     /// <summary>
     /// An unspecified device error occured.
     /// </summary>
-    ConnectionError,
+    WriteError,
+    /// <summary>
+    /// The first call after a working connection failed.
+    /// </summary>
+    IoFailure,
+    /// <summary>
+    /// Calls keep failing.
+    /// </summary>
+    CommunicationFailure,
+    /// <summary>
+    /// The connection is not configured correctly.
+    /// </summary>
+    ConfigurationError,
+    /// <summary>
+    /// The connection is being tried again.
+    /// </summary>
+    Retrying,
+    /// <summary>
+    /// Another SOAP status was reported.
+    /// </summary>
+    SoapOther,
     /// <summary>
     /// Plain status information.
     /// </summary>

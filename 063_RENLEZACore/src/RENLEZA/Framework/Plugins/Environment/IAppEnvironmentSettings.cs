@@ -1,0 +1,7 @@
+namespace RENLEZA.Framework.Plugins.Environment
+{
+    public interface IAppEnvironmentSettings
+    {
+        string GetExportFolder();
+    }
+}

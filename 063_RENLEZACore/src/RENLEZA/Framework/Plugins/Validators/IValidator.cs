@@ -1,0 +1,7 @@
+namespace RENLEZA.Framework.Plugins.Validators
+{
+    public interface IValidator<in T>
+    {
+        ValidationResult Validate(T subject);
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using DRAVEVIO.CT.Trending.ServicesCommon;
+using RENLEZA.Core.Platform;
+using RENLEZA.Core.Util;
+using RENLEZA.Util.Logs;
+using Xunit;
+
+namespace Core.Tests
+{
+    // J9-J14, J23-J25: trend samples and log groups on disk.
+    public class LogsTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "logs-" + Guid.NewGuid().ToString("N"));
+        private readonly DateTime _t0 = new DateTime(2026, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+
+        public LogsTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        [Fact]
+        public void RollingSingleFilePersistorKeepsTheLatestSamples()
+        {
+            var descriptor = new DataPointDescriptor(1) { DataType = CTDataType.Double };
+            using (var persistor = PersistorCreator.CreateSingleFilePersistor(descriptor, Path.Combine(_dir, "dp1.bin"), 3))
+            {
+                for (int i = 0; i < 5; i++)
+                {
+                    persistor.SaveValue(new DataPointValueItem((double)i, _t0.AddSeconds(i)));
+                }
+                persistor.Flush();
+
+                Assert.Equal(3, persistor.ValuesCount);
+                Assert.Equal(_t0.AddSeconds(2), persistor.EarliestValue.Timestamp);
+                var values = persistor.GetValues(new Range<DateTime>(_t0, _t0.AddSeconds(10)));
+                Assert.Equal(new[] { 2.0, 3.0, 4.0 }, values.Select(v => (double)v.Value));
+            }
+        }
+
+        [Fact]
+        public void FormattingStoredWithALogGroupIsLoaded()
+        {
+            var groupFile = new FileInfo(Path.Combine(_dir, "group.logs"));
+            new XElement("trend-configuration", new XAttribute("version", "1.0"), new XElement("chart")).Save(Path.Combine(_dir, TrendingUtilServices.TrendFormattingFileName));
+
+            var settings = TrendingUtilServices.TryLoadFormattingSettings(new LogGroupInfo { GroupFile = groupFile });
+
+            Assert.Equal("trend-configuration", settings.Name.LocalName);
+            Assert.Equal("1.0", (string)settings.Attribute("version"));
+            Assert.NotNull(settings.Element("chart"));
+        }
+    }
+}
