@@ -18,7 +18,7 @@ using DRAVEVIO.PLCRC.Common.AutoGraph.Drawing;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Manipulation;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Manipulation.Actions;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Manipulation.Gestures;
-using DRAVEVIO.PLCRC.Common.AutoGraph.Serialization;
+using Label = DRAVEVIO.PLCRC.Common.AutoGraph.Components.Label;
 using DRAVEVIO.PLCRC.Common.AutoGraph.TickMaths;
 
 namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
@@ -248,7 +248,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
         public override Cursor ResolveCursor(Point location)
         {
             // AxisInfo is consulted only for resizable axes; all others show the default cursor.
-            return IsResizable ? AxisInfo.ResolveCursor(location) : Cursors.Default;
+            return IsResizable ? AxisInfo.ResolveCursor(location) : System.Windows.Forms.Cursors.Default;
         }
         protected override IEnumerable<GraphComponent> GraphComponents
         {

@@ -144,7 +144,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
             // properties.
             var ret = new Dictionary<AxisRegions, Cursor>
                       {
-                          { AxisRegions.None, Cursors.Default},
+                          { AxisRegions.None, System.Windows.Forms.Cursors.Default},
                           {AxisRegions.ResizeMin, MinimumRegionCursor},
                           {AxisRegions.ResizeMax, MaximumRegionCursor},
                           {AxisRegions.Shift, ShiftRegionCursor},

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Components;
 using DRAVEVIO.PLCRC.Common.AutoGraph.TickMaths;
-using Pen = DRAVEVIO.PLCRC.Common.AutoGraph.Components.Pen;
 
 namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
 {

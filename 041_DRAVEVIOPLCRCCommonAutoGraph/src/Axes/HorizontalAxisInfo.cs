@@ -49,17 +49,17 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
 
         public override Cursor MinimumRegionCursor
         {
-            get { return Cursors.VSplit; }
+            get { return System.Windows.Forms.Cursors.VSplit; }
         }
 
         public override Cursor MaximumRegionCursor
         {
-            get { return Cursors.VSplit; }
+            get { return System.Windows.Forms.Cursors.VSplit; }
         }
 
         public override Cursor ShiftRegionCursor
         {
-            get { return Cursors.SizeWE; }
+            get { return System.Windows.Forms.Cursors.SizeWE; }
         }
 
         public override int PositionSelector(Point startDrag)

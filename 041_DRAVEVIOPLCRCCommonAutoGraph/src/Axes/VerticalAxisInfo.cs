@@ -72,7 +72,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
         {
             get
             {
-                return Cursors.SizeNS;
+                return System.Windows.Forms.Cursors.SizeNS;
             }
         }
 
@@ -80,7 +80,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
         {
             get
             {
-                return Cursors.HSplit;
+                return System.Windows.Forms.Cursors.HSplit;
             }
         }
 
@@ -88,7 +88,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
         {
             get
             {
-                return Cursors.HSplit;
+                return System.Windows.Forms.Cursors.HSplit;
             }
         }
     }

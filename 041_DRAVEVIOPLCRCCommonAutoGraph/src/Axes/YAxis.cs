@@ -232,7 +232,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
 		{
 			if(!Curves.Any())
 			{
-				return Cursors.Default;
+				return System.Windows.Forms.Cursors.Default;
 			}
 			return base.ResolveCursor(location);
 		}
@@ -385,7 +385,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
 			handler( this, e );
 		}
 
-		protected override void OnAxisRangeChangedInternal( Common.AutoGraph.RangeEventArgs<double> e )
+		protected override void OnAxisRangeChangedInternal( RangeEventArgs<double> e )
 		{
 			OnRangeChanged( new RangeEventArgs<double>( e.Minimum, e.Maximum ) );
 		}

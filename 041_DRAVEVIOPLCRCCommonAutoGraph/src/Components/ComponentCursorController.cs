@@ -23,7 +23,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 
             GraphComponent graphComponent = this.ComponentsUnderCursor.FirstOrDefault();
             Cursor = graphComponent == null
-                         ? Cursors.Default
+                         ? System.Windows.Forms.Cursors.Default
                          : graphComponent.ResolveCursor(location);
         }
 

@@ -28,6 +28,10 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
     /// <summary>
     /// The content is horizontally aligned at the center.
     /// </summary>
-    Center = 0x0040
+    Center = 0x0040,
+    MiddleLeft = Middle | Left,
+    MiddleCenter = Middle | Center,
+    BottomLeft = Bottom | Left,
+    BottomRight = Bottom | Right
   }
 }

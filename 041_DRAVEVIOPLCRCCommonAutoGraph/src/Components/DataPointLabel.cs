@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Drawing;
 using System.ComponentModel;
-using DRAVEVIO.PLCRC.Common.AutoGraph.Contracts;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Curves;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Drawing;
 using System.Windows.Forms;
@@ -72,8 +71,8 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
         public override Cursor ResolveCursor(Point location)
         {
             return this.IsTransferable 
-                ? Cursors.Hand 
-                : Cursors.Default;
+                ? System.Windows.Forms.Cursors.Hand 
+                : System.Windows.Forms.Cursors.Default;
         }
 
         public IViewport Viewport

@@ -280,7 +280,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
         {
             // Used by components with no special pointer behavior; Axis overrides this to show
             // cursors for its resize regions.
-            return Cursors.Default;
+            return System.Windows.Forms.Cursors.Default;
         }
 
         /// <summary>

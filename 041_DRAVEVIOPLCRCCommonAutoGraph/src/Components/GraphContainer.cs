@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Axes;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Curves;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Layouts.Graphs;
+using DRAVEVIO.PLCRC.Common.AutoGraph.Legends;
 
 namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 {

@@ -77,7 +77,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 		private List<Tick> DrawMajorLines(ICanvas canvas, Axis axis, Func<Tick, bool> canDrawCondition)
 		{
 			List<Tick> ticks = new List<Tick>();
-			Tick[] majorTicks = axis.AxisTics.Limits.MajorTicks();
+			Tick[] majorTicks = axis.AxisTics.Limits.MajorTicks().ToArray();
 			foreach (Tick majorTick in majorTicks)
 			{
 				ticks.Add(majorTick);
@@ -92,7 +92,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 
 		private void DrawMinorLines(List<Tick> majorTicks, ICanvas canvas, Axis axis, Func<Tick, bool> canDrawCondition)
 		{
-			Tick[] minorTics = axis.AxisTics.Limits.MinorTick(majorTicks, axis.MinorTickCount);
+			Tick[] minorTics = axis.AxisTics.Limits.MinorTick(majorTicks, axis.MinorTickCount).ToArray();
 			foreach (Tick tick in minorTics)
 			{
 				if (canDrawCondition(tick))

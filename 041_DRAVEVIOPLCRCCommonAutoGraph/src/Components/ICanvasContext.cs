@@ -21,7 +21,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
     /// <summary>
     /// Sets the pen of the canvas.
     /// </summary>
-    ICanvasContext Pen(Color color, int width, float[] dashPattern);
+    ICanvasContext Pen(Color color, int linePenThickness, float[] dashPattern);
 
     /// <summary>
     /// Sets the brush of the canvas.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Manipulation;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Manipulation.Gestures;
-using DRAVEVIO.PLCRC.Common.AutoGraph.Contracts;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Axes;
 
 namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components

@@ -6,6 +6,7 @@ using System.Linq;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Axes;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Curves;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Drawing;
+using DRAVEVIO.PLCRC.Common.AutoGraph.Legends;
 
 namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 {

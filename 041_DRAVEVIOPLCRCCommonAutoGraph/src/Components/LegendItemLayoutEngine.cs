@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Drawing;
 using System.Linq;
+using DRAVEVIO.PLCRC.Common.AutoGraph.Legends;
 
 namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 {

@@ -72,8 +72,8 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
 		public override Cursor ResolveCursor(Point location)
 		{
 			if (!IsTransferable)
-				return Cursors.Default;
-			return Cursors.Hand;
+				return System.Windows.Forms.Cursors.Default;
+			return System.Windows.Forms.Cursors.Hand;
 		}
 
 		/// <summary>

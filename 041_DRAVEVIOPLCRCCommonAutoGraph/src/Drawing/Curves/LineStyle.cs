@@ -120,7 +120,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Drawing.Curves
             foreach (var fragment in fragments)
             {
                 var data = fragment.Divide(xValuePerPixel)
-                                   .Union(fragment.Right(fragment.EndIndex))
+                                   .ConcatSingle(fragment.Right(fragment.EndIndex))
                                    .SelectMany(f => GetDrawPoints(canvas, f))
                                    .Distinct()
                                    .ToList();

@@ -20,6 +20,20 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Drawing.Curves
             return curve.PointSize > 0;
         }
 
+        public override void Draw(ICanvas canvas, Curve curve, Fragment[] fragments)
+        {
+            Shape.Size = curve.PointSize;
+            foreach (var p in fragments.SelectMany(f => f.GetPoints()).Where(p => !p.IsEmpty))
+            {
+                PositionPoint(canvas, p);
+                if (CanDrawShape(curve.Viewport.Bounds))
+                {
+                    Shape.DrawInside(canvas);
+                    Shape.DrawOutline(canvas);
+                }
+            }
+        }
+
         public override bool HitTest(ILayer layer, Curve curve, System.Drawing.Point point)
         {
             var dataPoint = layer.Transform(point);
