@@ -60,7 +60,7 @@ namespace RENLEZA.Core.DataAccess
             {
                 ReadOnlyEntityUtil.ReadLocales(adapter);
                 ReadOnlyEntityUtil.ReadSources(adapter);
-                _tags = ReadOnlyEntityUtil.ReadTags(adapter);
+                _tags = ReadOnlyEntityUtil.ReadTags(adapter, null);
             }
         }
 

@@ -274,8 +274,9 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 	/// <summary>List of entities; an owned collection (1:m navigator) keeps the child's m:1 navigator in step.</summary>
 	[Serializable]
-	public class EntityCollectionBase2<TEntity> : Collection<TEntity>, IEntityCollection2, IBindingList where TEntity : EntityBase2, IEntity2
+	public class EntityCollectionBase2<TEntity> : Collection<TEntity>, IEntityCollection2, IBindingList, IDisposable where TEntity : EntityBase2, IEntity2
 	{
+		public void Dispose() { }
 		[NonSerialized] private EntityBase2 _containingEntity;
 		private string _containingMemberName;
 		private bool _isReadOnly;
@@ -285,7 +286,9 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public EntityCollectionBase2(IEnumerable<TEntity> initialContents) { foreach (var e in initialContents) Add(e); }
 		protected EntityCollectionBase2(SerializationInfo info, StreamingContext context) { }
 
-		public IEntityFactory2 EntityFactoryToUse { get; set; }
+		// without a factory given, the entity type's own factory
+		public IEntityFactory2 EntityFactoryToUse { get { return _factory ?? (_factory = ((IEntity2)Activator.CreateInstance(typeof(TEntity))).GetEntityFactory()); } set { _factory = value; } }
+		private IEntityFactory2 _factory;
 		public Context ActiveContext { get; set; }
 		public new bool IsReadOnly { get { return _isReadOnly; } set { _isReadOnly = value; } }
 		public event ListChangedEventHandler ListChanged;

@@ -1060,7 +1060,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
         /// <exception cref="ArgumentException">
         /// If the parent group ID is invalid.
         /// </exception>
-        public void RegisterGroup(SyncGroup group, int? parentGroupId)
+        public void RegisterGroup(SyncGroup group, int? parentGroupId = null)
         {
             SyncGroup parentGroup = null;
 

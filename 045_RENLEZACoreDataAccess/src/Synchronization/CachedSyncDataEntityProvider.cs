@@ -351,7 +351,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
             foreach(var es in updates.DeletedBitFields)//also cleanup... (respective localizations)
             {
                 uow.AddForDelete(es.Second);
-                es.Second.DpBitFieldsLocalized.Select(bfl => uow.AddForDelete(bfl));
+                es.Second.DpBitFieldsLocalized.Select(bfl => uow.AddForDelete(bfl)).ToList();
             }
 
             foreach(var bfm in updates.DeletedBitFieldLocalized)

@@ -9,9 +9,7 @@ using RENLEZA.Core.DataAccess.Util;
 using RENLEZA.DataAccess;
 using RENLEZA.DataAccess.Entities.EntityClasses;
 using RENLEZA.DataAccess.Entities.HelperClasses;
-using RENLEZA.DataAccess.Native;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using RENLEZA.DataAccess.EntitiesDBSpecific;
 using RENLEZA.DataAccess.Entities;
 
 namespace RENLEZA.Core.DataAccess.Synchronization

@@ -136,7 +136,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 
             if (target != null && source != null)
             {
-                source.SyncStatus = target.SyncStatus = SyncStatus.Synchronized;
+                source.SyncStatus = target.SyncStatus = SyncStatus.Synced;
             }
         }
 

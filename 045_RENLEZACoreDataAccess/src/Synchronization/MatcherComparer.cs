@@ -1,4 +1,3 @@
-using RENLEZA.Core.DataAccess.Native;
 
 namespace RENLEZA.Core.DataAccess.Synchronization
 {

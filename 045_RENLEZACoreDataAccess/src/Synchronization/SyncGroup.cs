@@ -9,7 +9,7 @@ using RENLEZA.DataAccess.Entities.HelperClasses;
 
 namespace RENLEZA.Core.DataAccess.Synchronization
 {
-	public class SyncGroup : GroupEntity, ISynchronizable<SyncGroup>
+	public class SyncGroup : GroupEntity, ISynchronizable<SyncGroup>, IUserColumnsEntity
 	{
 		private readonly System.Threading.Mutex _mutexSyncItem = new System.Threading.Mutex();
 
@@ -141,7 +141,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 		/// </summary>
 		public EntityCollection<SyncGroup> SyncChildGroups {
 			get {
-				var result = new EntityCollection<SyncGroup>( Factories.SyncGroupFactory.Instance );
+				var result = new EntityCollection<SyncGroup>( SyncGroupFactory.Instance );
 				foreach ( SyncGroup c in this.ChildGroups )
 					result.Add( c );
 				return result;
@@ -153,7 +153,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 		/// </summary>
 		public EntityCollection<Entities.SyncDataPoint> SyncDataPoints {
 			get {
-				var result = new EntityCollection<Entities.SyncDataPoint>( Factories.SyncDataPointFactory.Instance );
+				var result = new EntityCollection<Entities.SyncDataPoint>( SyncDataPointFactory.Instance );
 				foreach ( Entities.SyncDataPoint c in this.DataPoints )
 					result.Add( c );
 				return result;
@@ -320,7 +320,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 		/// </summary>
 		public EntityCollection<Entities.SyncDataPoint> MergedDataPoints {
 			get {
-				var mergedChildren = new EntityCollection<Entities.SyncDataPoint>( Factories.SyncDataPointFactory.Instance );
+				var mergedChildren = new EntityCollection<Entities.SyncDataPoint>( SyncDataPointFactory.Instance );
 				foreach ( var sp in DataPoints )
 					mergedChildren.Add( (Entities.SyncDataPoint) sp );
 				if ( SyncItem == null ) return mergedChildren;

@@ -39,7 +39,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
                 }
             }
 
-            foreach (var copyingTag in source.Tags)
+            foreach (IEntityTag copyingTag in source.Tags)
             {
                 AppTagEntity newTag = copyingTag.AppTag.IsDeleted ? null : provider.TryGetTag(copyingTag.AppTag.TagName);
 

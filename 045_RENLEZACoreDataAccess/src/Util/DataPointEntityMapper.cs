@@ -120,6 +120,7 @@ namespace RENLEZA.Core.DataAccess.Util
 			instance.GroupId = entity.ParentGroupId;
 			instance.IsEnum = entity.Enum != null;
 			instance.IsBitField = entity.IsBitField;
+			instance.Roles = entity.ReletedRoles.Select(r => r.Name).ToArray();
 
 			if (entity.DefaultValue != null)
 			{

@@ -1,5 +1,6 @@
 using System.IO;
 using FirebirdSql.Data.FirebirdClient;
+using RENLEZA.Core.DataAccess.Properties;
 
 namespace RENLEZA.Core.DataAccess.Util
 {
@@ -8,21 +9,21 @@ namespace RENLEZA.Core.DataAccess.Util
         /// <summary>
         /// Selects FB database settings for any project database.
         /// </summary>
-        public static string GetConnectionString(string filePath)
+        public static string GetConnectionString(string filePath, bool mustExist = true)
         {
-            if (!File.Exists(filePath))
+            if (mustExist && !File.Exists(filePath))
             {
                 throw new FileNotFoundException();
             }
 
             var builder = new FbConnectionStringBuilder
                               {
-                                  DataSource = "localhost",
+                                  DataSource = Settings.Default.DataSource,
                                   Database = filePath,
                                   ServerType = FbServerType.Default,
                                   Pooling = true,
-                                  UserID = "SYSDBA",
-                                  Password = "masterkey",
+                                  UserID = Settings.Default.UserID,
+                                  Password = Settings.Default.Password,
                                   Charset = "UTF8"
                               };
             return builder.ToString();

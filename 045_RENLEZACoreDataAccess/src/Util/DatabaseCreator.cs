@@ -1,4 +1,6 @@
-using System.IO;
+using System.Text;
+using FirebirdSql.Data.FirebirdClient;
+using FirebirdSql.Data.Isql;
 using RENLEZA.Core.DataAccess.Properties;
 
 namespace RENLEZA.Core.DataAccess.Util
@@ -7,7 +9,16 @@ namespace RENLEZA.Core.DataAccess.Util
     {
         public static void CreateEmpty(string fileName)
         {
-            File.WriteAllBytes(fileName, Resources.EmptyDatabase);
+            var connectionString = DatabaseConnectionStringUtil.GetConnectionString(fileName, false);
+            FbConnection.CreateDatabase(connectionString, 16384, true, false);
+            var script = new FbScript(Encoding.UTF8.GetString(Resources.EmptyDatabase));
+            script.Parse();
+            using (var connection = new FbConnection(connectionString))
+            {
+                var batch = new FbBatchExecution(connection);
+                batch.AppendSqlStatements(script);
+                batch.Execute(true);
+            }
         }
     }
 }

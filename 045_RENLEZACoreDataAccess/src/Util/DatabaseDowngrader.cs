@@ -41,7 +41,7 @@ namespace RENLEZA.Core.DataAccess.Util
 
             _rtfToPlainTextConverter = rtfToPlainTextConverter;
             
-            var dbFilePath = Environment.ExpandEnvironmentVariables(targetDataBaseFilePath);
+            var dbFilePath = System.Environment.ExpandEnvironmentVariables(targetDataBaseFilePath);
             if (!Path.IsPathRooted(dbFilePath))
 			{
                 var sourceDirectory = Path.GetDirectoryName(sourceDataBasePath);

@@ -51,10 +51,7 @@ namespace RENLEZA.Core.DataAccess.Util
                 }
 
                 var batch = new FbBatchExecution(conn);
-                foreach (var result in fbScript.Results)
-                {
-                    batch.SqlStatements.Add(result);
-                }
+                batch.AppendSqlStatements(fbScript);
 
                 batch.Execute(true);
                 if (customConversionsPostSql != null)

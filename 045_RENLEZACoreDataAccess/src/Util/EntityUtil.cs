@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using RENLEZA.Core.Common;
 using RENLEZA.Core.DataAccess.Synchronization;
+using RENLEZA.DataAccess.Entities;
 using RENLEZA.DataAccess.Entities.EntityClasses;
 using RENLEZA.DataAccess.Entities.HelperClasses;
 using SD.LLBLGen.Pro.ORMSupportClasses;
@@ -219,7 +220,7 @@ namespace RENLEZA.Core.DataAccess.Util
         /// </summary>
         /// <param name="parent">Сущность.</param>
         /// <returns>Наличие изменений в связанных и рекурсивных данных сущности.</returns>
-        public static bool CheckIfDirty(IEntity2 parent)
+        public static bool CheckIfDirty(this IEntity2 parent)
         {
             if (parent.IsDirty)
                 return true;

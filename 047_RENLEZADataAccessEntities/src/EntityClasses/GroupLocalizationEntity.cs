@@ -32,6 +32,13 @@ namespace RENLEZA.DataAccess.Entities.EntityClasses
 			InitClassEmpty(validator, null);
 		}
 
+		public GroupLocalizationEntity(System.Int32 localizedParentId, System.String locale) : base("GroupLocalizationEntity")
+		{
+			InitClassEmpty(null, null);
+			this.LocalizedParentId = localizedParentId;
+			this.Locale = locale;
+		}
+
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected GroupLocalizationEntity(SerializationInfo info, StreamingContext context) : base(info, context)
 		{

@@ -65,7 +65,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Comparers
             // check moved status before setting sync status Changed
             if (target.SyncStatus == SyncStatus.Moved)
             {
-                source.SyncStatus = target.SyncStatus = SyncStatus.MovedChanged;
+                source.SyncStatus = target.SyncStatus = SyncStatus.MovedAndChanged;
             }
             else
             {

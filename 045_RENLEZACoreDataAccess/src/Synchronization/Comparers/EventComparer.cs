@@ -64,7 +64,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Comparers
             if (sameColumnData)
                 return;
 
-            source.SyncStatus = target.SyncStatus = SyncStatus.Conflict;
+            source.SyncStatus = target.SyncStatus = SyncStatus.Changed;
         }
     }
 }

@@ -171,7 +171,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Comparers
             // If no change has been detected the status is reset unless the group has been moved.
             if (target.SyncStatus != SyncStatus.Moved)
             {
-                source.SyncStatus = target.SyncStatus = SyncStatus.Synchronized;
+                source.SyncStatus = target.SyncStatus = SyncStatus.Synced;
             }
         }
 

@@ -6,14 +6,11 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns;
-using RENLEZA.Core.DataAccess.Synchronization.Util;
 using RENLEZA.Core.DataAccess.Util;
 using RENLEZA.Core.Platform;
 using RENLEZA.DataAccess.Entities.EntityClasses;
 using RENLEZA.DataAccess.Entities.FactoryClasses;
 using RENLEZA.DataAccess.Entities.HelperClasses;
-using RENLEZA.DataAccess.EntitiesDBSpecific.DBHelperClasses;
-using RENLEZA.DataAccess.EntitiesDBSpecific.DBSpecificFactories;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 
 #endregion

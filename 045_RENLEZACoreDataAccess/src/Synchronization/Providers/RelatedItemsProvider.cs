@@ -6,7 +6,6 @@ using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns;
 using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.ColumnDescriptors;
 using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.ColumnValues;
 using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.Descriptors;
-using RENLEZA.Core.DataAccess.Synchronization.Services;
 using RENLEZA.Core.Platform;
 
 namespace RENLEZA.Core.DataAccess.Synchronization.Providers

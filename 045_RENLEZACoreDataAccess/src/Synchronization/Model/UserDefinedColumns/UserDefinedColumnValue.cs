@@ -8,7 +8,6 @@
 using System;
 using System.Xml.Serialization;
 using RENLEZA.Core.Platform;
-using RENLEZA.Core.DataAccess.Interface;
 using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.ColumnValues;
 
 namespace RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns
