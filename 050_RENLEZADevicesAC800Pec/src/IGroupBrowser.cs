@@ -1,4 +1,3 @@
-using RENLEZA.Core.Diagnostic;
 using RENLEZA.Core.Platform;
 
 namespace RENLEZA.Devices.AC800Pec

@@ -2,9 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using RENLEZA.Core.Platform.Info;
 using RENLEZA.Core.Platform.Devices;
-using RENLEZA.Core.Util.Configuration;
 using RENLEZA.Core.Util.Properties;
 
 namespace RENLEZA.Devices.AC800Pec

@@ -60,7 +60,7 @@ namespace RENLEZA.Devices.AC800Pec
         public override IDataPointGroup ReadChildGroupFromXml(System.Xml.XmlNode groupNode)
         {
             PecGroup pecGroup = new PecGroup();
-            pecGroup.ReadXml(groupNode);
+            pecGroup.ReadFromXml(groupNode);
             return pecGroup;
         }
 

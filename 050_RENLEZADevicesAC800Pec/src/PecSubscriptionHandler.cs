@@ -170,14 +170,14 @@ namespace RENLEZA.Devices.AC800Pec
             switch (channel)
             {
                 case "OPC":
-                    if (_pecManager.GetConnectionStatus("OPC") != RENLEZA.Core.Platform.Devices.ConnectionStatus.ConnectionLoss)
+                    if (_pecManager.GetConnectionStatus("OPC") != RENLEZA.Core.Platform.Devices.ConnectionStatus.Disconnected)
                         return;
 
                     _pecManager.OpcManager.ResetErrorReferenceItem(dataPoint.Descriptor.QualifiedName);
                     break;
 
                 case "M/S":
-                    if (_pecManager.GetConnectionStatus("M/S") != RENLEZA.Core.Platform.Devices.ConnectionStatus.ConnectionLoss)
+                    if (_pecManager.GetConnectionStatus("M/S") != RENLEZA.Core.Platform.Devices.ConnectionStatus.Disconnected)
                         return;
                     break;
             }

@@ -126,7 +126,7 @@ namespace RENLEZA.Devices.AC800Pec
                     PecGroup pg;
                     try
                     {
-                        pg = (PecGroup)parentGroup.GetGroup(pgId);
+                        pg = (PecGroup)parentGroup.GetGroup(pgId) ?? throw new InvalidDataPointGroupException(pgId.ToString());
                     }
                     catch (InvalidDataPointGroupException)
                     {
@@ -188,7 +188,7 @@ namespace RENLEZA.Devices.AC800Pec
                 MinValue = datapoint.dMin,
                 QualifiedName = datapoint.uiGlobalId.ToString(),
                 DefaultValue = datapoint.dDefaultValue,
-                Access = datapoint.bWriteable ? DPAccess.Write : DPAccess.Read
+                Access = datapoint.bWriteable ? DPAccess.Write : DPAccess.ReadOnly
             };
             return results;
         }
@@ -197,23 +197,23 @@ namespace RENLEZA.Devices.AC800Pec
         {
             switch (dataType)
             {
-                case DataTypes.Bool:
+                case DataTypes.SoapDtBoolean:
                     return CTDataType.Boolean;
-                case DataTypes.Double:
+                case DataTypes.SoapDtDouble:
                     return CTDataType.Double;
-                case DataTypes.Float:
+                case DataTypes.SoapDtSingle:
                     return CTDataType.Single;
-                case DataTypes.Uint8:
+                case DataTypes.SoapDtUnsignedInt8:
                     return CTDataType.Byte;
-                case DataTypes.Uint16:
+                case DataTypes.SoapDtUnsignedInt16:
                     return CTDataType.UInt16;
-                case DataTypes.Uint32:
+                case DataTypes.SoapDtUnsignedInt32:
                     return CTDataType.UInt32;
-                case DataTypes.Int8:
+                case DataTypes.SoapDtInt8:
                     return CTDataType.SByte;
-                case DataTypes.Int16:
+                case DataTypes.SoapDtInt16:
                     return CTDataType.Int16;
-                case DataTypes.Int32:
+                case DataTypes.SoapDtInt32:
                     return CTDataType.Int32;
                 default:
                     string errorMessage = PecSoapSignals.UnsupportedSoapDataTypeReceivedMessage;

@@ -57,13 +57,13 @@ namespace RENLEZA.Devices.Opc.OpcClient
     {
       switch ( rights ) {
         case 1:
-          return DPAccess.READ;
+          return DPAccess.ReadOnly;
         case 2:
-          return DPAccess.READWRITE;
+          return DPAccess.ReadWrite;
         case 3:
-          return DPAccess.WRITE;
+          return DPAccess.Write;
       }
-      return DPAccess.NONE;
+      return DPAccess.None;
     }
   }
 }

@@ -1,3 +1,4 @@
+using Autofac;
 using RENLEZA.Core.Platform.DeviceEvents;
 using RENLEZA.Core.Util;
 using RENLEZA.Framework.Plugins;

@@ -150,7 +150,7 @@ namespace RENLEZA.Devices.Services.DeviceLoad
 
 		public static string GetTimestampPattern()
 		{
-			string datePattern = DateTimeUtil.GetShortDatePattern(TargetLocale.Default);
+			string datePattern = DateTimeUtil.GetShortDatePattern(TargetLocale.Invariant);
 			return string.Format("{0} {1}", datePattern, "HH:mm:ss.ffff");
 		}
 	}

@@ -3,6 +3,7 @@ namespace RENLEZA.Devices.Services.SlowTrending
     using RENLEZA.Devices.Services.SlowTrending;
     using global::Taldaza.Plugins.Common.Settings.Xml;
     using RENLEZA.Framework.Plugins;
+    using Autofac;
 
     public class SlowTrendingServiceModule : Plugin
     {

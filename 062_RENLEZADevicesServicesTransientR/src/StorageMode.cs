@@ -14,10 +14,10 @@ namespace RENLEZA.Devices.Services.TransientRecorder
     /// No persistency. Stored data is lost after computer or servertime restart or overwriting the configuration /
     /// log folder.
     /// </summary>
-    Volatile,
+    Memory,
     /// <summary>
     /// Persistent storage.
     /// </summary>
-    Persistent
+    File
   }
 }

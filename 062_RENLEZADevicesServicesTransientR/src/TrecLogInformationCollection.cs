@@ -1,6 +1,5 @@
 using System;
 using RENLEZA.Core.Util;
-using RENLEZA.Core.Util.Collections;
 
 namespace RENLEZA.Devices.Services.TransientRecorder
 {

@@ -7,7 +7,6 @@ using RENLEZA.Core.Platform._Model.Devices.Services;
 
 namespace RENLEZA.Devices.Services.TransientRecorder
 {
-    public delegate void TrecLogHandler(DataRequestStatus status, ITransientRecorder recorder, TrecLogGroup logs);
 
     public abstract class TrecManagerBase : TrecRuntimeDataBase, ITrecManager
     {

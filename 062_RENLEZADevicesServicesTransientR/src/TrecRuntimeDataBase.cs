@@ -6,7 +6,6 @@ using RENLEZA.Util.Logs;
 
 namespace RENLEZA.Devices.Services.TransientRecorder
 {
-    public delegate void TrecLogLogFilesLoadedHandler(object sender, IList<LogGroupInfo> logGroups);
 
     public abstract class TrecRuntimeDataBase : AlwaysAvailableService
     {

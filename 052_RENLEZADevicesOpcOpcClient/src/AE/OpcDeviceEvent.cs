@@ -90,15 +90,15 @@ namespace RENLEZA.Devices.Opc.OpcClient.AE
             {
                 if (OpcEventType != OpcEventType.Condition)
                 {
-                    return Acknowledgement.None;
+                    return Acknowledgement.Undefined;
                 }
                 if (conditionData.IsAcknowledged)
                 {
-                    return Acknowledgement.Acked;
+                    return Acknowledgement.Acknowledged;
                 }
                 return opcEvent.AckRequired
-                           ? Acknowledgement.Acknowledging
-                           : Acknowledgement.AckNotNeeded;
+                           ? Acknowledgement.Required
+                           : Acknowledgement.Unsupported;
             }
         }
 
@@ -123,7 +123,7 @@ namespace RENLEZA.Devices.Opc.OpcClient.AE
             {
                 if (conditionData == null)
                 {
-                    return DeviceEventStatus.None;
+                    return DeviceEventStatus.Undefined;
                 }
                 if (! conditionData.IsConditionEnabled)
                 {
@@ -136,8 +136,8 @@ namespace RENLEZA.Devices.Opc.OpcClient.AE
                     return isConditionActive ? DeviceEventStatus.Active : DeviceEventStatus.Inactive;
                 }
                 return isConditionActive
-                    ? DeviceEventStatus.ActiveAcknowledged
-                    : DeviceEventStatus.InactiveAcknowledged;
+                    ? DeviceEventStatus.Resolving
+                    : DeviceEventStatus.Resolved;
             }
         }
 

@@ -3,15 +3,14 @@ using System.Runtime.InteropServices;
 using System.Collections.Generic;
 
 using COMTYPES = OpcRcw.Comn;
-using AE = OpcRcw.Ae;
 using DA = OpcRcw.Da;
-using HDA = OpcRcw.Hda;
-using SEC = OpcRcw.Security;
 using RENLEZA.Devices.Opc.OpcClient.Opc.Da;
 using RENLEZA.Devices.Opc.OpcClient.Opc.Ae;
 
 namespace RENLEZA.Devices.Opc.OpcClient.Opc
 {
+    using AE = OpcRcw.Ae;
+
     /// <summary>
     /// Declares all of the function signatures used in the OPC interop.
     /// </summary>

@@ -8,11 +8,11 @@ namespace RENLEZA.Devices.Services.TransientRecorder.Enums
     /// <summary>
     /// Configuration mode is undefined
     /// </summary>
-    Undefined,
+    Unmanaged,
     /// <summary>
     /// Selected device signals cannot be configured.
     /// </summary>
-    FixedSignals,
+    Cyclic,
     /// <summary>
     /// Selected data points and therefore the parameters which are sobserved can be configured.
     /// </summary>

@@ -5,6 +5,7 @@ using System.Net;
 using System.Threading;
 using RENLEZA.Core.Devices.DataAccess;
 using RENLEZA.Core.Log;
+using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Devices.AC800Pec.Net.Properties;
 using RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1;
@@ -154,7 +155,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
             SoapConfiguration.UseSaveMode = _pecManager.GetConfiguration().IsProductionEnvironment;            
             _useSaveMode = SoapConfiguration.UseSaveMode;
 
-            _deviceStatusCode = DeviceStatusCode.Unknown;
+            _deviceStatusCode = DeviceStatusCode.Undefined;
 
             var dpReadWriteTelegramWorkerThread =
                 new Thread(
@@ -191,9 +192,9 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
             _pecSoapSignals = new PecSoapSignals(_pecManager);
             _pecSoapSignals.PecSoapConnectionEvent += OnPecConnectionEvent;
 
-            _connectionStatus = ConnectionStatus.Established;
+            _connectionStatus = ConnectionStatus.Connected;
 
-            var deviceEvent = new DeviceEventArgs(_pecManager.GetDeviceInformation(), SourceId, ConnectionStatus.Established);
+            var deviceEvent = new DeviceEventArgs(_pecManager.GetDeviceInformation(), SourceId, ConnectionStatus.Connected);
             _pecManager.RaiseConnectionStatusEvent(deviceEvent);
 
             GetSoapInfo();            
@@ -226,9 +227,9 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
             }
             _pecSoapSignals = null;
 
-            _deviceStatusCode = DeviceStatusCode.Disconnected;
+            _deviceStatusCode = DeviceStatusCode.Offline;
             Log(RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Enums.Resources.Strings.PecSoapConnectionClosed, TraceEventType.Information);
-            OnStatusChange(DeviceStatusCode.Disconnected, ConnectionStatus.Connecting);
+            OnStatusChange(DeviceStatusCode.Offline, ConnectionStatus.Connecting);
         }
 
         #endregion
@@ -468,7 +469,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
                     _deviceStatusCode = DeviceStatusCode.NotReachable;
                     break;
 
-                case DeviceStatusCode.Disconnected:
+                case DeviceStatusCode.Offline:
                     if (++_connectionErrorCounter < 5)
                     {
                         return;
@@ -476,14 +477,14 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
 
                     _connectionErrorCounter--;
                     _connectionStatus = ConnectionStatus.Connecting;
-                    if (_deviceStatusCode != DeviceStatusCode.Disconnected)
+                    if (_deviceStatusCode != DeviceStatusCode.Offline)
                     {
                         _maxRequestIntervall = 5000;
-                        OnStatusChange(DeviceStatusCode.Disconnected, ConnectionStatus.Connecting);
+                        OnStatusChange(DeviceStatusCode.Offline, ConnectionStatus.Connecting);
                         Log(RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Enums.Resources.Strings.PecSoapConnectionLost, TraceEventType.Warning);
                     }
 
-                    _deviceStatusCode = DeviceStatusCode.Disconnected;
+                    _deviceStatusCode = DeviceStatusCode.Offline;
                     break;
 
                 case DeviceStatusCode.SoapOther:

@@ -74,13 +74,13 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
                     connectionState = ConnectionStatus.Disconnected;
                     break;
 
-                case DeviceStatusCode.OK:
-                    statusCode = DeviceStatusCode.OK;
+                case DeviceStatusCode.Ok:
+                    statusCode = DeviceStatusCode.Ok;
                     connectionState = ConnectionStatus.Connected;
                     break;
 
-                case DeviceStatusCode.Error:
-                    statusCode = DeviceStatusCode.Error;
+                case DeviceStatusCode.WriteError:
+                    statusCode = DeviceStatusCode.WriteError;
                     connectionState = ConnectionStatus.Connected;
                     break;
 

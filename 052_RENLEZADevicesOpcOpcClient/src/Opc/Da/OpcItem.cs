@@ -1,5 +1,6 @@
 using System;
 using RENLEZA.Core.Log;
+using ServerState = OpcRcw.Da.OPCSERVERSTATE;
 using Properties = RENLEZA.Devices.Opc.OpcClient.Properties.Resources;
 
 namespace RENLEZA.Devices.Opc.OpcClient.Opc.Da

@@ -6,10 +6,11 @@ using System.Runtime.InteropServices;
 using RENLEZA.Core.Log;
 using OpcRcw.Comn;
 using OpcRcw.Da;
-using Properties = RENLEZA.Devices.Opc.OpcClient.Properties.Resources;
 
 namespace RENLEZA.Devices.Opc.OpcClient.Opc.Da
 {
+    using Properties = RENLEZA.Devices.Opc.OpcClient.Properties.Resources;
+
     /// <summary>
     /// Represents the data access server logical entity.
     /// </summary>

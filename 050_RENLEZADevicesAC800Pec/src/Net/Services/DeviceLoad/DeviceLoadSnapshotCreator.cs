@@ -53,7 +53,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.DeviceLoad
         {
             var snapshot = CreateDeviceLoadSnapshot(load);
 
-            GenerateLoadItemList(snapshot, load.intStatistics, LoadItemType.Type);
+            GenerateLoadItemList(snapshot, load.intStatistics, LoadItemType.Interrupt);
             GenerateLoadItemList(snapshot, load.taskStatistics, LoadItemType.Task);
 
             return snapshot;

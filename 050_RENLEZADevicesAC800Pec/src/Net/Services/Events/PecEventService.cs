@@ -351,7 +351,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                 {
                     // 2.1 like event classes
                     EventPSEDetailed detail = (EventPSEDetailed)deviceEvent;
-                    if (detail.evclass != EventClass.eBitEvent)
+                    if (detail.evclass != EventClass.SoapEventClassEvent)
                     {
                         IDeviceEventDescriptor descriptor = _dataProvider.GetEvent("M/S", detail.id.ToString());
                         descriptor.DeviceInformation = DeviceInformation;

@@ -192,7 +192,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
         {
             PecSoapV1.EventEBDetailed pecEvent = (PecSoapV1.EventEBDetailed)eventEb;
 
-            if (pecEvent.evclass == PecSoapV1.EventClass.Information)
+            if (pecEvent.evclass == EventClass.SoapEventClassEvent)
             {
                 // Events with evClass "Information" are not shown or processed in any way
                 // by PEX
@@ -296,20 +296,20 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
         }
 
 
-        internal DeviceEventType GetEventType(PecSoapV1.EventClass evClass, string name, uint id)
+        internal DeviceEventType GetEventType(EventClass evClass, string name, uint id)
         {
             // EB 5.X only supports event types: failure, Warning, Soft and Alarm
             // while 6.0 supports: Alarm, Audit, Crash, Endeavour, Error, Failure, Hard,
             // Info, Message, Perform, Soft, SQL, Trigger, wARM and Warning
             switch (evClass)
             {
-                case PecSoapV1.EventClass.Hard:
+                case EventClass.SoapEventClassTrip:
                     return DeviceEventType.Error;
-                case PecSoapV1.EventClass.Soft:
+                case EventClass.SoapEventClassWarning:
                     return DeviceEventType.Warning;
-                case PecSoapV1.EventClass.Alarm:
+                case EventClass.SoapEventClassAlarm:
                     return DeviceEventType.Alarm;
-                case PecSoapV1.EventClass.Information:
+                case EventClass.SoapEventClassEvent:
                     return DeviceEventType.Information;
                 default:
                     if (!_unsupportedEventTypeList.Contains(id))

@@ -368,14 +368,14 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
 
       private void OnPecSoapExceptionEvent(object sender, PecSoapExceptionEventArgs e)
       {
-        if (e.ErrorCode != ErrorCode.Soap_Support_ErrorCode)
+        if (e.ErrorCode != ErrorCode.SoapTrendRecModule)
         {
           return;
         }
         switch (e.SubErrorCode)
         {
-          case SubErrorCode.Trending_InvalidTrendRecSequence:
-          case SubErrorCode.Trending_NoTrendRecSequenceDefined:
+          case SubErrorCode.SoapTrendRecRecorderIdFault:
+          case SubErrorCode.SoapTrendRecReadNoBufferAvailableFault:
             _lastReceivedBuffer = 0;
             _allReceived = true;
             if (++_soapErrorCounter > MaxSoapErrorCount)
@@ -384,9 +384,9 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
               OnFastTrendingStopped();
             }
             break;
-          case SubErrorCode.Trending_BufferNrOwrSampleConfigChanged:
-          case SubErrorCode.Trending_LatestBufferReached:
-          case SubErrorCode.Trending_BufferNrNotAvail:
+          case SubErrorCode.SoapTrendRecReadBufferOverwrittenWhileCopyingFault:
+          case SubErrorCode.SoapTrendRecReadBufferNotYetAvailableFault:
+          case SubErrorCode.SoapTrendRecReadBufferNoLongerAvailableFault:
             _allReceived = true;
             break;
         }

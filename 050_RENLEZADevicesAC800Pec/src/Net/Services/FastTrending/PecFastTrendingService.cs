@@ -65,7 +65,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
             _blockLister = new TrendRecBlockLister(_pecManager, _pecSoapTrending);
             _configSetter = new TrendRecConfigSetter(_pecSoapTrending);
 
-            if (_pecManager.GetConnectionStatus("M/S") != ConnectionStatus.Unknown)
+            if (_pecManager.GetConnectionStatus("M/S") != ConnectionStatus.Undefined)
             {
                 _blockLister.GetInitialTrendRecCollection(GetInitialTrendRecCollectionResponse);
                 StartAutoReadThread();
@@ -96,7 +96,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
         /// <returns>List of <see cref="FastTrendingRecorderCollection">data point groups</see>.</returns>
         public override FastTrendingRecorderCollection GetRecorders()
         {
-            if (_pecManager.GetConnectionStatus("M/S") == ConnectionStatus.Unknown)
+            if (_pecManager.GetConnectionStatus("M/S") == ConnectionStatus.Undefined)
             {
                 lock (Recorders)
                 {
@@ -233,7 +233,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
                 {
                     Thread.Sleep(ThreadIntervalInMiliseconds);
 
-                    if (_pecManager.GetConnectionStatus("M/S") != ConnectionStatus.Good)
+                    if (_pecManager.GetConnectionStatus("M/S") != ConnectionStatus.Connected)
                     {
                         if (action == null)
                         {
@@ -674,12 +674,12 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
             {
                 _pecSoapTrending.PecSoapConnectionEvent -= OnPecSoapConnectionEvent;
 
-                if (e.StatusCode == DeviceStatusCode.Good || _configStatusHandler == null)
+                if (e.StatusCode == DeviceStatusCode.Ok || _configStatusHandler == null)
                 {
                     return;
                 }
 
-                Signal(DataRequestStatus.Failed);
+                Signal(DataRequestStatus.Failure);
             }
 
             private void OnNewTrendRecConfigurationSet(NewTrendRecConfigSetEventArgs e)
@@ -705,7 +705,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
                     return;
                 }
 
-                Signal(configOk ? DataRequestStatus.OK : DataRequestStatus.Failed);
+                Signal(configOk ? DataRequestStatus.Success : DataRequestStatus.Failure);
             }
 
             private void Signal(DataRequestStatus status)

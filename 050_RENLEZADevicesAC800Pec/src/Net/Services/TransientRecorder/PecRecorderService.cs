@@ -79,7 +79,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
 
             PecSoapExceptionCheck.PecSoapExceptionEvent += OnPecSoapExceptionEvent;
 
-            if (_pecManager.GetConnectionStatus("M/S") == ConnectionStatus.NotKnown)
+            if (_pecManager.GetConnectionStatus("M/S") == ConnectionStatus.Undefined)
                 return;
 
             var initialRecDelegate = new GetTrecCollectionCallbackHandler(GetInitialTrecCollectionResponse);
@@ -126,12 +126,12 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
 
         private static void OnPecSoapExceptionEvent(object sender, PecSoapExceptionEventArgs e)
         {
-            if (e.ErrorCode != ErrorCode.Inconsistency)
+            if (e.ErrorCode != ErrorCode.SoapTransRecModule)
                 return;
 
             switch (e.SubErrorCode)
             {
-                case SubErrorCode.InvalidRequest:
+                case SubErrorCode.SoapTransRecRecorderIdFault:
                     throw new ArgumentOutOfRangeException(e.Message);
             }
         } 
@@ -471,7 +471,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
 				{
 					Thread.Sleep(ThreadInterval);
 
-                    if (_pecManager.GetConnectionStatus("M/S") != ConnectionStatus.Online)
+                    if (_pecManager.GetConnectionStatus("M/S") != ConnectionStatus.Connected)
                     {
                         lock (_synchronizationTag)
                         {
@@ -751,7 +751,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
 
         public override TransientRecorderCollection GetRecorders()
 		{
-            if (_pecManager.GetConnectionStatus("M/S") == ConnectionStatus.NotKnown)
+            if (_pecManager.GetConnectionStatus("M/S") == ConnectionStatus.Undefined)
             {
                 lock (_synchronizationTag)
                 {

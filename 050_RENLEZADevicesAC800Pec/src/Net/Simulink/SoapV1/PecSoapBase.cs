@@ -25,7 +25,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
     /// Provides threading where needed.
     /// Handles state changes of pec connection states.
     /// </summary>
-    public abstract class PecSoapBase
+    public abstract partial class PecSoapBase
     {
         /// <summary>
         /// Event that informs listeners about pec connection state changes.
@@ -155,17 +155,17 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
         /// </summary>
         private static ConnectionStatus GetConnectionStatus(DeviceStatusCode statusCode)
         {
-            var dataQuality = ConnectionStatus.Unknown;
+            var dataQuality = ConnectionStatus.Undefined;
 
             switch (statusCode)
             {
                 case DeviceStatusCode.Ok:
-                    dataQuality = ConnectionStatus.Establshed;
+                    dataQuality = ConnectionStatus.Connected;
                     break;
                 case DeviceStatusCode.IoFailure:
                 case DeviceStatusCode.CommunicationFailure:
                 case DeviceStatusCode.ConfigurationError:
-                    dataQuality = ConnectionStatus.NotConnected;
+                    dataQuality = ConnectionStatus.Disconnected;
                     break;
             }
 

@@ -32,7 +32,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                                 return;
                                             }
 
-                                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                                             if (callbackHandler != null)
                                             {
                                                 callbackHandler.Invoke(e.Result);
@@ -66,7 +66,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                                                                                        return;
                                                                                                    }
 
-                                                                                                   OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                                                                                                   OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                                                                                                    if (callbackHandler != null)
                                                                                                    {
                                                                                                        callbackHandler.Invoke(e.Result);
@@ -97,7 +97,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                     }
                                     else if (!e.Cancelled)
                                     {
-                                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                                         if (callbackHandler != null)
                                         {
                                             callbackHandler.Invoke(!e.Cancelled);
@@ -131,7 +131,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                                 return;
                                             }
 
-                                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                                             if (callbackHandler != null)
                                             {
                                                 callbackHandler.Invoke(e.Result);
@@ -165,7 +165,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                                                                                           return;
                                                                                                       }
 
-                                                                                                      OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                                                                                                      OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                                                                                                       if (callbackHandler != null)
                                                                                                       {
                                                                                                           callbackHandler.Invoke(e.Result);
@@ -193,7 +193,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                 {
                                     CheckForErrors(e, () =>
                                         {
-                                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                                             if (callbackHandler != null)
                                             {
                                                 callbackHandler.Invoke(e.Result);
@@ -221,7 +221,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                 return;
                             }
 
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                             request.Callback(events);                                  
                         });
             });
@@ -241,7 +241,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             return;
                         }
 
-                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                         request.Callback(events);
                     });
             });
@@ -261,7 +261,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                 return;
                             }
 
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                             request.Callback(events);         
                         });
             });
@@ -281,7 +281,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                 return;
                             }
 
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                             request.Callback(events);         
                         });
             });
@@ -294,7 +294,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                 RunThreadWithErrorChecking(() =>
                         {
                             bool newEvents = AsyncKeepAliveSoapInstance.NewEventsAvailable(request.LastEntry);
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ready);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                             request.Callback(newEvents);
                         });
             });
@@ -309,7 +309,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
         public void ReadEventBuffer(uint lastEventIndex, bool doDetailedRead, ReadEventBufferAnswerCallbackHandler callback)
         {
             bool saveMode = PecManager.GetConfiguration().IsProductionEnvironment;
-            var deviceInformation = PecManager.GetDeviceInformation();
+            var deviceInformation = (DeviceInformation)PecManager.GetDeviceInformation();
             if (deviceInformation.SoapProtocolVersion == PecSoapProtocolV11
                 ||
                 deviceInformation.SoapProtocolVersion == PecSoapProtocolV20)
@@ -333,7 +333,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
         {
             bool saveMode = PecManager.GetConfiguration().IsProductionEnvironment;
 
-            var deviceInformation = PecManager.GetDeviceInformation();
+            var deviceInformation = (DeviceInformation)PecManager.GetDeviceInformation();
             if (deviceInformation.SoapProtocolVersion == PecSoapProtocolV11
                 ||
                 deviceInformation.SoapProtocolVersion == PecSoapProtocolV20)

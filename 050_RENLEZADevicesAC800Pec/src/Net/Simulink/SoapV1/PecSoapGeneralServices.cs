@@ -85,7 +85,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
             return;
           }
 
-          OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+          OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
           if (callbackHandler != null)
           {
             callbackHandler.Invoke(e.Result);
@@ -129,7 +129,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
             return;
           }
 
-          OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+          OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
           if (callbackHandler != null)
           {
             callbackHandler.Invoke(e.Result);
@@ -160,7 +160,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
               return;
             }
 
-            OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
             if (callbackHandler != null)
             {
               callbackHandler.Invoke(e.Result, e.DiscInfo);
@@ -205,7 +205,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
             return;
           }
 
-          OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+          OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
           if (callbackHandler != null)
           {
             callbackHandler.Invoke(e.Result);
@@ -262,7 +262,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
             return;
           }
 
-          OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+          OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
 
           GetSoapInfoAnswerCallbackHandler callback = e.UserState as GetSoapInfoAnswerCallbackHandler;
           if (callback != null)
@@ -350,7 +350,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
               return;
             }
 
-            OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
             var result = e.Result;
 
             UpdateInterrupts(result.intStatistics);
@@ -387,7 +387,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
               return;
             }
 
-            OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
             var result = e.Result;
 
             UpdateInterrupts(result.intStatistics);
@@ -461,7 +461,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
     {
       // Check if Monitor/Simulink conenction is ok. 
       // No SOAP calls will be executed if Monitor/Simulink conenction is not ok.
-      if (this.PecManager.GetConnectionStatus("M/S") == ConnectionStatus.Error)
+      if (this.PecManager.GetConnectionStatus("M/S") == ConnectionStatus.Disconnected)
       {
         return null;
       }

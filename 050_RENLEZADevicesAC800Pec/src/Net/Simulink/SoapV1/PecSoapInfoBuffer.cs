@@ -33,7 +33,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
               return;
             }
 
-            OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
             if (callbackHandler != null)
             {
               callbackHandler.Invoke(e.Result);
@@ -54,7 +54,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
         {
           CheckForErrors(e, () => 
           {
-            OnPecSoapConnectionStateChanged(DeviceStatusCode.Good);
+            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
             if (callbackHandler != null)
             {
               callbackHandler();

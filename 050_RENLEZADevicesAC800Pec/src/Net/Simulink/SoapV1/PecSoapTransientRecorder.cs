@@ -42,7 +42,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                         {
                                             if (e.Result == null)
                                             {
-                                                OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginDisconnected);
+                                                OnPecSoapConnectionStateChanged(DeviceStatusCode.Offline);
                                                 return;
                                             }
 
@@ -94,7 +94,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
 
                                     if (e.Result == null)
                                     {
-                                        OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginDisconnected);
+                                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Offline);
                                         return;
                                     }
 
@@ -135,7 +135,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
 
                                     if (e.Result == null)
                                     {
-                                        OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginDisconnected);
+                                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Offline);
                                         return;
                                     }
 
@@ -195,45 +195,45 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                     continue;
                 switch (recorderData.SignalConfig[i].eDataTypeId)
                 {
-                    case DataTypes.DD_ENUM:
+                    case DataTypes.SoapDtUndefined:
                         continue;
-                    case DataTypes.DD_BOOL:
+                    case DataTypes.SoapDtBoolean:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => Convert.ToBoolean(array[index])));
                         break;
-                    case DataTypes.DD_CHAR:
+                    case DataTypes.SoapDtInt8:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => (sbyte)array[index]));
                         break;
-                    case DataTypes.DD_UCHAR:
+                    case DataTypes.SoapDtUnsignedInt8:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => array[index]));
                         break;
-                    case DataTypes.DD_SHORT:
+                    case DataTypes.SoapDtInt16:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => (short)((array[index] << 8)
                                                                     + array[index + 1])));
                         break;
-                    case DataTypes.DD_USHORT:
+                    case DataTypes.SoapDtUnsignedInt16:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => Convert.ToUInt16((array[index] << 8)
                                                                     + array[index + 1])));
                         break;
-                    case DataTypes.DD_LONG:
+                    case DataTypes.SoapDtInt32:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => Convert.ToInt32((array[index] << 24) + (array[index + 1] << 16) +
                                                                     (array[index + 2] << 8) + array[index + 3])));
                         break;
-                    case DataTypes.DD_ULONG:
+                    case DataTypes.SoapDtUnsignedInt32:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => Convert.ToUInt32((uint)(array[index] << 24) + (uint)(array[index + 1] << 16) +
                                                                     (uint)(array[index + 2] << 8) + array[index + 3])));
                         break;
-                    case DataTypes.DD_FLOAT:
+                    case DataTypes.SoapDtSingle:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => Convert.ToSingle(BitConverter.ToSingle(PrepareConversionToFloat(4, array, index), 0))));
                         break;
-                    case DataTypes.DD_DOUBLE:
+                    case DataTypes.SoapDtDouble:
                         logCollection.Add(ReadDataPointLog(recorderData, i, triggerTime,
                                 (array, index) => Convert.ToDouble(BitConverter.ToDouble(PrepareConversionToFloat(8, array, index), 0))));
                         break;
@@ -400,7 +400,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                         var serverAnswer = AsyncKeepAliveSoapInstance.ListTransRecs();
                         if (serverAnswer == null)
                         {
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginDisconnected);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Offline);
                             return;
                         }
 
@@ -432,7 +432,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                                                                         new LogCollection());
                                                                                     OnPecSoapConnectionStateChanged(
                                                                                         DeviceStatusCode.
-                                                                                            PluginDisconnected);
+                                                                                            Offline);
                                                                                     return;
                                                                                 }
 

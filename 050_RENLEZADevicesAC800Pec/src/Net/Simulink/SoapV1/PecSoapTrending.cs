@@ -63,11 +63,11 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             // invoked in that case.
                             if ((object)e.Result == null)
                             {
-                                OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginFailure);
+                                OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
                             }
                             else
                             {
-                                OnPecSoapConnectionStateChanged(DeviceStatusCode.Normal);
+                                OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                                 // The connection state is reported before the callback runs, so
                                 // the callback already sees the Normal state.
                                 callbackHandler?.Invoke(e.Result);
@@ -146,18 +146,18 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             callbackHandler?.Invoke(null, null, null);
                             // A timed-out call gives the callback nulls first and only then
                             // reports PluginFailure.
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginFailure);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
                         }
                         else if ((object)e.Result == null)
                         {
                             callbackHandler?.Invoke(null, null, null);
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginFailure);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
                         }
                         else
                         {
                             // Normal is reported before the conversion runs, so it is reported
                             // even if decoding the samples throws.
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Normal);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                             TrendRecRecord recorderData = e.Result;
                             LogCollection logs = CovertTrendingRecorderData(recorderData);
                             // The buffer number and sample configuration come back unchanged from
@@ -191,10 +191,10 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                     {
                         // The zero value of the data type enum is skipped silently, without a log
                         // and without an error message.
-                        case default(WebReference.PecSoapV1.DataTypes):
+                        case default(DataTypes):
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eBool:
+                        case DataTypes.SoapDtBoolean:
                             {
                                 // Every supported type case below follows the same pattern. Create
                                 // the log, step through the rows of this signal's slot, decode the
@@ -248,7 +248,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             }
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eSInt8:
+                        case DataTypes.SoapDtInt8:
                             {
                                 IDataPointLog log = CreateDataPointLog(recorderData, signalNumber);
 
@@ -281,7 +281,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             }
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eUInt8:
+                        case DataTypes.SoapDtUnsignedInt8:
                             {
                                 IDataPointLog log = CreateDataPointLog(recorderData, signalNumber);
 
@@ -314,7 +314,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             }
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eSInt16:
+                        case DataTypes.SoapDtInt16:
                             {
                                 IDataPointLog log = CreateDataPointLog(recorderData, signalNumber);
 
@@ -348,7 +348,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             }
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eUInt16:
+                        case DataTypes.SoapDtUnsignedInt16:
                             {
                                 IDataPointLog log = CreateDataPointLog(recorderData, signalNumber);
 
@@ -381,7 +381,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             }
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eSInt32:
+                        case DataTypes.SoapDtInt32:
                             {
                                 IDataPointLog log = CreateDataPointLog(recorderData, signalNumber);
 
@@ -415,7 +415,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             }
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eUInt32:
+                        case DataTypes.SoapDtUnsignedInt32:
                             {
                                 IDataPointLog log = CreateDataPointLog(recorderData, signalNumber);
 
@@ -449,7 +449,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             }
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eFloat32:
+                        case DataTypes.SoapDtSingle:
                             {
                                 IDataPointLog log = CreateDataPointLog(recorderData, signalNumber);
 
@@ -490,7 +490,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             }
                             break;
 
-                        case WebReference.PecSoapV1.DataTypes.eFloat64:
+                        case DataTypes.SoapDtDouble:
                             {
                                 IDataPointLog log = CreateDataPointLog(recorderData, signalNumber);
 
@@ -616,7 +616,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                         {
                             // Only a call that finishes without error and without cancellation
                             // reports Normal and gives true.
-                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Normal);
+                            OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                             callback(true);
                         }
                     }
@@ -651,11 +651,11 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                     // not call the callback.
                     if ((object)list == null)
                     {
-                        OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginFailure);
+                        OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
                     }
                     else
                     {
-                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Normal);
+                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                         // Normal is reported first, and then the list is delivered on the worker
                         // thread.
                         callback(list);
@@ -686,11 +686,11 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                         // A null record gives the callback nulls before PluginFailure is reported,
                         // the same order as in the event-driven path.
                         request.Callback(null, null, null);
-                        OnPecSoapConnectionStateChanged(DeviceStatusCode.PluginFailure);
+                        OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
                     }
                     else
                     {
-                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Normal);
+                        OnPecSoapConnectionStateChanged(DeviceStatusCode.Ok);
                         // Decoding runs on the worker thread, so the callback gets finished logs
                         // and may run off the calling thread.
                         var logs = CovertTrendingRecorderData(recorderData);

@@ -62,13 +62,13 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.Util
         {
             switch (evClass)
             {
-                case EventClass.APPLICATION_ALARM:
+                case EventClass.SoapEventClassAlarm:
                     return DeviceEventType.Alarm;
-                case EventClass.APPLICATION_WARNING:
+                case EventClass.SoapEventClassWarning:
                     return DeviceEventType.Warning;
-                case EventClass.SYSTEM_ALARM:
+                case EventClass.SoapEventClassTrip:
                     return DeviceEventType.SystemAlarm;
-                case EventClass.SYSTEM_WARNING:
+                case EventClass.SoapEventClassEvent:
                     return DeviceEventType.SystemWarning;
                 default:
                     string message = Strings.UnsupportedEventTypeOnTarget;

@@ -328,7 +328,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
 
         private DataPointDescriptor GetSignalInternal(TransRecSignalConfig config, int index)
         {
-            if (config.eDataTypeId == DataTypes.None)
+            if (config.eDataTypeId == DataTypes.SoapDtUndefined)
             {
                 return null;
             }

@@ -10,7 +10,7 @@ using RENLEZA.Devices.AC800Pec.Net.Simulink;
 using RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1;
 using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using RENLEZA.Devices.Services.TransientRecorder;
-using LansaLin.Util.Common;
+using CommonSettings = LansaLin.Util.Common.CommonSettings;
 
 namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
 {
@@ -224,7 +224,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
         {
             mSimulinkServiceHandler.StatusChange -= OnSimulinkServiceHandlerStatusChange;
 
-            if (e.StatusCode != DeviceStatusCode.Success && mTrecLogHandler != null)
+            if (e.StatusCode != DeviceStatusCode.Ok && mTrecLogHandler != null)
             {
                 mTrecLogHandler(DataRequestStatus.Failure, null, null);
             }

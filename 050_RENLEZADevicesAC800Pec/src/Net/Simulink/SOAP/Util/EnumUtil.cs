@@ -10,30 +10,30 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util
         /// </summary>
         /// <param name="dataType">The data type.</param>
         /// <returns></returns>
-        public static CTDataType ConvertToCTEnum(DataTypes dataType)
+        public static CTDataType ConvertToCTEnum(this DataTypes dataType)
         {
             switch (dataType)
             {
-                case DataTypes.BOOL:
-                    return CTDataType.CTDataTypeBoolean;
-                case DataTypes.LREAL:
-                    return CTDataType.CTDataTypeDouble;
-                case DataTypes.REAL:
-                    return CTDataType.CTDataTypeSingle;
-                case DataTypes.SINT:
-                    return CTDataType.CTDataTypeSByte;
-                case DataTypes.INT:
-                    return CTDataType.CTDataTypeInt16;
-                case DataTypes.DINT:
-                    return CTDataType.CTDataTypeInt32;
-                case DataTypes.USINT:
-                    return CTDataType.CTDataTypeByte;
-                case DataTypes.UINT:
-                    return CTDataType.CTDataTypeUInt16;
-                case DataTypes.UDINT:
-                    return CTDataType.CTDataTypeUInt32;
+                case DataTypes.SoapDtBoolean:
+                    return CTDataType.Boolean;
+                case DataTypes.SoapDtDouble:
+                    return CTDataType.Double;
+                case DataTypes.SoapDtSingle:
+                    return CTDataType.Single;
+                case DataTypes.SoapDtInt8:
+                    return CTDataType.SByte;
+                case DataTypes.SoapDtInt16:
+                    return CTDataType.Int16;
+                case DataTypes.SoapDtInt32:
+                    return CTDataType.Int32;
+                case DataTypes.SoapDtUnsignedInt8:
+                    return CTDataType.Byte;
+                case DataTypes.SoapDtUnsignedInt16:
+                    return CTDataType.UInt16;
+                case DataTypes.SoapDtUnsignedInt32:
+                    return CTDataType.UInt32;
                 default:
-                    return CTDataType.CTDataTypeUnknown;
+                    return CTDataType.Undefined;
             }
         }
     }

@@ -79,16 +79,16 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util
 
             switch (e.StatusCode)
             {
-                case DeviceStatusCode.Normal:
+                case DeviceStatusCode.Ok:
                     LogSimpleMessage(Strings.InitialPecSoapConnectionEstablished, TraceEventType.Information);
                     break;
-                case DeviceStatusCode.Unavailable:
+                case DeviceStatusCode.NotReachable:
                     LogSimpleMessage(Strings.InitialPecSoapConnectionNotReachable, TraceEventType.Warning);
                     break;
-                case DeviceStatusCode.Lost:
+                case DeviceStatusCode.Offline:
                     LogSimpleMessage(Strings.InitialPecSoapConnectionLost, TraceEventType.Warning);
                     break;
-                case DeviceStatusCode.Error:
+                case DeviceStatusCode.WriteError:
                     LogErrorMessage(Strings.InitialPecSoapConnectionError, e.Message);
                     break;
                 default:

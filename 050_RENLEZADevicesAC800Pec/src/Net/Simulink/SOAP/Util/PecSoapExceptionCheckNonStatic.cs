@@ -60,8 +60,8 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util
             var errorCode = GetErrorCode(soapException.Detail);
             var subErrorCode = GetSubErrorCode(soapException.Detail);
 
-            if (errorCode == ErrorCode.SyntaxError && 
-                subErrorCode == SubErrorCode.UnexpectedInternalErrorOccured)
+            if (errorCode == ErrorCode.SoapSignalModule && 
+                subErrorCode == SubErrorCode.SoapSignalTypeMismatchFault)
             {
                 CheckSoapSignalTypeMismatchFault(soapException.Detail);
             }
@@ -101,7 +101,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util
         {
             if (detailNode == null)
             {
-                return ErrorCode.Undefined;
+                return ErrorCode.SoapNoModule;
             }
 
             var reader = new XmlNodeReader(detailNode);
@@ -119,7 +119,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util
                 }
             }
 
-            return ErrorCode.Undefined;
+            return ErrorCode.SoapNoModule;
         }
 
         private static ErrorCode ParseErrorCode(XmlNodeReader reader)
@@ -147,7 +147,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util
         {
             if (node == null)
             {
-                return SubErrorCode.Undefined;
+                return SubErrorCode.SoapNoFault;
             }
 
             var reader = new XmlNodeReader(node);
@@ -165,7 +165,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util
                 }
             }
 
-            return SubErrorCode.Undefined;
+            return SubErrorCode.SoapNoFault;
         }
 
         private static SubErrorCode ParseSubErrorCode(XmlNodeReader reader)

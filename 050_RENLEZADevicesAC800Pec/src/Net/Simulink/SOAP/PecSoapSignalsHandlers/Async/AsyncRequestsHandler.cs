@@ -53,12 +53,12 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Asyn
 
                     if (outputs == null)
                     {
-                        SoapConnectionManager.ConnectionState = DeviceStatusCode.FAILED;
+                        SoapConnectionManager.ConnectionState = DeviceStatusCode.WriteError;
                         return;
                     }
                     else
                     {
-                       SoapConnectionManager.ConnectionState = DeviceStatusCode.GOOD;
+                       SoapConnectionManager.ConnectionState = DeviceStatusCode.Ok;
                     }
                     _responseHandler.HandleResponse(result.Timestamp, outputs, requests);
                 });

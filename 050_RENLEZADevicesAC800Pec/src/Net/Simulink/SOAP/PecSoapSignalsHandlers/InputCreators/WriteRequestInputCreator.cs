@@ -37,23 +37,23 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Inpu
             switch (dataType)
             {
                 case CTDataType.Boolean:
-                    return DataTypes.DvBOOL;
+                    return DataTypes.SoapDtBoolean;
                 case CTDataType.Byte:
-                    return DataTypes.DvUSINT;
+                    return DataTypes.SoapDtUnsignedInt8;
                 case CTDataType.UInt16:
-                    return DataTypes.DvUINT;
+                    return DataTypes.SoapDtUnsignedInt16;
                 case CTDataType.UInt32:
-                    return DataTypes.DvUDINT;
+                    return DataTypes.SoapDtUnsignedInt32;
                 case CTDataType.SByte:
-                    return DataTypes.DvSINT;
+                    return DataTypes.SoapDtInt8;
                 case CTDataType.Int16:
-                    return DataTypes.DvINT;
+                    return DataTypes.SoapDtInt16;
                 case CTDataType.Int32:
-                    return DataTypes.DvDINT;
-                case CTDataType.Real:
-                    return DataTypes.DvREAL;
-                case CTDataType.LReal:
-                    return DataTypes.DvLREAL;
+                    return DataTypes.SoapDtInt32;
+                case CTDataType.Single:
+                    return DataTypes.SoapDtSingle;
+                case CTDataType.Double:
+                    return DataTypes.SoapDtDouble;
                 default:
                     var message = string.Format(Strings.UnsupportedSOAPDataTypeRequested, dataType);
                     CTLog.Instance.Log(message, TraceEventType.Error);

@@ -3,7 +3,6 @@ using RENLEZA.Core.Devices.DataAccess;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Enums.Resources;
-using RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Status;
 using RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.TimestampResolvers;
 using RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util;
 using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
@@ -32,34 +31,34 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Resp
             {
                 switch (request.Descriptor.DataType)
                 {
-                    case CTDataType.CTDataTypeBoolean:
+                    case CTDataType.Boolean:
                     {
                         byte tmpVal = Convert.ToByte(output.dValue, FormatProvider);
                         SubmitValue(Convert.ToBoolean(tmpVal, FormatProvider), request, timestamp);
                     }
                         break;
-                    case CTDataType.CTDataTypeSByte:
+                    case CTDataType.SByte:
                         SubmitValue(Convert.ToSByte(output.dValue, FormatProvider), request, timestamp);
                         break;
-                    case CTDataType.CTDataTypeByte:
+                    case CTDataType.Byte:
                         SubmitValue(Convert.ToByte(output.dValue, FormatProvider), request, timestamp);
                         break;
-                    case CTDataType.CTDataTypeInt16:
+                    case CTDataType.Int16:
                         SubmitValue(Convert.ToInt16(output.dValue, FormatProvider), request, timestamp);
                         break;
-                    case CTDataType.CTDataTypeUInt16:
+                    case CTDataType.UInt16:
                         SubmitValue(Convert.ToUInt16(output.dValue, FormatProvider), request, timestamp);
                         break;
-                    case CTDataType.CTDataTypeInt32:
+                    case CTDataType.Int32:
                         SubmitValue(Convert.ToInt32(output.dValue, FormatProvider), request, timestamp);
                         break;
-                    case CTDataType.CTDataTypeUInt32:
+                    case CTDataType.UInt32:
                         SubmitValue(Convert.ToUInt32(output.dValue, FormatProvider), request, timestamp);
                         break;
-                    case CTDataType.CTDataTypeSingle:
+                    case CTDataType.Single:
                         SubmitValue(Convert.ToSingle(output.dValue, FormatProvider), request, timestamp);
                         break;
-                    case CTDataType.CTDataTypeDouble:
+                    case CTDataType.Double:
                         SubmitValue(output.dValue, request, timestamp);
                         break;
                     default:
@@ -82,7 +81,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Resp
 
         private void SubmitValue(object itemValue, DPReadRequest request, DateTime timestamp)
         {
-            SubmitValue(itemValue, DataRequestStatus.Ok, request, timestamp);
+            SubmitValue(itemValue, DataRequestStatus.Success, request, timestamp);
         }
     }
 }

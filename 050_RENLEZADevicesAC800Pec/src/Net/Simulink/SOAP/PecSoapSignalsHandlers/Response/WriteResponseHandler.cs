@@ -29,56 +29,56 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Resp
                 switch (request.Descriptor.DataType)
                 {
                         // Bool
-                    case CTDataType.BOOL:
+                    case CTDataType.Boolean:
                         var writtenValueAsByte = Convert.ToByte(output.dWrittenValue, FormatProvider);
                         SubmitValue(Convert.ToBoolean(writtenValueAsByte, FormatProvider),
                             Convert.ToBoolean(output.dValueToWrite, FormatProvider), request, timestamp);
                         break;
 
                         //SInt8
-                    case CTDataType.SINT8:
+                    case CTDataType.SByte:
                         SubmitValue(Convert.ToSByte(output.dWrittenValue, FormatProvider),
                             Convert.ToSByte(output.dValueToWrite, FormatProvider), request, timestamp);
                         break;
 
                         //UInt8
-                    case CTDataType.UINT8:
+                    case CTDataType.Byte:
                         SubmitValue(Convert.ToByte(output.dWrittenValue, FormatProvider),
                             Convert.ToByte(output.dValueToWrite, FormatProvider), request, timestamp);
                         break;
 
                         //SInt16
-                    case CTDataType.SINT16:
+                    case CTDataType.Int16:
                         SubmitValue(Convert.ToInt16(output.dWrittenValue, FormatProvider),
                             Convert.ToInt16(output.dValueToWrite, FormatProvider), request, timestamp);
                         break;
 
                         //UInt16
-                    case CTDataType.UINT16:
+                    case CTDataType.UInt16:
                         SubmitValue(Convert.ToUInt16(output.dWrittenValue, FormatProvider),
                             Convert.ToUInt16(output.dValueToWrite, FormatProvider), request, timestamp);
                         break;
 
                         //SInt32
-                    case CTDataType.SINT32:
+                    case CTDataType.Int32:
                         SubmitValue(Convert.ToInt32(output.dWrittenValue, FormatProvider),
                             Convert.ToInt32(output.dValueToWrite, FormatProvider), request, timestamp);
                         break;
 
                         //UInt32
-                    case CTDataType.UINT32:
+                    case CTDataType.UInt32:
                         SubmitValue(Convert.ToUInt32(output.dWrittenValue, FormatProvider),
                             Convert.ToUInt32(output.dValueToWrite, FormatProvider), request, timestamp);
                         break;
 
                         //Real32
-                    case CTDataType.REAL32:
+                    case CTDataType.Single:
                         SubmitValue(Convert.ToSingle(output.dWrittenValue, FormatProvider),
                             Convert.ToSingle(output.dValueToWrite, FormatProvider), request, timestamp);
                         break;
 
                         //Real64
-                    case CTDataType.REAL64:
+                    case CTDataType.Double:
                         SubmitValue(output.dWrittenValue, output.dValueToWrite, request, timestamp);
                         break;
 
@@ -115,7 +115,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Resp
         private void SubmitValue<TValue>(TValue itemValue, TValue writtenValue, DPWriteRequest request, DateTime timestamp)
         {
             var status = EqualityComparer<TValue>.Default.Equals(itemValue, writtenValue)
-                ? DataRequestStatus.Good
+                ? DataRequestStatus.Success
                 : DataRequestStatus.InvalidValue;
 
             base.SubmitValue(itemValue, status, request, timestamp);

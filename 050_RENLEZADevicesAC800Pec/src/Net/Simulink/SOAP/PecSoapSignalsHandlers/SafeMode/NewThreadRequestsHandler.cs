@@ -64,7 +64,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Safe
                             SoapConnectionManager.ConnectionState = DeviceStatusCode.WriteError;
                             return;
                         }
-                        SoapConnectionManager.ConnectionState = DeviceStatusCode.Ready;
+                        SoapConnectionManager.ConnectionState = DeviceStatusCode.Ok;
 
                         _responseHandler.HandleResponse(result, results, requests);
                     }

@@ -1,6 +1,5 @@
 #region Using
 using System;
-using RENLEZA.Devices.AC800Pec.Net.Configuration;
 using RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1;
 #endregion
 namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.TimestampResolvers
