@@ -30,7 +30,7 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters
         public void Start(IDataPointGroup group)
         {
             _subscriptions = DataProvider.CreateSolidSubscriptionGroup(group);
-            _subscriptions.Priority = SubscriptionPriority.Normal;
+            _subscriptions.Priority = SubscriptionPriority.Standard;
             _subscriptions.DataPointsUpdated += SubscriptionsDataPointsUpdated;
             _subscriptions.IsActive = true;
         }

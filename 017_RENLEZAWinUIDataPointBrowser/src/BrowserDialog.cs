@@ -226,9 +226,8 @@ namespace RENLEZA.Win.UI.DataPointBrowser
 
         private void GroupItemsDataPointDoubleClicked(IDataPointDescriptor descriptor, IDataPointValueItem valueItem)
         {
-            // A double-click toggles the check state of the template row rather than of the
-            // clicked descriptor.
-            groupItems.Items.InvertCheckedState(ItemListTarget.Template);
+            // A double-click toggles the check state of the clicked row.
+            groupItems.Items.InvertCheckedState(ItemListTarget.CurrentItem);
         }
 
         private void ShowItemInfoToolStripMenuItemClick(object sender, EventArgs e)

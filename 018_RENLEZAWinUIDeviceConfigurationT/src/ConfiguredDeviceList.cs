@@ -9,9 +9,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
 using RENLEZA.Core.Common;
-using RENLEZA.Core.Platform.Common;
 using RENLEZA.Core.Platform.Devices;
-using RENLEZA.Win.Core.Common;
 using RENLEZA.Win.UI.Common;
 
 using Infragistics.Win;

@@ -54,6 +54,7 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
 
     private void btnMoveDown_Click(object sender, EventArgs e)
     {
+      deviceList.ItemHandler.MoveSelectionDown();
     }
 
     private void deviceList_ItemDoubleClicked(object sender, EventArgs e)

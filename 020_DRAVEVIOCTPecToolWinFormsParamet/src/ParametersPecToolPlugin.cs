@@ -1,6 +1,6 @@
 using DRAVEVIO.CT.Common.WinForms.Parameters;
 using DRAVEVIO.CT.PecTool.WinForms.Parameters.Settings;
-using DRAVEVIO.Taldaza.Plugins.Common.Settings.Xml;
+using Taldaza.Plugins.Common.Settings.Xml;
 using Autofac;
 using RENLEZA.Framework.Plugins;
 using RENLEZA.Win.UI.Common;

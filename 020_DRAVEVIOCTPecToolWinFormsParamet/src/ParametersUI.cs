@@ -6,14 +6,12 @@ using System.Windows.Forms;
 
 using DRAVEVIO.CT.Common.WinForms.Parameters;
 using DRAVEVIO.CT.Common.WinForms.Parameters.Events;
-using DRAVEVIO.CT.Common.WinForms.Parameters.Factories;
 using DRAVEVIO.CT.Common.WinForms.Parameters.Filter;
 using DRAVEVIO.CT.Common.WinForms.Parameters.Modes;
 using DRAVEVIO.CT.Common.WinForms.Parameters.Properties;
 using DRAVEVIO.CT.Common.WinForms.Parameters.UI;
 using DRAVEVIO.CT.Devices.Services.ParametersService;
 using DRAVEVIO.CT.PecTool.WinForms.Parameters.Modes;
-using DRAVEVIO.CT.PecTool.WinForms.Parameters.MyExport;
 using DRAVEVIO.CT.PecTool.WinForms.Parameters.Settings;
 using DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots;
 
@@ -47,7 +45,7 @@ using DRAVEVIO.CT.PecTool.WinForms.Parameters.Properties;
 
 namespace DRAVEVIO.CT.PecTool.WinForms.Parameters
 {
-    public partial class ParametersUI : ModuleControlBase, IParametersTab
+    public partial class ParametersUI : ModuleControlBase, IParametersTab, IParametersView
     {
         private const string CreateCsvButtonKey = "Export";
         private const string RefreshButtonKey = "Refresh";
@@ -541,7 +539,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters
                 progressDlg.EnableCancellation = false;
                 progressDlg.ProgressMessage = Properties.Strings.ImportWaitMessage;
                 progressDlg.AutoIncrementInterval = 200;
-                progressDlg.SetDialogImage(DialogImage.Progress);
+                progressDlg.SetDialogImage(DialogImage.Process);
                 List<object> arguments = new List<object>(2);
 
                 progressDlg.WorkerThreadStarted += work;
@@ -586,14 +584,14 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters
         {
             var current = FormatValue(descriptor, curentValue);
             var cached = FormatValue(descriptor, cachedValue);
-            IFormatProvider formatProvider = LocalizationUtil.GetFormatProvider(TargetLocale.NeutralCulture);
+            IFormatProvider formatProvider = LocalizationUtil.GetFormatProvider(TargetLocale.Invariant);
             string unit = String.IsNullOrEmpty(descriptor.Unit) ? String.Empty : String.Format(formatProvider, "[{0}]", descriptor.Unit);
             return String.Format(formatProvider, CommonResources.WarnAboutUndoOperation, current, cached, unit);
         }
 
         private static string FormatValue(IDataPointDescriptor descriptor, object value)
         {
-            return descriptor.FormatValue(new DataPointValueItem(value, DateTime.UtcNow), TargetLocale.NeutralCulture);
+            return descriptor.FormatValue(new DataPointValueItem(value, DateTime.UtcNow), TargetLocale.Invariant);
         }
 
         public void ShowPopup(string key)
@@ -622,7 +620,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters
             var parameterService = serviceProvider.GetDeviceService<IParametersService>();
             using (var dialog = new SnapshotWriterDialog(manager,
                 _appEnvironmentSettings,
-                WriterDescriptorsFactory.CreateSnapshotWriterDescriptors(deviceInformation, root, parameterService.DataProvider.DataStore)))
+                WriterDescriptorsFactory.CreateSnapshotWriterDescriptors(deviceInformation, root, parameterService.DataProvider.DataStore)) { FilterTags = filter == null ? null : filter.Tags })
             {
                 dialog.ShowDialog(this);
             }

@@ -9,7 +9,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
-using RENLEZA.Win.Plugin;
 
 namespace RENLEZA.Win.UI.Common
 {

@@ -78,7 +78,7 @@ namespace RENLEZA.Win.UI.Common
                 Id = info.ModuleId,
                 Index = info.Index
             }).ToArray();
-            RaiseSettingsChangedEvent(UpdateContext.LocalAppSettings);
+            RaiseSettingsChangedEvent(UpdateContext.Update);
         }
 
         /// <summary>

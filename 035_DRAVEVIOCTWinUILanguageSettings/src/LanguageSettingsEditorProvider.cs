@@ -116,7 +116,7 @@ namespace DRAVEVIO.CT.Win.UI.LanguageSettings
         /// </summary>
         public void ResetToDefault()
         {
-            _presenter.SetCurrentCulture(CultureInfo.InvariantCulture);
+            _presenter.SetCurrentCulture(new CultureInfo("en"));
         }
 
         /// <summary>

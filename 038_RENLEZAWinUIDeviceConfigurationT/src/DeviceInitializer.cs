@@ -47,7 +47,7 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
                     continue;
                 }
 
-                hasError = hasError || !ConnectDevice(parent, initManager);
+                hasError = !ConnectDevice(parent, initManager) || hasError;
             }
 
             if (string.IsNullOrEmpty(configProvider.ActiveDeviceId) && initDeviceConfigs.Count > 0)
@@ -174,7 +174,7 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
                 connectDialog.ProgressBarIncrement = 4;
                 connectDialog.DialogTitle = Resources.Status_ConnectingTitle;
                 connectDialog.ProgressMessage = string.Format(Resources.Status_Connecting, manager.DeviceName);
-                connectDialog.SetDialogImage(DialogImage.Error);
+                connectDialog.SetDialogImage(DialogImage.MsgCritical);
                 connectDialog.WorkerThreadStarted += ConnectTarget;
 
                 return connectDialog.RunWorkerThread(manager) == DialogResult.OK;

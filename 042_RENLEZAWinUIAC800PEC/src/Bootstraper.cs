@@ -14,7 +14,9 @@ using RENLEZA.Win.UI.AC800PEC.Styles;
 using RENLEZA.Win.UI.Common;
 using RENLEZA.Win.UI.Common.MainTabs;
 using RENLEZA.Win.UI.Common.Util.SplashScreen;
+using RENLEZA.Win.UI.DeviceConfiguration.TouchPanel;
 using RENLEZA.Win.UI.TouchPanel.Settings;
+using RENLEZA.Win.UI.TouchPanel.Violet.Settings;
 using Taldaza.Plugins.Common.Settings.Xml;
 using PECConfigurator.BL.Core.Target;
 using PECConfigurator.PecScanner.BL;
@@ -53,6 +55,8 @@ namespace RENLEZA.Win.UI.AC800PEC {
             builder.RegisterType<PecToolLanguageSettingsDataStore>().As<ILanguageSettingsDataStore>().InstancePerDependency();
             builder.RegisterType<LanguageSettingsEditor>().As<ISettingsEditorView>()
                 .InstancePerDependency();
+            builder.RegisterType<DeviceConfigurationSettings>().As<IDeviceConfigurationControl>().InstancePerDependency();
+            builder.RegisterType<ApplicationDataPathSettingsEditoProvider>().As<ISettingsEditorProvider>().InstancePerDependency();
         }
     }
 }

@@ -290,7 +290,7 @@ namespace RENLEZA.Win.UI.AC800PEC
             if (_pecTargetList != null)
             {
                 return _pecTargetList.Values.Any(
-                    combinedPecTarget => combinedPecTarget.PecTarget.SyncStatus == SyncStatus.NotSynced);
+                    combinedPecTarget => combinedPecTarget.PecTarget.SyncStatus == SyncStatus.HostChanged);
             }
             return false;
         }

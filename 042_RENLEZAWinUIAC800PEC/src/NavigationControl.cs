@@ -435,7 +435,7 @@ namespace RENLEZA.Win.UI.AC800PEC
         /// </summary>
         private void PecTargetListTargetListEvent(ICombinedPecTarget combinedPecTarget, TargetListEventType eventType)
         {
-            if (eventType != TargetListEventType.AddedTarget)
+            if (eventType != TargetListEventType.Add)
             {
                 return;
             }

@@ -87,7 +87,7 @@ namespace RENLEZA.Win.UI.AC800PEC
 
     private static void SetUICulture()
     {
-      var applicationCulture = Settings.Default.ApplicationCulture;
+      var applicationCulture = Properties.Settings.Default.ApplicationCulture;
       CultureInfo cultureInfo;
       try
       {

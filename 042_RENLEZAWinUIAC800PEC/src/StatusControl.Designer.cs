@@ -64,24 +64,24 @@ namespace RENLEZA.Win.UI.AC800PEC
             {
                 switch (e.EventType)
                 {
-                    case StatusControlEventType.AddEntry:
+                    case StatusControlEventType.Add:
 
                         AddEntry(e.Identification, e.Value, e.Value, e.InformationText, e.ToolTipText, e.HideProgressControl);
                         break;
 
-                    case StatusControlEventType.RemoveEntry:
+                    case StatusControlEventType.Remove:
 
                         RemoveEntry(e.Identification);
 
                         break;
 
-                    case StatusControlEventType.IncreaseMaximum:
+                    case StatusControlEventType.Increase:
 
                         IncreaseMaximum(e.Identification, e.Value);
 
                         break;
 
-                    case StatusControlEventType.UpdateInformation:
+                    case StatusControlEventType.Update:
 
                         UpdateEntry(e.Identification, e.InformationText);
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using DRAVEVIO.Taldaza.Plugins.Common.Settings.Xml;
+using Taldaza.Plugins.Common.Settings.Xml;
 
 using RENLEZA.Core.Log;
 

@@ -33,8 +33,8 @@ namespace RENLEZA.Win.UI.Common
         {
             switch (dataType)
             {
-                case Core.Platform.CTDataType.Bool: return booleanEditor;
-                case Core.Platform.CTDataType.Timestamp: return dateTimeEditor;
+                case Core.Platform.CTDataType.Boolean: return booleanEditor;
+                case Core.Platform.CTDataType.DateTime: return dateTimeEditor;
             }
 
             return null;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace RENLEZA.Win.UI.Common
 {
-    interface IDialogsService
+    public interface IDialogsService
     {
         DialogResult ShowYesNoCancel(string message);
         DialogResult ShowYesNo(string message);

@@ -3,7 +3,7 @@ using System.Xml;
 using System.Xml.Serialization;
 
 using DRAVEVIO.CT.Common.UI.Settings.NewWave;
-using DRAVEVIO.Taldaza.Plugins.Common.Settings.Xml;
+using Taldaza.Plugins.Common.Settings.Xml;
 
 using JetBrains.Annotations;
 

@@ -11,7 +11,7 @@ namespace RENLEZA.Win.UI.Common
     /// <summary>
     /// Registers Windows Forms related services.
     /// </summary>
-    public class WinFormsModule : Module
+    public class WinFormsModule : Autofac.Module
     {
         protected override void Load(ContainerBuilder builder)
         {

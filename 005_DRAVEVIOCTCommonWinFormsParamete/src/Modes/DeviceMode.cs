@@ -20,7 +20,7 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
                              IDeviceManager device,
                              IParametersAvailabilityProvider availabilityProvider,
                              IDataPointFormatter dataPointFormatter)
-            : base(userGroups, parametersCache, dataPointFormatter, useAlternativeDisplayModeIfConfigured: false)
+            : base(userGroups, parametersCache, dataPointFormatter, isSnapshotMode: false)
         {
             if (device == null)
             {

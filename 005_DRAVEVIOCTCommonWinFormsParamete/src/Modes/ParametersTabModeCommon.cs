@@ -236,6 +236,14 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
 
         protected IUserManager UserManager { get { return ModuleUi.UserManager; } }
 
+        /// <summary>
+        /// Disables the button unless the user holds one of the roles.
+        /// </summary>
+        protected void ApplyRoleToButton(IButton button, params string[] roles)
+        {
+            if (!System.Linq.Enumerable.Any(roles, UserManager.IsAdminOrInRole)) { button.Enabled = false; }
+        }
+
         private void UnbindControllers()
         {
             _listController.Unbind();

@@ -6,6 +6,7 @@ using RENLEZA.Core.Platform.Util;
 using RENLEZA.Core.Util.Snapshots;
 using RENLEZA.Framework.Plugins.Editors;
 using RENLEZA.Framework.Plugins.Environment;
+using RENLEZA.Framework.Plugins.Snapshots;
 using RENLEZA.Win.UI.Common.Interfaces;
 
 namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes

@@ -5,7 +5,6 @@
 namespace DRAVEVIO.CT.Common.WinForms.Parameters.UI
 {
     using System;
-    using DRAVEVIO.CT.Common.WinForms.Parameters.UI.Model;
 
     /// <summary>
     /// Specialized event args class containing a parameter item.

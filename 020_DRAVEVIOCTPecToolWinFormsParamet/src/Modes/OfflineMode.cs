@@ -3,7 +3,6 @@ using DRAVEVIO.CT.Common.WinForms.Parameters.Modes;
 using DRAVEVIO.CT.Devices.Services.ParametersService;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Platform.Util;
-using RENLEZA.Devices.Services.Parameters;
 using RENLEZA.Framework.Plugins.Environment;
 using RENLEZA.Framework.Plugins.Editors;
 using RENLEZA.Framework.Plugins.Snapshots;

@@ -46,9 +46,9 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Settings
         private void ShowNumericEditor(UltraTextEditor textBox, Int32 current, Int32 min, Int32 max)
         {
             // get the current locale so we can display it correctly in the editor
-            NumberFormatInfo currentCulture = LocalizationUtil.GetNumberFormat(TargetLocale.LocalUICulture);
+            NumberFormatInfo currentCulture = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
 
-            using (INumericEditorDialog editordlg = new NumericEditorDialog(CTDataType.Integer))
+            using (INumericEditorDialog editordlg = new NumericEditorDialog(CTDataType.Int32))
             {
 
                 INumericEditor editor = editordlg.Editor;
@@ -75,7 +75,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Settings
         {
             try
             {
-                NumberFormatInfo currentCulture = LocalizationUtil.GetNumberFormat(TargetLocale.LocalUICulture);
+                NumberFormatInfo currentCulture = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
                 _settings.DefaultDecimalPlaces = Convert.ToInt32(txtDecimalPlaces.Text, currentCulture);
                 _isValidDecimalPlaces = true;
                 
@@ -110,7 +110,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Settings
                 _settings = value;
 
                 // get the current locale so we can display it correctly in the editor
-                NumberFormatInfo currentCulture = LocalizationUtil.GetNumberFormat(TargetLocale.LocalUICulture);
+                NumberFormatInfo currentCulture = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
                 txtDecimalPlaces.Text = _settings.DefaultDecimalPlaces.ToString(currentCulture);
             }
         }

@@ -7,7 +7,6 @@
  */
 using System.Collections.Generic;
 using RENLEZA.Core.Platform;
-using RENLEZA.Core.Platform.Devices.Targeting;
 using RENLEZA.Core.Util;
 using RENLEZA.Core.Util.Snapshots;
 using RENLEZA.Framework.Plugins.Environment;

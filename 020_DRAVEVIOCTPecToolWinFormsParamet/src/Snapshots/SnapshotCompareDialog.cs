@@ -60,7 +60,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
 
             using (var progress = new CTProgressDialog { EnableCancellation = false, ProgressMessage = Strings.CompareWaitMessage, AutoIncrementInterval = 200 })
             {
-                progress.SetDialogImage(DialogImage.Information);
+                progress.SetDialogImage(DialogImage.MsgInformation);
                 var argument = new List<object> { snapshotData1, snapshotData2 };
                 progress.WorkerThreadStarted += CreateSnapshotComparer;
                 progress.RunWorkerThread(argument);
@@ -347,7 +347,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                 {
                     string fileNamePattern = Strings.SnapshotWriterErrorsFile;
                     string dateString = DateTimeUtil.FormatDateTimeString(DateTime.Now,
-                                                     TargetLocale.SortableDateTime24Hour);
+                                                     TargetLocale.Invariant);
                     fileNamePattern = string.Format(fileNamePattern, dateString);
                     fileNamePattern = FileUtil.RemoveInvalidChars(fileNamePattern, "-");
                     string writeErrorFileName;

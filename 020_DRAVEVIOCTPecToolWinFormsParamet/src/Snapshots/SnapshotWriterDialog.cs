@@ -43,7 +43,15 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
         readonly DataPointRequestHandler _callback;
         readonly List<IDataPointDescriptor> _unrequestedItems = new List<IDataPointDescriptor>();
         readonly string _progressPattern;
-        readonly List<string> _filterTags;
+        List<string> _filterTags;
+
+        /// <summary>
+        /// Sets the tags a data point needs one of to go into the snapshot; none means every data point.
+        /// </summary>
+        public ICollection<string> FilterTags
+        {
+            set { _filterTags = value == null || value.Count == 0 ? null : new List<string>(value); }
+        }
 
         readonly IEnumerable<ISnapshotWriterDescriptor> _toolSnapshotWriters;
         ISnapshotWriterDescriptor _selectedToolSnapshotWriterDescriptor; // user selected from the list of available snapshotWriters
@@ -272,7 +280,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                     return;
                 _requests.Remove(requestId);
 
-                if (statusInfo.Status != DataRequestStatus.OK)
+                if (statusInfo.Status != DataRequestStatus.Success)
                 {
                     _unrequestedItems.Add(request.Descriptor);
                     return;

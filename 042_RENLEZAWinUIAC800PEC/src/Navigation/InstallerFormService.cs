@@ -11,6 +11,7 @@ using RENLEZA.Win.UI.AC800PEC.Properties;
 using RENLEZA.Win.UI.AC800PEC.SystemDownload;
 using RENLEZA.Win.UI.Common;
 using RENLEZA.Win.UI.Common.MainTabs;
+using PECConfigurator.BL.Core.Target;
 using PECConfigurator.BL.Core.Target.PecTargetReally;
 using TargetType = PECConfigurator.BL.Core.TargetType;
 
@@ -365,7 +366,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Navigation
 
                 foreach (var archive in archives)
                 {
-                    if (archive.PecTarget.State != PECConfigurator.BL.Core.Target.State.ReadyToOpen)
+                    if (archive.PecTarget.State != PECConfigurator.BL.Core.Target.State.Idle)
                     {
                         continue;
                     }

@@ -223,10 +223,10 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
         {
             switch (eventType)
             {
-                case TargetListEventType.Added:
+                case TargetListEventType.Add:
                     AddRelationNode(combinedPecTarget);
                     break;
-                case TargetListEventType.Removed:
+                case TargetListEventType.Remove:
                     RemoveRelationNode(combinedPecTarget);
                     break;
                 default:
@@ -444,8 +444,8 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
 
             public override void Update()
             {
-                IsSystemDownloadEnabled = _combinedPecTarget.PecTarget.ErrorStatus != ErrorStatus.OK &&
-                                                 _combinedPecTarget.PecTarget.SyncStatus == SyncStatus.InSync &&
+                IsSystemDownloadEnabled = _combinedPecTarget.PecTarget.ErrorStatus == ErrorStatus.Ok &&
+                                                 _combinedPecTarget.PecTarget.SyncStatus == SyncStatus.Sync &&
                                                  _combinedPecTarget.HasAnyRelations &&
                                                  !_systemDownloadManager.SystemDownloadActive;
                 base.Update();

@@ -139,7 +139,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
 
         private IEnumerable<IArchiveCombinedPecTarget> GetSynchronizedArchives()
         {
-            return PecTargetList.Archives().Where(archive => archive.PecTarget.SyncStatus == SyncStatus.Synchronized);
+            return PecTargetList.Archives().Where(archive => archive.PecTarget.SyncStatus == SyncStatus.Sync);
         }
 
         private void SystemReboot()

@@ -23,7 +23,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
         {
             return new SelectionParams
                        {
-                           Type = TargetType.Invalid,
+                           Type = TargetType.Undefined,
                            CombinedPecTarget = new CombinedPecTarget(Node.Text, null)
                        };
         }

@@ -72,7 +72,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
         {
             switch (eventType)
             {
-                case TargetListEventType.Removed:
+                case TargetListEventType.Remove:
                     RemoveNode(combinedPecTarget.Identification);
                     break;
                 default:

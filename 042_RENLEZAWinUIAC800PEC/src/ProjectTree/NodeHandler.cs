@@ -54,8 +54,17 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
                 }
 
                 _node = value;
+                // Changes asked for before the node was bound (children a constructor adds) run now.
+                var pending = _pendingActions.ToArray();
+                _pendingActions.Clear();
+                foreach (var action in pending)
+                {
+                    InvokeIfRequired(action);
+                }
             }
         }
+
+        private readonly System.Collections.Generic.List<Action> _pendingActions = new System.Collections.Generic.List<Action>();
 
         /// <summary>
         /// Occurs when <see cref="NodeHandler"/> is requesting the Ui update.
@@ -151,8 +160,13 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
             PerformBackgroundOperation(
                 () =>
                     {
-                        // _node is read directly because the Node getter is protected; the bound
-                        // node must already be attached to a TreeView, or this line fails.
+                        // _node is read directly because the Node getter is protected; until the
+                        // node is bound and in a TreeView, the change waits for the binding.
+                        if (_node == null || _node.TreeView == null)
+                        {
+                            _pendingActions.Add(action);
+                            return;
+                        }
                         if (_node.TreeView.InvokeRequired)
                         {
                             // BeginInvoke queues the action and returns at once, so the lock is

@@ -95,7 +95,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
             InvokeIfRequired(() =>
                 {
                     UpdateNode();
-                    if (pectargeteventtype == PecTargetEventType.PropertyChanged
+                    if (pectargeteventtype == PecTargetEventType.StateChanged
                         && pectarget.State == State.Idle)
                     {
                         OnUiUpdateRequested();
@@ -237,7 +237,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
 
         private void SetTargetToolTipText()
         {
-            if (PecTarget.Type == TargetType.OPCDA)
+            if (PecTarget.Type == TargetType.VirtualTarget)
             {
                 Node.ToolTipText = "";
                 return;

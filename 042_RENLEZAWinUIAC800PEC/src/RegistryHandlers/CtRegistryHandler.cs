@@ -120,7 +120,7 @@ namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
                     && PecTarget.OnlineStatus == OnlineStatus.Online
                     && PecTarget.TargetAccess.MajorRelease >= 5)
                 {
-                    if (DeviceManager.GetConnectionStatus() == ConnectionStatus.ConnectionConfigured
+                    if (DeviceManager.GetConnectionStatus() == ConnectionStatus.Undefined
                         || DeviceManager.GetConnectionStatus() == ConnectionStatus.Disconnected)
                     {
                         if (!Monitor.TryEnter(_connectionLocker))

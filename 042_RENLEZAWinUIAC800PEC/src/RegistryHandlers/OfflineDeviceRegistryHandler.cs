@@ -67,15 +67,15 @@ namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
                 get { return default(State); }
                 set { throw new NotSupportedException(); }
             }
-            public OnlineStatus OnlineStatus { get { return OnlineStatus.Unresolved; } }
-            public SyncStatus SyncStatus { get { return SyncStatus.Unknown; } }
+            public OnlineStatus OnlineStatus { get { return OnlineStatus.Undefined; } }
+            public SyncStatus SyncStatus { get { return SyncStatus.Undefined; } }
             public event PecTargetEventHandler PecTargetEvent;
             public ErrorStatus ErrorStatus
             {
-                get { return ErrorStatus.NoError; }
+                get { return ErrorStatus.Ok; }
                 set { throw new NotSupportedException(); }
             }
-            public TargetType Type { get { return TargetType.OfflinePecTarget; } }
+            public TargetType Type { get { return TargetType.OfflineTarget; } }
             public IPecConfiguration Configuration { get { throw new NotSupportedException(); } }
             public IPecTargetAccess TargetAccess { get { throw new NotSupportedException(); } }
             public RENLEZA.Core.Platform._Model.Devices.Services.IServiceProvider ServicesProvider { get { return _serviceProvider; } }

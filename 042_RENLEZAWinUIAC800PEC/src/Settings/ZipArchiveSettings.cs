@@ -48,7 +48,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Settings
             set
             {
                 base[ProviderRootElement] = value;
-                RaiseSettingsChangedEvent(UpdateContext.Caller); // raise event
+                RaiseSettingsChangedEvent(UpdateContext.Update); // raise event
             }
         }
 

@@ -96,7 +96,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Settings
         {
             ZipArchiveSettings settings = (ZipArchiveSettings)ConfigurationManager.Configurations["CT.Win.UI.AC800PEC.Settings.ZipArchiveSettings"];
             Configurations.Add(settings);
-            ConfigurationClones.Add(settings.CreateCopy<ZipArchiveSettings>());
+            ConfigurationClones.Add(DocumentUtil.CreateCopy(settings));
         }
 
         /// <summary>

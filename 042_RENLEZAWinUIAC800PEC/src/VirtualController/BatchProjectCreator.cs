@@ -74,7 +74,7 @@ namespace RENLEZA.Win.UI.AC800PEC.VirtualController
             {
                 throw new ArgumentNullException("messsage");
             }
-            RaiseStatusControlEvent(StatusControlEventType.Done, _operationIndentyfication, 0, messsage, string.Empty,
+            RaiseStatusControlEvent(StatusControlEventType.Update, _operationIndentyfication, 0, messsage, string.Empty,
                 false);
         }
 
@@ -153,7 +153,7 @@ namespace RENLEZA.Win.UI.AC800PEC.VirtualController
 
         private void PrepareOperationNotifications()
         {
-            RaiseStatusControlEvent(StatusControlEventType.New, _operationIndentyfication, 0,
+            RaiseStatusControlEvent(StatusControlEventType.Add, _operationIndentyfication, 0,
                 Resources.BatchProjectCreationStarted,
                 string.Empty, false);
             RaiseStatusControlEvent(StatusControlEventType.Add, _operationIndentyfication, 0x04,

@@ -28,7 +28,7 @@ namespace RENLEZA.Win.UI.Common.Controls
 	/// instance.  
 	/// </summary>
 	/// <remarks>Note that selecting datapoints and activating widgets are "client specific" and outside the scope of this class.</remarks>
-	public class GroupTree : UserControl
+	public partial class GroupTree : UserControl
 	{
 		/// <summary>
 		/// Image indices follow the order in which AssignImages adds images: user-groups collapsed

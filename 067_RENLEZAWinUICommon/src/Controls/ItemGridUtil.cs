@@ -68,6 +68,11 @@ namespace RENLEZA.Win.UI.Common.Controls
             return row;
         }
 
+        public static IEnumerable<UltraDataRow> ListDataPoints(IEnumerable<IDataPointDescriptor> descriptors, UltraDataSource ds)
+        {
+            return descriptors.Select(descriptor => ListDataPoint(ds, descriptor)).ToList();
+        }
+
         public static UltraDataRow ListDataPoint(UltraDataSource ds, IDataPointDescriptor descriptor)
         {
             UltraDataRow row = ds.Rows.Add(false);
@@ -106,7 +111,7 @@ namespace RENLEZA.Win.UI.Common.Controls
         public static List<UltraDataRow> GetRows(UltraGrid grid, ItemListTarget target)
         {
             var result = new List<UltraDataRow>();
-            if (target == ItemListTarget.SelectedItem)
+            if (target == ItemListTarget.CurrentItem)
             {
                 UltraGridRow selectedRow = grid.GetSelectedRow();
                 if (selectedRow != null)
@@ -183,12 +188,12 @@ namespace RENLEZA.Win.UI.Common.Controls
             {
                 case CTDataType.Single:
                 case CTDataType.Double:
-                    row[ValueColumn] = descriptor.FormatValue(valueItem, TargetLocale.CurrentCulture,
+                    row[ValueColumn] = descriptor.FormatValue(valueItem, TargetLocale.UI,
                                                               _singleDoubleFormat);
                     break;
 
                 default:
-                    row[ValueColumn] = descriptor.FormatValue(valueItem, TargetLocale.CurrentCulture);
+                    row[ValueColumn] = descriptor.FormatValue(valueItem, TargetLocale.UI);
                     break;
             }
 

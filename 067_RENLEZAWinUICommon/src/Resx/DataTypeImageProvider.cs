@@ -1,8 +1,9 @@
 using RENLEZA.Core.Platform;
-using RENLEZA.Win.UI.Common.Resx.Images.Data_Types;
 
 namespace RENLEZA.Win.UI.Common.Resx
 {
+    using RENLEZA.Win.UI.Common.Resx.Images.Data_Types;
+
     /// <summary>
     ///   Icon provider: use it whenever you need an icon for CTDataType
     /// </summary>
@@ -18,19 +19,19 @@ namespace RENLEZA.Win.UI.Common.Resx
             // Return type icon based on data type
             switch (dataType)
             {
-                case CTDataType.Bool: return DataTypes.Bool;
-                case CTDataType.S1: return DataTypes.S1;
-                case CTDataType.U1: return DataTypes.U1;
-                case CTDataType.S2: return DataTypes.S2;
-                case CTDataType.U2: return DataTypes.U2;
-                case CTDataType.S4: return DataTypes.S4;
-                case CTDataType.U4: return DataTypes.U4;
-                case CTDataType.S8: return DataTypes.S8;
-                case CTDataType.U8: return DataTypes.U8;
+                case CTDataType.Boolean: return DataTypes.Bool;
+                case CTDataType.SByte: return DataTypes.S1;
+                case CTDataType.Byte: return DataTypes.U1;
+                case CTDataType.Int16: return DataTypes.S2;
+                case CTDataType.UInt16: return DataTypes.U2;
+                case CTDataType.Int32: return DataTypes.S4;
+                case CTDataType.UInt32: return DataTypes.U4;
+                case CTDataType.Int64: return DataTypes.S8;
+                case CTDataType.UInt64: return DataTypes.U8;
                 case CTDataType.Single: return DataTypes.Single;
                 case CTDataType.Double: return DataTypes.Double;
-                case CTDataType.Text: return DataTypes.Text;
-                case CTDataType.Enum: return DataTypes.Enum;
+                case CTDataType.String: return DataTypes.Text;
+                case CTDataType.Enumeration: return DataTypes.Enum;
                 case CTDataType.DateTime: return DataTypes.DateTime;
             }
             return DataTypes.Empty;

@@ -24,7 +24,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree.Commands
 
         public override void Execute()
         {
-            if (CombinedPecTarget.PecTarget.SyncStatus == SyncStatus.OutOfSync && _dialogsService.ShowYesNo(Resources.ReloadConfigurationCommand_Confirm_Execute) != DialogResult.Yes)
+            if (CombinedPecTarget.PecTarget.SyncStatus == SyncStatus.HostChanged && _dialogsService.ShowYesNo(Resources.ReloadConfigurationCommand_Confirm_Execute) != DialogResult.Yes)
             {
                 return;
             }

@@ -27,7 +27,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree.Commands
         public override void Execute()
         {
             var pecTarget = CombinedPecTarget;
-            if (pecTarget.PecTarget.SyncStatus == SyncStatus.OutOfSync)
+            if (pecTarget.PecTarget.SyncStatus == SyncStatus.HostChanged)
             {
                 var dialogResult = _dialogsService.ShowYesNo(string.Format(Resources.The_target_has_changed_configuration, Environment.NewLine));
                 if (dialogResult != DialogResult.Yes)

@@ -32,14 +32,14 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree.Commands
         {
             get
             {
-                return base.CanExecute && CombinedPecTarget.PecTarget.SyncStatus == SyncStatus.OutOfSync;
+                return base.CanExecute && CombinedPecTarget.PecTarget.SyncStatus == SyncStatus.HostChanged;
             }
         }
 
         public override void Execute()
         {
             string errorMessage = null;
-            if (!_tabValidator.Invoke(CombinedPecTarget, out errorMessage))
+            if (!_tabValidator.Invoke(CombinedPecTarget, ref errorMessage))
             {
                 CombinedPecTarget.PecTarget.Exception = new Exception("Validation error: " + errorMessage);
                 CombinedPecTarget.PecTarget.ErrorStatus = ErrorStatus.Error;

@@ -107,7 +107,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree.VirtualProjectTree
         {
             return new RENLEZA.Win.UI.AC800PEC.Navigation.SelectionParams
                        {
-                           Type = PECConfigurator.BL.Core.TargetType.VirtualDevice,
+                           Type = PECConfigurator.BL.Core.TargetType.VirtualTargetNode,
                            CombinedPecTarget = new CombinedPecTarget(Node.Text, null)
                        };
         }

@@ -7,6 +7,7 @@
  */
 using System;
 using System.Linq;
+using System.Xml.Linq;
 using Autofac;
 using RENLEZA.Core.Log;
 using RENLEZA.Framework.Plugins;

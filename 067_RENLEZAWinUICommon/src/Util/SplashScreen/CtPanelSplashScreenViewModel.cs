@@ -17,11 +17,11 @@ namespace RENLEZA.Win.UI.Common.Util.SplashScreen
         {
             get
             {
-                return _secondLine;
+                return _firstLine;
             }
             set
             {
-                SetProperty(ref _secondLine, value);
+                SetProperty(ref _firstLine, value);
             }
         }
 
@@ -29,11 +29,11 @@ namespace RENLEZA.Win.UI.Common.Util.SplashScreen
         {
             get
             {
-                return _firstLine;
+                return _secondLine;
             }
             set
             {
-                SetProperty(ref _firstLine, value);
+                SetProperty(ref _secondLine, value);
             }
         }
 

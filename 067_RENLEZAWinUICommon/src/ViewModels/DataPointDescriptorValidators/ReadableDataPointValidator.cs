@@ -36,7 +36,7 @@ namespace RENLEZA.Win.UI.Common.ViewModels.DataPointDescriptorValidators
                 case DPAccess.Write:
                 case DPAccess.None:
                     return Resources.ReadableDataPointValidatorErrorMessage;
-                case DPAccess.Read:
+                case DPAccess.ReadOnly:
                 case DPAccess.ReadWrite:
                     return String.Empty;
                 default:

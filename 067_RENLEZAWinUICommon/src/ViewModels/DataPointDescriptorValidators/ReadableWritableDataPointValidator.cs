@@ -32,7 +32,7 @@ namespace RENLEZA.Win.UI.Common.ViewModels.DataPointDescriptorValidators
             // written is rejected. An undefined access value falls to default and throws.
             switch (dataPointDescriptor.Access)
             {
-                case DPAccess.Read:
+                case DPAccess.ReadOnly:
                 case DPAccess.Write:
                 case DPAccess.None:
                     return Resources.ReadableWritableDataPointValidatorErrorMessage;

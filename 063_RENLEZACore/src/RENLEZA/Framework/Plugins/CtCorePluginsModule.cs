@@ -22,6 +22,7 @@ namespace RENLEZA.Framework.Plugins
             builder.RegisterType<ApplicationDataPathSettingsProvider>().AsSelf().As<IModelContainer<ApplicationDataPathSettings>>().As<ITaldazaConfiguration>().SingleInstance();
             builder.RegisterType<AppEnvironmentSettingsProvider>().AsSelf().As<IAppEnvironmentSettings>().SingleInstance();
             builder.RegisterType<UserGroupHandler>().AsSelf().As<IUserGroupHandler>().As<ITaldazaConfiguration>().SingleInstance();
+            builder.RegisterType<Editors.ParametersCache>().AsSelf().SingleInstance();
             builder.RegisterType<LicenseAvailabilitySource>().As<IAvailabilitySource>().SingleInstance();
             builder.RegisterType<CTLogLogger>().As<ILogger>().SingleInstance();
 

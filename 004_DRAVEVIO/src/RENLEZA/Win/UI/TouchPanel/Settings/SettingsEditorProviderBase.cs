@@ -88,7 +88,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
 			for (int i = 0; i < Configurations.Count; i++)
 			{
 				XmlElement element = DocumentUtil.UpdateElement(ConfigurationClones[i], document);
-				Configurations[i].ReadFromXml(element, UpdateContext.LoadingWorkingCopy);
+				Configurations[i].ReadFromXml(element, UpdateContext.Update);
 			}
 
 			return Configurations;

@@ -1,0 +1,9 @@
+namespace RENLEZA.Core.Classes
+{
+    /// <summary>
+    /// Namespace imported by callers that use no type of it yet; this type keeps the namespace present.
+    /// </summary>
+    internal static class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using RENLEZA.Core.Platform.Devices;
+
+namespace RENLEZA.Framework.Plugins.Snapshots
+{
+    /// <summary>
+    /// Tells that the parameters snapshot of offline runtime data has been loaded.
+    /// </summary>
+    public delegate void ParametersSnapshotLoadedHandler(object sender, SnapshotDataProvider snapshotProvider);
+
+    /// <summary>
+    /// Device service of an offline device that loads the parameters snapshot of exported runtime data.
+    /// </summary>
+    public interface IOfflineParametersService : IDeviceService
+    {
+        event ParametersSnapshotLoadedHandler ParametersSnapshotLoadedEvent;
+    }
+
+    /// <summary>
+    /// Names of the offline parameters snapshot.
+    /// </summary>
+    public static class ParameterSnapshotFilenames
+    {
+        public const string OfflineServiceTitle = "Parameters";
+    }
+}

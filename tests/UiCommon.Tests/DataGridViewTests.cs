@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using RENLEZA.Win.UI.Common.GridView;
+using Xunit;
+
+namespace UiCommon.Tests
+{
+    // Table views of the main window (scanned controllers, links, FPGA files): each update shows the new source only,
+    // and only the user's edits are reported.
+    public class DataGridViewTests
+    {
+        private class NamesView : AbstractDataGridView<string[]>
+        {
+            public readonly List<object> Edits = new List<object>();
+
+            public NamesView()
+                : base(new DataGridView())
+            {
+            }
+
+            protected override bool SetupDataTable(string[] names)
+            {
+                AddColumnToDataTable("Name", typeof(string));
+                foreach (string name in names)
+                {
+                    DataRow row = NewRowDataTable();
+                    row["Name"] = name;
+                    AddRowToDataTable(row);
+                }
+                return GetNumDataTableRows() > 0;
+            }
+
+            protected override void SetupGridView()
+            {
+            }
+
+            protected override void DataTableColumnChanged(object sender, DataColumnChangeEventArgs e)
+            {
+                Edits.Add(e.ProposedValue);
+            }
+        }
+
+        [Fact]
+        public void UpdateReplacesTheRowsAndOnlyEditsAreReported()
+        {
+            var view = new NamesView();
+            view.Update(new[] { "pec-1", "pec-2" });
+
+            Assert.True(view.Update(new[] { "pec-3" }));
+            Assert.Equal(new[] { "pec-3" }, view.DataTable.Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
+            Assert.Empty(view.Edits);
+
+            view.DataTable.Rows[0]["Name"] = "pec-4";
+            Assert.Equal(new object[] { "pec-4" }, view.Edits);
+            Assert.False(view.Update(new string[0]));
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using RENLEZA.Core.Platform;
+using RENLEZA.Win.UI.Common.Controls;
+using Xunit;
+
+// Windows Forms under Mono is not thread-safe: the test classes, several of which create controls, run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace UiCommon.Tests
+{
+    // Data-point lists (browser dialog, trend item browser): each listed data point is one row, found again by its id
+    // to show its value and to be checked; an id that is not listed is refused.
+    public class ItemListTests
+    {
+        [Fact]
+        public void ListedDataPointsAreFoundByIdForValuesAndChecks()
+        {
+            var speed = new DataPointDescriptor(7) { Name = "speed", Unit = "rpm", DataType = CTDataType.Int32 };
+            var torque = new DataPointDescriptor(8) { Name = "torque", Unit = "Nm", DataType = CTDataType.Int32 };
+            var list = new ItemList();
+
+            list.Items.ListDataPoints(new[] { speed, torque }, true);
+            list.Items.SetDataPointValue(speed, new DataPointValueItem(1500, DateTime.Now));
+            list.Items.InvertCheckedState(torque, true);
+
+            Assert.Equal(1500, list.Items.GetDisplayedValue(7).Value);
+            Assert.Null(list.Items.GetDisplayedValue(8));
+            Assert.Throws<InvalidDataPointException>(() => list.Items.InvertCheckedState(new DataPointDescriptor(99), true));
+        }
+    }
+}
