@@ -38,7 +38,7 @@ namespace RENLEZA.Core.Platform.Util
                 var formattable = value as IFormattable;
                 return formattable != null ? formattable.ToString(null, LocalizationUtil.GetFormatProvider(locale)) : value.ToString();
             }
-            return string.Format(new FormatProvider(locale, dataType), "{0:" + format + "}", value);
+            return string.Format(new FormatProvider(locale, dataType), format, value);
         }
 
         /// <summary>
