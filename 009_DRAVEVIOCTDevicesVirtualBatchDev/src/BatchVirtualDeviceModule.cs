@@ -19,7 +19,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice
                    .As<IDeviceService>()
                    .WithMetadata("DeviceType", "Batch")
                    .InstancePerDependency();
-            builder.RegisterType<BatchDeviceFactory>().As<IDeviceFactory>().SingleInstance();
+            builder.RegisterType<BatchDeviceFactory>().As<IDeviceFactory>().PropertiesAutowired(PropertyWiringOptions.AllowCircularDependencies).SingleInstance();
 
             builder.Register(c => new BatchDeviceServiceProviderFactory(c.Resolve<IComponentContext>()));
         }

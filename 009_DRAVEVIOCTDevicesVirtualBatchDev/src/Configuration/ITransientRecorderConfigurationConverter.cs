@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using System;
 
 namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Configuration

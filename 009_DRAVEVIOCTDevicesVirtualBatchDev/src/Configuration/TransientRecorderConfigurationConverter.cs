@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Configuration
 {
     using System;
@@ -79,7 +80,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Configuration
             var dataSize = DetermineDataSize(signalsConfigs);
             var staticConfig = GenerateStaticConfig(
                 dataSize, 
-                input.ConfigurationMode == ConfigurationMode.ConditionBased, 
+                input.ConfigurationMode == ConfigurationMode.Configurable, 
                 input.MaxMonitoredDataPoints, 
                 input.RecorderId, 
                 input.DisplayName, 
@@ -190,11 +191,11 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Configuration
             ConfigurationMode configurationMode;
             switch (staticConfig.eRecorderMode)
             {
-                case TransRecMode.RECORDER_MODE_CYCLIC:
+                case TransRecMode.StandardMode:
                     configurationMode = ConfigurationMode.Cyclic;
                     break;
-                case TransRecMode.RECORDER_MODE_CONDITION:
-                    configurationMode = ConfigurationMode.ConditionBased;
+                case TransRecMode.ConfigurableMode:
+                    configurationMode = ConfigurationMode.Configurable;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Configuration;
 using DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common;
 using DRAVEVIO.CT.Devices.Virtual.Proxy.Utils;

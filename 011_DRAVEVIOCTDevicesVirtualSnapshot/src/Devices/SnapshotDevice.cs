@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Configuration;
 using DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Devices;
-using DRAVEVIO.CT.Devices.Virtual.Proxy.AC800Pec.Interfaces.v1;
 using DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common;
 using DRAVEVIO.CT.Devices.Virtual.Proxy.Utils;
-using RENLEZA.Core.Platform.Exceptions;
 using DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Components;
 using RENLEZA.Devices.AC800Pec;
 

@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
 {
     using System;

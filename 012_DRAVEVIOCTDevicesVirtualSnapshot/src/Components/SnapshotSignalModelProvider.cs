@@ -12,6 +12,7 @@ using RENLEZA.Core.Log;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Util.Snapshots;
+using RENLEZA.Devices.AC800Pec;
 
 namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
 {
@@ -231,10 +232,10 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
 
             switch (dataPointDescriptor.DataType)
             {
-                case CTDataType.Unknown:
+                case CTDataType.Undefined:
                 case CTDataType.Pointer:
                 case CTDataType.Param:
-                case CTDataType.RetiredReserved1:
+                case CTDataType.NotSupported:
                     return false;
                 default:
                     return true;
@@ -245,7 +246,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
         {
             switch (dataPointDescriptor.DataType)
             {
-                case CTDataType.Unknown:
+                case CTDataType.Undefined:
                     throw new ArgumentOutOfRangeException();
                 case CTDataType.Boolean:
                     return Convert.ToDouble(Convert.ToBoolean(item.DeserializeItemValue(dataPointDescriptor)), _formatProvider);

@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -145,11 +146,11 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
 
             foreach (LoadItem loadItem in loadItems)
             {
-                if (loadItem.ItemType == LoadItemType.TASK)
+                if (loadItem.ItemType == LoadItemType.Task)
                 {
                     taskStatisticsList.Add(ConvertLoadItem(loadItem));
                 }
-                else if (loadItem.ItemType == LoadItemType.INTERRUPT)
+                else if (loadItem.ItemType == LoadItemType.Interrupt)
                 {
                     interruptStatisticsList.Add(ConvertLoadItem(loadItem));
                 }

@@ -1,12 +1,11 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common;
-using DRAVEVIO.CT.Devices.Virtual.Proxy.LowLevel;
 using DRAVEVIO.CT.Devices.Virtual.Proxy.Utils;
 using DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Configuration;
 using DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Properties;
-using GeneralArguments;
 
 namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Configuration
 {
@@ -16,7 +15,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Configuration
         private const int SamplingInterval = 2400;
         private const string NameDelimiter = ":";
         private const int MaxSamplesSize = 2000;
-        private const TransRecState DefaultRecorderState = TransRecState.TRREC_FINISHED;
+        private const TransRecState DefaultRecorderState = TransRecState.TransRecSateFull;
 
         private readonly string _deviceName;
         private readonly IDataTypeResolver _dataTypeResolver;
@@ -59,7 +58,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Configuration
             {
                 bWriteToFile = true,
                 uiMaxNumSamples = MaxSamplesSize,
-                eRecorderMode = isConfigurable ? TransRecMode.TRREC_ALWAYS_INACTIVE : TransRecMode.TRREC_FREERUNNING,
+                eRecorderMode = isConfigurable ? TransRecMode.ConfigurableMode : TransRecMode.StandardMode,
                 sRecorderName = string.Format("{0} {1} {2}", _deviceName, NameDelimiter, name),
                 uiRecorderId = id,
                 uiMaxNumInputs = maxInputs,

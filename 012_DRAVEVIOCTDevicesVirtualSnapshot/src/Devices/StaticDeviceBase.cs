@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

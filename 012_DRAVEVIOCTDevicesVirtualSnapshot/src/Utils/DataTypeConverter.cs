@@ -22,26 +22,26 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Utils
         {
             switch (dataType)
             {
-                case CTDataType.Bool:
-                    return DataTypes.Bool;
-                case CTDataType.UInt8:
-                    return DataTypes.UInt8;
-                case CTDataType.Int8:
-                    return DataTypes.Int8;
+                case CTDataType.Boolean:
+                    return DataTypes.SoapDtBoolean;
+                case CTDataType.Byte:
+                    return DataTypes.SoapDtUnsignedInt8;
+                case CTDataType.SByte:
+                    return DataTypes.SoapDtInt8;
                 case CTDataType.UInt16:
-                    return DataTypes.UInt16;
+                    return DataTypes.SoapDtUnsignedInt16;
                 case CTDataType.Int16:
-                    return DataTypes.Int16;
+                    return DataTypes.SoapDtInt16;
                 case CTDataType.UInt32:
-                    return DataTypes.UInt32;
+                    return DataTypes.SoapDtUnsignedInt32;
                 case CTDataType.Int32:
-                    return DataTypes.Int32;
-                case CTDataType.Float:
-                    return DataTypes.Float;
+                    return DataTypes.SoapDtInt32;
+                case CTDataType.Single:
+                    return DataTypes.SoapDtSingle;
                 case CTDataType.Double:
-                    return DataTypes.Double;
+                    return DataTypes.SoapDtDouble;
                 case CTDataType.String:
-                    return DataTypes.String;
+                    return DataTypes.SoapDtUndefined;
                 default:
                     throw new ArgumentOutOfRangeException("dataType");
             }

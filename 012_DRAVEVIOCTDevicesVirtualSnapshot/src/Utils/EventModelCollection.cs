@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using System.Collections.ObjectModel;
 
 namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Utils

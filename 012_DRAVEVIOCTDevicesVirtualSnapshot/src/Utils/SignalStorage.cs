@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using DRAVEVIO.CT.Devices.Virtual.Proxy.Utils;
-using DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components.SnapshotSignal;
+using static DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components.SnapshotSignal;
 using DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Utils;
 
 namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Utils

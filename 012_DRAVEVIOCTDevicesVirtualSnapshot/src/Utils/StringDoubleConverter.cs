@@ -42,23 +42,23 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Utils
         {
             switch (dataType)
             {
-                case DataTypes.UInt8:
+                case DataTypes.SoapDtUnsignedInt8:
                     return s => byte.Parse(s, formatProvider);
-                case DataTypes.Int8:
+                case DataTypes.SoapDtInt8:
                     return s => sbyte.Parse(s, formatProvider);
-                case DataTypes.UInt16:
+                case DataTypes.SoapDtUnsignedInt16:
                     return s => ushort.Parse(s, formatProvider);
-                case DataTypes.Int16:
+                case DataTypes.SoapDtInt16:
                     return s => short.Parse(s, formatProvider);
-                case DataTypes.UInt32:
+                case DataTypes.SoapDtUnsignedInt32:
                     return s => uint.Parse(s, formatProvider);
-                case DataTypes.Int32:
+                case DataTypes.SoapDtInt32:
                     return s => int.Parse(s, formatProvider);
-                case DataTypes.Float:
+                case DataTypes.SoapDtSingle:
                     return s => float.Parse(s, formatProvider);
-                case DataTypes.Double:
+                case DataTypes.SoapDtDouble:
                     return s => double.Parse(s, formatProvider);
-                case DataTypes.Bool:
+                case DataTypes.SoapDtBoolean:
                     return s => s == 1.ToString(formatProvider) ? 1.0 : 0.0;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
@@ -48,7 +49,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Utils
             var result = new EventModel();
             using (XmlReader reader = XmlReader.Create(dataStream))
             {
-                while (reader.ReadToFollowing(DescriptorRootElement))
+                while (reader.IsStartElement(DescriptorRootElement) || reader.ReadToFollowing(DescriptorRootElement))
                 {
                     var element = XNode.ReadFrom(reader) as XElement;
                     if (element != null)

@@ -15,7 +15,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Utils
         {
             using (XmlReader reader = XmlReader.Create(inputStream))
             {
-                while (reader.ReadToFollowing(EventRootElement))
+                while (reader.IsStartElement(EventRootElement) || reader.ReadToFollowing(EventRootElement))
                 {
                     var eventDescriptor = XNode.ReadFrom(reader) as XElement;
                     if (eventDescriptor != null)

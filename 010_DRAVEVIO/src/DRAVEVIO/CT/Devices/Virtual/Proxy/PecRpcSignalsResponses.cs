@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.ServiceModel;
 using System.Xml.Serialization;
-using DRAVEVIO.CT.Devices.Virtual.Parser;
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 
 namespace DRAVEVIO.CT.Devices.Virtual.Proxy
 {

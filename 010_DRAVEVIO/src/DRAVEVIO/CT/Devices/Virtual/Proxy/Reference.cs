@@ -1,4 +1,5 @@
 namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
+    using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -24,12 +25,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.DeviceType pDeviceType;
+        public DeviceType pDeviceType;
         
         public GetDeviceTypeResponse() {
         }
         
-        public GetDeviceTypeResponse(DRAVEVIO.CT.Devices.Virtual.Proxy.DeviceType pDeviceType) {
+        public GetDeviceTypeResponse(DeviceType pDeviceType) {
             this.pDeviceType = pDeviceType;
         }
     }
@@ -59,12 +60,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.DeviceType pDeviceType;
+        public DeviceType pDeviceType;
         
         public GetDeviceTypeOfIoResponse() {
         }
         
-        public GetDeviceTypeOfIoResponse(DRAVEVIO.CT.Devices.Virtual.Proxy.DeviceType pDeviceType) {
+        public GetDeviceTypeOfIoResponse(DeviceType pDeviceType) {
             this.pDeviceType = pDeviceType;
         }
     }
@@ -78,12 +79,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
         [System.Xml.Serialization.XmlArrayItemAttribute("Entry")]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.DeviceLinkStatusEntry[] pDeviceLinks;
+        public DeviceLinkStatusEntry[] pDeviceLinks;
         
         public CheckUpdateStatusResponse() {
         }
         
-        public CheckUpdateStatusResponse(DRAVEVIO.CT.Devices.Virtual.Proxy.DeviceLinkStatusEntry[] pDeviceLinks) {
+        public CheckUpdateStatusResponse(DeviceLinkStatusEntry[] pDeviceLinks) {
             this.pDeviceLinks = pDeviceLinks;
         }
     }
@@ -96,12 +97,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.CompleteData CompleteData;
+        public CompleteData CompleteData;
         
         public GetCompleteDataResponse() {
         }
         
-        public GetCompleteDataResponse(DRAVEVIO.CT.Devices.Virtual.Proxy.CompleteData CompleteData) {
+        public GetCompleteDataResponse(CompleteData CompleteData) {
             this.CompleteData = CompleteData;
         }
     }
@@ -124,12 +125,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.ScanData ScanData;
+        public ScanData ScanData;
         
         public GetScanDataResponse() {
         }
         
-        public GetScanDataResponse(DRAVEVIO.CT.Devices.Virtual.Proxy.ScanData ScanData) {
+        public GetScanDataResponse(ScanData ScanData) {
             this.ScanData = ScanData;
         }
     }
@@ -254,12 +255,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.EventVectorEB pEventBuffer;
+        public EventVectorEB pEventBuffer;
         
         public ReadEventBufferV11Response() {
         }
         
-        public ReadEventBufferV11Response(DRAVEVIO.CT.Devices.Virtual.Proxy.EventVectorEB pEventBuffer) {
+        public ReadEventBufferV11Response(EventVectorEB pEventBuffer) {
             this.pEventBuffer = pEventBuffer;
         }
     }
@@ -273,12 +274,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
         [System.Xml.Serialization.XmlArrayItemAttribute("pEventVectorPSE")]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.EventPSE[] pEvents;
+        public EventPSE[] pEvents;
         
         public ReadEventListResponse() {
         }
         
-        public ReadEventListResponse(DRAVEVIO.CT.Devices.Virtual.Proxy.EventPSE[] pEvents) {
+        public ReadEventListResponse(EventPSE[] pEvents) {
             this.pEvents = pEvents;
         }
     }
@@ -292,12 +293,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
         [System.Xml.Serialization.XmlArrayItemAttribute("pEventVectorPSE")]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.EventPSE[] pEvents;
+        public EventPSE[] pEvents;
         
         public ReadEventListV11Response() {
         }
         
-        public ReadEventListV11Response(DRAVEVIO.CT.Devices.Virtual.Proxy.EventPSE[] pEvents) {
+        public ReadEventListV11Response(EventPSE[] pEvents) {
             this.pEvents = pEvents;
         }
     }
@@ -311,12 +312,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
         [System.Xml.Serialization.XmlArrayItemAttribute("pEventVectorPSE")]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.EventPSE[] pEvents;
+        public EventPSE[] pEvents;
         
         public GetPendingEventsResponse() {
         }
         
-        public GetPendingEventsResponse(DRAVEVIO.CT.Devices.Virtual.Proxy.EventPSE[] pEvents) {
+        public GetPendingEventsResponse(EventPSE[] pEvents) {
             this.pEvents = pEvents;
         }
     }
@@ -330,12 +331,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
         [System.Xml.Serialization.XmlArrayItemAttribute("pEventVectorPSE")]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.EventPSE[] pEvents;
+        public EventPSE[] pEvents;
         
         public GetPendingEventsV11Response() {
         }
         
-        public GetPendingEventsV11Response(DRAVEVIO.CT.Devices.Virtual.Proxy.EventPSE[] pEvents) {
+        public GetPendingEventsV11Response(EventPSE[] pEvents) {
             this.pEvents = pEvents;
         }
     }
@@ -348,12 +349,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=0)]
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.TransRec[] TransRec;
+        public TransRec[] TransRec;
         
         public ListTransRecsResponse() {
         }
         
-        public ListTransRecsResponse(DRAVEVIO.CT.Devices.Virtual.Proxy.TransRec[] TransRec) {
+        public ListTransRecsResponse(TransRec[] TransRec) {
             this.TransRec = TransRec;
         }
     }
@@ -369,12 +370,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=1)]
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.TransRecConfigStd ConfigStd;
+        public TransRecConfigStd ConfigStd;
         
         public ConfigureTransRecStdRequest() {
         }
         
-        public ConfigureTransRecStdRequest(uint uiRecorderId, DRAVEVIO.CT.Devices.Virtual.Proxy.TransRecConfigStd ConfigStd) {
+        public ConfigureTransRecStdRequest(uint uiRecorderId, TransRecConfigStd ConfigStd) {
             this.uiRecorderId = uiRecorderId;
             this.ConfigStd = ConfigStd;
         }
@@ -391,12 +392,12 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:pecv1-webservices", Order=1)]
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public DRAVEVIO.CT.Devices.Virtual.Proxy.TransRecConfigCfg ConfigCfg;
+        public TransRecConfigCfg ConfigCfg;
         
         public ConfigureTransRecCfgRequest() {
         }
         
-        public ConfigureTransRecCfgRequest(uint uiRecorderId, DRAVEVIO.CT.Devices.Virtual.Proxy.TransRecConfigCfg ConfigCfg) {
+        public ConfigureTransRecCfgRequest(uint uiRecorderId, TransRecConfigCfg ConfigCfg) {
             this.uiRecorderId = uiRecorderId;
             this.ConfigCfg = ConfigCfg;
         }

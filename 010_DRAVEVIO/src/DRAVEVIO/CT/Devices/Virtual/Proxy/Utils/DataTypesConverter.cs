@@ -9,34 +9,34 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Utils
             switch (source)
             {
                 case DataTypes.SoapDtUndefined:
-                    return CTDataType.eUndefined;
+                    return CTDataType.Undefined;
 
                 case DataTypes.SoapDtUnsignedInt8:
-                    return CTDataType.eUnsignedInt8;
+                    return CTDataType.Byte;
 
                 case DataTypes.SoapDtInt8:
-                    return CTDataType.eInt8;
+                    return CTDataType.SByte;
 
                 case DataTypes.SoapDtUnsignedInt16:
-                    return CTDataType.eUnsignedInt16;
+                    return CTDataType.UInt16;
 
                 case DataTypes.SoapDtInt16:
-                    return CTDataType.eInt16;
+                    return CTDataType.Int16;
 
                 case DataTypes.SoapDtUnsignedInt32:
-                    return CTDataType.eUnsignedInt32;
+                    return CTDataType.UInt32;
 
                 case DataTypes.SoapDtInt32:
-                    return CTDataType.eInt32;
+                    return CTDataType.Int32;
 
                 case DataTypes.SoapDtSingle:
-                    return CTDataType.eSingle;
+                    return CTDataType.Single;
 
                 case DataTypes.SoapDtDouble:
-                    return CTDataType.eDouble;
+                    return CTDataType.Double;
 
                 case DataTypes.SoapDtBoolean:
-                    return CTDataType.eBoolean;
+                    return CTDataType.Boolean;
 
                 default:
                     throw new ArgumentOutOfRangeException("source");
@@ -47,34 +47,34 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Utils
         {
             switch (source)
             {
-                case CTDataType.eUndefined:
+                case CTDataType.Undefined:
                     return DataTypes.SoapDtUndefined;
 
-                case CTDataType.eBoolean:
+                case CTDataType.Boolean:
                     return DataTypes.SoapDtBoolean;
 
-                case CTDataType.eInt8:
+                case CTDataType.SByte:
                     return DataTypes.SoapDtInt8;
 
-                case CTDataType.eUnsignedInt8:
+                case CTDataType.Byte:
                     return DataTypes.SoapDtUnsignedInt8;
 
-                case CTDataType.eInt16:
+                case CTDataType.Int16:
                     return DataTypes.SoapDtInt16;
 
-                case CTDataType.eUnsignedInt16:
+                case CTDataType.UInt16:
                     return DataTypes.SoapDtUnsignedInt16;
 
-                case CTDataType.eInt32:
+                case CTDataType.Int32:
                     return DataTypes.SoapDtInt32;
 
-                case CTDataType.eUnsignedInt32:
+                case CTDataType.UInt32:
                     return DataTypes.SoapDtUnsignedInt32;
 
-                case CTDataType.eSingle:
+                case CTDataType.Single:
                     return DataTypes.SoapDtSingle;
 
-                case CTDataType.eDouble:
+                case CTDataType.Double:
                     return DataTypes.SoapDtDouble;
 
                 default:

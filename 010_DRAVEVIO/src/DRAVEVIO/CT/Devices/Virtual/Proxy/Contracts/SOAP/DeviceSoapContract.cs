@@ -8,6 +8,7 @@
  * DateTime values and are returned as controller seconds through the time converter. The contract
  * owns the device and disposes it along with itself.
  */
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using System;
 using System.Globalization;
 using System.Linq;

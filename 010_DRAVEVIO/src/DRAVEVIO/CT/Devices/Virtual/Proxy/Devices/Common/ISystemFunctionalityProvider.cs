@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common
 {
     /// <summary>

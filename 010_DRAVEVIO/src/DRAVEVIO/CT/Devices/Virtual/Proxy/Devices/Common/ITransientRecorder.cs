@@ -1,3 +1,4 @@
+using RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 using RENLEZA.Device.Identification;
 #pragma warning disable 1591
 

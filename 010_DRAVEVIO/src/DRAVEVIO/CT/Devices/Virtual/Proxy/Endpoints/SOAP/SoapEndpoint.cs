@@ -14,6 +14,8 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Endpoints.SOAP {
         private bool _debugEnabled;
         private bool _isStarted;
         private ServiceHost _serviceHost;
+        // Mono's ServiceHost listens on the first endpoint's port only, so the streaming port gets a host of its own.
+        private ServiceHost _streamingServiceHost;
 
         /// <summary>
         /// Currently used service port
@@ -71,11 +73,14 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Endpoints.SOAP {
             while (port < 65535) { 
                 try {
                     _serviceHost = CreateServiceHost(_contract, _debugEnabled);
+                    _streamingServiceHost = CreateServiceHost(_contract, _debugEnabled);
 
                     Uri httpUri = CreateUri(deviceAddress, port + 1);
                     Uri streamingUri = CreateUri(deviceAddress, port);
-                    CreateEndpoints(_serviceHost, httpUri, streamingUri);
+                    CreateEndpoints(_serviceHost, httpUri);
+                    CreateEndpoints(_streamingServiceHost, streamingUri);
                     _serviceHost.Open();
+                    _streamingServiceHost.Open();
 
                     configuration.SoapPort = port + 1;
                     CurrentPort = configuration.SoapPort;
@@ -83,6 +88,8 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Endpoints.SOAP {
                     return;
                 }
                 catch (Exception ex) {
+                    _serviceHost.Abort();
+                    _streamingServiceHost.Abort();
                     _logger.Log(string.Format("Can't open a WCF service using a port number {0}", port), ex);
                     port += 1;
                 }
@@ -127,6 +134,8 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Endpoints.SOAP {
 
             _serviceHost.Close();
             _serviceHost = null;
+            _streamingServiceHost.Close();
+            _streamingServiceHost = null;
             _isStarted = false;
             _logger.Log("SOAP endpoint stopped");
         }
