@@ -116,7 +116,7 @@ namespace TransientLogsReadWrite
                 string shortDatePattern = DateTimeUtil.GetShortDatePattern(TargetLocale.Invariant);
                 string shortTimePattern = @"HH:mm:ss.fffffff";
                 string pattern = string.Format("{0} {1}", shortDatePattern, shortTimePattern);
-                string triggerTimeString = DateTimeUtil.FormatTimestamp(logStructure.logHeader.triggerTime.triggerTime, pattern, TargetLocale.WindowsLocalized);
+                string triggerTimeString = DateTimeUtil.FormatTimestamp(logStructure.logHeader.triggerTime.triggerTime, pattern, TargetLocale.Invariant);
 
                 groupProperty = (CTProperty)logGroupInfo.GroupProperties["trigger-time"];
                 groupProperty.Value = triggerTimeString;

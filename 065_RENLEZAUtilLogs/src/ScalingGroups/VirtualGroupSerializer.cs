@@ -129,7 +129,7 @@ namespace RENLEZA.Util.Logs.ScalingGroups
         private static void WriteConfiguration(XmlWriter writer, string rootElementName, IVirtualGroupConfiguration configuration)
         {
             writer.WriteStartElement(rootElementName);
-            var nfi = RENLEZA.Core.Util.LocalizationUtil.GetNumberFormat(TargetLocale.Default);
+            var nfi = RENLEZA.Core.Util.LocalizationUtil.GetNumberFormat(TargetLocale.Invariant);
             writer.WriteAttributeString(ScaleModeAttribute, configuration.Scale.ToString());
             writer.WriteAttributeString(MinScalingAttribute, configuration.ScaleConfiguration.YAxisRange.Start.ToString(nfi));
             writer.WriteAttributeString(MaxScalingAttribute, configuration.ScaleConfiguration.YAxisRange.End.ToString(nfi));
@@ -222,7 +222,7 @@ namespace RENLEZA.Util.Logs.ScalingGroups
             string scaleModeInput = configurationNode.GetAttribute(ScaleModeAttribute);
             var scaleMode = (ScaleMode)Enum.Parse(typeof(ScaleMode), scaleModeInput);
 
-            var nfi = RENLEZA.Core.Util.LocalizationUtil.GetNumberFormat(TargetLocale.Default);
+            var nfi = RENLEZA.Core.Util.LocalizationUtil.GetNumberFormat(TargetLocale.Invariant);
             string input = configurationNode.GetAttribute(MinScalingAttribute);
             double minScaling = double.Parse(input, nfi);
             input = configurationNode.GetAttribute(MaxScalingAttribute);
