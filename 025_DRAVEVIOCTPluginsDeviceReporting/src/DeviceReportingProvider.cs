@@ -72,7 +72,7 @@ namespace DRAVEVIO.CT.Plugins.DeviceReportingXml
 
                     IDeviceReportingService deviceReportingService = deviceManager.ServiceProvider.GetDeviceService<IDeviceReportingService>();
 
-                    var entryToFill = new DeviceReportingEntry(identification: pecId);
+                    var entryToFill = new DeviceReportingEntry(ipAddress: pecId);
                     deviceReportingEntryList.Add(entryToFill);
 
                     if (deviceReportingService != null)

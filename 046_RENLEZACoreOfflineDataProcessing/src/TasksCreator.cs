@@ -10,7 +10,7 @@ namespace RENLEZA.Core.OfflineDataProcessing
     using RENLEZA.Devices.Services.CitLog;
     using RENLEZA.Devices.Services.ComponentInformation;
     using RENLEZA.Devices.Services.Infobuffer;
-    using RENLEZA.Devices.Services.LoadMonitoring;
+    using RENLEZA.Devices.Services.DeviceLoad;
     using RENLEZA.Devices.Services.ReadLog;
     using RENLEZA.Devices.Services.ResourceInfo;
     using RENLEZA.Devices.Services.TransientRecorder;
@@ -77,21 +77,21 @@ namespace RENLEZA.Core.OfflineDataProcessing
         {
             var collectionTasks = new List<ICollectionTask>();
 
-            var loadService = device.ServiceProvider.TryGetDeviceService<ILoadMonitoringService>();
+            var loadService = device.ServiceProvider.TryGetDeviceService<IDeviceLoadProvider>();
             if (loadService != null)
             {
                 var task = new GetLoadMonitoringDataOperation(loadService, tempFolder).CreateTask();
                 collectionTasks.Add(task);
             }
 
-            var citService = device.ServiceProvider.TryGetDeviceService<ICitLogService>();
+            var citService = device.ServiceProvider.TryGetDeviceService<ICitLogProvider>();
             if (citService != null)
             {
                 var task = new GetCitDataOperation(citService, tempFolder).CreateTask();
                 collectionTasks.Add(task);
             }
 
-            var readService = device.ServiceProvider.TryGetDeviceService<IReadLogService>();
+            var readService = device.ServiceProvider.TryGetDeviceService<IReadLogProvider>();
             if (readService != null)
             {
                 var task = new GetReadOperation(readService, tempFolder).CreateTask();
@@ -106,21 +106,21 @@ namespace RENLEZA.Core.OfflineDataProcessing
                 collectionTasks.Add(task);
             }
             
-            var componentInformationService = device.ServiceProvider.TryGetDeviceService<IComponentInformationService>();
+            var componentInformationService = device.ServiceProvider.TryGetDeviceService<IComponentInformationProvider>();
             if (componentInformationService != null)
             {
                 var task = new GetComponentInformationOperation(componentInformationService, tempFolder).CreateTask();
                 collectionTasks.Add(task);
             }
 
-            var infobufferService = device.ServiceProvider.TryGetDeviceService<IInfobufferService>();
+            var infobufferService = device.ServiceProvider.TryGetDeviceService<IDeviceInfobufferService>();
             if (infobufferService != null)
             {
                 var task = new GetInfobufferDataOperation(infobufferService, tempFolder).CreateTask();
                 collectionTasks.Add(task);
             }
 
-            var resourceService = device.ServiceProvider.TryGetDeviceService<IResourceInfoService>();
+            var resourceService = device.ServiceProvider.TryGetDeviceService<IResourceInfoProvider>();
             if (resourceService != null)
             {
                 var task = new GetResourceInfoOperation(resourceService, tempFolder).CreateTask();

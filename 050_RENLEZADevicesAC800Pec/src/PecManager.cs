@@ -223,6 +223,7 @@ namespace RENLEZA.Devices.AC800Pec
             {
                 disposable.Dispose();
             }
+            _opcManager.Dispose();
             _serviceProvider.Dispose();
         }
 

@@ -209,11 +209,13 @@ namespace RENLEZA.Devices.AC800Pec
             {
                 case SubscriptionPriority.High:
                     return 500d;
-                case SubscriptionPriority.Normal:
+                case SubscriptionPriority.Standard:
                     return 1000d;
                 case SubscriptionPriority.Low:
                     return 10000d;
-                case SubscriptionPriority.VeryHigh:
+                case SubscriptionPriority.Minimum:
+                    return 60000d;
+                case SubscriptionPriority.Maximum:
                     return 100d;
                 case SubscriptionPriority.UserDefined:
                     return Net.PecTime.PecDateTimeConverter.UserDefinedSubscriptionInterval;

@@ -53,7 +53,7 @@ namespace RENLEZA.Devices.AC800Pec
 
                 // Property read error must have no effect on the data point descriptor creation, so we just do this:
                 descriptor.DataType = CTDataType.NotSupported;
-                descriptor.Access = DPAccess.NoAccess;
+                descriptor.Access = DPAccess.None;
             }
             else
             {

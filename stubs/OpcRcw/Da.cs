@@ -14,10 +14,16 @@ namespace OpcRcw.Da
 
     public enum OPCBROWSETYPE
     {
+        OPC_BRANCH = 1,
+        OPC_LEAF = 2,
+        OPC_FLAT = 3,
     }
 
     public enum OPCBROWSEDIRECTION
     {
+        OPC_BROWSE_UP = 1,
+        OPC_BROWSE_DOWN = 2,
+        OPC_BROWSE_TO = 3,
     }
 
     public enum OPCSERVERSTATE

@@ -2,7 +2,7 @@ using System;
 using RENLEZA.Core.Log;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Devices.Services.CitLog;
-using LansaLin.Util.Common;
+using CommonSettings = LansaLin.Util.Common.CommonSettings;
 
 namespace DRAVEVIO.CT.Plugins.DeviceDataCollection.AsyncResultProviders
 {

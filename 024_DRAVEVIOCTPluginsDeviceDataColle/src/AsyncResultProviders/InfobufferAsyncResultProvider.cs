@@ -1,6 +1,6 @@
 using System;
 using RENLEZA.Core.Log;
-using LansaLin.Util.Common;
+using CommonSettings = LansaLin.Util.Common.CommonSettings;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Devices.Services.Infobuffer;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using RENLEZA.Core.Platform;
-using RENLEZA.Core.Platform.Support;
-using RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Support;
 using RENLEZA.Devices.Services.TransientRecorder;
 
 namespace RENLEZA.Devices.AC800PecOffline.Services.TransientRecorder

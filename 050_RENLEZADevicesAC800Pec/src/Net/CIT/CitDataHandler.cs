@@ -680,8 +680,8 @@ namespace RENLEZA.Devices.AC800Pec.Net.CIT
         }
 
         /// <summary>
-        /// Maps a priority to an OPC update rate, which OPC DA gives in milliseconds: Critical 500,
-        /// High 1000, Medium 2000, Low 10000, and KingCore uses the user-defined interval cast to
+        /// Maps a priority to an OPC update rate, which OPC DA gives in milliseconds: Maximum 500,
+        /// High 1000, Standard 2000, Low 10000, and UserDefined uses the user-defined interval cast to
         /// int. Any other value throws ArgumentException naming the priority, which
         /// ChangeSubscriptionPriority catches and logs.
         /// </summary>
@@ -691,13 +691,13 @@ namespace RENLEZA.Devices.AC800Pec.Net.CIT
             {
                 case SubscriptionPriority.High:
                     return 1000;
-                case SubscriptionPriority.Medium:
+                case SubscriptionPriority.Standard:
                     return 2000;
                 case SubscriptionPriority.Low:
                     return 10000;
-                case SubscriptionPriority.Critical:
+                case SubscriptionPriority.Maximum:
                     return 500;
-                case SubscriptionPriority.KingCore:
+                case SubscriptionPriority.UserDefined:
                     return (int)PecDateTimeConverter.UserDefinedSubscriptionInterval;
                 default:
                     throw new ArgumentException(priority.ToString(), "priority");

@@ -35,6 +35,18 @@ namespace RENLEZA.Core.Platform.DeviceEvents
     /// <summary>
     /// Caution is advised when wanting to use the a Reset event. The device returns to default after a reset. All settings are lost.
     /// </summary>
-    Reset = 32
+    Reset = 32,
+    /// <summary>
+    /// An event of a class the device reports that has no type of its own.
+    /// </summary>
+    Other = 64,
+    /// <summary>
+    /// An alarm of the device's system (e.g. a trip).
+    /// </summary>
+    SystemAlarm = 128,
+    /// <summary>
+    /// A warning of the device's system (e.g. a system event).
+    /// </summary>
+    SystemWarning = 256
   }
 }

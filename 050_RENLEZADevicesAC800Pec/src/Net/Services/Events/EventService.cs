@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using RENLEZA.Core.Platform;
-using RENLEZA.Core.Platform.DataProvider;
-using RENLEZA.Core.Platform.DataProvider.Filtering;
-using RENLEZA.Core.Platform.DataProvider.Querying;
 using RENLEZA.Core.Platform.DeviceEvents;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Devices.Services.DeviceEvents;

@@ -7,10 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
-using DRAVEVIO.CT.Common.DeviceManagement.DataAccess;
-using DRAVEVIO.CT.Common.DeviceManagement.DataAccess.DataProviders;
-using DRAVEVIO.CT.Common.DeviceManagement.DataAccess.Files;
-using DRAVEVIO.CT.Common.UI.Controls.DataAccess.Files;
 using RENLEZA.Core.Common.DSManager;
 using RENLEZA.Core.DataAccess;
 using RENLEZA.Core.Log;
@@ -385,7 +381,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                                 }
                             }
                         }
-                        if (detail.trigger == EventTrigger.OnOff)
+                        if (detail.trigger == EventTrigger.SoapEventTriggerEither)
                             newDeviceEvent.Status = detail.state == 1 ? DeviceEventStatus.Active : DeviceEventStatus.On;
                         else
                             newDeviceEvent.Status = detail.state == 0 ? DeviceEventStatus.Active : DeviceEventStatus.On;
@@ -437,7 +433,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                                     }
                                 }
                             }
-                            if (detail.trigger == EventTrigger.OnOff)
+                            if (detail.trigger == EventTrigger.SoapEventTriggerEither)
                                 newDeviceEvent.Status = detail.state == 1 ? DeviceEventStatus.Active : DeviceEventStatus.On;
                             else
                                 newDeviceEvent.Status = detail.state == 0 ? DeviceEventStatus.Active : DeviceEventStatus.On;

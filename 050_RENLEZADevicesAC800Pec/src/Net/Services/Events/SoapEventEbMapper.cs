@@ -6,7 +6,6 @@ using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Log;
 using RENLEZA.Devices.AC800Pec.Net.PecTime;
 using RENLEZA.Devices.AC800Pec.Net.Properties;
-using RENLEZA.Devices.AC800Pec.Net.SoapFileTransfer;
 using PecSoapV1 = RENLEZA.Devices.AC800Pec.WebReference.PecSoapV1;
 
 namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
@@ -101,7 +100,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                 var deviceEvent = new DeviceEvent(deviceEventDescriptor, uniqueEventId)
                 {
                     Timestamp = timeStampTime.ToLocalTime(),
-                    Status = pecEvent.state == 0 ? DeviceEventStatus.Finished : DeviceEventStatus.Active,
+                    Status = pecEvent.state == 0 ? DeviceEventStatus.Inactive : DeviceEventStatus.Active,
                 };
 
                 return deviceEvent;
@@ -174,13 +173,13 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                     Timestamp = timeStampTime.ToLocalTime()
                 };
                 
-                if(pecEvent.trigger == PecSoapV1.EventTrigger.Appear)
+                if(pecEvent.trigger == EventTrigger.SoapEventTriggerRaising)
                 { 
-                    deviceEvent.Status = pecEvent.state == 1 ? DeviceEventStatus.Finished : DeviceEventStatus.Active;
+                    deviceEvent.Status = pecEvent.state == 1 ? DeviceEventStatus.Inactive : DeviceEventStatus.Active;
                 }
                 else
                 {
-                    deviceEvent.Status = pecEvent.state == 0 ? DeviceEventStatus.Finished : DeviceEventStatus.Active; 
+                    deviceEvent.Status = pecEvent.state == 0 ? DeviceEventStatus.Inactive : DeviceEventStatus.Active; 
                 }
 
                 return deviceEvent;
@@ -252,13 +251,13 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                     Timestamp = timeStampTime.ToLocalTime()
                 };
 
-                if (pecEvent.trigger == PecSoapV1.EventTrigger.Appear)
+                if (pecEvent.trigger == EventTrigger.SoapEventTriggerRaising)
                 {
-                    deviceEvent.Status = pecEvent.state == 1 ? DeviceEventStatus.Finished : DeviceEventStatus.Active;
+                    deviceEvent.Status = pecEvent.state == 1 ? DeviceEventStatus.Inactive : DeviceEventStatus.Active;
                 }
                 else
                 {
-                    deviceEvent.Status = pecEvent.state == 0 ? DeviceEventStatus.Finished : DeviceEventStatus.Active;
+                    deviceEvent.Status = pecEvent.state == 0 ? DeviceEventStatus.Inactive : DeviceEventStatus.Active;
                 }
                 
                 return deviceEvent;
@@ -278,7 +277,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
         {
             if (_serviceSoapSettings.EventMappings.Contains(evClass))
                 return _serviceSoapSettings.EventMappings[evClass].Type;
-            return DeviceEventType.NotSpecified;
+            return DeviceEventType.Other;
         }
 
         /// <summary>
@@ -321,7 +320,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                     }
                     break;
             }
-            return DeviceEventType.NotSpecified;
+            return DeviceEventType.Other;
         }
     }
 }

@@ -94,7 +94,8 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
 	    private void InitHiddenData()
 	    {
 	        DSACryptoServiceProvider cryptoProservider = new DSACryptoServiceProvider();
-	        cryptoProservider.FromXmlString(Resources.HiddenDataPublicKey);
+	        if (Properties.Resources.HiddenDataPublicKey != null) // no key is part of this program: the reader below finds none
+	            cryptoProservider.FromXmlString(Properties.Resources.HiddenDataPublicKey);
 
 	        AppConfigSettingReader settingReader = new AppConfigSettingReader(Services.Transient_Recorder.Settings.Settings.Default.Hidden);
             IntegralAsymetricHiddenDataStoreReader reader = new IntegralAsymetricHiddenDataStoreReader(cryptoProservider, settingReader);
@@ -560,7 +561,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
 
                         #region Continuous recorder
 
-                            if (recorders[j].StorageMode == StorageMode.StoreContinuous)
+                            if (recorders[j].StorageMode == StorageMode.File)
                             {
                                 // More information stored: read the added entries
                                 if (oldInfos.Count < newInfos.Count)
@@ -611,7 +612,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
                         #endregion
 
                         #region Single shot recorder
-                            else if (recorders[j].StorageMode == StorageMode.SingleShot)
+                            else if (recorders[j].StorageMode == StorageMode.Memory)
                             {
                                 // Both old and new has zero records, do nothing
                                 // New has records and old have none, trigger has occurred, Start reading
@@ -687,7 +688,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
 			if (status == DataRequestStatus.Success)
                 SaveAutoReadToDisk(recorder, logs);
 
-            if (recorder.StorageMode == StorageMode.SingleShot)
+            if (recorder.StorageMode == StorageMode.Memory)
                 ClearRecorder(recorder.RecorderId);
 
             if(!_firstRead)

@@ -6,7 +6,7 @@ using RENLEZA.Core.Log;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Platform.Util;
-using RENLEZA.Devices.AC800Pec.Net.Services.InfoBuffer;
+using RENLEZA.Devices.AC800Pec.Net.Services.Infobuffer;
 using RENLEZA.Devices.AC800Pec.Net.Services.Util;
 using RENLEZA.Devices.Services.FastTrending;
 using RENLEZA.Devices.Services.TransientRecorder;
@@ -216,11 +216,11 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
 
                 switch (rec.StaticConfig.eRecorderMode)
                 {
-                    case TransRecMode.Cyclic:
+                    case TransRecMode.StandardMode:
                         mode = ConfigurationMode.Cyclic;
                         break;
-                    case TransRecMode.OneShot:
-                        mode = ConfigurationMode.OneShot;
+                    case TransRecMode.ConfigurableMode:
+                        mode = ConfigurationMode.Configurable;
                         break;
                 }
 
