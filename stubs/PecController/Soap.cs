@@ -1,0 +1,272 @@
+// Stand-in for the controller's SOAP 1.1 service (document/literal, urn:pecv1-webservices, empty
+// SOAPAction): dispatches on the body element name through one table of operations; answers come
+// from what was sent before (signals, recorders, time, load settings) and the flash folder.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace PecController
+{
+    internal class SoapFault : Exception
+    {
+        public readonly string Error, SubError;
+        public SoapFault(string error, string subError) : base(error + "/" + subError) { Error = error; SubError = subError; }
+    }
+
+    internal class DeviceState
+    {
+        public static readonly XNamespace Ns = "urn:pecv1-webservices";
+        public readonly Settings S;
+        public readonly object Lock = new object();
+        public readonly SortedDictionary<uint, XElement> Signals = new SortedDictionary<uint, XElement>();
+        public readonly List<XElement> InfoBuffer = new List<XElement>();
+        public readonly List<XElement> Events = new List<XElement>();
+        public readonly Dictionary<uint, XElement> TransRecConfig = new Dictionary<uint, XElement>();
+        public readonly Dictionary<uint, string> TransRecState = new Dictionary<uint, string>();
+        public readonly Dictionary<uint, XElement> TrendRecConfig = new Dictionary<uint, XElement>();
+        public readonly List<string> FloatingLicenseServers = new List<string>();
+        public TimeSpan ClockOffset;
+        public int LoadDuration = 10, LoadInterval = 60;
+        public double LoadTriggered;
+        public readonly Dictionary<string, Func<XElement, object[]>> Ops;
+
+        public DeviceState(Settings s)
+        {
+            S = s;
+            Ops = new Dictionary<string, Func<XElement, object[]>>
+            {
+                ["GetControllerType"] = r => A(E("ControllerType", S.ControllerType)),
+                ["GetDeviceType"] = r => A(DeviceType()),
+                ["GetDeviceTypeOfIo"] = r => A(DeviceType()),
+                ["GetRelease"] = r => A(E("Release", S.Release)),
+                ["GetSoapInfo"] = r => A(E("sVersion", S.SoapVersion), E("iNumberOfSockets", 4), E("iTimeout", 30)),
+                ["GetMacAddress"] = r => A(E("Mac", S.Mac)),
+                ["GetIPConfig"] = r => A(E("IPPortConfig", IpPort()), E("IPGatewayConfig", E("IpAddr", S.Gateway))),
+                ["GetResourceInfo"] = r => ResourceInfo(),
+                ["GetModuleInfo"] = r => A(E("Modules", E("ModuleInfoBSP", Module("BSP", S.Release, 0, 0)))),
+                ["GetApplicationInfo"] = r => A(E("ApplicationInfo", E("CAInfo", E("Description", AppName()), E("Version", "1.0.0")))),
+                ["GetSystemTimeUTC"] = r => A(E("dTime", Now())),
+                ["SetSystemTimeUTC"] = r => { ClockOffset = Epoch.AddSeconds(D(r, "dTime")) - DateTime.UtcNow; return A(); },
+                ["TriggerLoadMeasurement"] = r => { LoadTriggered = Now(); return A(E("bSuccess", true)); },
+                ["ConfigLoadMeasurementDuration"] = r => { LoadDuration = (int)D(r, "iMeasurementDuration"); return A(); },
+                ["ConfigLoadMeasurementInterval"] = r => { LoadInterval = (int)D(r, "iMeasurementInterval"); return A(); },
+                ["GetControllerLoad"] = r => A(E("LoadStatistics", Load())),
+                ["GetControllerLoadV2"] = r => A(E("LoadStatistics", Load())),
+                ["ReadInfoBuffer"] = r => A(E("pInfoBuffer", InfoBuffer.Select(e => new XElement(e)))),
+                ["ClearInfoBuffer"] = r => { InfoBuffer.Clear(); return A(); },
+                ["ReadLogBuffer"] = r => A(E("LogBuffer", E("mdTimestamp", Now()), E("msIPAddress", S.Ip),
+                    E("mLogBuffer", Convert.ToBase64String(ReadFlash("log/logbuffer.txt"))), E("msMACAddress", S.Mac))),
+                ["NewEventsAvailable"] = r => A(E("bNewEventsAvailable", Events.Count > D(r, "uiLastEventCounter"))),
+                ["ReadEventBuffer"] = r => EventBuffer(r),
+                ["ReadEventBufferV11"] = r => EventBuffer(r),
+                ["ClearEventBuffer"] = r => { Events.Clear(); return A(); },
+                ["ReadEventList"] = r => A(E("pEvents")),
+                ["ReadEventListV11"] = r => A(E("pEvents")),
+                ["GetPendingEvents"] = r => A(E("pEvents")),
+                ["GetPendingEventsV11"] = r => A(E("pEvents")),
+                ["GetSignalValues"] = r => SignalValues(r, "SigIds", "sigReadData", "SigBaseInfo"),
+                ["GetSignalValuesShort"] = r => SignalValues(r, "SigId", "sigReadShortData", "SigShortInfo"),
+                ["GetAllSignals"] = r => A(E("dTimestamp", Now()), E("bInputSignals", false),
+                    E("sigData", Signals.Values.Where(v => (uint)D(v, "uiGlobalId") >= D(r, "uiSigStartSignalId"))
+                        .Select(v => new XElement(Ns + "SigFullInfo", v.Elements()))), E("bMoreSignalsAvailable", false)),
+                ["SetSignalValues"] = r => SetSignals(r),
+                ["StoreSignals"] = r => { File.WriteAllText(Program.MapPath(S, "data/signals.xml"), new XElement(Ns + "Signals", Signals.Values).ToString()); return A(E("bSigStoreSuccess", true)); },
+                ["ListTransRecs"] = r => A(E("TransRec", TransRecConfig.Select(kv => TransRec(kv.Key, kv.Value)))),
+                ["ConfigureTransRecStd"] = r => ConfigTransRec(r, "ConfigStd", "StandardMode"),
+                ["ConfigureTransRecCfg"] = r => ConfigTransRec(r, "ConfigCfg", "ConfigurableMode"),
+                ["TriggerTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecSateFull"; return A(); },
+                ["CancelTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecStateIdle"; return A(); },
+                ["ClearTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecStateIdle"; return A(); },
+                ["DeleteTransRecFiles"] = r => A(E("uiNumDeletedFiles", DeleteFiles("data/trec"))),
+                ["ReadTransRecRam"] = r => A(E("TransRecRecord", TransRecRecord(r, false))),
+                ["ReadTransRecFile"] = r => A(E("TransRecRecord", TransRecRecord(r, true))),
+                ["ListTrendRecs"] = r => A(E("TrendRec", TrendRecConfig.Select(kv => E("TrendRec", TrendStatic(kv.Key), kv.Value.Elements())))),
+                ["ConfigureTrendRec"] = r => { TrendRecConfig[(uint)D(r, "uiRecorderId")] = Child(r, "Config"); return A(); },
+                ["ClearTrendRec"] = r => { RecId(r, TrendRecConfig); return A(); },
+                ["ReadTrendRec"] = r => { var c = RecId(r, TrendRecConfig); return A(E("TrendRecRecord", TrendStatic((uint)D(r, "uiRecorderId")), c.Elements(),
+                    E("BufferNumber", E("uiBufferNumber", 0), E("uiBufferNumberMin", 0), E("uiBufferNumberMax", 0)), E("Timestamps", ""), E("Samples", ""))); },
+                ["GetCompleteData"] = r => A(E("CompleteData", E("ControllerData", E("ID", S.Mac), E("MetaData", Convert.ToBase64String(ReadFlash("sys/config/metadata.xml")))),
+                    E("EthernetInterfaces", IpPort()))),
+                ["GetScanData"] = r => A(E("ScanData", E("ServiceLinks", IpPort()))),
+                ["MakeDir"] = r => { Directory.CreateDirectory(Program.MapPath(S, Child(r, "Dir").Value)); return A(); },
+                ["StopApplication"] = r => A(),
+                ["Reboot"] = r => { ClockOffset = TimeSpan.Zero; TransRecState.Clear(); return A(); },
+                ["FPGAProgram"] = r => File.Exists(Program.MapPath(S, Child(r, "sFileName").Value)) ? A(E("sReboot", "no")) : throw new SoapFault("SoapControllerModule", "SoapInternalErrorFault"),
+                ["UpdateAndRebootIo"] = r => A(),
+                ["CheckUpdateStatus"] = r => A(E("pDeviceLinks")),
+                ["GetInstalledLicenses"] = r => A(E("InstalledLicenses")),
+                ["GetDongles"] = r => A(E("Dongles")),
+                ["GetFloatingLicenseServers"] = r => A(E("FloatingLicenseServers", FloatingLicenseServers.Select(f => E("string", f)))),
+                ["RemoveFloatingLicenseServer"] = r => { FloatingLicenseServers.Remove(r.Elements().First().Value); return A(); },
+                // No licence server stands behind this device: any licence it would have to validate is refused.
+                ["AddFloatingLicenseServer"] = r => throw new SoapFault("SoapDeviceReportingModule", "SoapInternalErrorFault"),
+                ["GetSupportedLicensingMechanism"] = r => A(E("LicensingMechanism", "None")),
+            };
+        }
+
+        public static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        public double Now() => (DateTime.UtcNow + ClockOffset - Epoch).TotalSeconds;
+        public static object[] A(params object[] children) => children;
+        public static XElement E(string name, params object[] content) => new XElement(Ns + name, content.Select(c => c is bool b ? (object)(b ? "true" : "false") : c is double d ? d.ToString("R", CultureInfo.InvariantCulture) : c));
+        public static XElement Child(XElement r, string name) => r.Descendants().FirstOrDefault(e => e.Name.LocalName == name) ?? throw new SoapFault("SoapNoModule", "SoapInternalErrorFault");
+        public static double D(XElement r, string name) => double.Parse(Child(r, name).Value, CultureInfo.InvariantCulture);
+        private byte[] ReadFlash(string path) { var p = Program.MapPath(S, path); return File.Exists(p) ? File.ReadAllBytes(p) : new byte[0]; }
+        private string AppName() => Directory.Exists(Program.MapPath(S, "project")) ? "project" : "";
+        private object[] IpPort() => new object[] { E("Port", 1), E("IpAddr", S.Ip), E("Netmask", S.Netmask), E("MacAddr", S.Mac) };
+        private XElement DeviceType() => E("pDeviceType", E("DeviceType", S.ControllerType));
+        private static XElement Module(string name, string version, long size, int link) => E("ModuleInfoBSP", E("sName", name), E("sDescription", name), E("sVersion", version), E("iSize", size), E("link", link));
+
+        private object[] ResourceInfo()
+        {
+            var drive = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(S.Flash)));
+            long used = Directory.GetFiles(S.Flash, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length);
+            Func<string, long> size = d => Directory.Exists(Program.MapPath(S, d)) ? Directory.GetFiles(Program.MapPath(S, d), "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length) : 0;
+            long total = Math.Min(drive.TotalSize, used + drive.AvailableFreeSpace);
+            return A(E("MemInfo", E("TotalSize", 64L << 20), E("FreeSize", 32L << 20), E("UsedSize", 32L << 20)),
+                E("DiscInfo", E("TotalSize", total), E("FreeSize", total - used), E("UsedSize", used),
+                    E("UsedDiscInfo", E("ApplSize", size("project")), E("DataSize", size("data")), E("FpgaSize", size("sys/config")), E("SystemSize", size("sys/bin")))));
+        }
+
+        private XElement[] Load()
+        {
+            if (LoadTriggered == 0) return new XElement[] { E("dTimeStamp", 0.0), E("fLogTime", 0.0), E("fTotalLoad", 0.0) };
+            return new[] { E("dTimeStamp", LoadTriggered), E("fLogTime", (double)LoadDuration), E("fTotalLoad", 0.0) };
+        }
+
+        private object[] EventBuffer(XElement r)
+        {
+            uint last = (uint)D(r, "uiLastEventCounter");
+            return A(E("pEventBuffer", E("uiLastEventCounter", Events.Count), Events.Skip((int)Math.Min(last, (uint)Events.Count)).Select(e => new XElement(e))));
+        }
+
+        private object[] SignalValues(XElement r, string idName, string outName, string itemName)
+        {
+            var result = new List<XElement>();
+            foreach (var id in r.Descendants().Where(e => e.Name.LocalName == idName).Select(e => uint.Parse(e.Value)))
+            {
+                if (!Signals.TryGetValue(id, out var sig)) throw new SoapFault("SoapSignalModule", "SoapSignalGlobalIdFault");
+                result.Add(E(itemName, E("uiGlobalId", id), E("dValue", Child(sig, "dValue").Value), itemName == "SigBaseInfo" ? Child(sig, "eType") : null));
+            }
+            return A(E("dTimestamp", Now()), E(outName, result));
+        }
+
+        private object[] SetSignals(XElement r)
+        {
+            var result = new List<XElement>();
+            foreach (var item in r.Descendants().Where(e => e.Name.LocalName == "SigBaseInfo"))
+            {
+                uint id = (uint)D(item, "uiGlobalId");
+                string value = Child(item, "dValue").Value, type = item.Elements().FirstOrDefault(e => e.Name.LocalName == "eType")?.Value ?? "SoapDtDouble";
+                if (!Signals.TryGetValue(id, out var sig))
+                    Signals[id] = sig = E("FullSignalInfo", E("uiGlobalId", id), E("sName", "Signal" + id), E("sUnit", ""), E("eType", type), E("uiSize", 8),
+                        E("dValue", value), E("dDefaultValue", 0.0), E("dMin", double.MinValue), E("dMax", double.MaxValue), E("dStep", 1.0),
+                        E("uiGroup", 0), E("uiSubGroup", 0), E("bWriteable", true), E("bColdRetain", false));
+                Child(sig, "dValue").Value = value;
+                result.Add(E("SigWriteInfo", E("uiGlobalId", id), E("dValueToWrite", value), E("dWrittenValue", value), E("eType", Child(sig, "eType").Value)));
+            }
+            return A(E("dTimestamp", Now()), E("sigWriteData", result));
+        }
+
+        private static XElement RecId(XElement r, Dictionary<uint, XElement> recorders)
+            => recorders.TryGetValue((uint)D(r, "uiRecorderId"), out var c) ? c : throw new SoapFault("SoapTransRecModule", "SoapTransRecRecorderIdFault");
+
+        private object[] ConfigTransRec(XElement r, string configName, string mode)
+        {
+            uint id = (uint)D(r, "uiRecorderId");
+            var c = Child(r, configName);
+            c.Add(E("eRecorderMode", mode));
+            TransRecConfig[id] = c;
+            TransRecState[id] = "TransRecSateRecording";
+            return A();
+        }
+
+        private XElement TransRec(uint id, XElement c)
+        {
+            var signals = c.Elements().Where(e => e.Name.LocalName == "SignalConfig").ToList();
+            return E("TransRec", E("StaticConfig", E("uiRecorderId", id), E("sRecorderName", "TransRec" + id), E("eRecorderMode", Child(c, "eRecorderMode").Value),
+                    E("uiMaxNumSamples", 1000), E("uiMaxNumInputs", 16), E("uiDataTypeSize", 4), E("bWriteToFile", false), E("uiRecorderSampleTime", 1000)),
+                E("RuntimeInfo", E("eState", TransRecState[id]), E("uiRecordedSamples", 0)),
+                c.Elements().Where(e => e.Name.LocalName != "eRecorderMode"));
+        }
+
+        private XElement[] TransRecRecord(XElement r, bool file)
+        {
+            uint id = (uint)D(r, "uiRecorderId");
+            var c = RecId(r, TransRecConfig);
+            return new[] { E("Header", E("uiRecorderId", id), E("bIsFile", file), E("uiFileNumber", file ? D(r, "uiFileNumber") : 0), E("dTriggerTime", Now()),
+                    E("sRecorderName", "TransRec" + id), E("sApplicationName", AppName()), E("sApplicationVersion", "1.0.0"), E("sSoftwareRelease", S.Release),
+                    E("eDataTypeId", "SoapDtSingle"), E("uiDataTypeSize", 4), E("uiSampleTime", 1000), E("uiNumInputs", 0), E("uiNumSamples", 0), E("uiNumPretrig", 0),
+                    E("eRecorderMode", Child(c, "eRecorderMode").Value)),
+                E("Samples", "") };
+        }
+
+        private XElement TrendStatic(uint id) => E("StaticConfig", E("uiRecorderId", id), E("sRecorderName", "TrendRec" + id), E("uiTotalSamples", 1000),
+            E("uiMaxNumInputs", 16), E("uiDataTypeSize", 8), E("uiRecorderSampleTime", 1000));
+
+        private int DeleteFiles(string dir)
+        {
+            var d = Program.MapPath(S, dir);
+            if (!Directory.Exists(d)) return 0;
+            var files = Directory.GetFiles(d);
+            foreach (var f in files) File.Delete(f);
+            return files.Length;
+        }
+    }
+
+    internal class SoapServer
+    {
+        private const string Env = "http://schemas.xmlsoap.org/soap/envelope/";
+        private readonly DeviceState _state;
+        private readonly HttpListener _listener = new HttpListener();
+
+        public SoapServer(DeviceState state, int port)
+        {
+            _state = state;
+            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        }
+
+        public void Start()
+        {
+            _listener.Start();
+            new Thread(() => { while (true) { var c = _listener.GetContext(); ThreadPool.QueueUserWorkItem(_ => Answer(c)); } }) { IsBackground = true }.Start();
+        }
+
+        private void Answer(HttpListenerContext ctx)
+        {
+            XNamespace soap = Env;
+            XElement body;
+            int status = 200;
+            string op = "?";
+            try
+            {
+                var request = XDocument.Load(ctx.Request.InputStream).Root.Element(soap + "Body").Elements().First();
+                op = request.Name.LocalName;
+                if (!_state.Ops.TryGetValue(op, out var handler)) throw new SoapFault("SoapNoModule", "SoapInternalErrorFault");
+                object[] children;
+                lock (_state.Lock) children = handler(request);
+                body = new XElement(DeviceState.Ns + (op + "Response"), children);
+            }
+            catch (Exception ex)
+            {
+                var f = ex as SoapFault ?? new SoapFault("SoapNoModule", "SoapInternalErrorFault");
+                status = 500;
+                body = new XElement(soap + "Fault", new XElement("faultcode", "soap:Server"), new XElement("faultstring", op + ": " + ex.Message),
+                    new XElement("detail", DeviceState.E("ExceptionData", DeviceState.E("eErrorCode", f.Error), DeviceState.E("eSubErrorCode", f.SubError))));
+            }
+            var doc = new XDocument(new XDeclaration("1.0", "utf-8", null), new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Env),
+                new XAttribute(XNamespace.Xmlns + "xsi", "http://www.w3.org/2001/XMLSchema-instance"), new XElement(soap + "Body", body)));
+            var bytes = Encoding.UTF8.GetBytes(doc.Declaration + doc.ToString(SaveOptions.DisableFormatting));
+            ctx.Response.StatusCode = status;
+            ctx.Response.ContentType = "text/xml; charset=utf-8";
+            ctx.Response.ContentLength64 = bytes.Length;
+            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            ctx.Response.Close();
+        }
+    }
+}
