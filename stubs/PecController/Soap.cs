@@ -39,6 +39,8 @@ namespace PecController
         public DeviceState(Settings s)
         {
             S = s;
+            InfoBuffer.Add(E("IBEntry", E("dTimestamp", Now()), E("sMessage", "Controller started"), E("sDescription", S.ControllerType + " " + S.Release),
+                E("iUserValue", 0), E("dUserSubValue", 0.0), E("iCode", 0)));
             Ops = new Dictionary<string, Func<XElement, object[]>>
             {
                 ["GetControllerType"] = r => A(E("ControllerType", S.ControllerType)),
@@ -49,7 +51,7 @@ namespace PecController
                 ["GetMacAddress"] = r => A(E("Mac", S.Mac)),
                 ["GetIPConfig"] = r => A(E("IPPortConfig", IpPort()), E("IPGatewayConfig", E("IpAddr", S.Gateway))),
                 ["GetResourceInfo"] = r => ResourceInfo(),
-                ["GetModuleInfo"] = r => A(E("Modules", E("ModuleInfoBSP", Module("BSP", S.Release, 0, 0)))),
+                ["GetModuleInfo"] = r => A(E("Modules", Module("BSP", S.Release, 0, 0))),
                 ["GetApplicationInfo"] = r => A(E("ApplicationInfo", E("CAInfo", E("Description", AppName()), E("Version", "1.0.0")))),
                 ["GetSystemTimeUTC"] = r => A(E("dTime", Now())),
                 ["SetSystemTimeUTC"] = r => { ClockOffset = Epoch.AddSeconds(D(r, "dTime")) - DateTime.UtcNow; return A(); },
@@ -76,7 +78,7 @@ namespace PecController
                     E("sigData", Signals.Values.Where(v => (uint)D(v, "uiGlobalId") >= D(r, "uiSigStartSignalId"))
                         .Select(v => new XElement(Ns + "SigFullInfo", v.Elements()))), E("bMoreSignalsAvailable", false)),
                 ["SetSignalValues"] = r => SetSignals(r),
-                ["StoreSignals"] = r => { File.WriteAllText(Program.MapPath(S, "data/signals.xml"), new XElement(Ns + "Signals", Signals.Values).ToString()); return A(E("bSigStoreSuccess", true)); },
+                ["StoreSignals"] = r => { Directory.CreateDirectory(Program.MapPath(S, "data")); File.WriteAllText(Program.MapPath(S, "data/signals.xml"), new XElement(Ns + "Signals", Signals.Values).ToString()); return A(E("bSigStoreSuccess", true)); },
                 ["ListTransRecs"] = r => A(E("TransRec", TransRecConfig.Select(kv => TransRec(kv.Key, kv.Value)))),
                 ["ConfigureTransRecStd"] = r => ConfigTransRec(r, "ConfigStd", "StandardMode"),
                 ["ConfigureTransRecCfg"] = r => ConfigTransRec(r, "ConfigCfg", "ConfigurableMode"),
@@ -84,8 +86,8 @@ namespace PecController
                 ["CancelTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecStateIdle"; return A(); },
                 ["ClearTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecStateIdle"; return A(); },
                 ["DeleteTransRecFiles"] = r => A(E("uiNumDeletedFiles", DeleteFiles("data/trec"))),
-                ["ReadTransRecRam"] = r => A(E("TransRecRecord", TransRecRecord(r, false))),
-                ["ReadTransRecFile"] = r => A(E("TransRecRecord", TransRecRecord(r, true))),
+                ["ReadTransRecRam"] = r => A(E("TransRecRecordRam", TransRecRecord(r, false))),
+                ["ReadTransRecFile"] = r => A(E("TransRecRecordFile", TransRecRecord(r, true))),
                 ["ListTrendRecs"] = r => A(E("TrendRec", TrendRecConfig.Select(kv => E("TrendRec", TrendStatic(kv.Key), kv.Value.Elements())))),
                 ["ConfigureTrendRec"] = r => { TrendRecConfig[(uint)D(r, "uiRecorderId")] = Child(r, "Config"); return A(); },
                 ["ClearTrendRec"] = r => { RecId(r, TrendRecConfig); return A(); },
@@ -100,13 +102,13 @@ namespace PecController
                 ["FPGAProgram"] = r => File.Exists(Program.MapPath(S, Child(r, "sFileName").Value)) ? A(E("sReboot", "no")) : throw new SoapFault("SoapControllerModule", "SoapInternalErrorFault"),
                 ["UpdateAndRebootIo"] = r => A(),
                 ["CheckUpdateStatus"] = r => A(E("pDeviceLinks")),
-                ["GetInstalledLicenses"] = r => A(E("InstalledLicenses")),
-                ["GetDongles"] = r => A(E("Dongles")),
-                ["GetFloatingLicenseServers"] = r => A(E("FloatingLicenseServers", FloatingLicenseServers.Select(f => E("string", f)))),
+                ["GetInstalledLicenses"] = r => A(E("pInstalledLicenses")),
+                ["GetDongles"] = r => A(E("pDongles")),
+                ["GetFloatingLicenseServers"] = r => A(E("pServers", FloatingLicenseServers.Select(f => E("Entry", f)))),
                 ["RemoveFloatingLicenseServer"] = r => { FloatingLicenseServers.Remove(r.Elements().First().Value); return A(); },
                 // No licence server stands behind this device: any licence it would have to validate is refused.
                 ["AddFloatingLicenseServer"] = r => throw new SoapFault("SoapDeviceReportingModule", "SoapInternalErrorFault"),
-                ["GetSupportedLicensingMechanism"] = r => A(E("LicensingMechanism", "None")),
+                ["GetSupportedLicensingMechanism"] = r => A(E("sLicensingMechanism", "None")),
             };
         }
 
@@ -127,7 +129,7 @@ namespace PecController
             var drive = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(S.Flash)));
             long used = Directory.GetFiles(S.Flash, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length);
             Func<string, long> size = d => Directory.Exists(Program.MapPath(S, d)) ? Directory.GetFiles(Program.MapPath(S, d), "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length) : 0;
-            long total = Math.Min(drive.TotalSize, used + drive.AvailableFreeSpace);
+            long total = Math.Min(uint.MaxValue, Math.Min(drive.TotalSize, used + drive.AvailableFreeSpace)); // the wire sizes are uint
             return A(E("MemInfo", E("TotalSize", 64L << 20), E("FreeSize", 32L << 20), E("UsedSize", 32L << 20)),
                 E("DiscInfo", E("TotalSize", total), E("FreeSize", total - used), E("UsedSize", used),
                     E("UsedDiscInfo", E("ApplSize", size("project")), E("DataSize", size("data")), E("FpgaSize", size("sys/config")), E("SystemSize", size("sys/bin")))));
@@ -247,6 +249,7 @@ namespace PecController
             {
                 var request = XDocument.Load(ctx.Request.InputStream).Root.Element(soap + "Body").Elements().First();
                 op = request.Name.LocalName;
+                Console.WriteLine("SOAP {0} {1}", ctx.Request.LocalEndPoint.Port, op);
                 if (!_state.Ops.TryGetValue(op, out var handler)) throw new SoapFault("SoapNoModule", "SoapInternalErrorFault");
                 object[] children;
                 lock (_state.Lock) children = handler(request);
