@@ -110,7 +110,7 @@ namespace DRAVEVIO.CT.PecTool.Core
         private void DownloadCommon(IOperation downloadAction, bool reboot, IFtpPecTarget selectedPec, IZipPecTarget selectedArchive)
         {
             if (reboot)
-                OperationRunner.RaiseStatusControlEvent(StatusControlEventType.DownloadStarted, selectedArchive, selectedPec, "");
+                OperationRunner.RaiseStatusControlEvent(StatusControlEventType.DownloadStarted, selectedArchive, selectedPec, "", 0);
 
             RunExcludingFromUpdateOperation(downloadAction, selectedPec);
 

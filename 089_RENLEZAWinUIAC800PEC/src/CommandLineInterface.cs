@@ -1,6 +1,5 @@
 using RENLEZA.Core.Log;
 using PECConfigurator.BL.Core;
-using PECConfigurator.BL.Core.Log;
 using PECConfigurator.BL.Core.Target;
 using PECConfigurator.BL.Core.Target.PecTargetFactory;
 using PECConfigurator.BL.Core.Target.PecTargetReally;

@@ -9,11 +9,11 @@ using IServiceProvider = RENLEZA.Core.Platform._Model.Devices.Services.IServiceP
 
 namespace PECConfigurator.BL.Core.Target
 {
-    public enum State {Idle = 0, Read, Write}
+    public enum State {Idle = 0, Reading, Writing, Busy, Online}
     public enum OnlineStatus {Offline = 0, Online, Undefined}
     public enum SyncStatus {Conflict = 0, HostChanged, Sync, TargetChanged, Undefined}
-    public enum ErrorStatus {Error = 0, NoError}
-    public enum PecTargetEventType {OnlineStatusChanged = 0, SyncStatusChanged, StateChanged, ErrorStatusChanged}
+    public enum ErrorStatus {Error = 0, Ok, Unknown, Pec}
+    public enum PecTargetEventType {OnlineStatusChanged = 0, SyncStatusChanged, StateChanged, ErrorStatusChanged, AccessStatusChanged}
 
     public delegate void PecTargetEventHandler(IPecTarget pecTarget, PecTargetEventType pecTargetEventType);
 

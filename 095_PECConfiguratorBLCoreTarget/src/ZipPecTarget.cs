@@ -27,7 +27,7 @@ namespace PECConfigurator.BL.Core.Target {
         }
 
         public ZipPecTarget(string file, bool newArchive = false)
-            : base(file, TargetType.Zip, new ZipArchiveTarget(file, newArchive)) {
+            : base(file, TargetType.FileSystemTarget, new ZipArchiveTarget(file, newArchive)) {
             _serviceProvider = new PecServicesProvider<ZipPecTarget>(
                 this,
                 new IPecService<ZipPecTarget>[] {

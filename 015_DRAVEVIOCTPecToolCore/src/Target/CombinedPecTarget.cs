@@ -58,7 +58,7 @@ namespace DRAVEVIO.CT.PecTool.Core.Target
             catch (Exception exception)
             {
                 PecTarget.Exception = exception;
-                PecTarget.ErrorStatus = ErrorStatus.NO_ERROR;
+                PecTarget.ErrorStatus = ErrorStatus.Error;
             }
             finally
             {

@@ -106,7 +106,7 @@ namespace DRAVEVIO.CT.PecTool.Core.Target
                     foreach (ICombinedPecTarget combinedPecTarget in _targetList.Values)
                     {
                         // disposing all targets but archives
-                        if (combinedPecTarget.PecTarget.Type != PECConfigurator.BL.Core.TargetType.File)
+                        if (combinedPecTarget.PecTarget.Type != PECConfigurator.BL.Core.TargetType.FileSystemTarget)
                         {
                             combinedPecTarget.Dispose();
                         }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using RENLEZA.Core.Platform._Model;
-using RENLEZA.Core.Platform._Model.Update;
 using RENLEZA.Framework.Plugins.Validators;
 using PECConfigurator.BL.Core.Properties;
 using PECConfigurator.BL.Core.Target.PecTargetFactory;

@@ -30,7 +30,7 @@ namespace PECConfigurator.BL.Core.Target.Zip
 
         private bool IsFlsAvailable(IPecTarget pecTarget)
         {
-            return pecTarget.State == RENLEZA.Core.Events.State.Idle
+            return pecTarget.State == State.Idle
                 && pecTarget.OnlineStatus == OnlineStatus.Online
                 && pecTarget.ErrorStatus != ErrorStatus.Unknown
                 && Config != null;

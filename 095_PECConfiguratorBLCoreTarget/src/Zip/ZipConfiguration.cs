@@ -33,7 +33,7 @@ namespace PECConfigurator.BL.Core.Target.Zip
 
         public bool HasChanged
         {
-            get { return ((IConfiguration)_pecConfiguration).HasChanged || _flsConfiguration == null || _flsConfiguration.HasChanged; }
+            get { return ((IConfiguration)_pecConfiguration).HasChanged || (_flsConfiguration != null && _flsConfiguration.HasChanged); }
         }
 
         public string ErrorMessage

@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using PECConfigurator.BL.TargetConfigurationElements;
 using LansaLin.DA.PeldaTra;
-using PECConfigurator.BL.Common;
 
 
 namespace PECConfigurator.BL.TargetConfiguration

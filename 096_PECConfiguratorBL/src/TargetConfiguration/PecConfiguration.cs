@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using PECConfigurator.BL.TargetConfiguration.FeatureLists;
 using PECConfigurator.BL.TargetConfigurationElements;
-using LansaLin.BL.TargetConfiguration;
 using LansaLin.DA.TargetAccessException;
 
 namespace PECConfigurator.BL.TargetConfiguration {

@@ -5,7 +5,6 @@ using System.Linq;
 using PECConfigurator.BL.TargetConfigurationElements;
 using LansaLin.DA.PeldaTra;
 using RENLEZA.Core.Log;
-using PECConfigurator.BL.Common;
 
 namespace PECConfigurator.BL.TargetConfiguration
 {

@@ -153,7 +153,7 @@ namespace PECConfigurator.BL.TargetConfigurationElements
 
         }
 
-        public static ArgEnumeration CreateArgEnum(string value, string[] enumArray)
+        public static ArgEnumeration CreateArgEnum(string value, params string[] enumArray)
         {
             ArgEnumeration argObj = new ArgEnumeration();
             argObj.hidden = false;

@@ -2,16 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENLEZA.Framework.Plugins.Validators;
-using PECConfigurator.BL.Core.Target.PecTarget;
 using PECConfigurator.BL.Core.Target.PecTargetFactory;
 using PECConfigurator.BL.Core.Target.PecTargetReally.Download.Checkers;
 using PECConfigurator.BL.Core.Target.Services;
-using PECConfigurator.BL.Core.Target.SpecialPecTarget;
 using PECConfigurator.BL.TargetConfiguration;
 using PECConfigurator.BL.Validation;
 using LansaLin.DA.PeldaTra;
 using LansaLin.DA.TargetAccessException;
-using LansaLin.Util.Common;
+using CommonSettings = LansaLin.Util.Common.CommonSettings;
 
 namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
 {
@@ -165,8 +163,9 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
             string sourceFilePath = Source.TargetAccess.CreateChildPath(Source.TargetAccess.RootDir, archiveContentFile);
             SelectedObriRo.TargetAccess.CopyFileToTarget(sourceFilePath, archiveContentFile, false, compareFile);
          }
-         catch
+         catch (Exception exception)
          {
+            Logger.Log("Download of " + archiveContentFile + " failed.", exception);
          }
       }
 

@@ -6,7 +6,6 @@ using PECConfigurator.BL.Core.Target.PecTargetFactory;
 using PECConfigurator.BL.Core.Target.PecTargetReally.Download.Checkers;
 using PECConfigurator.BL.Core.Target.PecTargetReally.Download.Filters;
 using PECConfigurator.BL.Core.Target.Services;
-using PECConfigurator.BL.Core.Target.SpecialPecTarget;
 using LansaLin.DA.TargetAccessException;
 
 namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download

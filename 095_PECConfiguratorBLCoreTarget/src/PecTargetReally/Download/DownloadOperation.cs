@@ -7,9 +7,8 @@ using PECConfigurator.BL.Core.Target.PecTargetFactory;
 using PECConfigurator.BL.Core.Target.PecTargetReally.Download.Checkers;
 using PECConfigurator.BL.Core.Target.PecTargetReally.Download.Filters;
 using PECConfigurator.BL.Core.Target.Services;
-using PECConfigurator.BL.Core.Target.SpecialPecTarget;
 using LansaLin.DA.PeldaTra;
-using LansaLin.Util.Common;
+using CommonSettings = LansaLin.Util.Common.CommonSettings;
 
 namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
 {
@@ -77,7 +76,7 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
       private void DownloadNetConfig(IEnumerable<string> pecContent, IEnumerable<string> archiveContent)
       {
          string flashSysConfigPath = SelectedObriRo.TargetAccess.CreateChildPath("flash\\", "sys\\config\\");
-         var targetNetCfgFiles = SelectedObriRo.TargetAccess.GetEthernetConfigurationFiles().Select(cfg => SelectedObriRo.TargetAccess.CreateChildPath(flashSysConfigPath, cfg));
+         var targetNetCfgFiles = SelectedObriRo.TargetAccess.GetEthernetConfigurationFiles().Select(cfg => SelectedObriRo.TargetAccess.CreateChildPath(flashSysConfigPath, cfg).Replace('/', '\\')); // archive and PEC file names use backslashes
 
          if (_ipFromArchive)
          {
@@ -85,7 +84,7 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
             return;
          }
 
-         foreach (var file in targetNetCfgFiles.Where(file => pecContent.All(pecFile => pecFile != file)))
+         foreach (var file in targetNetCfgFiles.Where(file => pecContent.All(pecFile => pecFile != file) && archiveContent.Contains(file)))
          {
             string sourceFilePath = SelectedObriRo.TargetAccess.CreateChildPath(Source.TargetAccess.RootDir, file);
             SelectedObriRo.TargetAccess.CopyFileToTarget(sourceFilePath, file, false, true);

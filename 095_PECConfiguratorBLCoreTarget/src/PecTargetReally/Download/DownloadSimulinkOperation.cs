@@ -6,8 +6,7 @@ using PECConfigurator.BL.Core.Target.PecTargetFactory;
 using PECConfigurator.BL.Core.Target.PecTargetReally.Download.Checkers;
 using PECConfigurator.BL.Core.Target.PecTargetReally.Download.Filters;
 using PECConfigurator.BL.Core.Target.Services;
-using PECConfigurator.BL.Core.Target.SpecialPecTarget;
-using LansaLin.Util.Common;
+using CommonSettings = LansaLin.Util.Common.CommonSettings;
 
 namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
 {

@@ -1,5 +1,4 @@
 using System;
-using PECConfigurator.BL.Core.Target.SpecialPecTarget;
 
 namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
 {

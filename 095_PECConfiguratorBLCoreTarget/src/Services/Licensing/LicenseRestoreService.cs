@@ -62,11 +62,11 @@ namespace PECConfigurator.BL.Core.Target.Services.Licensing
                     try
                     {
                         var absolutePath = Path.Combine(LicenseDirectoryPath, file);
-                        pecTargetAccess.CopyFileFromTarget(absolutePath, licenseStream);
+                        pecTargetAccess.CopyFileFromTarget(absolutePath, licenseStream, false);
                         licenseStream.Seek(0, SeekOrigin.Begin);
 
                         _ftpPecTarget.Open(); // connects to the target even if closed before.
-                        _ftpPecTarget.CopyFileToTarget(licenseStream, absolutePath);
+                        _ftpPecTarget.CopyFileToTarget(licenseStream, absolutePath, false, true);
                     }
                     finally
                     {

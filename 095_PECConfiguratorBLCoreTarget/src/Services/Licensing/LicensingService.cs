@@ -3,6 +3,7 @@ using System.IO;
 using LansaLin.DA.PeldaTra;
 using LansaLin.DA.PecTelnet;
 using LansaLin.DA.TargetAccessException;
+using PECConfigurator.BL.Core.Target.PecTargetReally;
 
 namespace PECConfigurator.BL.Core.Target.Services.Licensing
 {

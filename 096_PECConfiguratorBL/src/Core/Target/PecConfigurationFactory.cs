@@ -4,6 +4,7 @@ using PECConfigurator.BL.Validation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PECConfigurator.BL.TargetConfiguration;
 using PECConfigurator.BL.TargetConfiguration.FeatureLists;
 
 namespace PECConfigurator.BL.Core.Target

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Globalization;
 using PECConfigurator.BL.TargetConfigurationElements;
+using ConfigMvbFileElementsV5 = PECConfigurator.BL.TargetConfigurationElements.ConfigMvbFileElementsV5;
 
 namespace PECConfigurator.BL.TargetConfiguration.TargetConfigurationElements
 {

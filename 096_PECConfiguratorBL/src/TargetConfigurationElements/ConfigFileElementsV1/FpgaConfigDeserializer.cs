@@ -1,4 +1,3 @@
-using PECConfigurator.BL.ConfigFileService;
 using LansaLin.DA.PeldaTra;
 
 namespace PECConfigurator.BL.TargetConfigurationElements.ConfigFileElementsV1
@@ -32,7 +31,7 @@ namespace PECConfigurator.BL.TargetConfigurationElements.ConfigFileElementsV1
             return HiddenComponentNames.Contains(componentName);
         }
 
-        protected override void CopyCommandInternal(Command dest, ConfigurationCommandsCommand source, string controllerType, int majorRelease, Configuration destConfig)
+        protected override void CopyCommandInternal(Command dest, ConfigurationCommandsCommand source, string controllerType, int majorRelease, TargetConfigurationElements.Configuration destConfig)
         {
             switch (source.Routine)
             {

@@ -2,7 +2,7 @@ namespace PECConfigurator.BL.TargetConfigurationElements.ConfigMvbFileElementsV3
 {
     using System;
     using PECConfigurator.BL.TargetConfigurationElements;
-    using LansaLin.DA.PecModuleConfiguration.MVBv1;
+    using ProjectConfigDataFormat = PECConfigurator.BL.TargetConfigurationElements.ConfigMvbFileElementsV4.ProjectConfigDataFormat;
 
     /// <summary>
     /// Do a one-to-one copy of the project config elements into the configuration file elements.

@@ -2,7 +2,6 @@ namespace PECConfigurator.BL.TargetConfigurationElements.ConfigMvbFileElementsV4
 {
     using System;
     using PECConfigurator.BL.TargetConfigurationElements;
-    using LansaLin.DA.PecModuleConfiguration.MVBv1;
 
     /// <summary>
     /// Do a one-to-one copy of the project config elements into the configuration file elements.

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LansaLin.Util.Common;
+using CommonSettings = LansaLin.Util.Common.CommonSettings;
 
 namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download.Filters
 {

@@ -85,7 +85,7 @@ namespace PECConfigurator.PecScanner.BL
                 }
                 catch (SocketException ex)
                 {
-                    if (ex.SocketErrorCode != SocketError.TimedOut && ex.SocketErrorCode != SocketError.Interrupted)
+                    if (ex.SocketErrorCode != SocketError.TimedOut && ex.SocketErrorCode != SocketError.Interrupted && ex.SocketErrorCode != SocketError.WouldBlock) // Mono on Linux reports a receive timeout as WouldBlock
                         throw;
                 }
 

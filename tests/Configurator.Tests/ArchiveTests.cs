@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using PECConfigurator.BL.Core.Target;
+using PECConfigurator.BL.Core.Target.PecTargetFactory;
+using PECConfigurator.BL.TargetConfigurationElements;
+using Xunit;
+
+namespace Configurator.Tests
+{
+    public class ArchiveTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public ArchiveTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        [Fact]
+        public void ArchiveIsReadAndItsConfigurationWrittenBack()
+        {
+            var zip = ArchiveBuilder.Write(_dir, "pec800.zip", ArchiveBuilder.Pec800Files());
+
+            using (var archive = PecTargetFactory.CreateZipPecTarget(zip))
+            {
+                archive.Open();
+                archive.ReadConfig();
+                Assert.Equal("PEC800", archive.TargetAccess.ControllerType);
+                Assert.Equal("5.1.1.4", archive.TargetAccess.Release);
+                var configuration = archive.Configuration;
+                Assert.Null(configuration.ErrorMessage);
+                Assert.False(configuration.HasChanged);
+                Assert.Equal(new[] { "FPGA", "FPGA_PM", "FPGA_REMOTE", "FPGA_IO", "SYS", "CIT", "MVB" }, configuration.Components.Select(c => c.Name.Value).ToArray());
+                Assert.Contains(configuration.Commands, c => c.Descr.Value == "Device address" && c.Component.Value == "MVB");
+                Assert.Equal("Demo", configuration.FeatureListsConfiguration.Descriptors.Single().List.Name);
+                var port = configuration.IpConfiguration.IpConfig.IpPortConfig.Single();
+                Assert.Equal("192.168.1.10", port.IpAddr);
+                Assert.Equal("255.255.255.0", port.Netmask);
+                var fpgaHeader = configuration.FpgaConfiguration.Files["/flash/sys/config/io.fpf"].FpgaHeader;
+                Assert.Equal("IO link FPGA", fpgaHeader.Description.Trim());
+                Assert.Equal("1.2.3.4", fpgaHeader.Version);
+
+                var acInit = configuration.Commands.Single(c => c.Routine.Value == "AC_Init");
+                var maxCyclicLoad = (ArgInt)acInit.Arg[0].Item;
+                Assert.Equal(80, maxCyclicLoad.Value.Value);
+                maxCyclicLoad.Value.Value = 70;
+                var cit = configuration.Components.Single(c => c.Name.Value == "CIT");
+                cit.Installed.Value = false;
+                configuration.ToggleAllChildCommands(cit);
+                Assert.True(configuration.HasChanged);
+                archive.WriteConfig();
+            }
+
+            using (var reopened = PecTargetFactory.CreateZipPecTarget(zip))
+            {
+                reopened.Open();
+                reopened.ReadConfig();
+                var acInit = reopened.Configuration.Commands.Single(c => c.Routine.Value == "AC_Init");
+                Assert.False(acInit.Execute.Value);
+                Assert.Equal(70, ((ArgInt)acInit.Arg[0].Item).Value.Value);
+            }
+        }
+
+        [Fact]
+        public void ArchiveWithoutRecoveryImageFailsTheIntegrityCheck()
+        {
+            var files = ArchiveBuilder.Pec800Files();
+            var complete = ArchiveBuilder.Write(_dir, "complete.zip", files);
+            files.Remove("flash/sys/bin/vxWorks_recoveryR.out");
+            var incomplete = ArchiveBuilder.Write(_dir, "incomplete.zip", files);
+
+            using (var archive = PecTargetFactory.CreateZipPecTarget(complete))
+            {
+                archive.Open();
+                Assert.True(archive.CheckIntegrity());
+            }
+            using (var archive = PecTargetFactory.CreateZipPecTarget(incomplete))
+            {
+                archive.Open();
+                Assert.False(archive.CheckIntegrity());
+            }
+        }
+    }
+}
