@@ -300,7 +300,7 @@ namespace DRAVEVIO.CT.Win.UI.Common.FormatExpressionEditorControl
         {
             var defaultValue = Descriptor.DefaultValue;
             object actualValue = ConvertValueFromString(defaultValue);
-            FormattedDefaultValue.Value = Descriptor.FormatValue(new DataPointValueItem(actualValue, DateTime.Now), TargetLocale.Forced);
+            FormattedDefaultValue.Value = Descriptor.FormatValue(new DataPointValueItem(actualValue, DateTime.Now), TargetLocale.Invariant);
             if (string.IsNullOrWhiteSpace(TestValue.Value))
             {
                FormattedTestValue.Value = "";
@@ -310,7 +310,7 @@ namespace DRAVEVIO.CT.Win.UI.Common.FormatExpressionEditorControl
             try
             {     
                 object actualTestValue = ConvertValueFromString(TestValue.Value);
-                FormattedTestValue.Value = Descriptor.FormatValue(new DataPointValueItem(actualTestValue, DateTime.Now), TargetLocale.Forced);
+                FormattedTestValue.Value = Descriptor.FormatValue(new DataPointValueItem(actualTestValue, DateTime.Now), TargetLocale.Invariant);
             }
             catch (Exception e)
             {

@@ -277,7 +277,7 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.Properties
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Context Archive (*.49).
+        ///   Looks up a localized string similar to Context file (*.WibuCmRaC)|*.WibuCmRaC.
         /// </summary>
         public static string LicensingReadContextFileFilter
         {
@@ -288,7 +288,7 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.Properties
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Network License (*.lzz).
+        ///   Looks up a localized string similar to License update file (*.WibuCmRaU)|*.WibuCmRaU.
         /// </summary>
         public static string LicensingUpdateLicenseFileFilter
         {
@@ -438,6 +438,28 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.Properties
             get
             {
                 return ResourceManager.GetString("Wizard_Next", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to A ticket number has five groups of five characters separated by hyphens..
+        /// </summary>
+        public static string ticketfail
+        {
+            get
+            {
+                return ResourceManager.GetString("ticketfail", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The licensing server did not accept the customer name, user name or password..
+        /// </summary>
+        public static string LicensingBadCredentialsError
+        {
+            get
+            {
+                return ResourceManager.GetString("LicensingBadCredentialsError", resourceCulture);
             }
         }
     }

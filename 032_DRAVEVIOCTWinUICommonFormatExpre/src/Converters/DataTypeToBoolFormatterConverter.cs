@@ -18,8 +18,8 @@ namespace DRAVEVIO.CT.Win.UI.Common.FormatExpressionEditorControl.Converters
                     {
                         return formatter == FormatterType.Custom;
                     }
-                case CTDataType.CTEnum:
-                case CTDataType.CTBitField:
+                case CTDataType.Enumeration:
+                case CTDataType.BitField_8: case CTDataType.BitField_16: case CTDataType.BitField_32:
                     {
                         return false;
                     }

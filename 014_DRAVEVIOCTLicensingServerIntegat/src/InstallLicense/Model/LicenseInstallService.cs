@@ -39,20 +39,24 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.InstallLicense.Model
                     continue;
                 }
                 uint firmCode = singleOrDefault.Key;
+                String context;
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
                     long position = memoryStream.Position;
                     _licenseContextHanlder.GetContext(memoryStream);
                     memoryStream.Position = position;
-                    Encoding.Default.GetString(memoryStream.ToArray());
+                    context = Encoding.Default.GetString(memoryStream.ToArray());
                 }
 
                 String licenseIds = String.Join(" ", singleOrDefault.Select(l => l.Id));
 
-                JsonReturnType licenseResult = JsonReturnType.ClientError;
+                JsonGetLicenses getLicenses;
+                JsonReturnType licenseResult = JsonCall.GetLicenses(tickeyText, firmCode, context, licenseIds, _gatewayAddress, out getLicenses);
 
                 if (licenseResult == default(JsonReturnType))
                 {
+                    using (Stream update = GenerateStreamFromString(getLicenses.Result.updateContext))
+                        _licenseContextHanlder.UpdateLicense(update);
                     continue;
                 }
 

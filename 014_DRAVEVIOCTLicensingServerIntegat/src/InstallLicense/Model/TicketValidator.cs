@@ -7,6 +7,15 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.InstallLicense.Model
 {
     public class TicketValidator : AbstractValidator<string>
     {
+        public TicketValidator()
+        {
+            RuleFor(ticketText => ticketText).Custom((ticketText, context) =>
+            {
+                var failure = Magiccheck(ticketText);
+                if (failure != null) context.AddFailure(failure);
+            });
+        }
+
         private bool Magic(string ticketText)
         {
             if (ticketText == null) throw new ArgumentNullException("ticketText");

@@ -23,7 +23,7 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.InstallLicense.Model
             var ticketText = ticket.TicketText;
             JsonGetTicketInformation information;
             var returnType = JsonCall.GetTicketInformation(ticketText, _gatewayAddress, out information);
-            if (returnType != JsonReturnType.Success)
+            if (returnType != JsonReturnType.Ok)
             {
                 return Enumerable.Empty<License>();
             }

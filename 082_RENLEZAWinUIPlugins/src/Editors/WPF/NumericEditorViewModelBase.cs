@@ -46,7 +46,7 @@ namespace RENLEZA.Win.UI.Plugins.Editors.WPF
             IDataPointDescriptor descriptor = dataPointDescriptorViewModel.DataPointDescriptor;
             DataType = descriptor.DataType;
             _systemType = DataTypeConverter.GetSystemType(DataType);
-            NumberFormat = LocalizationUtil.GetNumberFormat(TargetLocale.EnglishUnitedStates);
+            NumberFormat = LocalizationUtil.GetNumberFormat(TargetLocale.Invariant);
             DataPointDescriptorViewModel = dataPointDescriptorViewModel;
             _minValue = descriptor.MinValue;
             _maxValue = descriptor.MaxValue;

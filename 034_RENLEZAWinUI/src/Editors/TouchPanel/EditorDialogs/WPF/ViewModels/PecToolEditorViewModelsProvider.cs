@@ -29,5 +29,25 @@ namespace RENLEZA.Win.UI.Editors.TouchPanel.EditorDialogs.WPF.ViewModels
         {
             return new BitFieldPecToolEditorViewModel(dataPoint, _userManager);
         }
+
+        protected override IEditorViewModel CreateBoolEditor(IDataPointDescritorViewModel dataPoint)
+        {
+            return new BoolPecToolEditorViewModel(dataPoint);
+        }
+
+        protected override IEditorViewModel CreateDataTimeEditor(IDataPointDescritorViewModel dataPoint)
+        {
+            return new DateTimePecToolEditorViewModel(dataPoint);
+        }
+
+        protected override IEditorViewModel CreateTextEditor(IDataPointDescritorViewModel dataPoint)
+        {
+            return new TextPecToolEditorViewModel(dataPoint);
+        }
+
+        protected override IEditorViewModel CreateEnumEditor(IDataPointDescritorViewModel dataPoint)
+        {
+            return new EnumPecToolEditorViewModel(dataPoint);
+        }
     }
 }

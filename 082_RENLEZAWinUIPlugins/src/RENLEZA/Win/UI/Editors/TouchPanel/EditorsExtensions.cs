@@ -36,13 +36,13 @@ namespace RENLEZA.Win.UI.Editors.TouchPanel
         /// </summary>
         public static Int32? ShowInt32Editor(this Control textBox, IEditorProvider editorProvider, object currentValue, int min, int max)
         {
-            var result = ShowNumericEditor(textBox, editorProvider, CTDataType.INT32, TargetLocale.LocalizedStrings, currentValue, min, max, out var dialogResult);
+            var result = ShowNumericEditor(textBox, editorProvider, CTDataType.Int32, TargetLocale.UI, currentValue, min, max, out var dialogResult);
             if (dialogResult != DialogResult.OK)
                 return null;       // did not press OK
 
             if (result != null)
             {
-                var numberFormat = LocalizationUtil.GetNumberFormat(TargetLocale.LocalizedStrings);
+                var numberFormat = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
                 textBox.Text = Convert.ToString(result, numberFormat);
                 return Convert.ToInt32(result, numberFormat);
             }
@@ -56,7 +56,7 @@ namespace RENLEZA.Win.UI.Editors.TouchPanel
         /// </summary>
         public static DialogResult EditNumber(this Control control, IEditorProvider editorProvider, CTDataType dataType)
         {
-            return EditNumber(control, editorProvider, dataType, TargetLocale.LocalizedStrings);
+            return EditNumber(control, editorProvider, dataType, TargetLocale.UI);
         }
 
         /// <summary>

@@ -1,0 +1,11 @@
+namespace DRAVEVIO.CT.Licensing.ServerIntegation.InstallLicense.Model
+{
+    public interface IInstallLicenseConductor
+    {
+        bool HasNext(IInstallationStep step);
+
+        IInstallationStep GetNext(IInstallationStep step);
+
+        IInstallationStep GetFirst();
+    }
+}

@@ -1,0 +1,7 @@
+namespace DRAVEVIO.CT.Licensing.ServerIntegation.InstallLicense.Model
+{
+    public interface INextProvider
+    {
+        IInstallationStep GetNext();
+    }
+}

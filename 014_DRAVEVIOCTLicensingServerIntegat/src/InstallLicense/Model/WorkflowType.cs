@@ -1,0 +1,10 @@
+namespace DRAVEVIO.CT.Licensing.ServerIntegation.InstallLicense.Model
+{
+    public enum WorkflowType
+    {
+        GetContext,
+        UpdateLicense,
+        OnLineCredentials,
+        OnLineTickets
+    }
+}

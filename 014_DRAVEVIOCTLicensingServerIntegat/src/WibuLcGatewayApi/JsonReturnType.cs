@@ -1,0 +1,13 @@
+namespace WibuLcGatewayApi
+{
+    public enum JsonReturnType
+    {
+        Ok,
+        ServerNotFound,
+        TemporarilyUnreachable,
+        ServerFormatError,
+        ServerError,
+        ClientError,
+        UnknownError
+    }
+}
