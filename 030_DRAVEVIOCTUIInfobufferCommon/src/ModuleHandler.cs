@@ -143,7 +143,7 @@ namespace DRAVEVIO.CT.UI.Infobuffer.Common
             }
 
             string now = DateTimeUtil.FormatDateTimeString(DateTime.Now, 
-                TargetLocale.ReadableFileName);
+                TargetLocale.Invariant);
 
             string defaultName = string.Format(saveFileName, now);
 

@@ -72,9 +72,9 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics
       string[] sortedModules = new[] { "Time", "SWVersions", "ResourceInfo", "CitLog", "TerminalOutput", "ControllerLoad" };
       IDeviceDiagnosticsTabProvider[] loadedTabProviders = deviceDiagnosticsTabProviders.ToArray();
       // Walks the fixed id list in order, so the list decides tab order and not the injected
-      // sequence. Single throws if any listed id has zero or several providers. Unlicensed ids are
+      // sequence. A listed id without a provider is skipped, a duplicated one is taken once. Unlicensed ids are
       // dropped afterwards, so with CitLog unlicensed five providers remain.
-      _tabProviders = sortedModules.Select(module => loadedTabProviders.Single(d => d.ModuleId == module)).Where(p => _licenseSource.IsAvailable(p.ModuleId)).ToArray();
+      _tabProviders = sortedModules.Select(module => loadedTabProviders.FirstOrDefault(d => d.ModuleId == module)).Where(p => p != null && _licenseSource.IsAvailable(p.ModuleId)).ToArray();
 
       AddTabPages();
     }
@@ -135,7 +135,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics
           evaluate = 0;
         }
 
-        if (evaluate >= 0)
+        if (evaluate < 0)
         {
           break;
         }

@@ -45,10 +45,10 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics
         {
             switch (targetType)
             {
-                case TargetType.PDM:
+                case TargetType.FtpTarget:
                     return majorVersion >= 5;
 
-                case TargetType.RMU:
+                case TargetType.OfflineTarget:
                     return true;
 
                 default:

@@ -2,8 +2,6 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.CitLog
 {
     using System;
 
-    using DRAVEVIO.CT.PecTool.Core.Target.Controller;
-    using DRAVEVIO.CT.PecTool.Core.Target.Module.Controller;
 
     using RENLEZA.Devices.Services.CitLog;
 

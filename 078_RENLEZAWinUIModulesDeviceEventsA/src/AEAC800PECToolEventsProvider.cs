@@ -31,13 +31,13 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
             // example, Ac800PeC with majorVersion 4 gives false, and 5 or higher gives true.
             switch (targetType)
             {
-                case TargetType.Ac800PeC:
+                case TargetType.FtpTarget:
                     // It is visible only for PEC Versions v5 and above
                     visible = majorVersion >= 5;
                     break;
 
                 // Shown for every version of this target; majorVersion is ignored.
-                case TargetType.LvAcs:
+                case TargetType.OfflineTarget:
                     visible = true;
                     break;
             }

@@ -80,7 +80,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
         /// </summary>
         private ICombinedPecTarget _combinedPecTarget;
         private readonly PecsWithServiceLinksScanner _pecsWithServiceLinksScanner;
-        private readonly DeviceReportingProvider _deviceReportingProvider;
+        private readonly DRAVEVIO.CT.Plugins.DeviceReportingXml.DeviceReportingProvider _deviceReportingProvider;
         private readonly IReadOnlyPecTargetList _pecTargetList;
         /// <summary>
         /// Addresses ticked in the scan tree at the last fetch request. RenderCompleteDataXml also
@@ -114,7 +114,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
             _pecTargetList = pecTargetList;
             _pecsWithServiceLinksScanner = new PecsWithServiceLinksScanner(_lazyPecScannerWithOnlineControllers);
             _pecsWithServiceLinksScanner.Init(lazyDeviceRegistry);
-            _deviceReportingProvider = new DeviceReportingProvider();
+            _deviceReportingProvider = new DRAVEVIO.CT.Plugins.DeviceReportingXml.DeviceReportingProvider();
             _deviceReportingProvider.Init(lazyDeviceRegistry);
             // Looks up each tool by key once, so later code can toggle its visibility and enabled
             // state directly.
@@ -383,7 +383,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
 
             // The file name comes from a resource format string filled with the current time.
             // Characters that are invalid in file names are replaced by "-".
-            var exportdate = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.FileOk);
+            var exportdate = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
             var filename = string.Format(Resources.ExportAllData, exportdate);
             filename = FileUtil.RemoveInvalidChars(filename, "-");
             // The export subfolder is created on demand, so a missing folder does not make the
@@ -417,7 +417,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
         {
             if (_combinedPecTarget == null || _combinedPecTarget.Identification != "Controllers") { return; }
 
-            var exportdate = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.FileOk);
+            var exportdate = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
             var filename = string.Format(Resources.ExportDRCompleteDataTree, exportdate);
             filename = FileUtil.RemoveInvalidChars(filename, "-");
             var exportFolder = Path.Combine(_appEnvironmentSettings.GetExportFolder(), Resources.DefaultExportFolder);

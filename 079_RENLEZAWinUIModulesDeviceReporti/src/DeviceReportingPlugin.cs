@@ -42,8 +42,8 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
 		{
 			switch (targetType)
 			{
-				case TargetType.None: return true;
-				case TargetType.SaitDravevioPec: return false;
+				case TargetType.Undefined: return true;
+				case TargetType.FtpTarget: return false;
 			}
 			return false;
 		}

@@ -12,9 +12,9 @@ namespace RENLEZA.Win.UI.Modules.Infobuffer
         {
             switch (targetType)
             {
-                case TargetType.Device:
+                case TargetType.FtpTarget:
                     return majorVersion >= 5;
-                case TargetType.IO:
+                case TargetType.OfflineTarget:
                     return true;
                 default:
                     return false;

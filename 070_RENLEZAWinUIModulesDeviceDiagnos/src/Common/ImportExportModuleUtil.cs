@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Util;
-using RENLEZA.Core.Util.File;
 using RENLEZA.Win.UI.Common.Controls;
 using RENLEZA.Win.UI.Modules.DeviceDiagnostics.Properties;
 

@@ -5,7 +5,7 @@ using DRAVEVIO.CT.PecTool.Core.Target;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Util;
 using RENLEZA.Framework.Plugins.Environment;
-using RENLEZA.Win.UI.MainTabs;
+using RENLEZA.Win.UI.Common.MainTabs;
 
 namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.Common
 {
@@ -90,7 +90,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.Common
         {
             UpdateCombinedPecTarget();
             var formattedDatestring =
-                DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.International);
+                DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
             var fileName = string.Format(DefaultFilename, formattedDatestring);
             fileName = DevManager.GetDeviceInformation().DeviceName + " " + fileName;
             fileName = FileUtil.RemoveInvalidChars(fileName, "-");
@@ -113,7 +113,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.Common
         public void ExportCsv(ICtCombinedPecTarget combinedPecTarget)
         {
             var formattedDatestring =
-                DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.International);
+                DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
             var fileName = string.Format(DefaultCsvFilename, formattedDatestring);
 
             IDeviceManager deviceManager = combinedPecTarget.DeviceManager;

@@ -6,12 +6,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using RENLEZA.Core.Platform.DeviceEvents;
 using RENLEZA.Win.UI.Common;
-using RENLEZA.Win.UI.Modules.DeviceEvents.Event_Grid;
-using RENLEZA.Win.UI.Modules.DeviceEvents.Event_Viewer;
 using RENLEZA.Win.UI.Modules.DeviceEvents.Interfaces;
 using Infragistics.Win.UltraWinGrid;
 using System.Linq;
-using RENLEZA.Win.UI.Modules.DeviceEvents.Event_Search;
 
 namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
 {
@@ -34,7 +31,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
                         ? Properties.Resources.WarningResolved
                         : Properties.Resources.Warning;
                 case DeviceEventType.Error:
-                case DeviceEventType.Fault:
+                case DeviceEventType.Critical:
                     return resolved
                         ? Properties.Resources.ErrorResolved
                         : Properties.Resources.Error;
@@ -42,7 +39,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
                     return resolved
                                ? Properties.Resources.AlarmResolved
                                : Properties.Resources.Alarm;
-                case DeviceEventType.Unknown:
+                case DeviceEventType.Other:
                     return Properties.Resources.Unknown;
                 case DeviceEventType.Reset:
                     return Properties.Resources.Reset;
@@ -70,7 +67,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
                     typeTxt = Properties.Resources.EventType_Warning;
                     break;
                 case DeviceEventType.Error:
-                case DeviceEventType.Fault:
+                case DeviceEventType.Critical:
                     img = resolved
                         ? Properties.Resources.ErrorResolved
                         : Properties.Resources.Error;
@@ -82,7 +79,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
                               : Properties.Resources.Alarm;
                     typeTxt = Properties.Resources.EventType_Alarm;
                     break;
-                case DeviceEventType.Unknown:
+                case DeviceEventType.Other:
                     img = Properties.Resources.Unknown;
                     typeTxt = String.Empty;
                     break;
@@ -105,17 +102,17 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
             
             switch (deviceEvent.Status)
             {
-                case DeviceEventStatus.UnacknowledgedButResolved:
+                case DeviceEventStatus.Resolving:
                     if (cell != null)
                         cell.Value = Properties.Resources.Unresolved;
                     row.Appearance.BackColor = Properties.Settings.Default.ResolvePendingBackgroundColor;
                     return;
-                case DeviceEventStatus.AcknowledgedAndResolved:
+                case DeviceEventStatus.Resolved:
                     if (cell != null)
                         cell.Value = Properties.Resources.Resolved;
                     row.Appearance.ResetBackColor();
                     return;
-                case DeviceEventStatus.Unacknowledged:
+                case DeviceEventStatus.Active:
                     var resolved = deviceEvent.Acknowledgement;
                     if (resolved == Acknowledgement.Required)
                     {
@@ -128,7 +125,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
                         cell.Value = null;
                     row.Appearance.ResetBackColor();
                     return;
-                case DeviceEventStatus.UnacknowledgedButInactive:
+                case DeviceEventStatus.Inactive:
                     var resolved2 = deviceEvent.Acknowledgement;
                     if (resolved2 == Acknowledgement.Required)
                     {
@@ -159,7 +156,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
 
         protected bool IsEventResolved(IDeviceEvent deviceEvent)
         {
-            return deviceEvent.Status == DeviceEventStatus.AcknowledgedAndResolved;
+            return deviceEvent.Status == DeviceEventStatus.Resolved;
         }
 
         public void MoveSelectionUp()

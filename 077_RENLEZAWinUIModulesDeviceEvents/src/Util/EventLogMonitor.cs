@@ -13,18 +13,7 @@ using System.Windows.Forms;
 using RENLEZA.Core;
 using RENLEZA.Core.Platform.DeviceEvents;
 using RENLEZA.Devices.Services.DeviceEvents;
-using RENLEZA.Win.UI.Controls;
-using RENLEZA.Win.UI.Controls.Model;
-using RENLEZA.Win.UI.Controls.Utils;
-using RENLEZA.Win.UI.Forms;
-using RENLEZA.Win.UI.Modules.DeviceEvents.Controllers;
 using RENLEZA.Win.UI.Modules.DeviceEvents.Interfaces;
-using RENLEZA.Win.UI.Plugins.Core;
-using RENLEZA.Win.UI.Plugins.Editors.Controls;
-using RENLEZA.Win.UI.Plugins.Editors.Controls.Model;
-using RENLEZA.Win.UI.Plugins.Editors.Modules;
-using RENLEZA.Win.UI.Plugins.Editors.Utils;
-using RENLEZA.Win.UI.Plugins.Editors.Services;
 
 namespace RENLEZA.Win.UI.Modules.DeviceEvents.Util
 {

@@ -28,6 +28,10 @@ namespace RENLEZA.Core.Platform.DeviceEvents
     /// <summary>
     /// Specifies that an event is disabled.
     /// </summary>
-    Disabled
+    Disabled,
+    /// <summary>
+    /// Specifies that an event is still on: the device reports it as pending since an earlier report.
+    /// </summary>
+    On
   }
 }

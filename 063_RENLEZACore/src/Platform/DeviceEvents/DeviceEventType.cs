@@ -47,6 +47,10 @@ namespace RENLEZA.Core.Platform.DeviceEvents
     /// <summary>
     /// A warning of the device's system (e.g. a system event).
     /// </summary>
-    SystemWarning = 256
+    SystemWarning = 256,
+    /// <summary>
+    /// An event the device marks as important (shown by the default event filter).
+    /// </summary>
+    Important = 512
   }
 }

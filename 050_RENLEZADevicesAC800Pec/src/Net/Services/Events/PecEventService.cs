@@ -96,7 +96,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
 
         public override bool AllowClearEvents
         {
-            get { return _pecManager.GetConnectionStatus("M/S") != ConnectionStatus.DeviceDisabled; }
+            get { return _pecManager.GetConnectionStatus("M/S") != ConnectionStatus.Unused; }
         }
 
         public override bool IsAutoRestarted
@@ -523,7 +523,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                 Monitor.Enter(_opcConditions, ref mustBeLocked);
                 foreach (OpcDeviceEvent opcEvent in _opcConditions.Values)
                 {
-                    if (opcEvent.Status == DeviceEventStatus.On || opcEvent.Status == DeviceEventStatus.Unknown || (opcEvent.Status == DeviceEventStatus.Off && opcEvent.Acknowledgement == Acknowledgement.Unacknowledged))
+                    if (opcEvent.Status == DeviceEventStatus.On || opcEvent.Status == DeviceEventStatus.Undefined || (opcEvent.Status == DeviceEventStatus.Inactive && opcEvent.Acknowledgement == Acknowledgement.Required))
                     {
                         events.Add(opcEvent);
                     }
@@ -580,7 +580,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
         [SuppressMessage("Microsoft.Exceptions", "CA2201:DoNotRaiseReservedExceptionTypes")]
         public override bool AcknowledgeEvent(IDeviceEvent deviceEvent)
         {
-            if (deviceEvent.Acknowledgement == Acknowledgement.NotNeeded || deviceEvent.Acknowledgement == Acknowledgement.Undefined)
+            if (deviceEvent.Acknowledgement == Acknowledgement.Unsupported || deviceEvent.Acknowledgement == Acknowledgement.Undefined)
                 return false;
             var opcDeviceEvent = deviceEvent as OpcDeviceEvent;
             if (opcDeviceEvent != null)
@@ -606,7 +606,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                     OpcDeviceEvent deviceEvent = ProcessOpcEvent(opcEvent);
                     if (deviceEvent.OpcEvent.Message.Contains("Conn error to AE"))
                     {
-                        if (deviceEvent.Status == DeviceEventStatus.Off)
+                        if (deviceEvent.Status == DeviceEventStatus.Inactive)
                         {
                             if (_opcAeLost)
                             {
@@ -762,7 +762,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
             {
                 targetDescriptor.Name = eventOverrideInfo.Name;
             }
-            if (eventOverrideInfo.EventType != DeviceEventType.Undefined)
+            if (eventOverrideInfo.EventType != DeviceEventType.None)
             {
                 targetDescriptor.EventType = eventOverrideInfo.EventType;
             }
