@@ -120,6 +120,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraGridLayout
     {
         readonly UltraGrid _grid;
+        public UIElementBorderStyle BorderStyle { get; set; }
         internal UltraGridLayout(UltraGrid grid) { _grid = grid; Bands = new BandsCollection(grid); UIElement = new UltraGridUIElement(grid); RowScrollRegions = new List<RowScrollRegion> { new RowScrollRegion(grid) }; }
         public UltraGrid Grid { get { return _grid; } }
         public Appearance Appearance { get; set; } = new Appearance();

@@ -33,7 +33,7 @@ namespace Infragistics.Win.UltraWinTabControl
         string _text; bool _visible = true;
         public UltraTab() { }
         public UltraTab(bool designTime) { }
-        public UltraTab(string key, string text) { Key = key; _text = text; }
+        public UltraTab(string key, string text) { Key = key; _text = text; TabPage = new UltraTabPageControl { Tab = this }; }
         internal UltraTabControlBase Owner;
         internal TabPage Page = new TabPage();
         public UltraTabPageControl TabPage { get; set; }
