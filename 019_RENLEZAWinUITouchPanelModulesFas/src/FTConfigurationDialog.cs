@@ -99,12 +99,12 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
         {
             if (sender == txtSamplingInterval)
             {
-                ((Control)sender).EditNumber(new PecToolEditorProvider(), Core.Platform.CTDataType.UINT32, TargetLocale.Client,
+                ((Control)sender).EditNumber(new PecToolEditorProvider(), Core.Platform.CTDataType.UInt32, TargetLocale.UI,
                     _recorder.MinSamplingInterval, UInt32.MaxValue);
             }
             else if (sender == txtRefreshInterval)
             {
-                ((Control)sender).EditNumber(new PecToolEditorProvider(), Core.Platform.CTDataType.UINT32, TargetLocale.Client,
+                ((Control)sender).EditNumber(new PecToolEditorProvider(), Core.Platform.CTDataType.UInt32, TargetLocale.UI,
                     (double)_minRefreshInterval, (double)_maxRefreshInterval);
             }
         }

@@ -259,7 +259,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
         return;
       }
 
-      if (requestResult.Status != DataRequestStatus.Ok)
+      if (requestResult.Status != DataRequestStatus.Success)
       {
         string deviceName = requestResult.Recorder.GetDeviceInformation().DeviceName;
         string message = string.Format(Resources.Error_ConfigurationChangeFailed, requestResult.Recorder.Name, deviceName);

@@ -277,7 +277,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
         new FastTrendConfiguration(deviceInfo.DeviceId, tabIndex, formatSettings);
       LogGroup logGroup = new LogGroup();
       configuration.LogInfo = new LogGroupInfo(logGroup, deviceInfo);
-      configuration.TrendState = TrendState.Idle;
+      configuration.TrendState = TrendState.Initializing;
       // A horizontal legend is a default for new slots only, so it never overrides a restored
       // layout.
       if (formatSettings == null)
@@ -1012,7 +1012,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
       bool showScrollbar = false;
       // The scrollbar is shown only when the window is not being moved by the timer: Stopped and
       // both playback states.
-      if (state == TrendState.Stopped || state == TrendState.PlaybackFromStatic || state == TrendState.PlaybackFromDisplayRange)
+      if (state == TrendState.Stopped || state == TrendState.Freeze || state == TrendState.PlaybackFromDisplayRange)
       {
         showScrollbar = true;
       }
@@ -1022,7 +1022,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
       // Freeze is usable only while the slot records, and it is checked exactly when the trend is
       // frozen (PlaybackFromStatic).
       freezeToggle.SharedProps.Enabled = TrendConfiguration.IsRecording;
-      freezeToggle.Checked = (state == TrendState.PlaybackFromStatic);
+      freezeToggle.Checked = (state == TrendState.Freeze);
 
       StateButtonTool recorderToggle = GetToggleButton(StartRecordingKey);
       recorderToggle.SharedProps.Enabled = TrendConfiguration.DeviceId != "";
@@ -1037,10 +1037,10 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
     private void FreezeChart()
     {
       // Freezing twice is a no-op; any other state except Recording throws.
-      if (Configuration.TrendState == TrendState.PlaybackFromStatic)
+      if (Configuration.TrendState == TrendState.Freeze)
         return;
       CheckState(TrendState.Recording);
-      TrendConfiguration.TrendState = TrendState.PlaybackFromStatic;
+      TrendConfiguration.TrendState = TrendState.Freeze;
       ReflectTrendState();
     }
 
@@ -1049,7 +1049,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
       // Unfreezing a trend that is already live is a no-op; otherwise it must be frozen.
       if (TrendConfiguration.TrendState == TrendState.Recording)
         return;
-      CheckState(TrendState.PlaybackFromStatic);
+      CheckState(TrendState.Freeze);
       TrendConfiguration.TrendState = TrendState.Recording;
       ReflectTrendState();
     }
@@ -1065,7 +1065,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
       // copying only UI settings from the current one.
       FastTrendConfiguration configuration = new FastTrendConfiguration(recorder, TrendingTabs.SelectedTab.Index);
       configuration.UpdateUiSettings(TrendConfiguration, false);
-      configuration.CursorMode = CursorMode.XAxismeasure;
+      configuration.CursorMode = CursorMode.Range;
       IDeviceInformation deviceInformation = recorder.GetDeviceInformation();
       LogGroup logGroup = recorder.GetRecordedData();
       logGroup.Name = string.Format("{0} / {1}", deviceInformation.DeviceName, recorder.Name);

@@ -232,7 +232,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
             // Only a transition into the frozen state is acted on. Unfreezing and states where no
             // recording runs (stopped or not yet started) are ignored, which keeps FreezeChart's
             // state check from throwing.
-            if (xAxisControl == null || !xAxisControl.IsFrozen || Configuration.TrendState == TrendState.StoppedRecording || Configuration.TrendState == TrendState.Initializing)
+            if (xAxisControl == null || !xAxisControl.IsFrozen || Configuration.TrendState == TrendState.Stopped || Configuration.TrendState == TrendState.Initializing)
                 return;
 
             FreezeChart();
@@ -508,7 +508,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
             // Summary of button states: Stop is enabled in Recording or Freeze, Restart only in
             // StoppedRecording, and Record only in Initializing.
             SetButtonEnabled(StopRecordingKey, (trendState == TrendState.Recording || trendState == TrendState.Freeze));
-            SetButtonEnabled(RestartKey, (trendState == TrendState.StoppedRecording));
+            SetButtonEnabled(RestartKey, (trendState == TrendState.Stopped));
             SetButtonEnabled(RecordKey, (trendState == TrendState.Initializing));
         }
 
@@ -687,7 +687,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
 
         private void RestartRecording()
         {
-            CheckState(TrendState.StoppedRecording);
+            CheckState(TrendState.Stopped);
 
             _service.RestartRecording(Configuration);
 
@@ -719,7 +719,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
         private void UnFreezeChart()
         {
             // A tab that stopped while frozen is left stopped, so unfreezing does not restart it.
-            if (Configuration.TrendState == TrendState.StoppedRecording) { return; }
+            if (Configuration.TrendState == TrendState.Stopped) { return; }
 
             CheckState(TrendState.Freeze);
 

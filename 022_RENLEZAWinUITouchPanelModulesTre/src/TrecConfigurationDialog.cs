@@ -260,7 +260,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec
 
         public uint? ShowIntegerEditDialog(uint currentValue, uint min, uint max)
         {
-            var nf = LocalizationUtil.GetNumberFormat(TargetLocale.Common);
+            var nf = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
             // The editor dialog is created for `UInt32` and disposed by the `using` block after it
             // closes.
             using (var dlg = _editorProvider.GetNumericEditorDialog(CTDataType.UInt32))

@@ -477,7 +477,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec
                     ShowAllLogs();
                     break;
                 case ExportCoimtradeAsciiKey:
-                    ExportLogs(DataFileType.ASCII);
+                    ExportLogs(DataFileType.Ascii);
                     break;
                 case ExportCoimtradeBinKey:
                     ExportLogs(DataFileType.Binary);
@@ -537,7 +537,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec
                 // configuration untouched; the clone is written back only after OK.
                 ITrecConfiguration clone = rec.GetCurrentConfigurationClone();
 
-                bool isReadMode = clone.ConfigurationMode == ConfigurationMode.Read;
+                bool isReadMode = clone.ConfigurationMode == ConfigurationMode.Configurable;
 
                 Form form;
                 // In read mode the item browser lets the user pick recordable data points, capped

@@ -133,13 +133,13 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                 {
                     // Any index outside 0 to 4 falls through to the default branch and throws.
                     case 0:
-                        return ScaleMode.Auto;
+                        return ScaleMode.Automatic;
                     case 1:
-                        return ScaleMode.User;
+                        return ScaleMode.UserDefined;
                     case 2:
-                        return ScaleMode.Log;
+                        return ScaleMode.Logarithmic;
                     case 3:
-                        return ScaleMode.Stacked;
+                        return ScaleMode.Boolean;
                     case 4:
                         return ScaleMode.Bitwise;
                     default:
@@ -155,16 +155,16 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                 UltraGridRow row;
                 switch (value)
                 {
-                    case ScaleMode.Auto:
+                    case ScaleMode.Automatic:
                         row = GridUtil.FindBoundRowByListIndex(scaleModeGrid, 0);
                         break;
-                    case ScaleMode.User:
+                    case ScaleMode.UserDefined:
                         row = GridUtil.FindBoundRowByListIndex(scaleModeGrid, 1);
                         break;
-                    case ScaleMode.Log:
+                    case ScaleMode.Logarithmic:
                         row = GridUtil.FindBoundRowByListIndex(scaleModeGrid, 2);
                         break;
-                    case ScaleMode.Stacked:
+                    case ScaleMode.Boolean:
                         row = GridUtil.FindBoundRowByListIndex(scaleModeGrid, 3);
                         break;
                     case ScaleMode.Bitwise:
@@ -364,7 +364,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
         private static void OnEditorButtonClicked(object ctrl, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e)
         {
             IEditorProvider provider = new PecToolEditorProvider();
-            ((Control) ctrl).EditNumber(provider, CTDataType.Float64, TargetLocale.Invariant);
+            ((Control) ctrl).EditNumber(provider, CTDataType.Double, TargetLocale.Invariant);
         }
         /// <summary>
         /// Validating handler for both text boxes. It clears the previous error, and on failure it

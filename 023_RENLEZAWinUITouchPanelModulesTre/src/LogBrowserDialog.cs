@@ -19,6 +19,7 @@ using RENLEZA.Win.UI.TouchPanel.Modules.Trending.Presenters;
 using RENLEZA.Util.Logs;
 using Infragistics.Win.UltraWinGrid;
 using RENLEZA.Win.UI.Common;
+using RENLEZA.Win.UI.Common.Controls;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trending.Properties;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trending.ViewInterfaces;
 using LogEntry = RENLEZA.Util.Logs.LogEntries.LogEntry;
@@ -209,7 +210,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
 			if (SelectedItem == null)
 				return;
 
-			using (var dialog = new RENLEZA.Win.UI.DeviceConfiguration.TouchPanel.DeviceInformationDialog(SelectedItem.DeviceInfo))
+			using (var dialog = new DRAVEVIO.CT.WinForms.DeviceConfiguration.DeviceInformationDialog(SelectedItem.DeviceInfo))
 				dialog.ShowDialog(this);
 		}
 
@@ -239,9 +240,9 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
 			if (entryGrid.ActiveRow == null)
 				return;
 
-			// The active row's object is read as a LogEntry, and its DataPoint is shown in a modal
-			// dialog owned by this form.
-			var entry = (LogEntry)entryGrid.ActiveRow.ListObject;
+			// The active row's object is read as a DataPointLogItem (the grid's binding), and its
+			// DataPoint is shown in a modal dialog owned by this form.
+			var entry = (DataPointLogItem)entryGrid.ActiveRow.ListObject;
 			using (var dialog = new DataPointInformationDialog(entry.DataPoint))
 				dialog.ShowDialog(this);
 		}

@@ -10,6 +10,7 @@ using RENLEZA.Core.Platform;
 using RENLEZA.Core.Util.Monitoring;
 using RENLEZA.Win.UI;
 using RENLEZA.Win.UI.Common;
+using RENLEZA.Win.UI.Common.Controls;
 using RENLEZA.Win.UI.Common.Resx;
 using RENLEZA.Win.UI.DataPointBrowser;
 using RENLEZA.Win.UI.Modules.Trending;

@@ -24,6 +24,7 @@ using RENLEZA.Util.Logs.ScalingGroups;
 using RENLEZA.Win.UI.Modules.Trending;
 using RENLEZA.Win.UI.Modules.Trending.Configuration.Xml;
 using RENLEZA.Win.UI.Common;
+using RENLEZA.Win.UI.Common.Controls;
 using RENLEZA.Win.UI.Modules.Trending.Util;
 using Infragistics.Win.UltraWinGrid;
 using RENLEZA.Core.Platform.Util;

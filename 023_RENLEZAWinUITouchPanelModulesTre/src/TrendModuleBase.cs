@@ -447,7 +447,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
         {
             var trendConfiguration = formatSettings == null ? new TrendConfiguration(deviceInfo.DeviceId, tabIndex) : new TrendConfiguration(deviceInfo.DeviceId, tabIndex, formatSettings);
             trendConfiguration.LogInfo = new LogGroupInfo(new LogGroup(), deviceInfo);
-            trendConfiguration.TrendState = TrendState.Initialization;
+            trendConfiguration.TrendState = TrendState.Initializing;
             if (formatSettings == null)
             {
                 trendConfiguration.LegendConfiguration.Orientation = Orientation.Horizontal;
@@ -521,7 +521,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
         private void OnChartCursorRangeChanged(object sender, RangeChangedEventArgs<DateTime> e)
         {
             ZoomOutButton.SharedProps.Enabled = true;
-            if (Configuration.TrendState != TrendState.Realtime)
+            if (Configuration.TrendState != TrendState.Recording)
             {
                 legend.SetValueTimestamps(e.CurrentStart, e.CurrentEnd);
             }
@@ -669,7 +669,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                 case ChartMode.Splitted:
                     chartModeTool.Text = Resources.ChartModeGroups;
                     break;
-                case ChartMode.MixGroups:
+                case ChartMode.Groups:
                     chartModeTool.Text = Resources.ChartModeSplit;
                     break;
             }
@@ -807,7 +807,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
         {
             if (DesignMode) return;
             if (Configuration == null) return;
-            if (Configuration.TrendState != TrendState.Realtime) return;
+            if (Configuration.TrendState != TrendState.Recording) return;
 
             // We use timestamp of latest acquired common point to show legend's values
             //
@@ -901,7 +901,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                     mode = ChartMode.Splitted;
                     break;
                 case "SplitMode":
-                    mode = ChartMode.MixGroups;
+                    mode = ChartMode.Groups;
                     break;
             }
             Chart.ChartMode = mode;
@@ -950,7 +950,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                 return;
             }
 
-            string dateTime = RENLEZA.Core.Util.DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.InvariantCulture);
+            string dateTime = RENLEZA.Core.Util.DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
             dateTime = Core.Util.FileUtil.RemoveInvalidChars(dateTime, "-");
             var device = LogInfo.DeviceInfo.DeviceName;
             string name = string.Format("{0} @ {1}", device, dateTime);
@@ -1177,7 +1177,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
             tabIndex++;
 
             trendConfiguration.LogInfo = logInfo;
-            trendConfiguration.TrendState = TrendState.Loaded;
+            trendConfiguration.TrendState = TrendState.PlaybackFromDisplayRange;
 
             if (settings == null)
             {
@@ -1314,7 +1314,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                 return;
             }
 
-            var format = LocalizationUtil.GetDateFormat(TargetLocale.InvariantCulture);
+            var format = LocalizationUtil.GetDateFormat(TargetLocale.Invariant);
             var start = xAxisCursor.SelectedRange.Start;
             var end = xAxisCursor.SelectedRange.End;
 
@@ -1340,7 +1340,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                 timestampFormat = "G";
             }
 
-            UpdateTimeLabels(start.ToString(timestampFormat, format), end.ToString(timestampFormat, format), DateTimeUtil.FormatTimeSpan(timeSpan, TargetLocale.InvariantCulture));
+            UpdateTimeLabels(start.ToString(timestampFormat, format), end.ToString(timestampFormat, format), DateTimeUtil.FormatTimeSpan(timeSpan, TargetLocale.Invariant));
         }
 
         private void UpdateTimeLabels(string startText, string endText, string rangeText)
@@ -1373,7 +1373,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
             TrendConfiguration trendConfiguration = CreateTrendConfigurationInstance(deviceInfo, index, elm);
             trendConfiguration.LogInfo = logInfo;
 
-            trendConfiguration.TrendState = TrendState.Offline;
+            trendConfiguration.TrendState = TrendState.ShowTrend;
             ApplyConfiguration(trendConfiguration);
         }
 

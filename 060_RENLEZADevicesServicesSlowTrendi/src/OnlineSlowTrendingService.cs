@@ -8,13 +8,11 @@ namespace RENLEZA.Devices.Services.SlowTrending
     using System.Xml.Linq;
 
     using DRAVEVIO.CT.Trending.ServicesCommon;
-    using DRAVEVIO.CT.Trending.ServicesCommon.DataSourceManager;
     using RENLEZA.Core.Common.DSManager;
     using RENLEZA.Core.Platform;
     using RENLEZA.Core.Platform.Devices;
     using RENLEZA.Core.Util;
     using RENLEZA.Core.Util.Monitoring;
-    using RENLEZA.Core.Util.Timing;
     using RENLEZA.Framework.Plugins;
     using RENLEZA.Framework.Plugins.Devices;
     using RENLEZA.Framework.Plugins.Environment;
@@ -140,7 +138,7 @@ namespace RENLEZA.Devices.Services.SlowTrending
 
         public string GetLogDirectory()
         {
-            return this._configurationsFolder;
+            return SlowTrendingFolderName;
         }
 
         private void AutoRestartTrending()
@@ -381,7 +379,7 @@ namespace RENLEZA.Devices.Services.SlowTrending
         public void StartMonitoringFromLocalData(TrendConfiguration configuration)
         {
             ILogGroupInfo logInfo = configuration.LogInfo;
-            logInfo.Data.Clear(keepIndices: true);
+            logInfo.Data.Clear(true);
             string devId = logInfo.DeviceInfo.DeviceId;
             var device = this._deviceRegistry.GetDeviceManager(devId);
             logInfo.Data.Name = device.DeviceName;
@@ -434,7 +432,7 @@ namespace RENLEZA.Devices.Services.SlowTrending
 
             if(configuration.LogInfo.LogEntries.Count == 0)
             {
-                configuration.TrendState = TrendState.NotRecording;
+                configuration.TrendState = TrendState.Initializing;
             }
         }
 
@@ -464,7 +462,7 @@ namespace RENLEZA.Devices.Services.SlowTrending
                 manager.DataProvider.RemoveSubscriptionGroup(configuration.Subscriptions);
             }
 
-            configuration.LogInfo.Data.Clear(keepIndices: true);
+            configuration.LogInfo.Data.Clear(true);
             configuration.Subscriptions.Clear();
             configuration.Subscriptions = null;
         }

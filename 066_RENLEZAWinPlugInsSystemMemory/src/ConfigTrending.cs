@@ -41,7 +41,7 @@ namespace RENLEZA.Win.PlugIns.SystemMemory
         private static string GetTrendConfigurationCacheId(string deviceId)
         {
             return RENLEZA.Core.Util.RuntimeCache.CreateID(
-                "CT.Win.UI.TouchPanel.Modules.SlowTrending.SlowTrendingModule", "TrendConfiguration", deviceId);
+                "RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.SlowTrendingModule", "TrendConfiguration", deviceId);
         }
     }
 }

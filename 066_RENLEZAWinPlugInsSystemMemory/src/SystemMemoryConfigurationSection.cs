@@ -25,8 +25,8 @@ namespace RENLEZA.Win.PlugIns.SystemMemory
         }
 
         private SystemMemoryConfigurationSection(SystemMemorySettings settings)
-            : base(settings)
         {
+            Model = settings;
         }
 
         public override XmlElement GetDefaultConfiguration()

@@ -7,6 +7,6 @@ namespace RENLEZA.Win.UI.Modules.Trending
   {
     Merged = 0,
     Groups = 1,
-    Split = 2
+    Splitted = 2
   }
 }

@@ -2,7 +2,8 @@ namespace RENLEZA.Win.UI.Modules.Trending
 {
   public enum CursorMode
   {
-    Default,
-    RangeSelection
+    None,
+    Cursor,
+    Range
   }
 }

@@ -70,7 +70,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
                 {
                     SetTimeRange(_firstKnownTimestamp, Configuration.VisibleRange, true);
                 }
-                else if (this.Configuration.TrendingConfiguration.TrendState == TrendState.StaticTargetData)
+                else if (this.Configuration.TrendingConfiguration.TrendState == TrendState.ShowTrend)
                 {
                     // set range so as to show the whole visible area
                     SetTimeRange(this.Configuration.MinDisplayedTimestamp, Configuration.VisibleRange, true);
@@ -153,7 +153,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
             // after the first time stamp is determined, we need to keep it until the configuration changes to let the buffer update continue. 
             // Otherwise we would get an exception there, because the buffer query could yield different results (for example, if we would 
             // always get the first time stamp, the expiring logs would decrease it)
-            if (_oldTrendState != TrendState.ChartFreezed) // don't update first timestamp when in history, because applying configuration would set new value --> infinite loop in chart and buffer
+            if (_oldTrendState != TrendState.Freeze) // don't update first timestamp when in history, because applying configuration would set new value --> infinite loop in chart and buffer
             {
                 _firstKnownTimestamp = this.Logs.GetFirstTimestamp();
                 _lastKnownTimestamp = this.Logs.GetLastTimestamp();

@@ -6,11 +6,11 @@ namespace RENLEZA.Win.UI.Modules.Trending
   public enum TrendState
   {
     Undefined,
-    NoData,
+    Initializing,
     Recording,
-    ChartFreezed,
-    RecordingStopped,
-    LocalData,
-    StaticTargetData
+    Freeze,
+    Stopped,
+    PlaybackFromDisplayRange,
+    ShowTrend
   }
 }

@@ -241,7 +241,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
 		{
 			if (IsEmpty)
 				return;
-			MainCursor.IsSelectingEnabled = _configuration.TrendingConfiguration.CursorMode == CursorMode.RangeSelection;
+			MainCursor.IsSelectingEnabled = _configuration.TrendingConfiguration.CursorMode == CursorMode.Range;
 		}
 
 		public virtual void RenderChart(bool invalidate)
@@ -376,7 +376,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
 			{
 				case ChartMode.Merged:
 					return new[] { CreateControllerForMerged() };
-				case ChartMode.Split:
+				case ChartMode.Splitted:
 					IEnumerable<IVirtualGroup> splitGroups = CreateSplitGroups();
 					return CreateControllers(splitGroups);
 				case ChartMode.Groups:

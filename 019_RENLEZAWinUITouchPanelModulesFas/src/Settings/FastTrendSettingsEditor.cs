@@ -45,7 +45,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Settings
             {
                 // value must not be null, since its fields are read right below.
                 settings = value;
-                var format = LocalizationUtil.GetNumberFormat(TargetLocale.Client);
+                var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
 
                 txtChartUpdateInterval.Text = settings.ChartUpdateInterval.ToString(format);
 
@@ -75,8 +75,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Settings
         /// </summary>
         private int? ShowNumericEditor(PanelTextBox textBox, int current, int min, int max)
         {
-            var culture = LocalizationUtil.GetNumberFormat(TargetLocale.Client);
-            using (INumericEditorDialog dialog = new RENLEZA.Win.UI.Editors.TouchPanel.NumericEditorDialog(Core.Platform.CTDataType.INT32))
+            var culture = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
+            using (INumericEditorDialog dialog = new RENLEZA.Win.UI.Editors.TouchPanel.NumericEditorDialog(Core.Platform.CTDataType.Int32))
             {
                 var editor = dialog.Editor;
 
@@ -127,7 +127,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Settings
 
         private void txtChartUpdateInterval_EditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Client);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
 
             try
             {
@@ -145,7 +145,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Settings
 
         private void txtDefaultTimeRange_EditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Client);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
 
             try
             {
@@ -160,7 +160,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Settings
 
         private void txtMinTimeRange_EditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Client);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
 
             try
             {
@@ -175,7 +175,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Settings
 
         private void txtMaxTimeRange_EditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Client);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
 
             try
             {

@@ -67,7 +67,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Settings
                 this._settings = value;
                 // Parsing in the text handlers uses the same format, so the numbers written here
                 // read back unchanged.
-                var format = LocalizationUtil.GetNumberFormat(TargetLocale.Settings);
+                var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
 
                 this.txtChartUpdateInterval.Text = this._settings.ChartUpdateInterval.ToString(format);
                 this.txtMaxLogSize.Text = this._settings.MaxLoggedSamples.ToString(format);
@@ -176,7 +176,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Settings
 
         private void TxtMaxLogSizeEditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Settings);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
             try
             {
                 // Int32 text that fails to parse, such as "" or "12a", throws FormatException, and
@@ -193,7 +193,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Settings
 
         private void TxtChartUpdateIntervalEditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Settings);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
             try
             {
                 // Follows the same parse-or-flag pattern: a failed parse leaves
@@ -209,7 +209,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Settings
 
         private void TxtDefaultTimeRangeEditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Settings);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
 
             try
             {
@@ -226,7 +226,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Settings
 
         private void TxtMinTimeRangeEditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Settings);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
             try
             {
                 this.Settings.MinDisplayedTimeRangeInSeconds = Convert.ToInt32(this.txtMinTimeRange.Text, format);
@@ -240,7 +240,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Settings
 
         private void TxtMaxTimeRangeEditorTextChanged(object sender, EventArgs e)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Settings);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
             try
             {
                 this.Settings.MaxDisplayedTimeRangeInSeconds = Convert.ToInt32(this.txtMaxTimeRange.Text, format);

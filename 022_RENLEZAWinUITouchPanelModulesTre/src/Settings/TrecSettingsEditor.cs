@@ -81,7 +81,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.Settings
 
             // The using block disposes the dialog on every path, including the early return on
             // cancel.
-            using (INumericEditorDialog dlg = new NumericEditorDialog(CTDataType.INT))
+            using (INumericEditorDialog dlg = new NumericEditorDialog(CTDataType.Int32))
             {
                 INumericEditor editor = dlg.Editor;
                 editor.NumberFormat = format;

@@ -305,7 +305,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.ViewModels
                 return false;
             }
 
-            if (this._selectedRecorder.Storage != StorageMode.Isolated)
+            if (this._selectedRecorder.Storage != StorageMode.File)
             {
                 return false;
             }

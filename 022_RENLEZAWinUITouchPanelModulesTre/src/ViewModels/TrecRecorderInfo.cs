@@ -111,7 +111,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.ViewModels
         /// </summary>
         public bool Configurable
         {
-            get { return this._recorder.ConfigurationMode == ConfigurationMode.Dynamic; }
+            get { return this._recorder.ConfigurationMode == ConfigurationMode.Configurable; }
         }
 
         /// <summary>

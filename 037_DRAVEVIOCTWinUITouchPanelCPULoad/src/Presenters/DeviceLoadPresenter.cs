@@ -332,6 +332,16 @@ namespace DRAVEVIO.CT.Win.UI.TouchPanel.CPULoad.Presenters
             View.AutoRefreshEnabled = autoRefreshEnabled;
         }
 
+        public void DurationValueChanged(string value)
+        {
+            View.DurationValueValid = WriteSamplingAsync(Service.WriteSamplingDurationAsync, value);
+        }
+
+        public void IntervalValueChanged(string value)
+        {
+            View.IntervalValueValid = WriteSamplingAsync(Service.WriteSamplingIntervalAsync, value);
+        }
+
         /// <summary>
         /// Writes the sampling value, i.e. converts the given string to an integer and passes it
         /// to the given asynchronous write method.
@@ -343,7 +353,7 @@ namespace DRAVEVIO.CT.Win.UI.TouchPanel.CPULoad.Presenters
         /// </returns>
         private static bool WriteSamplingAsync(Action<int> writeSamplingAsync, string value)
         {
-            var format = LocalizationUtil.GetNumberFormat(TargetLocale.Current);
+            var format = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
             try
             {
                 writeSamplingAsync(Convert.ToInt32(value, format));

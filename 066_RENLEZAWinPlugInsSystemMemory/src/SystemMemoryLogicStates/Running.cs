@@ -159,7 +159,7 @@ namespace RENLEZA.Win.PlugIns.SystemMemory.SystemMemoryLogicStates
         private static void ChangeSlowTrendingInterval(double interval, IEnumerable<DRAVEVIO.CT.PecTool.Core.Target.IOnlineCombinedPecTarget> controllers)
         {
             PecDateTimeConverter.UserDefinedSubscriptionInterval = interval;
-            ConfigTrending.SetPriorityAllDevices(SubscriptionPriority.Sometimes, controllers);
+            ConfigTrending.SetPriorityAllDevices(SubscriptionPriority.Minimum, controllers);
         }
 
         private void TriggerUploadDeviceReporting(IEnumerable<DRAVEVIO.CT.PecTool.Core.Target.IOnlineCombinedPecTarget> targetList)

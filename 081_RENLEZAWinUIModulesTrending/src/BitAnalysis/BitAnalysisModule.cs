@@ -1,3 +1,4 @@
+using Autofac;
 using RENLEZA.Framework.Plugins;
 
 namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis
@@ -8,7 +9,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis
 
 		protected override void Load(Autofac.ContainerBuilder builder)
 		{
-			builder.RegisterType<Settings.BitAnalysisSettingsSection>().AsSelf().As<DRAVEVIO.Taldaza.Plugins.Common.Settings.Xml.ITaldazaConfiguration>().SingleInstance();
+			builder.RegisterType<Settings.BitAnalysisSettingsSection>().AsSelf().As<Taldaza.Plugins.Common.Settings.Xml.ITaldazaConfiguration>().SingleInstance();
 			builder.RegisterType<Settings.BitAnalysisConfigurationRepository>().As<IBitAnalysisConfigurationRepository>().SingleInstance();
 		}
 

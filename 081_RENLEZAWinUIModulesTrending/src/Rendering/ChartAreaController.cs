@@ -196,13 +196,13 @@ namespace RENLEZA.Win.UI.Modules.Trending.Rendering
     {
       switch (this._group.Configuration.Scale)
       {
-        case ScaleMode.Default:
+        case ScaleMode.Automatic:
           return this.CreateDefaultScale();
-        case ScaleMode.Bit:
+        case ScaleMode.Bitwise:
           return new BitScale(this._group);
-        case ScaleMode.Stacked:
+        case ScaleMode.Boolean:
           return new StackedScaleMode(this._group);
-        case ScaleMode.Logarythmic:
+        case ScaleMode.Logarithmic:
           return new LogarythmicScale(this._group);
         case ScaleMode.UserDefined:
           return new FallbackScale(this._group, new UserDefinedScale(new UserDefinedMinMaxGroup(this._group, this._group.Configuration.ScaleConfiguration)));

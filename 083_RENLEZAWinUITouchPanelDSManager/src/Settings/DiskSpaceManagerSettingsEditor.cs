@@ -97,7 +97,7 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager.Settings
 
         private void txtLowLimit_EditorTextChanged(object sender, EventArgs e)
         {
-            var formatInfo = LocalizationUtil.GetNumberFormat(TargetLocale.UserInterface);
+            var formatInfo = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
             int number;
             var canParse = int.TryParse(txtLowLimit.Text, System.Globalization.NumberStyles.Any, formatInfo, out number);
             // With a limit of 5, the text "3" is invalid, "50" is valid and "100" is invalid.
@@ -111,8 +111,8 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager.Settings
 
         private void ShowNumericEditor(PanelTextBox textBox, int current, int min, int max)
         {
-            var culture = LocalizationUtil.GetNumberFormat(TargetLocale.UserInterface);
-            using (var dialog = _editorProvider.GetNumericEditorDialog(CTDataType.Integer))
+            var culture = LocalizationUtil.GetNumberFormat(TargetLocale.UI);
+            using (var dialog = _editorProvider.GetNumericEditorDialog(CTDataType.Int32))
             {
                 var numericEditor = dialog.Editor;
                 numericEditor.NumberFormat = culture;

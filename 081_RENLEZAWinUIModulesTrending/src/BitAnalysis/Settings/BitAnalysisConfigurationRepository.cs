@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DRAVEVIO.Taldaza.Plugins.Common.Settings.Xml;
+using Taldaza.Plugins.Common.Settings.Xml;
 
 namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis.Settings
 {

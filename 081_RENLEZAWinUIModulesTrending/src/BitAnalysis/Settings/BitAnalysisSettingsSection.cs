@@ -1,5 +1,5 @@
 using DRAVEVIO.CT.Common.UI.Settings.NewWave;
-using DRAVEVIO.Taldaza.Plugins.Common.Settings.Xml;
+using Taldaza.Plugins.Common.Settings.Xml;
 using RENLEZA.Win.UI.Modules.Trending.Properties;
 
 namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis.Settings
@@ -13,7 +13,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis.Settings
 
 		public override System.Xml.XmlElement GetDefaultConfiguration()
 		{
-			return new BitAnalysisSettingsSection { Model = CreateDefaultSettings() }.SerializeToXmlElement();
+			return SerializeToXmlElement(new BitAnalysisSettingsSection { Model = CreateDefaultSettings() });
 		}
 
 		public override string ConfigurationId

@@ -23,6 +23,14 @@ namespace RENLEZA.Win.UI.Modules.Trending.Configuration.Xml
         private XTrendGroups _groups;
         private readonly XCollection<XSignalConfiguration> _signalConfigurations;
 
+        public XTrendConfiguration(XElement element) : base(element)
+        {
+            _chartSettings = new XChartSettings(GetOrCreateChildElement(XChartSettings.RootElementName));
+            _legendSettings = new XLegendSettings(GetOrCreateChildElement(XLegendSettings.RootElementName));
+            _groups = new XTrendGroups(GetOrCreateChildElement(XTrendGroups.RootElementName));
+            _signalConfigurations = new XCollection<XSignalConfiguration>(GetOrCreateChildElement(SignalConfigurationsElement), e => new XSignalConfiguration(e));
+        }
+
         public Version Version 
         {
             get

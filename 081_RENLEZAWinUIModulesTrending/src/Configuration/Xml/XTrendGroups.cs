@@ -62,5 +62,13 @@ namespace RENLEZA.Win.UI.Modules.Trending.Configuration.Xml
         private XScalingSettings _defaultScaling;
 
         private readonly Hardcodet.XItems.XCollection<XGroupSettings> _groups;
+
+        public XTrendGroups(XElement element) : base(element)
+        {
+            _defaultScaling = new XScalingSettings(GetOrCreateChildElement(DefaultScalingElement));
+            _groups = new Hardcodet.XItems.XCollection<XGroupSettings>(element,
+                new Hardcodet.XItems.XCollectionSettings<XGroupSettings> { InitializationFilter = e => e.Name == XGroupSettings.RootElementName },
+                e => new XGroupSettings(e));
+        }
     }
 }

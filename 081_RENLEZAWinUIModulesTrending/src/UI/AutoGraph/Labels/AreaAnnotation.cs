@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Linq;
 using Hardcodet.XItems;
 
 namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
@@ -33,6 +34,16 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
             {
                 SetAttributeValue(AreaIdElement, AreaIdElement, value);
             }
+        }
+
+        public AreaAnnotation(XElement element) : base(element)
+        {
+            Annotations = new XCollection<Annotation>(GetOrCreateChildElement(LabelsElement), e => new Annotation(e));
+        }
+
+        public AreaAnnotation(int areaId) : this(new XElement(ModeAnnotations.AreaElement))
+        {
+            AreaId = areaId;
         }
     }
 }

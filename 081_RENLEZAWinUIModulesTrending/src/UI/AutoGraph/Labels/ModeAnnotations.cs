@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Linq;
 using Hardcodet.XItems;
 
 namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
@@ -13,6 +14,15 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
         internal const string AreaElement = "Area";
         
         private readonly ICollection<AreaAnnotation> _areaAnnotations;
+
+        public ModeAnnotations() : this(new XElement(XAnnotations.ChartMode))
+        {
+        }
+
+        public ModeAnnotations(XElement element) : base(element)
+        {
+            _areaAnnotations = new XCollection<AreaAnnotation>(GetOrCreateChildElement(AreasElement), e => new AreaAnnotation(e));
+        }
 
         /// <summary>
         /// Gets /sets chart mode at this annotations.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENLEZA.Util.Logs.ScalingGroups;
+using System.Xml.Linq;
 using Hardcodet.XItems;
 
 namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
@@ -35,6 +36,17 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
             get { return this.GetAttributeValue(IdElement, string.Empty); }
             private set { SetAttributeValue(IdElement, IdElement, value); }
         }
+
+        public SignalAnnotation(XElement element) : base(element)
+        {
+            Annotations = new XCollection<Annotation>(GetOrCreateChildElement(LabelsElement), e => new Annotation(e));
+            DataPointAnnotations = new XCollection<DataPointAnnotation>(GetOrCreateChildElement(PointsElement), e => new DataPointAnnotation(e));
+        }
+
+        public SignalAnnotation(string signalId) : this(new XElement(AreaAnnotation.SignalElement))
+        {
+            SignalId = signalId;
+        }
     }
 
     public class DataPointAnnotation : XItem
@@ -49,6 +61,16 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
         {
             get { return this.GetAttributeValue(TimestampElement, DateTime.MinValue); }
             internal set { SetAttributeValue(TimestampElement, value); }
+        }
+
+        public DataPointAnnotation(XElement element) : base(element)
+        {
+            Annotations = new XCollection<Annotation>(GetOrCreateChildElement(LabelsElement), e => new Annotation(e));
+        }
+
+        public DataPointAnnotation(DateTime timeStamp) : this(new XElement(SignalAnnotation.PointElement))
+        {
+            TimeStamp = timeStamp;
         }
 
         public ICollection<Annotation> Annotations
@@ -76,6 +98,16 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
             get { return this.GetAttributeValue(ScaleModeElement, default(ScaleMode)); }
             internal set { SetAttributeValue(ScaleModeElement, value); }
         }
+
+        public ScaleModeAnnotations(XElement element) : base(element)
+        {
+            SignalAnnotations = new XCollection<SignalAnnotation>(GetOrCreateChildElement(SignalsElement), e => new SignalAnnotation(e));
+        }
+
+        public ScaleModeAnnotations(ScaleMode scaleMode) : this(new XElement(ScaleModeElement))
+        {
+            ScaleMode = scaleMode;
+        }
     }
 
 
@@ -91,6 +123,12 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
         }
 
         private readonly XCollection<ModeAnnotations> _chartModesAnnotations;
+
+        public XAnnotations(XElement element) : base(element)
+        {
+            ScaleModesAnnotations = new XCollection<ScaleModeAnnotations>(GetOrCreateChildElement(ScaleModes), e => new ScaleModeAnnotations(e));
+            _chartModesAnnotations = new XCollection<ModeAnnotations>(GetOrCreateChildElement(ChartMode + "s"), e => new ModeAnnotations(e));
+        }
 
         public XCollection<ModeAnnotations> ChartModesAnnotations
         {
