@@ -46,7 +46,7 @@ namespace RENLEZA.Win.UI.AC800PEC {
             builder.RegisterType<ModuleSettingsProvider>().AsSelf().As<ITaldazaConfiguration>().SingleInstance();
             builder.RegisterType<ApplicationSettingsDialog>().AsSelf().InstancePerDependency();
             builder.RegisterType<StatusControl>().As<IStatusControl>().SingleInstance();
-            builder.RegisterType<PecToolElementHostStylesProvider>().As<IElementHostStylesProvider>().SingleInstance();
+            builder.Register<IElementHostStylesProvider>(ctx => new PecToolElementHostStylesProvider()).SingleInstance(); // WPF: its type loads only when asked for
             
             builder.RegisterType<OperationRunner>().AsSelf().AsImplementedInterfaces().SingleInstance();
             builder.RegisterType<OfflineDataProcessing>().AsSelf().AsImplementedInterfaces().SingleInstance();

@@ -33,7 +33,7 @@ namespace RENLEZA.Win.UI.AC800PEC
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            SplashScreen.CloseSplashScreen();
+            Program.Splash(() => SplashScreen.CloseSplashScreen());
             Activate();
         }
 

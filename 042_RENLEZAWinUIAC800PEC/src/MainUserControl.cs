@@ -27,7 +27,6 @@ using DRAVEVIO.CT.Win.UI.LanguageSettings;
 using RENLEZA.Core.Environment;
 using RENLEZA.Core.Log;
 using RENLEZA.Core.OfflineDataProcessing;
-using RENLEZA.Core.OfflineDataProcessing.Utils;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Util;
 using RENLEZA.Devices.Services.TransientRecorder;

@@ -22,7 +22,7 @@ namespace RENLEZA.Win.UI.AC800PEC
       Application.ThreadException += OnApplicationThreadException;
       AppDomain.CurrentDomain.UnhandledException += OnUnhandledDomainException;
       Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-      SplashScreen.ShowSplashScreen(typeof(PecToolSplashScreen));
+      Splash(() => SplashScreen.ShowSplashScreen(typeof(PecToolSplashScreen)));
       MainForm mainForm = null;
       Bootstraper MyContainer = new Bootstraper();
       try
@@ -39,14 +39,14 @@ namespace RENLEZA.Win.UI.AC800PEC
           CTLog.Instance.Log(exception);
         }
         ShowExceptionMessage(ex);
-        SplashScreen.CloseSplashScreen();
+        Splash(() => SplashScreen.CloseSplashScreen());
         return;
       }
       catch (Exception e)
       {
         CTLog.Instance.Log(e);
         ShowExceptionMessage(e);
-        SplashScreen.CloseSplashScreen();
+        Splash(() => SplashScreen.CloseSplashScreen());
         return;
       }
       try
@@ -55,9 +55,15 @@ namespace RENLEZA.Win.UI.AC800PEC
       }
       finally
       {
-        SplashScreen.CloseSplashScreen();
+        Splash(() => SplashScreen.CloseSplashScreen());
         MyContainer.Dispose();
       }
+    }
+
+    // The splash screen is WPF, which Mono lacks: its types fail to load when the lambda is compiled.
+    internal static void Splash(Action call)
+    {
+      try { call(); } catch (System.IO.FileNotFoundException) { } catch (TypeLoadException) { }
     }
 
     private static void ShowExceptionMessage(Exception e)

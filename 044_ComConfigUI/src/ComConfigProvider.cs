@@ -40,7 +40,7 @@ namespace ComConfig.UI
 
         public bool IsPluginVisible(PECConfigurator.BL.Core.TargetType targetType, int majorVersion)
         {
-            return targetType == PECConfigurator.BL.Core.TargetType.NunmaticPec && majorVersion >= 5;
+            return targetType == PECConfigurator.BL.Core.TargetType.FtpTarget && majorVersion >= 5;
         }
 
         public object GetModule()

@@ -13,7 +13,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator
   /// Die Schnittstelle der Anwendung zum Plugin wird hier über die von der Plugin-Basisklasse abgeleitete Pluginklasse
   /// geführt.<br />
   /// </summary>
-  public class ConfiguratorProvider : IPluginTabManagement
+  public class ConfiguratorProvider : IModuleProvider, IPluginTabManagement
   {
     private readonly IAvailabilitySource _informationSource;
 
@@ -97,8 +97,8 @@ namespace RENLEZA.Win.UI.Modules.Configurator
     {
       switch (targetType)
       {
-        case TargetType.Production1:
-        case TargetType.Production2:
+        case TargetType.FtpTarget:
+        case TargetType.FileSystemTarget:
           return true;
         default:
           return false;

@@ -4,8 +4,6 @@
  * result.
  */
 using System.Windows.Forms;
-using RENLEZA.Framework.Core.Validation;
-using RENLEZA.Win.UI.Modules.Configurator.Validations;
 using PECConfigurator.BL.Core.Target;
 
 namespace RENLEZA.Win.UI.Modules.Configurator

@@ -97,7 +97,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch
         /// <param name="majorVersion">The major version.</param>
         public bool IsPluginVisible(TargetType targetType, int majorVersion)
         {
-            return targetType == TargetType.SectionCommunicationUnit;
+            return targetType == TargetType.VirtualTargetNode;
         }
 
         #endregion Methods

@@ -28,7 +28,7 @@ namespace FlashUtility.UI
 
         public bool IsPluginVisible(TargetType targetType, int majorVersion)
         {
-            return targetType == TargetType.CtaExplTarget && majorVersion >= 5;
+            return targetType == TargetType.FtpTarget && majorVersion >= 5;
         }
 
         public string Description

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DRAVEVIO.CT.PecTool.Core.SystemDownload;
 using DRAVEVIO.CT.PecTool.Core.Target;
 using DRAVEVIO.CT.PecTool.UI.Setting;
-using DRAVEVIO.CT.WPF.Common.Dialogs;
 using RENLEZA.Core.Log;
 using RENLEZA.Core.Platform._Model.Devices.Services;
 using RENLEZA.Core.Util;
@@ -20,7 +19,6 @@ using Infragistics.Win.UltraWinGrid;
 using PECConfigurator.BL.Core.Target;
 using PECConfigurator.BL.Core.Target.PecTargetReally;
 using PECConfigurator.BL.Core.Target.Services;
-using LansaLin.DA.CpuUnitConfiguration;
 
 namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
 {

@@ -1,3 +1,4 @@
+using Taldaza.Plugins.Common.Settings.Xml;
 using System;
 using System.Linq;
 using System.Threading;
@@ -50,7 +51,7 @@ namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
             deviceManager.Dispose();
 
             Environment.DeviceConfigurations.RemoveConfiguration(deviceManager.DeviceId);
-            Environment.Configuration.Save(Environment.DeviceConfigurations);
+            Environment.Configuration.Save((ITaldazaConfiguration)Environment.DeviceConfigurations);
         }
 
         protected IDeviceManager AddTargetToRegistry(string deviceManagerId, string identification)
@@ -65,7 +66,7 @@ namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
             var managedDevice = deviceFactory.CreateManager(configuration);
             registry.RegisterDevice(managedDevice);
             Environment.DeviceConfigurations.AddConfiguration(configuration, false);
-            Environment.Configuration.Save(Environment.DeviceConfigurations);
+            Environment.Configuration.Save((ITaldazaConfiguration)Environment.DeviceConfigurations);
 
             return managedDevice;
         }

@@ -10,7 +10,6 @@ using System.Linq;
 using System.Reflection;
 using RENLEZA.Core.Log;
 using DRAVEVIO.CT.PecTool.Core;
-using DRAVEVIO.CT.PecTool.Core.Events;
 using PECConfigurator.BL.Core.Target;
 using RENLEZA.Win.UI.TouchPanel.Settings;
 

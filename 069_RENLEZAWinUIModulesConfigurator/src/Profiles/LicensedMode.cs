@@ -1,5 +1,4 @@
 using RENLEZA.Framework.Plugins.Licensing;
-using DRAVEVIO.CT.Win.Common.ApplicationModules.Tabs;
 using PECConfigurator.BL.TargetConfigurationElements;
 
 namespace RENLEZA.Win.UI.Modules.Configurator.Profiles

@@ -9,7 +9,6 @@
  */
 using System;
 using System.Windows.Forms;
-using DRAVEVIO.CT.PecTool.Core.Setup;
 using RENLEZA.Win.UI.Modules.Configurator.Controls;
 using RENLEZA.Win.UI.Modules.Configurator.Profiles;
 using PECConfigurator.BL.Core.Target;

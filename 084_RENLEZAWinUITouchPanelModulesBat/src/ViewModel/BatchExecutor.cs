@@ -106,7 +106,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
         {
             foreach (BatchCommandNode commandNode in _commandNodes)
             {
-                string deviceId = commandNode.DeviceId.Substring(1);
+                string deviceId = commandNode.DeviceId;
                 bool isManagerCreated;
                 IDeviceManager device = ConnectToDevice(deviceId, out isManagerCreated);
 
@@ -144,7 +144,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
                     }
                     finally
                     {
-                        trecManager.Dispose();
+                        // the TREC manager is the device's own service: it is released with the device
                     }
                 }
                 commandNode.IsCorrect.Value = commandNode.ConfigNodes.All(p => p.IsCorrect.Value) && String.IsNullOrEmpty(commandNode.Message.Value);
@@ -222,7 +222,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
             configuration.PreTriggerItemCount = trecConfiguration.PreTriggerItemCount;
             configuration.SamplingInterval = trecConfiguration.SamplingInterval;
             configuration.LogSize = trecConfiguration.LogSize;
-            if (configuration.ConfigurationMode == ConfigurationMode.DataPointBased)
+            if (configuration.ConfigurationMode == ConfigurationMode.Configurable)
             {
                 if (trecConfiguration.CancelSignal != null)
                 {
@@ -254,7 +254,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
         /// <param name="trecConfiguration">The trec configuration.</param>
         private static void FillDataPoints(ITrecConfiguration configuration, BatchTransRecConfig trecConfiguration)
         {
-            if (configuration.ConfigurationMode != ConfigurationMode.DataPointBased)
+            if (configuration.ConfigurationMode != ConfigurationMode.Configurable)
             {
                 return;
             }

@@ -116,7 +116,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
             }
             IEnumerable<IDeviceManager> deviceManagers = GetSupportedDevices();
 
-            using (var zipStore = new ZipStore(new FileStream(saveFileDialog.FileName, FileMode.OpenOrCreate)))
+            using (var zipStore = new ZipStore(new FileStream(saveFileDialog.FileName, FileMode.Create)))
             {
                 _writer.SaveBatchProject(deviceManagers, zipStore);                
             }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DRAVEVIO.CT.PecTool.Core;
 using DRAVEVIO.CT.PecTool.Core.Target;
 using RENLEZA.Win.UI.AC800PEC.Navigation;
-using DRAVEVIO.CT.PecTool.Core.Validate;
 using RENLEZA.Win.UI.AC800PEC.Properties;
 using RENLEZA.Win.UI.Common;
 using PECConfigurator.BL.Core.Target;

@@ -3,6 +3,8 @@ using LansaLin.DA.PeldaTra;
 using PECConfigurator.BL.Core;
 using PECConfigurator.BL.Core.Target;
 using PECConfigurator.BL.Validation;
+using PECConfigurator.BL.TargetConfiguration;
+using LansaLin.DA.PecSoap;
 using RENLEZA.Core.Platform.Devices;
 
 namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers.VirtualRegistryHandlers

@@ -13,7 +13,7 @@ using RENLEZA.Util.Logs.Serialization;
 
 namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Model.BatchProject
 {
-    public class BatchProjectWriter
+    public partial class BatchProjectWriter
     {
         #region Static Fields
 
@@ -84,7 +84,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Model.BatchProject
                 }
                 finally
                 {
-                    trecServiceManager.Dispose();
+                    // the TREC manager is the device's own service: it is released with the device
                 }
             }
         }

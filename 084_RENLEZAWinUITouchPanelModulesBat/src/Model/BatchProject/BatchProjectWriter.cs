@@ -7,7 +7,7 @@ using RENLEZA.Util.Logs.Serialization;
 
 namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Model.BatchProject
 {
-    internal class BatchProjectWriter
+    public partial class BatchProjectWriter
     {
         public void SaveBatchProject(IEnumerable<IDeviceManager> devices, IFilesStore filesStore)
         {

@@ -10,7 +10,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Shared.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var storageToFile = (bool) value;
-            return storageToFile ? StorageMode.File : StorageMode.InMemory;
+            return storageToFile ? StorageMode.File : StorageMode.Memory;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

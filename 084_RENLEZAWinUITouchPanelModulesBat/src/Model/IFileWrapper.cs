@@ -1,0 +1,7 @@
+namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Model
+{
+    internal interface IFileWrapper
+    {
+        bool Exists(string fileName);
+    }
+}
