@@ -9,7 +9,6 @@ using DRAVEVIO.CT.Plugins.DeviceReportingXml;
 using RENLEZA.Core.Log;
 using RENLEZA.Core.Platform.Devices;
 using PECConfigurator.PecScanner.BL;
-using RENLEZA.Core.Utilities;
 using RENLEZA.Devices.AC800Pec.Net;
 
 namespace DRAVEVIO.CT.PecTool.Core

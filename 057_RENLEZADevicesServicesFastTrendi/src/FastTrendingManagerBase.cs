@@ -11,7 +11,7 @@ namespace RENLEZA.Devices.Services.FastTrending
 	/// <summary>
 	/// Base class for device services that support fast trending.
 	/// </summary>
-	public abstract class FastTrendingManagerBase : AlwaysAvailableService, IFastTrendingRecorderManager
+	public abstract class FastTrendingManagerBase : AlwaysAvailableService, IFastTrendingRecorderManager, RENLEZA.Core.Common.DSManager.ILoggingModule
 	{
 		private readonly FastTrendingRecorderCollection _recorders = new FastTrendingRecorderCollection();
 		private IDeviceManager _deviceManager;

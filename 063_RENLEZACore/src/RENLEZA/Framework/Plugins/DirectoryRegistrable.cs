@@ -27,7 +27,35 @@ namespace RENLEZA.Framework.Plugins
             {
                 AddAssemblies(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder.Trim()), assemblies);
             }
-            builder.RegisterAssemblyModules(typeof(Plugin), assemblies.ToArray());
+            foreach (Assembly assembly in assemblies)
+            {
+                foreach (Type type in GetLoadableTypes(assembly))
+                {
+                    try
+                    {
+                        if (type != null && !type.IsAbstract && typeof(Plugin).IsAssignableFrom(type))
+                        {
+                            builder.RegisterModule((Plugin)Activator.CreateInstance(type));
+                        }
+                    }
+                    catch (TypeLoadException)
+                    {
+                        // needs an assembly this runtime lacks (WPF under Mono)
+                    }
+                }
+            }
+        }
+
+        private static IEnumerable<Type> GetLoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types;
+            }
         }
 
         private static void AddAssemblies(string folder, List<Assembly> assemblies)
