@@ -97,7 +97,8 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics
         newTab.Tag = deviceDiagnosticsTabProvider;
       }
 
-      // Needs at least one licensed provider, otherwise there is no tab at index 0.
+      // With no licensed provider there is no tab to select.
+      if (ultraTabControl1.Tabs.Count > 0)
       ultraTabControl1.Tabs[0].Selected = true;
     }
 
