@@ -72,6 +72,7 @@ namespace DRAVEVIO.CT.PecTool.Core
                 var reportingServices = new Dictionary<string, IDeviceReportingService>();
                 var managers = new List<IDeviceManager>();
 
+                if (Thread.CurrentThread.Name == null) // a pool thread's name can be set once
                 Thread.CurrentThread.Name = "CT.Core.Platform.DeviceReportingXml.PecsWithServiceLinksScanner";
 
                 var serviceLinks = _lazyPecScanner.Value.ScanForPecs(TimeSpan.FromMilliseconds(1000)).ToArray();

@@ -26,6 +26,7 @@ namespace DRAVEVIO.CT.PecTool.Core
                     {
                         Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+                        if (Thread.CurrentThread.Name == null) // a pool thread's name can be set once
                         Thread.CurrentThread.Name = "PECConfigurator.BL.Core.UpdateManager: " + operation;
                         try
                         {

@@ -138,6 +138,7 @@ namespace DRAVEVIO.CT.PecTool.Core
         {
             _timer = new Timer(state =>
                                    {
+                                       if (Thread.CurrentThread.Name == null) // a pool thread's name can be set once
                                        Thread.CurrentThread.Name = "Update timer thread";
 
                                        List<string> keysCopy = new List<string>(_pecTargetList.Keys);

@@ -191,6 +191,7 @@ namespace RENLEZA.Win.UI.AC800PEC.PecScanner
           {
             if (Thread.CurrentThread.Name == null)
             {
+              if (Thread.CurrentThread.Name == null) // a pool thread's name can be set once
               Thread.CurrentThread.Name = "CT.Win.UI.AC800PEC.PecScanner.PecScannerDataGridView.ThreadProc";
             }
             var ftpOnly = false;

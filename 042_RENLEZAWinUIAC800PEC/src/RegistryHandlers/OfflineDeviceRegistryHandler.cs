@@ -176,6 +176,7 @@ namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
             {
                 ThreadPool.QueueUserWorkItem(state =>
                     {
+                        if (Thread.CurrentThread.Name == null) // a pool thread's name can be set once
                         Thread.CurrentThread.Name = "CT.Core.OfflineDataProcessing.OfflineDataProcessing.LoadRuntimeDataInThread";
                         var operation = new LoadRuntimeDataOperation(zipArchivePath, DeviceManager);
                         _operationRunner.RunOperation(operation);

@@ -31,6 +31,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.CitLog
             {
                 if (Thread.CurrentThread.Name == null)
                 {
+                    if (Thread.CurrentThread.Name == null) // a pool thread's name can be set once
                     Thread.CurrentThread.Name = "RENLEZA.Devices.AC800Pec.Net.Services.CitLog.CitLogProvider.ReadCitLog";
                 }
 
