@@ -132,6 +132,8 @@ CREATE GENERATOR GEN_UNIT;
 COMMIT;
 
 INSERT INTO APP_MAIN (DB_VERSION) VALUES ('2.0.1');
+-- '' is the invariant locale: the base texts every culture falls back to (CultureResolver), and the CSV's empty locale.
+INSERT INTO APP_LOCALE (LOCALE_ID, LOCALE_NAME) VALUES ('', 'Invariant Language');
 INSERT INTO APP_LOCALE (LOCALE_ID, LOCALE_NAME) VALUES ('en-US', 'English (United States)');
 INSERT INTO DP_ACCESS (ACCESS_ID, ACCESS_NAME) VALUES (0, 'Undefined');
 INSERT INTO DP_ACCESS (ACCESS_ID, ACCESS_NAME) VALUES (1, 'Full');
