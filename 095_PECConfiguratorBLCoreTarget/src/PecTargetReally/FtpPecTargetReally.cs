@@ -54,11 +54,16 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally
             get { return _pesimisticRebootTime; }
         }
 
-        /// <summary>Reads whether the controller answers over FTP.</summary>
+        /// <summary>Reads whether the controller answers over FTP; a target not open yet (or lost) is opened first.</summary>
         protected override bool ReadStatusInternal()
         {
             try
             {
+                if (!IsOpen || ErrorStatus == ErrorStatus.Error)
+                {
+                    Open();
+                    ErrorStatus = ErrorStatus.Ok;
+                }
                 TargetAccessInternal.IsDirectory("/flash");
                 OnlineStatus = OnlineStatus.Online;
             }
