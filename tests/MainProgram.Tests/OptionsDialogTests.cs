@@ -14,6 +14,7 @@ using Xunit;
 
 namespace MainProgram.Tests
 {
+    [Collection("CTEnvironmentPlugin.Instance")] // one program environment at a time
     public class OptionsDialogTests
     {
         private class LanguageStore : ILanguageSettingsDataStore

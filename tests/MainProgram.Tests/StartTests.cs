@@ -3,6 +3,7 @@ using Xunit;
 
 namespace MainProgram.Tests
 {
+    [Collection("CTEnvironmentPlugin.Instance")] // one program environment at a time
     public class StartTests
     {
         // Program.Main: the bootstrapper's container (program services and the plug-ins found) gives the main window
