@@ -17,10 +17,10 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters
         {
             switch (targetType)
             {
-                case TargetType.PBU:
+                case TargetType.FtpTarget:
                     return majorVersion >= 5;
-                case TargetType.PECU_CB:
-                case TargetType.PECU_SD:
+                case TargetType.OfflineTarget:
+                case TargetType.VirtualTarget:
                     return true;
                 default:
                     return false;

@@ -47,7 +47,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
         /// Pairs currently shown. ShowItemValues replaces the list on each filter change, and its
         /// indexes line up with the grid rows.
         /// </summary>
-        private List<Pair<SnapshotItem, SnapshotItem>> _items;
+        private List<Pair<IDataPoint, IDataPoint>> _items;
 
         public DpSnapshotMismatchDialog(SnapshotComparer snapshotComparer, SnapshotDataProvider dataProvider1, SnapshotDataProvider dataProvider2, AppEnvironmentSettingsProvider appEnvironmentSettings)
             : base(snapshotComparer, appEnvironmentSettings)
@@ -82,7 +82,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                     _items = _comparer.DifferentValueItems;
                     break;
                 case AccessFilter.None:
-                    _items = new List<Pair<SnapshotItem, SnapshotItem>>();
+                    _items = new List<Pair<IDataPoint, IDataPoint>>();
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -104,7 +104,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                 progressBar.Refresh();
 
                 // pridanie DP hodnoty zo snapshotu 1
-                IDataPointDescriptor desc1 = _snapshot1.GetDataPoint(_items[i].First.DataPointId, true);
+                IDataPoint desc1 = _snapshot1.GetDataPoint(_items[i].First.DataPointId, true);
                 itemListControl.Items.ListDataPoint(desc1, false);
 
                 // nastavenie HALignu prislusnej hodnoty zo snapshotu 2
@@ -125,7 +125,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                         var dp = _snapshot2.GetDataPoint(_items[i].Second.DataPointId);
                         // Formatted with snapshot 2's own descriptor and the operating system
                         // locale.
-                        ugRow.Cells[Value2Column].Value = descriptor.FormatValue(dp.CurrentValue, TargetLocale.OperativeSystem);
+                        ugRow.Cells[Value2Column].Value = descriptor.FormatValue(dp.CurrentValue, TargetLocale.UI);
                     }
                 }
             }
@@ -220,11 +220,11 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
             UltraGridRow ugRow = grid.Rows[activeIndex];
 
             var dp = _snapshot1.GetDataPoint(descriptor.DataPointId);
-            var value = descriptor.FormatValue(dp.CurrentValue, TargetLocale.OperativeSystem);
+            var value = descriptor.FormatValue(dp.CurrentValue, TargetLocale.UI);
 
             ugRow.Cells["Value"].Value = value;
-            // The pair keeps the formatted display text, not the raw serialized value.
-            _items[activeIndex].First.SerializedValue = value;
+            // The pair keeps the edited value.
+            _items[activeIndex].First.SetValue(dp.CurrentValue);
         }
 
         /// <summary>
@@ -254,10 +254,10 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
             EditDataPoint(this, provider, descriptor, item);
 
             var dp = _snapshot2.GetDataPoint(descriptor.DataPointId);
-            var value = descriptor.FormatValue(dp.CurrentValue, TargetLocale.OperativeSystem);
+            var value = descriptor.FormatValue(dp.CurrentValue, TargetLocale.UI);
 
             ugRow.Cells[Value2Column].Value = value;
-            _items[activeIndex].Second.SerializedValue = value;
+            _items[activeIndex].Second.SetValue(dp.CurrentValue);
         }
 
         /// <summary>

@@ -114,7 +114,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                 ugRow.Cells[Value2Column].Appearance.TextHAlign = Infragistics.Win.HAlign.Right;
                 // Second is formatted without a null test, so every pair from the importer must
                 // carry a second data point.
-                ugRow.Cells[Value2Column].Value = _items[i].Second.FormatValue(TargetLocale.OperativeSystem);
+                ugRow.Cells[Value2Column].Value = _items[i].Second.FormatValue(TargetLocale.UI);
 
                 // Re-ticks rows whose ids were ticked before, including ids passed to the
                 // constructor.
@@ -164,8 +164,8 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
         /// </summary>
         private void InvetCurentItemChecked(IDataPointDescriptor descriptor)
         {
-            if (descriptor.Access != DPAccess.Read)
-                itemListControl.Items.InvertCheckedState(ItemListTarget.PecTool);
+            if (descriptor.Access != DPAccess.ReadOnly)
+                itemListControl.Items.InvertCheckedState(ItemListTarget.CurrentItem);
         }
 
         /// <summary>

@@ -58,6 +58,22 @@ namespace RENLEZA.Win.UI.TouchPanel
             get { return btnCancel.Visible; }
             set { btnCancel.Visible = value; }
         }
+
+        /// <summary>
+        /// Captions of the "all", "read-only" and "writable" item filters of derived dialogs.
+        /// </summary>
+        protected virtual string ShowAllText { get; set; }
+
+        protected virtual string ShowReadOnlyText { get; set; }
+
+        protected virtual string ShowWritableText { get; set; }
+
+        /// <summary>
+        /// Refills the list with the items the current filter shows; the plain dialog shows <see cref="Items"/> as filled.
+        /// </summary>
+        protected virtual void ShowItemValues()
+        {
+        }
         #endregion
 
         public ItemListDialog()

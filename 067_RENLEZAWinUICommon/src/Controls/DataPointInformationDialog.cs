@@ -45,6 +45,22 @@ namespace RENLEZA.Win.UI.Common.Controls
         }
 
         /// <summary>
+        /// Shows <paramref name="value"/> (already formatted by the caller) as the data point's value.
+        /// </summary>
+        public void SetDisplayedValue(string value)
+        {
+            foreach (ListViewItem item in _list.Items)
+            {
+                if (item.Text == "Value")
+                {
+                    item.SubItems[1].Text = value;
+                    return;
+                }
+            }
+            _list.Items.Add(new ListViewItem(new[] { "Value", value }));
+        }
+
+        /// <summary>
         /// The shown lines as (property, value) pairs.
         /// </summary>
         private string[][] GetLines()

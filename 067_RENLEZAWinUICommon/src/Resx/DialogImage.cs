@@ -1,5 +1,5 @@
 /*
- * Selects the image shown in a dialog; members run from Process at 0 to Timer at 12.
+ * Selects the image shown in a dialog; members run from Process at 0 to ExportData at 14.
  */
 namespace RENLEZA.Win.UI.Common.Resx
 {
@@ -17,6 +17,8 @@ namespace RENLEZA.Win.UI.Common.Resx
         Receive = 9,
         Send = 10,
         Stop = 11,
-        Timer = 12
+        Timer = 12,
+        SnapshotImport = 13,
+        ExportData = 14
     }
 }

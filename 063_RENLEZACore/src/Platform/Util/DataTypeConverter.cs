@@ -3,7 +3,7 @@ using System;
 namespace RENLEZA.Core.Platform.Util
 {
     /// <summary>
-    /// Converts a .NET value type (as an OPC server reports it) to the data point type.
+    /// Converts a .NET value type (as an OPC server reports it) to the data point type and back.
     /// </summary>
     public static class DataTypeConverter
     {
@@ -34,6 +34,30 @@ namespace RENLEZA.Core.Platform.Util
                 throw new NotSupportedException(string.Format("Data type {0} is not supported.", type));
             }
             return CTDataType.NotSupported;
+        }
+
+        /// <summary>
+        /// Gets the .NET type that holds a value of the data point type <paramref name="dataType"/>.
+        /// </summary>
+        public static Type GetSystemType(CTDataType dataType)
+        {
+            switch (dataType)
+            {
+                case CTDataType.Boolean: return typeof(bool);
+                case CTDataType.SByte: return typeof(sbyte);
+                case CTDataType.Byte: return typeof(byte);
+                case CTDataType.Int16: return typeof(short);
+                case CTDataType.UInt16: return typeof(ushort);
+                case CTDataType.Int32: return typeof(int);
+                case CTDataType.UInt32: return typeof(uint);
+                case CTDataType.Int64: return typeof(long);
+                case CTDataType.UInt64: return typeof(ulong);
+                case CTDataType.Single: return typeof(float);
+                case CTDataType.Double: return typeof(double);
+                case CTDataType.String: return typeof(string);
+                case CTDataType.DateTime: return typeof(DateTime);
+            }
+            throw new NotSupportedException(string.Format("Data type {0} is not supported.", dataType));
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
- * Code-behind for a WPF user control; the constructor only loads the markup, which declares no
- * child elements.
+ * Code-behind for a WPF user control; the constructor only loads the markup (the numeric display and
+ * one row per bit).
  */
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,5 @@
 /*
- * WPF user control whose code only loads its markup; the markup declares no child elements.
+ * WPF user control whose code only loads its markup: the numeric value text box and its dec/hex/bin mode.
  */
 using System.Windows.Controls;
 
