@@ -25,6 +25,9 @@ namespace RENLEZA.Framework.Plugins
             builder.RegisterType<Editors.ParametersCache>().AsSelf().SingleInstance();
             builder.RegisterType<LicenseAvailabilitySource>().As<IAvailabilitySource>().SingleInstance();
             builder.RegisterType<CTLogLogger>().As<ILogger>().SingleInstance();
+            builder.RegisterType<RENLEZA.Core.Platform.Plugins.NumberDisplaySettingsProvider>().As<IModelContainer<RENLEZA.Core.Platform.Plugins.NumberDisplaySettingsModel>>().As<ITaldazaConfiguration>().SingleInstance();
+            builder.RegisterType<RENLEZA.Core.Platform.Util.NumberDisplayRepository>().As<RENLEZA.Core.Platform.Util.INumberDisplayRepository>().SingleInstance();
+            builder.RegisterType<RENLEZA.Core.Platform.Util.DataPointFormatter>().As<RENLEZA.Core.Platform.Util.IDataPointFormatter>().SingleInstance();
 
             // Background services work from their creation on: once the container is built, the settings are
             // loaded first (so the services start with the stored settings) and the services created.
