@@ -408,7 +408,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
 
     #region Windows Form Designer generated code
 
-    private IContainer components;
+    private System.ComponentModel.IContainer components;
     private UltraGrid recorderGrid;
     private BindingSource bindingSource1;
     /// <summary>

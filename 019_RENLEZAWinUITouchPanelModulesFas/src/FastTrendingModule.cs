@@ -21,7 +21,6 @@ using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Util;
 using RENLEZA.Core.Util.Properties;
-using RENLEZA.Core.Util.Services;
 using RENLEZA.Devices.Services.FastTrending;
 using RENLEZA.Framework.Plugins.Environment;
 using RENLEZA.Framework.Plugins.Licensing;
@@ -39,13 +38,10 @@ using RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.AC_800PEC_Tool;
 using RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Properties;
 using RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Settings;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trending;
-using RENLEZA.Win.UI.TouchPanel.Modules.Trending.Merge;
-using RENLEZA.Win.UI.TouchPanel.Modules.Trending.Util;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using RENLEZA.Win.UI.Common;
-using RENLEZA.Util.Valtatra.Serialization;
 
 namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
 {

@@ -41,7 +41,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
 
         public bool IsPluginVisible(TargetType targetType, int majorVersion)
         {
-            return targetType == TargetType.TouchPanel && majorVersion >= 5;
+            return targetType == TargetType.FtpTarget && majorVersion >= 5;
         }
     }
 }

@@ -30,14 +30,12 @@ using RENLEZA.Win.UI.Common;
 using RENLEZA.Win.UI.Common.Controls;
 using RENLEZA.Win.UI.Common.Resx;
 using RENLEZA.Win.UI.Modules.Trending;
-using RENLEZA.Win.UI.Modules.Trending.TrendItems;
 using RENLEZA.Win.UI.Modules.Trending.UI.ChartInterfaces;
 using RENLEZA.Win.UI.Modules.Trending.UI.LogBrowserDialog;
 using RENLEZA.Win.UI.Modules.Trending.Util;
 using RENLEZA.Win.UI.Plugins.Editors;
 using RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Properties;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trending;
-using RENLEZA.Win.UI.TouchPanel.UI;
 using Hardcodet.XItems;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
@@ -916,7 +914,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
             if (Configuration.DisplaysLiveData)
             {
                 deviceName = LogInfo.DeviceInfo.DeviceName;
-                fileName = deviceName.GetLogFileNameWithTimestamp();
+                fileName = CommonTrendingUtil.GetLogFileNameWithTimestamp(deviceName);
             }
             else
             {

@@ -60,9 +60,9 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
 		{
             switch (targetType)
             {
-                case TargetType.AC500_EIP:
+                case TargetType.FtpTarget:
                     return majorVersion >= 5;
-                case TargetType.AC500_V3:
+                case TargetType.OfflineTarget:
                     return true;
                 default:
                     return false;

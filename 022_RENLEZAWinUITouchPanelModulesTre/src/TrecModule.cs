@@ -37,7 +37,6 @@ using RENLEZA.Win.UI.Plugins.Editors;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trec.Settings;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trec.ViewModels;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trending;
-using RENLEZA.Win.UI.TouchPanel.Modules.Trending.Merge;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trec.Properties;
 using Infragistics.Win.UltraWinToolbars;
 using RENLEZA.Win.UI.Modules.Trending.UI.LogBrowserDialog;

@@ -177,7 +177,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                     ShowHideMarkers(e.Tool);
                     break;
                 case ZoomInKey:
-                    trendToolbarManager.Tools[ZoomInKey].SharedProps.Enabled = Chart.ZoomIn(ZoomMode.MaxVariability);
+                    trendToolbarManager.Tools[ZoomInKey].SharedProps.Enabled = Chart.ZoomIn(ZoomMode.Centered);
                     ZoomOutButton.SharedProps.Enabled = true;
                     break;
                 case "SaveSettings":
@@ -956,6 +956,14 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
             string name = string.Format("{0} @ {1}", device, dateTime);
 
             TrendingUtil.SaveLogsDescriptorsWithDialogs(TrendConfigurationFolderPath, name, Configuration, Chart, _editorProvider);
+        }
+
+        /// <summary>
+        /// The module's folder for saved trend configurations, under the Trending configuration folder.
+        /// </summary>
+        protected virtual string TrendConfigurationFolderName
+        {
+            get { return string.Empty; }
         }
 
         private string TrendConfigurationFolderPath

@@ -51,10 +51,16 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            var canvas = new Canvas(e.Graphics);
+            Draw(e.Graphics, ClientRectangle);
+        }
+
+        /// <summary>Draws the graphs and legend laid out over the bounds (the control's area, or an image's).</summary>
+        public void Draw(Graphics graphics, Rectangle bounds)
+        {
+            var canvas = new Canvas(graphics);
             using (canvas.With.Pen(ForeColor).AndBrush(ForeColor).AndFont(Font))
             {
-                graphContainer.Bounds = ClientRectangle;
+                graphContainer.Bounds = bounds;
                 graphContainer.PreDraw(canvas);
                 graphContainer.Draw(canvas);
                 graphContainer.PostDraw(canvas);

@@ -11,7 +11,6 @@ using RENLEZA.Win.UI.Modules.Trending.Configuration.Xml;
 using RENLEZA.Win.UI.Modules.Trending.Properties;
 using RENLEZA.Win.UI.Modules.Trending.Rendering;
 using RENLEZA.Win.UI.Plugins.Editors;
-using NAutoGraph.ChartItems;
 using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace RENLEZA.Win.UI.Modules.Trending
@@ -134,7 +133,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
 
         public static string GetLogFileNameWithTimestamp(string deviceName)
         {
-            var nowDateString = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.UniversalWithMilliseconds);
+            var nowDateString = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
             nowDateString = FileUtil.RemoveInvalidChars(nowDateString, "-");
             return String.Format("{0} @ {1}", deviceName, nowDateString);
         }

@@ -11,7 +11,6 @@ using System;
 using System.Windows.Forms;
 using RENLEZA.Core.Util;
 using RENLEZA.Util.Logs;
-using RENLEZA.Win.UI.Modules.Trending.AutoGraphSV.Common;
 using RENLEZA.Win.UI.Modules.Trending.Properties;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolTip;

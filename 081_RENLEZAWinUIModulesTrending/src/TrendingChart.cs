@@ -135,7 +135,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
 
 		public IEnumerable<CTDataType> GetSupportedTypes()
 		{
-			var unsupportedFixedSizeTypes = new[] { CTDataType.UNat32_SRB_Alarm_Config };
+			var unsupportedFixedSizeTypes = new[] { CTDataType.Struct };
 			return DpValueTypeExtensions.GetAllTypes().Where(type => type.HasFixedSize() && !unsupportedFixedSizeTypes.Contains(type));
 		}
 
@@ -409,7 +409,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
 			int VRange = Configuration.VisibleRange;
 			int minVRange = Configuration.MinimumRange;
 			int nextH = VRange / 2;
-			int moveAmount = zoomMode == ZoomMode.OnePercent ? VRange / 4 : nextH;
+			int moveAmount = zoomMode == ZoomMode.Centered ? VRange / 4 : nextH;
 			if (VRange == minVRange)
 				return false;
 			if (nextH < minVRange)

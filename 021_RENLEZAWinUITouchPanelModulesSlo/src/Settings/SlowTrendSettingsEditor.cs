@@ -14,7 +14,6 @@ using RENLEZA.Win.UI.Common;
 using RENLEZA.Devices.Services.SlowTrending;
 using RENLEZA.Framework.Plugins.Common;
 using RENLEZA.Framework.Plugins.Environment;
-using RENLEZA.Win.UI.Common.TouchPanel.UserControls;
 using RENLEZA.Win.UI.Editors.TouchPanel;
 using RENLEZA.Win.UI.Plugins.Editors;
 using RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Properties;

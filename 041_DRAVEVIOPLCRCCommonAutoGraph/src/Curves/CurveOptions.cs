@@ -6,6 +6,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
   public enum CurveOptions
   {
     None =           0,
+    CrossMarkers =   1 << 1,
     NoDragLegend =   1 << 20,
     NoAutoRangeX =   1 << 25,
     NoAutoRangeY =   1 << 26,

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DRAVEVIO.CT.WPF.Common.ViewModels.OutputConfiguration.TrendConfiguration;
 using RENLEZA.Util.Logs.LogEntries;
 using RENLEZA.Util.Logs.ScalingGroups;
 using RENLEZA.Win.UI.Modules.Trending.Rendering.Renderers;

@@ -9,5 +9,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.Rendering
     ICollection<ISeriesController> SeriesControllers { get; }
 
     IChartArea Area { get; }
+
+    void RenderArea();
   }
 }

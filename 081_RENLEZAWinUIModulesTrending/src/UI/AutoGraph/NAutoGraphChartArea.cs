@@ -10,9 +10,8 @@ using DRAVEVIO.PLCRC.Common.AutoGraph.Layouts.Labels;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Legends;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Manipulation.Actions;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Manipulation.Gestures;
-using DRAVEVIO.PLCRC.Common.ChartExport;
 using RENLEZA.Core.Util;
-using RENLEZA.Win.UI.Modules.Trending.Config;
+using RENLEZA.Win.UI.Plugins.Editors;
 using RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Actions;
 using RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes;
 using RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels;
@@ -27,6 +26,19 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph {
         private readonly NAutoGraphXAxisBase _xAxisWraper;
         private readonly Dictionary<VerticalLineSettings, Curve> _markersMapper;
         private readonly LabelController _labelController;
+
+        public NAutoGraphChartArea(NAutoGraphChart chartwraper, NAutoGraphXAxisBase xAxisWraper, IEditorProvider editorProvider) {
+            _chartwraper = chartwraper;
+            _xAxisWraper = xAxisWraper;
+            _series = new List<ISeries>();
+            _markersMapper = new Dictionary<VerticalLineSettings, Curve>();
+            _graph = new Graph { XAxis = (DRAVEVIO.PLCRC.Common.AutoGraph.Axes.XAxis)xAxisWraper.CreateXAxis() };
+            _chartwraper.Chart.Graphs.Add(_graph);
+            _labelController = new LabelController(_chartwraper.Chart, _graph, editorProvider);
+            _graph.Click += GraphClick;
+            _chartwraper.Chart.MouseClick += ChartWraperChartClick;
+            AdjustGraphActions();
+        }
 
         public LabelController LabelController {
             get { return _labelController; }
@@ -150,6 +162,48 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph {
             private readonly VerticalLineSettings _settings;
             private readonly DataPointLabel _label;
 
+            public TriggerMarkCurve(VerticalLineSettings settings) : base(settings.Label, new double[0], new double[0], new VerticalLineStyle()) {
+                _settings = settings;
+                CurveOptions = CurveOptions.NoAutoRangeY;
+                ShowInLegend = false;
+                _label = new DataPointLabel(GetText(), DRAVEVIO.PLCRC.Common.AutoGraph.LabelStyles.Text);
+                Labels.Add(_label);
+                ForeColor = settings.Color;
+                Visible = settings.IsVisible;
+                UpdateAlignment();
+                PlaceAtTimestamp(settings, EventArgs.Empty);
+                settings.PropertyChanged += SettingsPropertyChanged;
+                settings.Timestampchanged += PlaceAtTimestamp;
+            }
+
+            private void PlaceAtTimestamp(object sender, EventArgs e) {
+                if(!_settings.Timestamp.HasValue) {
+                    return;
+                }
+                var x = DRAVEVIO.PLCRC.Common.AutoGraph.DateTimeTransformation.FromDateTime(_settings.Timestamp.Value);
+                Points.Clear();
+                Points.AddRange(new[] { x }, new[] { 0.0 });
+                _label.Position = new DataPoint(x, 0);
+                _label.Text = GetText();
+                Invalidate();
+            }
+
+            /// <summary>Draws the mark as a vertical line over the whole height of the graph.</summary>
+            private class VerticalLineStyle : DRAVEVIO.PLCRC.Common.AutoGraph.Drawing.Curves.CurveStyleBase {
+                public override void Draw(ICanvas canvas, Curve curve, Fragment[] fragments) {
+                    var x = curve.XTransformation.ValueToPixel(curve.Points[0].XValue);
+                    canvas.DrawLine(x, curve.Viewport.Bounds.Top, x, curve.Viewport.Bounds.Bottom);
+                }
+
+                public override bool HitTest(ILayer layer, Curve curve, System.Drawing.Point point) {
+                    return false;
+                }
+
+                public override bool CanDraw(Curve curve) {
+                    return true;
+                }
+            }
+
             private void SettingsPropertyChanged(object sender, PropertyChangedEventArgs e) {
                 switch(e.PropertyName) {
                     case "LabelPosition":
@@ -247,7 +301,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph {
         }
 
         private void SetYAxis(YAxis yAxis) {
-            yAxis.AutoRangeMode = AutoRangeMode.Auto;
+            yAxis.AutoRangeMode = AutoRangeMode.FitToFullTicks;
             _graph.YAxes.Add(yAxis);
             _series.Cast<NAutoGraphChartSeries>().ToList().ForEach(x => x.Move(yAxis));
             _graph.YAxes.Remove(_yAxis);
@@ -339,6 +393,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph {
 
         public void Clear() {
             _graph.Click -= GraphClick;
+            _chartwraper.Chart.MouseClick -= ChartWraperChartClick;
             RemoveAllSeries();
             _xAxisWraper.Clear();
         }

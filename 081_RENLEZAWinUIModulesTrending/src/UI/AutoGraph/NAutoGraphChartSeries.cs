@@ -14,6 +14,7 @@ using RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes;
 using RENLEZA.Win.UI.Modules.Trending.UI.ChartInterfaces;
 using Curve = DRAVEVIO.PLCRC.Common.AutoGraph.Curves.Curve;
 using Label = DRAVEVIO.PLCRC.Common.AutoGraph.Components.Label;
+using DataPoint = DRAVEVIO.PLCRC.Common.AutoGraph.Curves.DataPoint;
 
 namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Components;
 using DRAVEVIO.PLCRC.Common.AutoGraph.Cursors;
-using DRAVEVIO.PLCRC.Common.AutoGraph.Transformations;
+using DRAVEVIO.PLCRC.Common.AutoGraph;
 using RENLEZA.Core.Util;
 using RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes;
 using RENLEZA.Win.UI.Modules.Trending.UI.ChartInterfaces;
