@@ -8,6 +8,7 @@ using RENLEZA.Devices.AC800PecOffline.Services.DeviceDiagnostics;
 using RENLEZA.Devices.AC800PecOffline.Services.Infobuffer;
 using RENLEZA.Devices.AC800PecOffline.Services.SlowTrending;
 using RENLEZA.Devices.AC800PecOffline.Services.TransientRecorder;
+using RENLEZA.Devices.AC800PecOffline.Services.Parameters;
 using RENLEZA.Framework.Plugins;
 
 namespace RENLEZA.Devices.AC800PecOffline.Services
@@ -74,7 +75,8 @@ namespace RENLEZA.Devices.AC800PecOffline.Services
                 new PecOfflineTimeService(),
                 new PecOfflineInfobufferService(),
                 new PecOfflineSlowTrendingService(),
-                new PecOfflineRecorderService()
+                new PecOfflineRecorderService(),
+                new PecOfflineParametersService()
             };
         }
     }

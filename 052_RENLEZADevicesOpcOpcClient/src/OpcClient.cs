@@ -51,6 +51,10 @@ namespace RENLEZA.Devices.Opc.OpcClient
         /// </summary>
         public void BrowseGroups(IDataPointGroup parentGroup, DescriptorBuildHandler descriptorHandler, DataPointGroupBuildHandler groupHandler)
         {
+            if (!IsConnected)
+            {
+                return; // no server reached (none registered): nothing to browse
+            }
             ManagedOpcGroup group = AddGroup("Browse " + DateTime.UtcNow.Ticks, false, 1000, 0);
             try
             {

@@ -81,7 +81,7 @@ namespace Devices.Tests
         }
 
         // Answers each SOAP call with the canned body of the first operation its request names.
-        internal static IDisposable Serve(int port, IDictionary<string, string> answers)
+        internal static IDisposable Serve(int port, IDictionary<string, string> answers, List<string> requests = null)
         {
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -94,6 +94,7 @@ namespace Devices.Tests
                     {
                         HttpListenerContext context = listener.GetContext();
                         string request = new StreamReader(context.Request.InputStream).ReadToEnd();
+                        if (requests != null) lock (requests) requests.Add(request);
                         string body = answers.Where(a => request.Contains("<" + a.Key) || request.Contains(":" + a.Key)).Select(a => a.Value).FirstOrDefault();
                         context.Response.StatusCode = body == null ? 500 : 200;
                         byte[] envelope = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"

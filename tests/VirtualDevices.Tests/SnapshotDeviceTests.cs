@@ -91,7 +91,7 @@ namespace VirtualDevices.Tests
 
                 Assert.Equal(2, loads.Distinct().Count());
                 Assert.Equal(loads[0], loads[2]);
-                Assert.Contains(20f, loads);
+                Assert.Contains(2000f, loads); // total load on the wire in % x100, as the items
             }
         }
 

@@ -106,7 +106,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
                        {
                            dTimeStamp = actTime,
                            fLogTime = _logTime,
-                           fTotalLoad = (float) snapshot.TotalLoad,
+                           fTotalLoad = (float) (snapshot.TotalLoad*100),
                            taskStatistics = tasks,
                            intStatistics = intr
                        };

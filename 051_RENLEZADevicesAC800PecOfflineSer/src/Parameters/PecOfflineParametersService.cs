@@ -2,7 +2,6 @@ using System.IO;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Util.Snapshots;
-using RENLEZA.Devices.Services.Parameters;
 using RENLEZA.Framework.Plugins.Devices;
 using RENLEZA.Framework.Plugins.Snapshots;
 
