@@ -41,6 +41,10 @@ namespace LansaLin.Util.Common.CommonSettings
         {
             get { return Settings.Default.TelnetTimeout; }
         }
+        public static int FtpPort
+        {
+            get { return Settings.Default.FtpPort; }
+        }
         public static int SoapPort
         {
             get { return Settings.Default.SoapPort; }

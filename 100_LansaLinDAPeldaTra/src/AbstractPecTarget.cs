@@ -112,7 +112,17 @@ namespace LansaLin.DA.PeldaTra
             var content = new MemoryStream();
             Wrap(() => CopyInternally(from, content));
             content.Position = 0;
-            using (Stream writeStream = GetStreamForWriting(to, gzipped))
+            Stream stream;
+            try
+            {
+                stream = GetStreamForWriting(to, gzipped);
+            }
+            catch (TargetFileNotAvailableException)
+            {
+                CreateDirectory(to.Replace('\\', '/').Substring(0, Math.Max(0, to.Replace('\\', '/').LastIndexOf('/')))); // a folder the target has not yet
+                stream = GetStreamForWriting(to, gzipped);
+            }
+            using (Stream writeStream = stream)
             {
                 Wrap(() => CopyInternally(content, writeStream));
             }
@@ -121,7 +131,7 @@ namespace LansaLin.DA.PeldaTra
                 return;
             }
             var written = new MemoryStream();
-            using (Stream readStream = GetStreamForReading(to))
+            using (Stream readStream = gzipped ? GetStreamForReading(to) : GetRawStreamForReading(to)) // read back as written
             {
                 Wrap(() => CopyInternally(readStream, written));
             }

@@ -150,7 +150,7 @@ namespace LansaLin.DA.ObriRo
         {
             try
             {
-                return new Uri("ftp://" + _targetIpAddress + "/%2f" + file);
+                return new Uri("ftp://" + _targetIpAddress + ":" + SettingsManager.FtpPort + "/%2f" + file);
             }
             catch (Exception e)
             {

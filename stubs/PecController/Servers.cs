@@ -152,7 +152,7 @@ namespace PecController
                 line = line.Trim();
                 if (line == "logout" || line == "exit") return;
                 if (line.Length > 0) writer.Write(Execute(line, ref cwd));
-                if (line.StartsWith("reboot")) return;
+                if (line.StartsWith("reboot")) { Console.WriteLine("Telnet reboot"); return; }
                 writer.Write("-> ");
             }
         }
@@ -201,6 +201,8 @@ namespace PecController
                     default:
                         // Licensing calls (VIP_*): no licence server stands behind this device, so every
                         // licensing request is refused and nothing is installed.
+                        // It names no licensing mechanism (0 = none) when asked which one it supports.
+                        if (fn == "VIP_GetSupportedLicensingMechanism") return Value(0);
                         if (fn.StartsWith("VIP_")) return Value(-1);
                         return "undefined symbol: " + fn + "\r\n";
                 }
@@ -240,6 +242,13 @@ namespace PecController
                 {
                     var from = new IPEndPoint(IPAddress.Any, 0);
                     var text = Encoding.ASCII.GetString(udp.Receive(ref from));
+                    if (text.Contains("DEST=" + _s.Mac + " CMD="))
+                    {
+                        string Field(string key) => text.Split(' ').FirstOrDefault(f => f.StartsWith(key + "="))?.Substring(key.Length + 1);
+                        if (text.Contains("CMD=NEWCFG")) { _s.Ip = Field("IP"); _s.Netmask = Field("NM"); _s.Gateway = Field("GW"); }
+                        Console.WriteLine("UDP {0}", text.Substring(text.IndexOf("CMD=")));
+                        continue;
+                    }
                     if (!text.Contains("CMD=CALLFORINFO")) continue;
                     string version = text.Contains("V=2.0") ? "2.0" : "1.0";
                     var answer = string.Format("DRAVEVIO V={0} CMD=INFO HW={1} ID={2} MAC1={2} IP1={3} NM1={4} GW={5}",

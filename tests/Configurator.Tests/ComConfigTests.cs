@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Configurator.Tests
 {
+    [Collection("StandIn")] // SL_REDIRECT_FLASH and the current directory are set one test at a time
     public class ComConfigTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
@@ -44,6 +45,36 @@ namespace Configurator.Tests
 
             UseCases.ValidateXMLDoc(project, schema);
             Assert.Equal("Invalid root element", Assert.Throws<Exception>(() => UseCases.ValidateXMLDoc(wrongRoot, schema)).Message);
+        }
+
+        [Fact]
+        public void FigConverterOfTheExtensionInstallWritesTheXmlInTheWorkingFolder()
+        {
+            string install = Path.Combine(_dir, "cb");
+            string converter = install + "\\AC800PEC_Extra\\FIG\\XML\\xls2xmlTransformation\\FIG_xls2xml.dll"; // as the registry path and settings name it
+            Directory.CreateDirectory(Path.GetDirectoryName(converter.Replace('\\', Path.DirectorySeparatorChar)));
+            Directory.CreateDirectory(install + "\\AC800PEC_Extra\\FIG\\XML\\");
+            File.Copy(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/ComConfigConverters/FIG_xls2xml/bin/Debug/FIG_xls2xml.dll")), converter);
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\DRAVEVIO\\ControlBuilderExtension"))
+                key.SetValue("CBExtensionPath", install);
+            Environment.SetEnvironmentVariable("SL_REDIRECT_FLASH", _dir);
+            try
+            {
+                string working = ComConfig.FIG.BL.UseCases.GetXMLWorkingFolder();
+                File.WriteAllText(Path.Combine(working, "IO.csv"), "Signal,1");
+                File.WriteAllText(Path.Combine(working, "old.xml"), "<old/>");
+
+                ComConfig.FIG.BL.UseCases.GenerateXML(working);
+
+                Assert.Equal(new[] { "FIG_CIT_IO.xml" }, Directory.GetFiles(working, "*.xml").Select(Path.GetFileName).ToArray());
+                Assert.Contains("<Cell>Signal</Cell>", File.ReadAllText(Path.Combine(working, "FIG_CIT_IO.xml")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SL_REDIRECT_FLASH", null);
+                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\DRAVEVIO\\ControlBuilderExtension"))
+                    key.DeleteValue("CBExtensionPath", false);
+            }
         }
     }
 }

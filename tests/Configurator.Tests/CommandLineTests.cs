@@ -5,9 +5,10 @@ using Xunit;
 
 namespace Configurator.Tests
 {
+    [Collection("StandIn")] // console output is captured one test at a time
     public class CommandLineTests
     {
-        private static string Run(params string[] arguments)
+        internal static string Run(params string[] arguments)
         {
             var output = new StringWriter();
             var previous = Console.Out;

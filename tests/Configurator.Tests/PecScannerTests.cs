@@ -13,12 +13,19 @@ namespace Configurator.Tests
 {
     public class PecScannerTests
     {
-        private class LoopbackInterfaces : INetworkInterfacesProvider
+        internal class LoopbackInterfaces : INetworkInterfacesProvider
         {
             public IEnumerable<NetworkInterface> GetInterfaces()
             {
                 return NetworkInterface.GetAllNetworkInterfaces().Where(i => i.NetworkInterfaceType == NetworkInterfaceType.Loopback);
             }
+        }
+
+        internal class LoopbackSettings : RENLEZA.Framework.Plugins.IModelContainer<INetworkInterfacesProvider>
+        {
+            public INetworkInterfacesProvider Model { get; } = new LoopbackInterfaces();
+            public event EventHandler ModelChanged;
+            public void Dispose() { }
         }
 
         [Fact]
@@ -51,6 +58,46 @@ namespace Configurator.Tests
                 Assert.Equal("127.0.0.1", pec.NetInterfaces[0].IpAddress);
                 Assert.Equal("00:11:22:33:44:55", pec.NetInterfaces[0].MacAddress);
                 Assert.Equal("127.0.0.254", pec.NetInterfaces[0].Gateway);
+            }
+        }
+
+        [Fact]
+        public void FoundControllerGetsNewNetSettingsBlinksAndReboots()
+        {
+            using (var standIn = new StandIn("--soap-port 19180 --ftp-port 19121 --telnet-port 19123 --udp-port 5002"))
+            {
+                var scanner = new ModelContainerBasedPecScanner(new LoopbackSettings());
+                var pec = scanner.CreateFor(Assert.Single(scanner.ScanForPecs(TimeSpan.FromSeconds(1))));
+                pec.NetInterfaces[0].IpAddress = "127.0.0.2";
+                pec.NetInterfaces[0].Gateway = "127.0.0.254";
+
+                pec.UpdateNetSettings(false);
+                pec.LetBlinkLed();
+                pec.Reboot();
+
+                Assert.Equal("127.0.0.2", Assert.Single(scanner.ScanForPecs(TimeSpan.FromSeconds(1))).NetInterfaces[0].IpAddress);
+                Assert.Equal(new[] { "UDP CMD=NEWCFG IP=127.0.0.2 NM=255.0.0.0 GW=127.0.0.254", "UDP CMD=BLINK", "UDP CMD=REBOOT" }, standIn.Calls);
+            }
+        }
+
+        [Fact]
+        public void ServiceLinksOfFoundControllersAreScanned()
+        {
+            using (new StandIn("--soap-port 19280 --ftp-port 19221 --telnet-port 19223 --udp-port 5002"))
+            {
+                var scanner = new DRAVEVIO.CT.PecTool.Core.PecsWithServiceLinksScanner(new Lazy<IPecScanner>(() => new ModelContainerBasedPecScanner(new LoopbackSettings())));
+                scanner.Init(new Lazy<RENLEZA.Framework.Plugins.Devices.IDeviceRegistry>(() => new PecRegistry(19280)));
+                DRAVEVIO.CT.PecTool.Core.DeviceReportingScanCompletedEventArgs completed = null;
+                var done = new ManualResetEvent(false);
+                scanner.DeviceReportingScanCompleted += (s, e) => { completed = e; done.Set(); };
+
+                scanner.StartDeviceReportingScan();
+
+                Assert.True(done.WaitOne(30000));
+                Assert.Null(completed.ScanError);
+                var result = Assert.Single(completed.ScanResults);
+                Assert.True(result.CanReturnCompleteData);
+                Assert.Equal("127.0.0.1", result.IpAddress);
             }
         }
     }

@@ -10,16 +10,20 @@ using Xunit;
 namespace ControllerAccess.Tests
 {
     /// <summary>
-    /// The controller's telnet shell as a tiny listener on 127.0.0.1 and the settings' telnet
-    /// port: login, then one reply per command line, ending in the "-> " prompt.
+    /// The controller's telnet shell as a tiny listener on 127.0.0.1 and a telnet port the settings
+    /// are pointed at (no root needed): login, then one reply per command line, ending in the "-> " prompt.
     /// </summary>
     public class TelnetTests
     {
         private readonly List<string> _received = new List<string>();
 
+        private const int Port = 19323;
+
         private Task ServeShell(Func<string, string> reply)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 23);
+            var settings = (System.Configuration.ApplicationSettingsBase)Type.GetType("LansaLin.DA.PecTelnet.Properties.Settings, LansaLin.DA.PecTelnet", true).GetProperty("Default").GetValue(null);
+            settings["Port"] = Port;
+            var listener = new TcpListener(IPAddress.Loopback, Port);
             listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             return Task.Run(() =>

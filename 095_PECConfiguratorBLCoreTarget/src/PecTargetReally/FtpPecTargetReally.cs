@@ -54,11 +54,12 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally
             get { return _pesimisticRebootTime; }
         }
 
-        /// <summary>Reads whether the controller answers over FTP.</summary>
+        /// <summary>Reads whether the controller answers over FTP (opening it first if it is not open yet).</summary>
         protected override bool ReadStatusInternal()
         {
             try
             {
+                if (!IsOpen) Open(); // a listed controller not reached yet
                 TargetAccessInternal.IsDirectory("/flash");
                 OnlineStatus = OnlineStatus.Online;
             }
