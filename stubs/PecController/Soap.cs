@@ -93,7 +93,7 @@ namespace PecController
                 ["ClearTrendRec"] = r => { RecId(r, TrendRecConfig); return A(); },
                 ["ReadTrendRec"] = r => { var c = RecId(r, TrendRecConfig); return A(E("TrendRecRecord", TrendStatic((uint)D(r, "uiRecorderId")), c.Elements(),
                     E("BufferNumber", E("uiBufferNumber", 0), E("uiBufferNumberMin", 0), E("uiBufferNumberMax", 0)), E("Timestamps", ""), E("Samples", ""))); },
-                ["GetCompleteData"] = r => A(E("CompleteData", E("ControllerData", E("ID", S.Mac), E("MetaData", Convert.ToBase64String(ReadFlash("sys/config/metadata.xml")))),
+                ["GetCompleteData"] = r => A(E("CompleteData", E("ControllerData", E("ID", S.Mac), E("MetaData", Convert.ToBase64String(ReadFlash("sys/config/metadata.xml"))), E("CalibrationData", "")),
                     E("EthernetInterfaces", IpPort()))),
                 ["GetScanData"] = r => A(E("ScanData", E("ServiceLinks", IpPort()))),
                 ["MakeDir"] = r => { Directory.CreateDirectory(Program.MapPath(S, Child(r, "Dir").Value)); return A(); },
