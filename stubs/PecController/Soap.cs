@@ -29,6 +29,7 @@ namespace PecController
         public readonly List<XElement> Events = new List<XElement>();
         public readonly Dictionary<uint, XElement> TransRecConfig = new Dictionary<uint, XElement>();
         public readonly Dictionary<uint, string> TransRecState = new Dictionary<uint, string>();
+        public readonly Dictionary<uint, double> TransRecTriggered = new Dictionary<uint, double>();
         public readonly Dictionary<uint, XElement> TrendRecConfig = new Dictionary<uint, XElement>();
         public readonly List<string> FloatingLicenseServers = new List<string>();
         public TimeSpan ClockOffset;
@@ -41,6 +42,12 @@ namespace PecController
             S = s;
             InfoBuffer.Add(E("IBEntry", E("dTimestamp", Now()), E("sMessage", "Controller started"), E("sDescription", S.ControllerType + " " + S.Release),
                 E("iUserValue", 0), E("dUserSubValue", 0.0), E("iCode", 0)));
+            // The controller's event log in its flash: one event a line, "id;state;name;class;trigger" (class and
+            // trigger as the wire names them, e.g. SoapEventClass-Alarm;SoapEventTrigger-Raising), logged at start.
+            var eventLog = Program.MapPath(S, "log/events.txt");
+            if (File.Exists(eventLog))
+                Events.AddRange(File.ReadAllLines(eventLog).Where(l => l.Trim().Length > 0).Select(l => l.Split(';'))
+                    .Select(f => E("pEventVectorEB", E("id", f[0]), E("state", f[1]), E("timestamp", Now()), E("name", f[2]), E("evclass", f[3]), E("trigger", f[4]))));
             Ops = new Dictionary<string, Func<XElement, object[]>>
             {
                 ["GetControllerType"] = r => A(E("ControllerType", S.ControllerType)),
@@ -68,10 +75,10 @@ namespace PecController
                 ["ReadEventBuffer"] = r => EventBuffer(r),
                 ["ReadEventBufferV11"] = r => EventBuffer(r),
                 ["ClearEventBuffer"] = r => { Events.Clear(); return A(); },
-                ["ReadEventList"] = r => A(E("pEvents")),
-                ["ReadEventListV11"] = r => A(E("pEvents")),
-                ["GetPendingEvents"] = r => A(E("pEvents")),
-                ["GetPendingEventsV11"] = r => A(E("pEvents")),
+                ["ReadEventList"] = r => A(E("pEvents", EventList(false, false))),
+                ["ReadEventListV11"] = r => A(E("pEvents", EventList(false, true))),
+                ["GetPendingEvents"] = r => A(E("pEvents", EventList(true, false))),
+                ["GetPendingEventsV11"] = r => A(E("pEvents", EventList(true, true))),
                 ["GetSignalValues"] = r => SignalValues(r, "SigIds", "sigReadData", "SigBaseInfo"),
                 ["GetSignalValuesShort"] = r => SignalValues(r, "SigId", "sigReadShortData", "SigShortInfo"),
                 ["GetAllSignals"] = r => A(E("dTimestamp", Now()), E("bInputSignals", false),
@@ -82,9 +89,9 @@ namespace PecController
                 ["ListTransRecs"] = r => A(E("TransRec", TransRecConfig.Select(kv => TransRec(kv.Key, kv.Value)))),
                 ["ConfigureTransRecStd"] = r => ConfigTransRec(r, "ConfigStd", "StandardMode"),
                 ["ConfigureTransRecCfg"] = r => ConfigTransRec(r, "ConfigCfg", "ConfigurableMode"),
-                ["TriggerTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecSateFull"; return A(); },
-                ["CancelTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecStateIdle"; return A(); },
-                ["ClearTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecStateIdle"; return A(); },
+                ["TriggerTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecSateFull"; TransRecTriggered[(uint)D(r, "uiRecorderId")] = Now(); return A(); },
+                ["CancelTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecStateIdle"; TransRecTriggered.Remove((uint)D(r, "uiRecorderId")); return A(); },
+                ["ClearTransRec"] = r => { RecId(r, TransRecConfig); TransRecState[(uint)D(r, "uiRecorderId")] = "TransRecStateIdle"; TransRecTriggered.Remove((uint)D(r, "uiRecorderId")); return A(); },
                 ["DeleteTransRecFiles"] = r => A(E("uiNumDeletedFiles", DeleteFiles("data/trec"))),
                 ["ReadTransRecRam"] = r => A(E("TransRecRecordRam", TransRecRecord(r, false))),
                 ["ReadTransRecFile"] = r => A(E("TransRecRecordFile", TransRecRecord(r, true))),
@@ -98,7 +105,7 @@ namespace PecController
                 ["GetScanData"] = r => A(E("ScanData", E("ServiceLinks", IpPort()))),
                 ["MakeDir"] = r => { Directory.CreateDirectory(Program.MapPath(S, Child(r, "Dir").Value)); return A(); },
                 ["StopApplication"] = r => A(),
-                ["Reboot"] = r => { ClockOffset = TimeSpan.Zero; TransRecState.Clear(); return A(); },
+                ["Reboot"] = r => { ClockOffset = TimeSpan.Zero; TransRecState.Clear(); TransRecTriggered.Clear(); return A(); },
                 ["FPGAProgram"] = r => File.Exists(Program.MapPath(S, Child(r, "sFileName").Value)) ? A(E("sReboot", "no")) : throw new SoapFault("SoapControllerModule", "SoapInternalErrorFault"),
                 ["UpdateAndRebootIo"] = r => A(),
                 ["CheckUpdateStatus"] = r => A(E("pDeviceLinks")),
@@ -144,8 +151,25 @@ namespace PecController
         private object[] EventBuffer(XElement r)
         {
             uint last = (uint)D(r, "uiLastEventCounter");
-            return A(E("pEventBuffer", E("uiLastEventCounter", Events.Count), Events.Skip((int)Math.Min(last, (uint)Events.Count)).Select(e => new XElement(e))));
+            bool v11 = r.Name.LocalName.EndsWith("V11");
+            return A(E("pEventBuffer", E("uiLastEventCounter", Events.Count),
+                Events.Skip((int)Math.Min(last, (uint)Events.Count)).Select(e => Detailed(new XElement(e), v11 ? "EventEBDetailedV11" : "EventEBDetailed", v11))));
         }
+
+        // Every event the log names (its last state), or the pending ones: those whose last state is not 0.
+        private IEnumerable<XElement> EventList(bool pendingOnly, bool v11) => Events.GroupBy(e => e.Element(Ns + "id").Value).Select(g => g.Last())
+            .Where(e => !pendingOnly || e.Element(Ns + "state").Value != "0")
+            .Select(e => { var x = new XElement(e) { Name = Ns + "pEventVectorPSE" }; x.Element(Ns + "timestamp").Remove(); return Detailed(x, v11 ? "EventPSEDetailedV11" : "EventPSEDetailed", v11); });
+
+        private static XElement Detailed(XElement e, string type, bool v11)
+        {
+            XNamespace xsi = "http://www.w3.org/2001/XMLSchema-instance";
+            e.Add(new XAttribute(xsi + "type", type));
+            if (v11) e.Element(Ns + "evclass").Value = Array.IndexOf(EventClasses, e.Element(Ns + "evclass").Value).ToString(CultureInfo.InvariantCulture);
+            return e;
+        }
+
+        private static readonly string[] EventClasses = { "SoapEventClass-Invalid", "SoapEventClass-Event", "SoapEventClass-Warning", "SoapEventClass-Alarm", "SoapEventClass-Trip" };
 
         private object[] SignalValues(XElement r, string idName, string outName, string itemName)
         {
@@ -194,18 +218,33 @@ namespace PecController
             return E("TransRec", E("StaticConfig", E("uiRecorderId", id), E("sRecorderName", "TransRec" + id), E("eRecorderMode", Child(c, "eRecorderMode").Value),
                     E("uiMaxNumSamples", 1000), E("uiMaxNumInputs", 16), E("uiDataTypeSize", 4), E("bWriteToFile", false), E("uiRecorderSampleTime", 1000)),
                 E("RuntimeInfo", E("eState", TransRecState[id]), E("uiRecordedSamples", 0)),
-                c.Elements().Where(e => e.Name.LocalName != "eRecorderMode"));
+                c.Elements().Where(e => e.Name.LocalName != "eRecorderMode"),
+                TransRecTriggered.ContainsKey(id) ? E("Records", E("uiRecorderId", id), E("bIsFile", false), E("uiFileNumber", 0), E("dTriggerTime", TransRecTriggered[id])) : null);
         }
 
+        // The record holds the recorder's signals (configured ones, or in standard mode the signals the controller
+        // holds), each sampled as its value stands, as big-endian singles: channel after channel, sample after sample.
         private XElement[] TransRecRecord(XElement r, bool file)
         {
             uint id = (uint)D(r, "uiRecorderId");
             var c = RecId(r, TransRecConfig);
-            return new[] { E("Header", E("uiRecorderId", id), E("bIsFile", file), E("uiFileNumber", file ? D(r, "uiFileNumber") : 0), E("dTriggerTime", Now()),
+            var ids = c.Elements(Ns + "SignalConfig").Where(e => Child(e, "bEnabled").Value == "true").Select(e => (uint)D(e, "uiGlobalId")).ToList();
+            if (ids.Count == 0) ids = Signals.Keys.Take(16).ToList();
+            var sample = c.Descendants(Ns + "uiNumSamples").FirstOrDefault();
+            int samples = sample == null ? 0 : int.Parse(sample.Value, CultureInfo.InvariantCulture);
+            var pretrig = c.Descendants(Ns + "uiNumPretrig").FirstOrDefault()?.Value ?? "0";
+            var bytes = new List<byte>();
+            for (int i = 0; i < samples; i++)
+                foreach (var gid in ids)
+                    bytes.AddRange(BitConverter.GetBytes(Signals.TryGetValue(gid, out var sig) ? (float)D(sig, "dValue") : 0f).Reverse());
+            return new[] { E("Header", E("uiRecorderId", id), E("bIsFile", file), E("uiFileNumber", file ? D(r, "uiFileNumber") : 0),
+                    E("dTriggerTime", TransRecTriggered.TryGetValue(id, out var t) ? t : Now()),
                     E("sRecorderName", "TransRec" + id), E("sApplicationName", AppName()), E("sApplicationVersion", "1.0.0"), E("sSoftwareRelease", S.Release),
-                    E("eDataTypeId", "SoapDtSingle"), E("uiDataTypeSize", 4), E("uiSampleTime", 1000), E("uiNumInputs", 0), E("uiNumSamples", 0), E("uiNumPretrig", 0),
-                    E("eRecorderMode", Child(c, "eRecorderMode").Value)),
-                E("Samples", "") };
+                    E("eDataTypeId", "SoapDtSingle"), E("uiDataTypeSize", 4), E("uiSampleTime", 1000), E("uiNumInputs", ids.Count), E("uiNumSamples", samples), E("uiNumPretrig", pretrig),
+                    E("eRecorderMode", Child(c, "eRecorderMode").Value)) }
+                .Concat(ids.Select((gid, channel) => E("SignalConfig", E("bEnabled", true), E("uiChannel", channel), E("uiGlobalId", gid), E("sName", "Signal" + gid), E("sUnit", ""),
+                    E("eDataTypeId", "SoapDtSingle"), E("uiDataTypeSize", 4), E("bIsPSEData", true))))
+                .Concat(new[] { E("Samples", Convert.ToBase64String(bytes.ToArray())) }).ToArray();
         }
 
         private XElement TrendStatic(uint id) => E("StaticConfig", E("uiRecorderId", id), E("sRecorderName", "TrendRec" + id), E("uiTotalSamples", 1000),
