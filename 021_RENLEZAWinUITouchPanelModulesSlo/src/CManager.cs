@@ -3,11 +3,11 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
     internal class CManager
     {
         private IChartLayoutManager _layout;
-        private IValuesProvider _valuesProvider;
+        private ILogValuesProvider<int> _valuesProvider;
         private IChartMode _mode;
         private static readonly IChartMode DefaultMode;
 
-        public void ChangeValueProvider(IValuesProvider valuesProvider)
+        public void ChangeValueProvider(ILogValuesProvider<int> valuesProvider)
         {
             _valuesProvider = valuesProvider;
             //now update mode;

@@ -16,7 +16,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
             }
         }
 
-        public IValuesProvider ValuesProvider
+        public ILogValuesProvider<int> ValuesProvider
         {
             set { }
         }

@@ -4,7 +4,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
 {
     internal interface IChartMode
     {
-        IValuesProvider ValuesProvider { set; }
+        ILogValuesProvider<int> ValuesProvider { set; }
         void UpdateChart(IChartLayoutManager layout);
         void Render();
     }

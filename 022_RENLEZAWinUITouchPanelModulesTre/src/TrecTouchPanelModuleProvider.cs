@@ -12,10 +12,9 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec
         {
             switch (targetType)
             {
-                case TargetType.Rut:
+                case TargetType.FtpTarget:
                     return majorVersion >= 5;
-                case TargetType.Ec:
-                case TargetType.Pot:
+                case TargetType.OfflineTarget:
                     return true;
                 default:
                     return false;
