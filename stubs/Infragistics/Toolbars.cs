@@ -141,7 +141,7 @@ namespace Infragistics.Win.UltraWinToolbars
     }
 
     /// <summary>A drop-down list of value list items.</summary>
-    public class ComboBoxTool : ToolBase
+    public class ComboBoxTool : TextBoxTool
     {
         ValueList _list = new ValueList(); ToolStripComboBox _box;
         public ComboBoxTool(string key) : base(key) { }
@@ -149,7 +149,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public DropDownStyle DropDownStyle { get; set; }
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
         public event ToolEventHandler AfterToolCloseup;
-        public string Text { get { return Root._box?.Text ?? Root._text; } set { Root._text = value; if (Root._box != null) Root._box.Text = value; } }
+        public override string Text { get { return Root._box?.Text ?? Root._text; } set { Root._text = value; if (Root._box != null) Root._box.Text = value; } }
         string _text;
         public object Value { get { return SelectedItem?.DataValue; } set { foreach (var i in Root._list.ValueListItems) if (Equals(i.DataValue, value)) { SelectedItem = i; return; } } }
         public int SelectedIndex { get { return Root._list.SelectedIndex; } set { Root._list.SelectedIndex = value; if (Root._box != null) Root._box.SelectedIndex = value; } }
@@ -174,7 +174,7 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         string _text; bool _locked; ToolStripTextBox _box;
         public TextBoxTool(string key) : base(key) { }
-        public string Text { get { return Root._box?.Text ?? Root._text; } set { Root._text = value; if (Root._box != null) Root._box.Text = value; } }
+        public virtual string Text { get { return Root._box?.Text ?? Root._text; } set { Root._text = value; if (Root._box != null) Root._box.Text = value; } }
         public bool Locked { get { return Root._locked; } set { Root._locked = value; if (Root._box != null) Root._box.ReadOnly = value; } }
         public Appearance EditAppearance { get; set; } = new Appearance();
         TextBoxTool Root { get { return Manager != null && Manager.Tools.Exists(Key) && Manager.Tools[Key] is TextBoxTool c && c != this ? c : this; } }
