@@ -285,7 +285,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
     /// <param name="settings"></param>
     public void ExportToCsv(AppEnvironmentSettingsProvider settings)
     {
-      String date = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Iec);
+      String date = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
       String suggestedFileName = String.Format(Properties.Resources.CsvExportFileName, date);
       IList<IDeviceEventService> services = new List<IDeviceEventService> {ActiveDeviceEventService};
 
@@ -365,7 +365,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
 
     public void SaveEvents()
     {
-      String date = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Iec);
+      String date = DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
       String suggestedFileName = String.Format(Properties.Resources.SaveFileName, date);
 
       suggestedFileName = ActiveDeviceEventService.DeviceInformation.DeviceName + " " + suggestedFileName;
@@ -393,7 +393,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
     {
       // Only the folder is passed; the open dialog lets the user pick the file.
       string folder = Path.Combine(_appEnvironmentSettings.GetExportFolder(), Properties.Resources.DefaultExportFolder);
-      ExportService.LoadEvents(folder, ActiveDeviceEventService);
+      ExportService.LoadEvents(folder, (IDeserializableDeviceService)ActiveDeviceEventService);
     }
 
     /// <summary>

@@ -68,7 +68,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
             _eventDetailsDialog.EventName = _displayedEvent.EventDescriptor.Name;
             DateTime timestamp = _displayedEvent.Timestamp;
             _eventDetailsDialog.Timestamp =
-                $"{DateTimeUtil.FormatDateString(timestamp, TargetLocale.Device)}     {timestamp.ToString("HH:mm:ss.fffffff")}";
+                $"{DateTimeUtil.FormatDateString(timestamp, TargetLocale.UI)}     {timestamp.ToString("HH:mm:ss.fffffff")}";
             _eventDetailsDialog.Remarks = _displayedEvent.Remarks ?? string.Empty;
             InitEventIdLabel(_displayedEvent);
             _eventDetailsDialog.RtfDescription = description ?? string.Empty;

@@ -1,5 +1,6 @@
 using System.Drawing;
 using RENLEZA.Win.UI.Common.Controls;
+using RENLEZA.Win.UI.Editors.TouchPanel;
 
 namespace RENLEZA.Win.UI.Modules.DeviceEvents.Interfaces
 {

@@ -27,11 +27,11 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Services
             ColorScheme key = ColorScheme.EventInit;
             switch (eventType)
             {
-                case DeviceEventType.Trip:
-                case DeviceEventType.Major:
+                case DeviceEventType.Error:
+                case DeviceEventType.Critical:
                     key = ColorScheme.EventTrip;
                     break;
-                case DeviceEventType.BreakerFailure:
+                case DeviceEventType.Alarm:
                 case DeviceEventType.InService:
                     key = ColorScheme.EventAlarm;
                     break;

@@ -212,7 +212,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsCommonControls
 		private void TxtMaxBufferSizeEditorTextChanged(object sender, System.EventArgs e)
 		{
 			NumberFormatInfo formatNumbers = LocalizationUtil.GetNumberFormat(
-				TargetLocale.TouchPanel);
+				TargetLocale.UI);
 			try
 			{
 				Settings.MaxBufferSize = Convert.ToInt32(
@@ -227,7 +227,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsCommonControls
 		private void TxtMaxBufferSizeEditorButtonClicked(object sender, EditorButtonEventArgs e)
 		{
 		    // Opens the number editor limited to UInt32 values from 1000 to 10000.
-		    txtMaxBufferSize.EditNumber(_editorProvider, CTDataType.UInt32, TargetLocale.TouchPanel, 1000d, 10000d);
+		    txtMaxBufferSize.EditNumber(_editorProvider, CTDataType.UInt32, TargetLocale.UI, 1000d, 10000d);
 		}
 		private void TxtMaxBufferSizeResetButtonClicked(
 			object sender, EditorButtonEventArgs e)
@@ -335,7 +335,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsCommonControls
 		{
 			List<DeviceEventType> filters = _soapSettings.EventFilters;
 
-			if (filters.Contains(DeviceEventType.Info))
+			if (filters.Contains(DeviceEventType.Information))
 				cbInfo.Checked = true;
 			if (filters.Contains(DeviceEventType.Warning))
 				cbWarning.Checked = true;
@@ -345,7 +345,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsCommonControls
 				cbError.Checked = true;
 			if (filters.Contains(DeviceEventType.Critical))
 				cbCritical.Checked = true;
-			if (filters.Contains(DeviceEventType.DeviceReset))
+			if (filters.Contains(DeviceEventType.Reset))
 				cbReset.Checked = true;
 		}
 
@@ -362,13 +362,13 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsCommonControls
 		{
 			if (cbInfo.Checked)
 			{
-				if (!_soapSettings.EventFilters.Contains(DeviceEventType.Info))
-					_soapSettings.EventFilters.Add(DeviceEventType.Info);
+				if (!_soapSettings.EventFilters.Contains(DeviceEventType.Information))
+					_soapSettings.EventFilters.Add(DeviceEventType.Information);
 			}
 			else
 			{
-				if (_soapSettings.EventFilters.Contains(DeviceEventType.Info))
-					_soapSettings.EventFilters.Remove(DeviceEventType.Info);
+				if (_soapSettings.EventFilters.Contains(DeviceEventType.Information))
+					_soapSettings.EventFilters.Remove(DeviceEventType.Information);
 			}
 		}
 
@@ -432,13 +432,13 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsCommonControls
 		{
 			if (cbReset.Checked)
 			{
-				if (!_soapSettings.EventFilters.Contains(DeviceEventType.DeviceReset))
-					_soapSettings.EventFilters.Add(DeviceEventType.DeviceReset);
+				if (!_soapSettings.EventFilters.Contains(DeviceEventType.Reset))
+					_soapSettings.EventFilters.Add(DeviceEventType.Reset);
 			}
 			else
 			{
-				if (_soapSettings.EventFilters.Contains(DeviceEventType.DeviceReset))
-					_soapSettings.EventFilters.Remove(DeviceEventType.DeviceReset);
+				if (_soapSettings.EventFilters.Contains(DeviceEventType.Reset))
+					_soapSettings.EventFilters.Remove(DeviceEventType.Reset);
 			}
 		}
 

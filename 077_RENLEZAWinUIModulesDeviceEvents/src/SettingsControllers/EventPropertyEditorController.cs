@@ -76,7 +76,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsControllers
 
         public void EventIdEditorButtonClick(System.Windows.Forms.Control sender)
         {
-            sender.EditNumber(_editorProvider, CTDataType.Integer);
+            sender.EditNumber(_editorProvider, CTDataType.Int32);
         }
 
         public void EditControlText(System.Windows.Forms.Control sender)

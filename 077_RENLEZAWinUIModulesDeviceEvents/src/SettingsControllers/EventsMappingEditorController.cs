@@ -42,7 +42,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsControllers
 
         public void EditEventTypeId(System.Windows.Forms.Control sender)
         {
-            sender.EditNumber(_editorProvider, CTDataType.Integer);
+            sender.EditNumber(_editorProvider, CTDataType.Int32);
         }
 
         public void ValidateEventTypeId()

@@ -51,6 +51,10 @@ namespace RENLEZA.Core.Platform.DeviceEvents
     /// <summary>
     /// An event the device marks as important (shown by the default event filter).
     /// </summary>
-    Important = 512
+    Important = 512,
+    /// <summary>
+    /// An event telling that the device (or a part of it) went into service.
+    /// </summary>
+    InService = 1024
   }
 }

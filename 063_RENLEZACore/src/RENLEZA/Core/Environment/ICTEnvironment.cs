@@ -1,6 +1,7 @@
 using System;
 using Evolve.Security.Users;
 using RENLEZA.Core.Platform.Devices;
+using RENLEZA.Core.Plugins.ColorSchemes;
 using RENLEZA.Framework.Plugins.Devices;
 using Taldaza.Plugins.Common.Settings.Xml;
 
@@ -20,6 +21,11 @@ namespace RENLEZA.Core.Environment
         IDeviceConfigurationProvider DeviceConfigurations { get; }
 
         IUserManager UserManager { get; }
+
+        /// <summary>
+        /// The colours the application gives each kind of item (e.g. event types).
+        /// </summary>
+        ColorSchemeCollection ColorSchemes { get; }
 
         event EventHandler<DeviceChangeEventArgs> BeforeActiveDeviceChange;
 

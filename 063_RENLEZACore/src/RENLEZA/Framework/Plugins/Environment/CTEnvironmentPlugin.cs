@@ -3,6 +3,7 @@ using Autofac;
 using Evolve.Security.Users;
 using RENLEZA.Core.Environment;
 using RENLEZA.Core.Platform.Devices;
+using RENLEZA.Core.Plugins.ColorSchemes;
 using RENLEZA.Framework.Plugins.Devices;
 using Taldaza.Plugins.Common.Settings.Xml;
 
@@ -47,6 +48,8 @@ namespace RENLEZA.Framework.Plugins.Environment
         {
             get { return Resolve<IUserManager>(); }
         }
+
+        public ColorSchemeCollection ColorSchemes { get; } = new ColorSchemeCollection();
 
         public void ChangeActiveDevice(string deviceId)
         {
