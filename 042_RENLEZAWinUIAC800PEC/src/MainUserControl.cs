@@ -264,6 +264,7 @@ namespace RENLEZA.Win.UI.AC800PEC
             var statusControl = (Control) _statusControl;
             statusControl.Dock = DockStyle.Fill;
             splitContainer1.Panel2.Controls.Add(statusControl);
+            var statusHandle = statusControl.Handle; // made here, on the UI thread: the status events of worker threads Invoke onto it
             splitContainer1.Panel2Collapsed = true;
             splitContainer2.Panel1.Controls.Add(_navigationControl);
             // CreateTabPages fills _tabPages, which NavigationControlNodeChangedEvent filters.
@@ -631,8 +632,8 @@ namespace RENLEZA.Win.UI.AC800PEC
 
         private void ShowUserManual(object sender, EventArgs e)
         {
-            // The opener gets this control as owner and the selected tab's Name as context.
-            _lazyManualOpener.Value.OpenManual(this, _tabControl.SelectedTab.Name);
+            // The opener gets this control as owner and the selected tab's Name as context (none while no tab is shown).
+            _lazyManualOpener.Value.OpenManual(this, _tabControl.SelectedTab?.Name);
         }
 
         private void ShowApplicationSettings(object sender, EventArgs e)

@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DRAVEVIO.CT.PecTool.Core;
+using DRAVEVIO.CT.PecTool.Core.Target;
+using RENLEZA.Core.Environment;
+using RENLEZA.Core.OfflineDataProcessing;
+using PECConfigurator.BL.Core;
+using RENLEZA.Win.UI.AC800PEC;
+using RENLEZA.Win.UI.AC800PEC.ProjectTree.Commands;
+using RENLEZA.Win.UI.AC800PEC.RegistryHandlers;
+using RENLEZA.Win.UI.AC800PEC.RegistryHandlers.VirtualRegistryHandlers;
+using RENLEZA.Win.UI.AC800PEC.SystemDownload;
+using RENLEZA.Win.UI.Common;
+using Xunit;
+
+namespace MainProgram.Tests
+{
+    // The project tree's jobs through the registry handlers the main window builds (MainUserControl), over the
+    // container of the program's start (Bootstraper: program services and the plug-ins found beside it).
+    [Collection("CTEnvironmentPlugin.Instance")] // one program environment at a time
+    public class ProjectTreeJobTests : IDisposable
+    {
+        private readonly Bootstraper _bootstraper = new Bootstraper();
+        private readonly ICTEnvironment _environment;
+
+        public ProjectTreeJobTests()
+        {
+            _bootstraper.Init();
+            _environment = _bootstraper.Resolve<ICTEnvironment>();
+        }
+
+        public void Dispose()
+        {
+            _bootstraper.Dispose();
+        }
+
+        // Controllers > Add controller (IP) registers a PEC device; the controller's Remove takes it out again
+        [Fact]
+        public void ControllerAddedByIpIsRegisteredAndRemoveTakesItOut()
+        {
+            var handler = new PecRegistryHandler(_environment, MainPecTargetList.GetInstance(),
+                _bootstraper.Resolve<IOfflineDataProcessing>(), _bootstraper.Resolve<OperationRunner>());
+            var controller = handler.Add("10.99.0.1");
+            Assert.Equal("AC800-PEC", _environment.DeviceRegistry.GetDeviceManager("10.99.0.1").DeviceManagerId);
+
+            new RemoveTargetCommand<IOnlineCombinedPecTarget>(controller, handler, _bootstraper.Resolve<IDialogsService>()).Execute();
+            Assert.False(_environment.DeviceRegistry.ContainsDevice("10.99.0.1"));
+        }
+
+        // Offline Controllers > Add offline controller: the offline PEC device of its plug-in is made and registered; Remove drops it
+        [Fact]
+        public void OfflineControllerIsAddedAndRemoved()
+        {
+            var handler = new OfflineDeviceRegistryHandler(_environment, MainPecTargetList.GetInstance(), _bootstraper.Resolve<OperationRunner>());
+            var offline = handler.Add("t8-offline");
+            Assert.True(_environment.DeviceRegistry.GetDeviceManager("t8-offline").IsOfflineController);
+
+            handler.Remove(offline);
+            Assert.False(_environment.DeviceRegistry.ContainsDevice("t8-offline"));
+        }
+
+        // Virtual Devices > Add virtual device: a batch device is registered and configured with its data model and recorder model files
+        [Fact]
+        public void VirtualDeviceKeepsItsModelFiles()
+        {
+            var handler = new VirtualDeviceRegistryHandler(_environment, MainPecTargetList.GetInstance());
+            var device = handler.Add("Vt8");
+            try
+            {
+                device.Configure("/tmp/t8/data.snapshot", "/tmp/t8/trec.xml");
+                var configuration = _environment.DeviceConfigurations.GetItems().Single(c => c.DeviceId == "Vt8");
+                Assert.Equal("/tmp/t8/data.snapshot", configuration.GetPropertyValue("DataModelFile"));
+                Assert.Equal("/tmp/t8/trec.xml", configuration.GetPropertyValue("TransientRecordersModelFile"));
+            }
+            finally
+            {
+                handler.Remove(device);
+            }
+        }
+
+        // Archive > Assign controller: the dialog returns the controller address typed in
+        [Fact]
+        public void AssignControllerDialogReturnsTypedAddress()
+        {
+            using (var form = new AvailableTargetsForm(Enumerable.Empty<IOnlineCombinedPecTarget>()))
+            {
+                form.Show();
+                ((ComboBox)form.Controls.Find("comboBoxIPAddress", true)[0]).Text = "10.0.0.7";
+                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+                Assert.Equal(new[] { "10.0.0.7" }, form.IpAddressList);
+            }
+        }
+        // Status panel: an operation running on a worker thread shows its entry in the main window's status panel
+        [Fact]
+        public void WorkerOperationStatusReachesTheStatusPanel()
+        {
+            using (var mainForm = _bootstraper.Resolve<MainForm>())
+            {
+                mainForm.Show();
+                var runner = _bootstraper.Resolve<OperationRunner>();
+                var statusList = (ListView)mainForm.Controls.Find("listView1", true)[0];
+                foreach (var eventType in new[] { StatusControlEventType.Add, StatusControlEventType.Remove })
+                {
+                    var worker = new Thread(() => runner.RaiseStatusControlEvent(eventType, "t8", "Backup", 0, string.Empty, false));
+                    worker.Start();
+                    for (int i = 0; i < 100 && worker.IsAlive; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    Assert.False(worker.IsAlive);
+                    Assert.Equal(eventType == StatusControlEventType.Add ? 1 : 0, statusList.Items.Count);
+                }
+            }
+        }
+        // Help > User manual: the manual opens while the licence shows no module tab (no tab gives no topic)
+        [Fact]
+        public void UserManualOpensWithoutModuleTab()
+        {
+            using (var mainForm = _bootstraper.Resolve<MainForm>())
+            {
+                mainForm.Show();
+                var menu = (MenuStrip)mainForm.Controls.Find("_menuStrip", true)[0];
+                var help = menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                    .Single(item => item.Name == "userManualToolStripMenuItem");
+                help.PerformClick();
+            }
+        }
+    }
+}
