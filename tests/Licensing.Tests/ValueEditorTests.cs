@@ -47,8 +47,10 @@ namespace Licensing.Tests
             public bool IsAdminOrInRole(string roleName) { return roleName == "Operator"; }
         }
 
+        // The bit-field editor lists every bit of the value in bit order (the view model builds the value from the rows):
+        // described bits by name, the others with an empty description.
         [Fact]
-        public void Bit_field_rows_show_the_described_bits_of_the_value_editable_by_role_and_access()
+        public void Bit_field_rows_list_every_bit_in_order_editable_by_role_and_access()
         {
             var point = new DataPointDescriptor(2)
             {
@@ -66,12 +68,17 @@ namespace Licensing.Tests
             var rows = new DataPointBitFieldController(point, bits, new User()).GetAvailableBits()
                 .Select(bit => new BitFieldRowViewModel(bit, () => { }, null)).ToList();
 
-            Assert.Equal(new[] { "Ready", "Reset", "Trip" }, rows.Select(r => r.Description));
-            Assert.Equal(new[] { true, false, true }, rows.Select(r => r.IsChecked));
-            Assert.Equal(new[] { true, false, true }, rows.Select(r => r.IsEditable));
+            Assert.Equal(32, rows.Count);
+            Assert.Equal(new[] { "Ready", "Reset", "", "Trip", "" }, rows.Take(5).Select(r => r.Description));
+            Assert.Equal(new[] { true, false, false, true, false }, rows.Take(5).Select(r => r.IsChecked));
+            Assert.Equal(new[] { true, false, true, true, true }, rows.Take(5).Select(r => r.IsEditable));
 
             point.Access = DPAccess.ReadOnly;
-            Assert.All(new DataPointBitFieldController(point, bits, new User()).GetAvailableBits(), bit => Assert.False(bit.IsEditable));
+            point.BitDescriptors = null;
+            var plain = new DataPointBitFieldController(point, bits, new User()).GetAvailableBits().ToList();
+            Assert.Equal(32, plain.Count);
+            Assert.All(plain, bit => Assert.False(bit.IsEditable));
+            Assert.True(plain[3].IsSet);
         }
     }
 }

@@ -2,12 +2,13 @@ using System.Collections.Generic;
 using System.Linq;
 using Evolve.Security.Users;
 using RENLEZA.Core.Platform;
+using RENLEZA.Core.Platform.DataPoints;
 
 namespace RENLEZA.Framework.Plugins.BitFields
 {
     /// <summary>
-    /// The described bits of a bit-field data point with their state in a value; a bit is editable when the data
-    /// point can be written and the user holds one of the bit's roles (or the bit requires none).
+    /// Every bit of a bit-field value in bit order with its state and description (empty for an undescribed bit); a bit
+    /// is editable when the data point can be written and the user holds one of the bit's roles (or the bit requires none).
     /// </summary>
     public class DataPointBitFieldController
     {
@@ -24,14 +25,10 @@ namespace RENLEZA.Framework.Plugins.BitFields
 
         public IEnumerable<IBit> GetAvailableBits()
         {
-            if (!_descriptor.HasBitDescriptorsDefined)
-            {
-                return Enumerable.Empty<IBit>();
-            }
+            var described = _descriptor.HasBitDescriptorsDefined ? _descriptor.BitDescriptors : Enumerable.Empty<IBitDescriptor>();
             var writable = _descriptor.Access == DPAccess.ReadWrite || _descriptor.Access == DPAccess.Write;
-            return _descriptor.BitDescriptors
-                .Where(b => b.Index < _bitField.Length)
-                .OrderBy(b => b.Index)
+            return Enumerable.Range(0, _bitField.Length)
+                .Select(i => described.FirstOrDefault(b => b.Index == i) ?? new BitDescriptor { Index = i, Name = string.Empty })
                 .Select(b => (IBit)new Bit(b, _bitField.IsSet(b.Index), writable && CanEdit(b)))
                 .ToList();
         }
