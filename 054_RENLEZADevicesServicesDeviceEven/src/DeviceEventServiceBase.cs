@@ -13,7 +13,7 @@ namespace RENLEZA.Devices.Services.DeviceEvents
     /// <summary>
     /// The base class for device event services.
     /// </summary>
-    public abstract class DeviceEventServiceBase : AlwaysAvailableService, IDeviceEventService
+    public abstract class DeviceEventServiceBase : AlwaysAvailableService, IDeviceEventService, IToSingleFileSerializer, IDeserializableDeviceService
     {
         private const string EventLogsRootFolder = "Device Events";
 
