@@ -1,5 +1,6 @@
 /*
- * Command for WPF view models that hands the command parameter, cast to T, to the given action.
+ * Command for WPF view models that hands the command parameter, cast to T, to the given action,
+ * and asks the optional predicate whether it can run.
  */
 using System;
 using System.Windows.Input;
@@ -9,6 +10,7 @@ namespace DRAVEVIO.CT.WPF.Common.Commands
     public class CTCommand<T> : ICommand
     {
         private readonly Action<T> _execute;
+        private readonly Func<T, bool> _canExecute;
 
         public CTCommand(Action<T> execute)
         {
@@ -16,6 +18,11 @@ namespace DRAVEVIO.CT.WPF.Common.Commands
                 throw new ArgumentNullException("execute");
 
             _execute = execute;
+        }
+
+        public CTCommand(Action<T> execute, Func<T, bool> canExecute) : this(execute)
+        {
+            _canExecute = canExecute;
         }
 
         public event EventHandler CanExecuteChanged
@@ -26,7 +33,7 @@ namespace DRAVEVIO.CT.WPF.Common.Commands
 
         public bool CanExecute(object parameter)
         {
-            return true;
+            return _canExecute == null || _canExecute((T)parameter);
         }
 
         public void Execute(object parameter)
