@@ -261,9 +261,19 @@ namespace RENLEZA.Devices.AC800Pec
                 _simulinkDataHandler = new SimulinkDataHandler(this);
             }
             _simulinkDataHandler.Connect();
-            if (_dataProvider == null)
+            try
             {
-                CreateDataProvider(_simulinkDataHandler);
+                if (_dataProvider == null)
+                {
+                    CreateDataProvider(_simulinkDataHandler);
+                }
+            }
+            catch (Exception)
+            {
+                // The signals could not be browsed (logged where they were read, e.g. SoapPort refused): read again later.
+                _simulinkDataHandler.Disconnect();
+                OnDeviceInfoRead(sender, new DeviceInfoReadEventArgs(string.Empty, null));
+                return;
             }
             IsInitialized = true;
             OnStatusChange(new DeviceEventArgs(_deviceInformation, SimulinkSourceId, DeviceStatusCode.Ok, ConnectionStatus.Connected));

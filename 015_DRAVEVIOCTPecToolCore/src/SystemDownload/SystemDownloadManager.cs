@@ -213,7 +213,7 @@ namespace DRAVEVIO.CT.PecTool.Core.SystemDownload
                 return;
             }
 
-            _updateManager.OperationRunner.RaiseStatusControlEvent(StatusControlEventType.Start, "SystemReboot", "System Reboot running...", 0, string.Empty, true);
+            _updateManager.OperationRunner.RaiseStatusControlEvent(StatusControlEventType.Add, "SystemReboot", "System Reboot running...", 0, string.Empty, true);
 
             _deviceReportingProvider.GetCompleteDataXmlAllPecs(rebootList);
         }
@@ -370,7 +370,7 @@ namespace DRAVEVIO.CT.PecTool.Core.SystemDownload
                 MessageBox.Show("System reboot of one or more controller(s) failed. Please have a look at the status bar.", "System reboot error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             
-            _updateManager.OperationRunner.RaiseStatusControlEvent(StatusControlEventType.Stop, "SystemReboot", "System Reboot running...", 0, string.Empty, true);
+            _updateManager.OperationRunner.RaiseStatusControlEvent(StatusControlEventType.Remove, "SystemReboot", "System Reboot running...", 0, string.Empty, true);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace RENLEZA.Win.UI.AC800PEC.PecScanner
         #region Fields
 
         private const string RescanText = "Rescan";
-        const string IpColumnName = "Ip Address";
+        const string IpColumnName = "IP Address"; // the data grid's column key (PecScannerDataGridView), matched case-sensitively under Mono
 
         private readonly IPecScanner _model;
         private readonly IPecCreator _pecCreator;

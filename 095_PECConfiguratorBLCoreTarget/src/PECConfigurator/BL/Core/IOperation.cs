@@ -9,5 +9,5 @@ namespace PECConfigurator.BL.Core
     }
 
 
-    public enum StatusControlEventType {Add = 0, Remove, Increase, Update, Reset, Start, Stop, DownloadStarted }
+    public enum StatusControlEventType {Add = 0, Remove, Increase, Update, Reset, DownloadStarted }
 }
