@@ -76,7 +76,9 @@ namespace DRAVEVIO.CT.Win.UI.LanguageSettings
         /// <param name="culfureInfo">The culture information.</param>
         public void SetCurrentCulture(CultureInfo culfureInfo)
         {
-            var viewModel = _gridHandler.Items.FirstOrDefault(culture => culture.Name == culfureInfo.Name);
+            // The program runs in a specific culture (en-US) where the list holds the language (en).
+            var viewModel = _gridHandler.Items.FirstOrDefault(culture => culture.Name == culfureInfo.Name)
+                ?? _gridHandler.Items.FirstOrDefault(culture => culture.Name == culfureInfo.Parent.Name);
 
             if (viewModel != null)
             {

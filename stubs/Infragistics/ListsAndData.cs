@@ -260,18 +260,24 @@ namespace Infragistics.Win.UltraWinDataSource
         public object Tag { get; set; }
         public int Index { get { return Source.Rows.IndexOf(this); } }
         public UltraDataBand Band { get { return Source.Band; } }
-        public object this[int column] { get { return column < Values.Count ? Values[column] : null; } set { SetCellValue(column, value, true); } }
+        public object this[int column] { get { return column < Values.Count ? Values[column] : null; } set { Store(column, value, true); } }
         public object this[string column] { get { return this[Source.Band.Columns[column].Index]; } set { this[Source.Band.Columns[column].Index] = value; } }
         public object this[UltraDataColumn column] { get { return this[column.Index]; } set { this[column.Index] = value; } }
-        public void SetCellValue(UltraDataColumn column, object value) { SetCellValue(column.Index, value, true); }
+        public void SetCellValue(UltraDataColumn column, object value) { Store(column.Index, value, true); }
         public void SetCellValue(string column, object value, bool notify) { SetCellValue(Source.Band.Columns[column].Index, value, notify); }
+        /// <summary>With notify, the row is refreshed and CellDataUpdated raised, as for a user's edit (the browser's row click checks a data point so).</summary>
         public void SetCellValue(int column, object value, bool notify)
+        {
+            Store(column, value, notify);
+            if (notify && Source != null) Source.OnCellDataUpdated(this, Source.Band.Columns[column], value);
+        }
+        void Store(int column, object value, bool refresh)
         {
             while (Values.Count <= column) Values.Add(null);
             Values[column] = value;
-            if (notify) Source.Rows.Changed(this);
+            if (refresh) Source.Rows.Changed(this);
         }
-        internal void Edited(int column, object value) { SetCellValue(column, value, true); Source.OnCellDataUpdated(this, Source.Band.Columns[column], value); }
+        internal void Edited(int column, object value) { SetCellValue(column, value, true); }
     }
 
     /// <summary>The rows, as a bindable list whose item properties are the band columns.</summary>
