@@ -12,6 +12,7 @@ namespace RENLEZA.Devices.AC800PecOffline.Services
         protected override void Load(ContainerBuilder builder)
         {
             builder.RegisterType<PecOfflineProvider>().As<IDeviceFactory>().SingleInstance();
+            builder.RegisterType<Events.PecOfflineEventService>().InstancePerDependency();
         }
     }
 }

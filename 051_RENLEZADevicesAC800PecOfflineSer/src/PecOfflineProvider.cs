@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Devices.AC800Pec;
 using RENLEZA.Devices.AC800PecOffline.Services.DeviceDiagnostics;
+using RENLEZA.Devices.AC800PecOffline.Services.Events;
 using RENLEZA.Devices.AC800PecOffline.Services.Infobuffer;
 using RENLEZA.Devices.AC800PecOffline.Services.SlowTrending;
 using RENLEZA.Devices.AC800PecOffline.Services.TransientRecorder;
@@ -19,6 +21,17 @@ namespace RENLEZA.Devices.AC800PecOffline.Services
     /// </summary>
     public class PecOfflineProvider : DisposableBase, IDeviceFactory
     {
+        private readonly Func<PecOfflineEventService> _eventServiceFactory;
+
+        public PecOfflineProvider()
+        {
+        }
+
+        public PecOfflineProvider(Func<PecOfflineEventService> eventServiceFactory)
+        {
+            _eventServiceFactory = eventServiceFactory;
+        }
+
         public bool SupportsDevice(string deviceManagerId)
         {
             return PecOfflineManager.ManagerId == deviceManagerId;
@@ -31,7 +44,12 @@ namespace RENLEZA.Devices.AC800PecOffline.Services
             {
                 throw new DeviceConfigurationException();
             }
-            return new PecOfflineManager(pecConfiguration.DeviceId, pecConfiguration.DeviceName, CreateServices());
+            var services = CreateServices();
+            if (_eventServiceFactory != null)
+            {
+                services = services.Concat(new IDeviceService[] { _eventServiceFactory() });
+            }
+            return new PecOfflineManager(pecConfiguration.DeviceId, pecConfiguration.DeviceName, services);
         }
 
         public IDeviceConfiguration GetDefaultConfiguration(ISupportedDeviceInfo targetDevice)

@@ -73,8 +73,10 @@ namespace Tabs.Tests
                     // "Save" writes the service's .bin (after its file dialog): logged, then pending events, as offline reads them
                     string bin = Path.Combine(TabJobsTests.TempFolder(), "Events.bin");
                     ((IToSingleFileSerializer)manager.ServiceProvider.GetDeviceService<IDeviceEventService>()).Serialize(bin);
-                    var offline = new RENLEZA.Devices.AC800PecOffline.Services.Events.PecOfflineEventService(() => new IDeviceEventLogFileWriter[0],
-                        new Lazy<RENLEZA.Framework.Plugins.Environment.AppEnvironmentSettingsProvider>(() => null), environment, new RENLEZA.Devices.AC800Pec.Net.Services.Events.EventServiceSoapSettingsProvider());
+                    // the offline controller (051 as its plug-in registers it) loads that file into its event service
+                    var offlineFactory = container.Resolve<IEnumerable<IDeviceFactory>>().Single(f => f.SupportsDevice("AC800-PEC-OFFLINE"));
+                    var offlineManager = offlineFactory.CreateManager(offlineFactory.GetDefaultConfiguration("AC800-PEC-OFFLINE"));
+                    var offline = (RENLEZA.Devices.AC800PecOffline.Services.Events.PecOfflineEventService)offlineManager.ServiceProvider.GetDeviceService<IDeviceEventService>();
                     offline.Deserialize(bin);
                     Assert.Equal(new[] { 3, 2 }, new[] { offline.GetLoggedEvents(false).Count, offline.GetPendingEvents().Count });
 
@@ -106,6 +108,7 @@ namespace Tabs.Tests
             builder.RegisterModule(new UserManagerPlugin());
             builder.RegisterType<IpAddressProvider>().As<IDeviceAddressProvider>();
             builder.RegisterModule(new AC800PECControllerPlugin());
+            builder.RegisterModule(new RENLEZA.Devices.AC800PecOffline.Services.PecOfflinePlugin());
             builder.RegisterModule(new RENLEZA.Devices.Opc.OpcClient.OpcClientPlugin());
             builder.RegisterModule(new AEAC800PECToolPlugin());
             return builder.Build();
