@@ -134,7 +134,9 @@ namespace Infragistics.Win.UltraWinToolbars
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         internal override ToolStripItem CreateItem()
         {
-            var d = new ToolStripDropDownButton();
+            var root = Manager != null && Manager.Tools.Exists(Key) ? (PopupMenuTool)Manager.Tools[Key] : this;
+            ToolStripDropDownItem d = root.DropDownArrowStyle == DropDownArrowStyle.Segmented ? new ToolStripSplitButton() : (ToolStripDropDownItem)new ToolStripDropDownButton();
+            if (d is ToolStripSplitButton split) split.ButtonClick += (s, e) => Click(); // the button segment clicks the tool itself
             foreach (var t in Tools) { t.Manager = Manager; if (t.InstanceProps.IsFirstInGroup && d.DropDownItems.Count > 0) d.DropDownItems.Add(new ToolStripSeparator()); d.DropDownItems.Add(t.MakeItem()); }
             return d;
         }

@@ -72,6 +72,30 @@ namespace Trending.Tests
             });
         }
 
+        // Trigger: the recorder chosen in the recorder browser is triggered on the controller.
+        [Fact]
+        public void RecorderChosenInTheBrowserIsTriggered()
+        {
+            var manager = new Recorders();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var browser = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "TrecBrowser");
+                if (browser == null) return;
+                var grid = Descendants(browser).OfType<DataGridView>().Single();
+                grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                browser.DialogResult = DialogResult.OK;
+            };
+            ShowTab(manager, module =>
+            {
+                timer.Start();
+                Descendants(module).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).OfType<ToolStripSplitButton>().First(i => i.Name == "TriggerDevice").PerformButtonClick();
+                timer.Dispose();
+
+                Assert.Equal(new[] { 1 }, manager.Triggered);
+            });
+        }
+
         private void ShowTab(Recorders manager, Action<TrecModule> act)
         {
             using (var container = BuildLikeTheProgram())
@@ -188,7 +212,8 @@ namespace Trending.Tests
             public void StartAutoRead(int recorderId, string parentFolder) { }
             public void StopAutoRead(int recorderId) { }
             public void SetConfiguration(ITrecConfiguration configuration, TrecConfigurationStatusHandler callback) { }
-            public void TriggerRecorder(int recorderId) { }
+            public readonly List<int> Triggered = new List<int>();
+            public void TriggerRecorder(int recorderId) { Triggered.Add(recorderId); }
             public void ClearRecorder(int recorderId) { }
             public void DeleteTransientRecorders(Action callback) { }
             public void CancelRecorder(int recorderId) { }

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autofac;
+using DRAVEVIO.CT.Security.PecTool;
+using DRAVEVIO.CT.Win.UI.Editors.PecTool;
+using PECConfigurator.BL.Core;
+using RENLEZA.Core.Environment;
+using RENLEZA.Core.Platform;
+using RENLEZA.Core.Platform.Devices;
+using RENLEZA.Devices.Services.FastTrending;
+using RENLEZA.Framework.Plugins;
+using RENLEZA.Util.Logs;
+using RENLEZA.Win.UI.Common;
+using RENLEZA.Win.UI.Modules.Trending;
+using RENLEZA.Win.UI.Modules.Trending.UI;
+using RENLEZA.Win.UI.TouchPanel.Modules.FastTrending;
+using RENLEZA.Win.UI.TouchPanel.Modules.Trending.PecTool.DefaultLogBrowserExtension;
+using Taldaza.Plugins.Common.Settings.Xml;
+using Xunit;
+
+namespace Trending.Tests
+{
+    // Fast Trending tab (019) as the plug-in scan registers it, on a controller with one fast-trend recorder: the
+    // recorder is started in the recorder browser (Configure Device, licence-gated: run from behind the check), the
+    // tab then shows its data live; Freeze freezes the chart.
+    [Collection("CTEnvironmentPlugin.Instance")]
+    public class FastTrendingTests
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "fast-" + Guid.NewGuid().ToString("N"));
+
+        [Fact(Skip = "unfinished (issue 14): a live-chart assertion still fails after the browser step")]
+        public void RecorderStartedInTheBrowserIsShownLiveAndFrozen()
+        {
+            var recorders = new Recorders();
+            bool browserShown = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var browser = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "FTRecorderBrowser");
+                if (browser == null) return;
+                timer.Stop();
+                browserShown = true;
+                var grid = Descendants(browser).OfType<DataGridView>().Single(g => g.Name == "recorderGrid");
+                grid.ContextMenuStrip.Items["startRecordingToolStripMenuItem"].PerformClick();
+                browser.DialogResult = DialogResult.OK;
+            };
+            using (var container = BuildLikeTheProgram())
+            {
+                var tab = container.Resolve<IEnumerable<IModuleProvider>>().Single(m => m.ModuleId == "PecTool/FastTrending");
+                Assert.True(((IPluginTabManagement)tab).IsPluginVisible(TargetType.FtpTarget, 5));
+                var environment = container.Resolve<ICTEnvironment>();
+                environment.DeviceRegistry.RegisterDevice(new VirtualController("pec1", recorders));
+                environment.ChangeActiveDevice("pec1");
+                using (var form = new Form())
+                {
+                    var module = (FastTrendingModule)tab.GetModule();
+                    form.Controls.Add(module);
+                    form.Show();
+                    var tools = Descendants(module).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).ToList();
+                    Assert.False(tools.First(i => i.Name == "ConfigureDevice").Enabled);
+
+                    timer.Start();
+                    typeof(FastTrendingModule).GetMethod("Configure", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
+                    timer.Dispose();
+
+                    Assert.True(browserShown, "browser shown");
+                    Assert.True(recorders.Recorder.IsRecording, "recorder started");
+                    Assert.Equal("PEC pec1 / trend 1", module.LogInfo.Data.Name);
+                    var chart = Descendants(module).OfType<TrendingChart>().Single();
+                    Assert.True(chart.ChartWrapper.ChartAreas.Single().Series.Single().VisibleCount > 1);
+                    Assert.Equal(TrendState.Recording, State(module));
+
+                    tools.First(i => i.Name == "Freeze").PerformClick();
+                    Assert.Equal(TrendState.Freeze, State(module));
+                }
+            }
+        }
+
+        private static TrendState State(FastTrendingModule module)
+        {
+            var configuration = (TrendConfiguration)typeof(FastTrendingModule).BaseType.GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module);
+            return configuration.TrendState;
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        private IContainer BuildLikeTheProgram()
+        {
+            string plugins = Path.Combine(_folder, "Plugins");
+            Directory.CreateDirectory(plugins);
+            foreach (var plugin in new[] { typeof(FastTrending_AC800PECTool), typeof(EditorsPlugin), typeof(DefaultLogBrowserExtensionPluginPectool) })
+            {
+                File.Copy(plugin.Assembly.Location, Path.Combine(plugins, Path.GetFileName(plugin.Assembly.Location)), true);
+            }
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new CtCorePluginsModule());
+            builder.RegisterModule(new WinFormsModule());
+            builder.RegisterModule(new UserManagerPlugin());
+            builder.Register(c =>
+            {
+                var manager = new TaldazaConfigurationManager(Path.Combine(_folder, "settings.xml"));
+                foreach (var configuration in c.Resolve<IEnumerable<ITaldazaConfiguration>>())
+                {
+                    manager.Add(configuration, true);
+                }
+                return manager;
+            }).As<ITaldazaConfigurationManager>().SingleInstance();
+            new DirectoryRegistrable(plugins).Register(builder);
+            return builder.Build();
+        }
+
+        // The controller's fast-trend service with one recorder of one signal.
+        private sealed class Recorders : FastTrendingManagerBase
+        {
+            public readonly Recorder Recorder = new Recorder();
+            public Recorders() { base.Recorders.Add(Recorder); }
+            public override IDataPointGroup GetRecordableItems() { return null; }
+            public override void SetConfiguration(IFastTrendingConfiguration configuration, FastTrendingConfigurationStatusHandler callback) { }
+        }
+
+        // A recorder sampling every 10 ms; started, it has recorded three samples of signal 7.
+        private sealed class Recorder : FastTrendingRecorderBase
+        {
+            private readonly LogGroup _data = new LogGroup(1, "trend 1");
+            private bool _recording;
+
+            public Recorder() : base("pec1", 1)
+            {
+                Name = "trend 1";
+                Configuration = new Settings(this) { SamplingInterval = 10, RefreshInterval = 100, MaxLogSize = 100 };
+            }
+
+            public override bool IsRecording { get { return _recording; } }
+
+            public override void StartRecorder(string parentFolder)
+            {
+                var log = new DataPointLog(new DataPoint(new DataPointDescriptor(7) { DataType = CTDataType.Double, Name = "speed" }), 0, false);
+                var now = DateTime.Now;
+                for (int i = 0; i < 3; i++)
+                    log.AddItem(new DataPointValueItem((double)i, now.AddMilliseconds(10 * (i - 3))));
+                _data.Clear(true);
+                _data.Add(log);
+                _recording = true;
+                OnIsRecordingChanged();
+            }
+
+            public override void StopRecorder(bool disposeLogs) { _recording = false; OnIsRecordingChanged(); }
+            public override LogGroup GetRecordedData() { return _data; }
+            public override IDeviceInformation GetDeviceInformation() { return new DeviceInformationBase { DeviceName = "PEC pec1", DeviceId = "pec1" }; }
+        }
+
+        private sealed class Settings : FastTrendingConfiguration
+        {
+            public Settings(IFastTrendingRecorder recorder) : base(recorder) { }
+            public override bool Equals(IFastTrendingConfiguration other) { return ReferenceEquals(this, other); }
+            public override object Clone() { return MemberwiseClone(); }
+        }
+    }
+}
