@@ -652,9 +652,9 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
 
         /// <summary>
         /// Writes the ChartMode combo text from the configuration with ToolValueChanged detached,
-        /// so setting the text does not loop back into SwitchChartMode. Splitted shows the groups
-        /// label and MixGroups the split label, which matches SwitchChartMode, where UserGroups
-        /// selects Splitted and SplitMode selects MixGroups.
+        /// so setting the text does not loop back into SwitchChartMode. Groups shows the groups
+        /// label and Splitted the split label, which matches SwitchChartMode, where UserGroups
+        /// selects Groups and SplitMode selects Splitted.
         /// </summary>
         protected virtual void ReflectChartMode()
         {
@@ -667,10 +667,10 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
                     chartModeTool.Text = Resources.ChartModeMerged;
                     break;
                 case ChartMode.Splitted:
-                    chartModeTool.Text = Resources.ChartModeGroups;
+                    chartModeTool.Text = Resources.ChartModeSplit;
                     break;
                 case ChartMode.Groups:
-                    chartModeTool.Text = Resources.ChartModeSplit;
+                    chartModeTool.Text = Resources.ChartModeGroups;
                     break;
             }
             trendToolbarManager.ToolValueChanged += TrendToolbarManagerToolValueChanged;
@@ -890,7 +890,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
 
         /// <summary>
         /// Maps the combo keys to chart modes; any other key, Merged included, gives Merged.
-        /// Example: "SplitMode" gives MixGroups. Only the chart's mode is set here.
+        /// Example: "SplitMode" gives Splitted. Only the chart's mode is set here.
         /// </summary>
         protected void SwitchChartMode(string toolKey)
         {
@@ -898,10 +898,10 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
             switch (toolKey)
             {
                 case "UserGroups":
-                    mode = ChartMode.Splitted;
+                    mode = ChartMode.Groups;
                     break;
                 case "SplitMode":
-                    mode = ChartMode.Groups;
+                    mode = ChartMode.Splitted;
                     break;
             }
             Chart.ChartMode = mode;

@@ -122,7 +122,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 Manager?.OnToolValueChanged(this);
             }
         }
-        internal override ToolStripItem CreateItem() { var b = new ToolStripButton { Checked = Checked }; b.Click += (s, e) => { Checked = OptionSetKey != null || !Checked; Click(); }; return b; }
+        internal override ToolStripItem CreateItem() { var b = new ToolStripButton { Checked = Checked }; b.Click += (s, e) => { Checked = !Checked; Click(); }; return b; }
     }
     public enum MenuDisplayStyle { Default }
 
@@ -137,7 +137,7 @@ namespace Infragistics.Win.UltraWinToolbars
             var root = Manager != null && Manager.Tools.Exists(Key) ? (PopupMenuTool)Manager.Tools[Key] : this;
             ToolStripDropDownItem d = root.DropDownArrowStyle == DropDownArrowStyle.Segmented ? new ToolStripSplitButton() : (ToolStripDropDownItem)new ToolStripDropDownButton();
             if (d is ToolStripSplitButton split) split.ButtonClick += (s, e) => Click(); // the button segment clicks the tool itself
-            foreach (var t in Tools) { t.Manager = Manager; if (t.InstanceProps.IsFirstInGroup && d.DropDownItems.Count > 0) d.DropDownItems.Add(new ToolStripSeparator()); d.DropDownItems.Add(t.MakeItem()); }
+            foreach (var t in root.Tools.Count > 0 ? root.Tools : Tools) { t.Manager = Manager; if (t.InstanceProps.IsFirstInGroup && d.DropDownItems.Count > 0) d.DropDownItems.Add(new ToolStripSeparator()); d.DropDownItems.Add(t.MakeItem()); }
             return d;
         }
     }
