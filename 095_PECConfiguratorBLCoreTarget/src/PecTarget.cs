@@ -128,6 +128,7 @@ namespace PECConfigurator.BL.Core.Target
         {
             try
             {
+                if (!IsOpen && _type == TargetType.FileSystemTarget) Open(); // an archive is unzipped on its first status read
                 if (ReadStatusInternal() || forced) RaisePecTargetEvent(PecTargetEventType.SyncStatusChanged);
             }
             catch (Exception exception)

@@ -68,6 +68,18 @@ namespace Configurator.Tests
         }
 
         [Fact]
+        public void ArchiveOfTheProjectIsUnzippedOnItsFirstStatusRead()
+        {
+            // the project's archive nodes are never opened by their callers: the status updater's read opens them
+            using (var archive = PecTargetFactory.CreateZipPecTarget(ArchiveBuilder.Write(_dir, "listed.zip", ArchiveBuilder.Pec800Files())))
+            {
+                archive.Update(false);
+                Assert.True(archive.IsOpen);
+                Assert.True(archive.CheckIntegrity());
+            }
+        }
+
+        [Fact]
         public void ArchiveWithoutRecoveryImageFailsTheIntegrityCheck()
         {
             var files = ArchiveBuilder.Pec800Files();
