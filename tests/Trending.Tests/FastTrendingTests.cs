@@ -32,7 +32,7 @@ namespace Trending.Tests
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "fast-" + Guid.NewGuid().ToString("N"));
 
-        [Fact(Skip = "unfinished (issue 14): a live-chart assertion still fails after the browser step")]
+        [Fact]
         public void RecorderStartedInTheBrowserIsShownLiveAndFrozen()
         {
             var recorders = new Recorders();
@@ -70,8 +70,12 @@ namespace Trending.Tests
                     Assert.True(browserShown, "browser shown");
                     Assert.True(recorders.Recorder.IsRecording, "recorder started");
                     Assert.Equal("PEC pec1 / trend 1", module.LogInfo.Data.Name);
+                    // The chart window follows the newest data on the module's update timer (1.5 s by default).
                     var chart = Descendants(module).OfType<TrendingChart>().Single();
-                    Assert.True(chart.ChartWrapper.ChartAreas.Single().Series.Single().VisibleCount > 1);
+                    Func<int> visible = () => chart.ChartWrapper.ChartAreas.Single().Series.Single().VisibleCount;
+                    for (var until = DateTime.Now.AddSeconds(5); visible() <= 1 && DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                        Application.DoEvents();
+                    Assert.True(visible() > 1, "live chart shows the recorded samples");
                     Assert.Equal(TrendState.Recording, State(module));
 
                     tools.First(i => i.Name == "Freeze").PerformClick();
@@ -125,7 +129,7 @@ namespace Trending.Tests
             public override void SetConfiguration(IFastTrendingConfiguration configuration, FastTrendingConfigurationStatusHandler callback) { }
         }
 
-        // A recorder sampling every 10 ms; started, it has recorded three samples of signal 7.
+        // A recorder sampling every 10 ms (the interval is in microseconds); started, it has recorded three samples of signal 7.
         private sealed class Recorder : FastTrendingRecorderBase
         {
             private readonly LogGroup _data = new LogGroup(1, "trend 1");
@@ -134,7 +138,7 @@ namespace Trending.Tests
             public Recorder() : base("pec1", 1)
             {
                 Name = "trend 1";
-                Configuration = new Settings(this) { SamplingInterval = 10, RefreshInterval = 100, MaxLogSize = 100 };
+                Configuration = new Settings(this) { SamplingInterval = 10000, RefreshInterval = 100, MaxLogSize = 100 };
             }
 
             public override bool IsRecording { get { return _recording; } }
