@@ -48,6 +48,49 @@ namespace Tabs.Tests
             _node.Click("RefreshPeriodically");
         }
 
+        // CIT log sub-tab: Refresh reads project/ContrIT/CIT_log.txt over FTP and shows its text.
+        [Fact]
+        public void RefreshShowsTheCitLog()
+        {
+            _node.Show("CitLog");
+            _node.Click("RefreshDeviceDiagnostics");
+            _node.WaitFor(() => _node.Page("CitLog").Controls.OfType<TextBox>().Single().Text == "CIT started");
+        }
+
+        // SW versions sub-tab: Refresh asks the controller for its modules and binds them to the grid.
+        [Fact]
+        public void RefreshListsTheSoftwareVersions()
+        {
+            _node.Show("SWVersions");
+            _node.Click("RefreshDeviceDiagnostics");
+            var grid = ((RENLEZA.Win.UI.Modules.DeviceDiagnostics.SWVersions.SWVersionsControl)_node.Page("SWVersions")).GridHandler;
+            _node.WaitFor(() => _node.Count("GetModuleInfo") > 0 && grid.Items != null && grid.Items.Count > 0);
+        }
+
+        // Controller load sub-tab: a new interval and Trigger start a measurement; Refresh shows the new snapshot's time.
+        [Fact]
+        public void TriggerAndRefreshShowANewLoadSnapshot()
+        {
+            _node.Show("ControllerLoad");
+            Control page = _node.Page("ControllerLoad");
+            var stamp = (Label)Node.Field(page, "lblSnapshotTimestamp");
+            stamp.Text = "";
+            ((Control)Node.Field(page, "txInterval")).Text = "250";
+            ((Button)Node.Field(page, "btTrigger")).PerformClick();
+            _node.Click("RefreshDeviceDiagnostics");
+            _node.WaitFor(() => stamp.Text != "");
+        }
+
+        // Time sub-tab: once shown and refreshed, writing the PC time sends it to the controller.
+        [Fact]
+        public void TimeSubTabWritesThePcTimeToTheController()
+        {
+            _node.Show("Time");
+            _node.Click("RefreshDeviceDiagnostics");
+            ((Button)Node.Field(_node.Page("Time"), "syncCurrentTimeToPecButton")).PerformClick();
+            _node.WaitFor(() => _node.Count("SetSystemTimeUTC") > 0);
+        }
+
         /// <summary>The controller stand-in on SOAP 18481 (FTP 18491, Telnet 18492) and the Device Diagnostics tab shown for it.</summary>
         public sealed class Node : IDisposable
         {
@@ -64,6 +107,8 @@ namespace Tabs.Tests
             {
                 Directory.CreateDirectory(Path.Combine(Flash, "project", "ContrIT"));
                 File.WriteAllText(Path.Combine(Flash, "project", "ContrIT", "CIT_log.txt"), "CIT started");
+                Directory.CreateDirectory(Path.Combine(Flash, "sys"));
+                File.WriteAllText(Path.Combine(Flash, "sys", "release.txt"), "5.1.1.4/77"); // an FTP session opens by reading it
                 Directory.CreateDirectory(Path.Combine(Flash, "log"));
                 File.WriteAllText(Path.Combine(Flash, "log", "logbuffer.txt"), "boot ok");
                 _process = StartStandIn(Flash, 18481, _calls);
@@ -150,7 +195,7 @@ namespace Tabs.Tests
                 _process.Dispose();
             }
 
-            private static object Field(object owner, string name)
+            internal static object Field(object owner, string name)
             {
                 return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
             }
