@@ -44,11 +44,11 @@ namespace Trending.Tests
                 if (browser == null) return;
                 timer.Stop();
                 browserShown = true;
-                var grid = Descendants(browser).OfType<DataGridView>().Single(g => g.Name == "recorderGrid");
+                var grid = TrecModuleTests.Descendants(browser).OfType<DataGridView>().Single(g => g.Name == "recorderGrid");
                 grid.ContextMenuStrip.Items["startRecordingToolStripMenuItem"].PerformClick();
                 browser.DialogResult = DialogResult.OK;
             };
-            using (var container = BuildLikeTheProgram())
+            using (var container = TrecModuleTests.BuildLikeTheProgram(_folder, typeof(FastTrending_AC800PECTool)))
             {
                 var tab = container.Resolve<IEnumerable<IModuleProvider>>().Single(m => m.ModuleId == "PecTool/FastTrending");
                 Assert.True(((IPluginTabManagement)tab).IsPluginVisible(TargetType.FtpTarget, 5));
@@ -60,7 +60,7 @@ namespace Trending.Tests
                     var module = (FastTrendingModule)tab.GetModule();
                     form.Controls.Add(module);
                     form.Show();
-                    var tools = Descendants(module).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).ToList();
+                    var tools = TrecModuleTests.Descendants(module).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).ToList();
                     Assert.False(tools.First(i => i.Name == "ConfigureDevice").Enabled);
 
                     timer.Start();
@@ -71,7 +71,7 @@ namespace Trending.Tests
                     Assert.True(recorders.Recorder.IsRecording, "recorder started");
                     Assert.Equal("PEC pec1 / trend 1", module.LogInfo.Data.Name);
                     // The chart window follows the newest data on the module's update timer (1.5 s by default).
-                    var chart = Descendants(module).OfType<TrendingChart>().Single();
+                    var chart = TrecModuleTests.Descendants(module).OfType<TrendingChart>().Single();
                     Func<int> visible = () => chart.ChartWrapper.ChartAreas.Single().Series.Single().VisibleCount;
                     for (var until = DateTime.Now.AddSeconds(5); visible() <= 1 && DateTime.Now < until; System.Threading.Thread.Sleep(20))
                         Application.DoEvents();
@@ -90,35 +90,7 @@ namespace Trending.Tests
             return configuration.TrendState;
         }
 
-        private static IEnumerable<Control> Descendants(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-        }
 
-        private IContainer BuildLikeTheProgram()
-        {
-            string plugins = Path.Combine(_folder, "Plugins");
-            Directory.CreateDirectory(plugins);
-            foreach (var plugin in new[] { typeof(FastTrending_AC800PECTool), typeof(EditorsPlugin), typeof(DefaultLogBrowserExtensionPluginPectool) })
-            {
-                File.Copy(plugin.Assembly.Location, Path.Combine(plugins, Path.GetFileName(plugin.Assembly.Location)), true);
-            }
-            var builder = new ContainerBuilder();
-            builder.RegisterModule(new CtCorePluginsModule());
-            builder.RegisterModule(new WinFormsModule());
-            builder.RegisterModule(new UserManagerPlugin());
-            builder.Register(c =>
-            {
-                var manager = new TaldazaConfigurationManager(Path.Combine(_folder, "settings.xml"));
-                foreach (var configuration in c.Resolve<IEnumerable<ITaldazaConfiguration>>())
-                {
-                    manager.Add(configuration, true);
-                }
-                return manager;
-            }).As<ITaldazaConfigurationManager>().SingleInstance();
-            new DirectoryRegistrable(plugins).Register(builder);
-            return builder.Build();
-        }
 
         // The controller's fast-trend service with one recorder of one signal.
         private sealed class Recorders : FastTrendingManagerBase

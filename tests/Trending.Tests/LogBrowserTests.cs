@@ -43,8 +43,8 @@ namespace Trending.Tests
                 var browser = Application.OpenForms.OfType<LogBrowserDialog>().FirstOrDefault();
                 if (browser == null || entryInfoShown) { if (browser != null) browser.DialogResult = DialogResult.OK; return; }
                 if (remarks != null) return;
-                remarks = Descendants(browser).OfType<RemarksLogInfoControl>().Single().Controls[0].Text;
-                var entries = Descendants(browser).OfType<DataGridView>().Single(g => g.Name == "entryGrid");
+                remarks = TrecModuleTests.Descendants(browser).OfType<RemarksLogInfoControl>().Single().Controls[0].Text;
+                var entries = TrecModuleTests.Descendants(browser).OfType<DataGridView>().Single(g => g.Name == "entryGrid");
                 entries.CurrentCell = entries.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                 browser.BeginInvoke(new Action(() => entries.ContextMenuStrip.Items["logEntryInfoToolStripMenuItem"].PerformClick()));
             };
@@ -59,11 +59,6 @@ namespace Trending.Tests
                 Assert.True(entryInfoShown);
                 Assert.Equal(1L, loaded.Data.Cast<IDataPointLog>().Single().Count);
             }
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
     }
 }

@@ -147,16 +147,22 @@ namespace Trending.Tests
             return info;
         }
 
-        private static IEnumerable<Control> Descendants(Control control)
+        internal static IEnumerable<Control> Descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
         private IContainer BuildLikeTheProgram()
         {
-            string plugins = Path.Combine(_folder, "Plugins");
+            return BuildLikeTheProgram(_folder, typeof(TrecTouchPanel_AC800PECToolPlugin));
+        }
+
+        // The container as the program builds it, with the module's plug-in (and the editors and log browser ones) in its plug-in folder.
+        internal static IContainer BuildLikeTheProgram(string folder, Type module)
+        {
+            string plugins = Path.Combine(folder, "Plugins");
             Directory.CreateDirectory(plugins);
-            foreach (var plugin in new[] { typeof(TrecTouchPanel_AC800PECToolPlugin), typeof(EditorsPlugin), typeof(DefaultLogBrowserExtensionPluginPectool) })
+            foreach (var plugin in new[] { module, typeof(EditorsPlugin), typeof(DefaultLogBrowserExtensionPluginPectool) })
             {
                 File.Copy(plugin.Assembly.Location, Path.Combine(plugins, Path.GetFileName(plugin.Assembly.Location)), true);
             }
@@ -166,7 +172,7 @@ namespace Trending.Tests
             builder.RegisterModule(new UserManagerPlugin());
             builder.Register(c =>
             {
-                var manager = new TaldazaConfigurationManager(Path.Combine(_folder, "settings.xml"));
+                var manager = new TaldazaConfigurationManager(Path.Combine(folder, "settings.xml"));
                 foreach (var configuration in c.Resolve<IEnumerable<ITaldazaConfiguration>>())
                 {
                     manager.Add(configuration, true);
