@@ -95,7 +95,7 @@ namespace Tabs.Tests
 
         // Stand-in for the program's device registry: its PEC factory makes managers with the reporting service
         // on the test's SOAP port.
-        private sealed class PecRegistry : IDeviceRegistry, IDeviceFactory
+        internal sealed class PecRegistry : IDeviceRegistry, IDeviceFactory
         {
             private readonly int _port;
             public PecRegistry(int port) { _port = port; }

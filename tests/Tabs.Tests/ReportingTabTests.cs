@@ -31,7 +31,7 @@ namespace Tabs.Tests
             using (TabJobsTests.StandIn(TabJobsTests.TempFolder(), port))
             using (var form = new Form())
             {
-                var provider = new DeviceReportingProvider(new Lazy<IDeviceRegistry>(() => new PecRegistry(port)),
+                var provider = new DeviceReportingProvider(new Lazy<IDeviceRegistry>(() => new DeviceReportingTests.PecRegistry(port)),
                     new AppEnvironmentSettingsProvider(new ApplicationDataPathSettingsProvider()), new Lazy<IPecScanner>(() => new Scanner()), new PecTargetList());
                 var tab = (Control)provider.GetModule();
                 tab.Dock = DockStyle.Fill;
@@ -80,34 +80,6 @@ namespace Tabs.Tests
             public string Identification { get { return "Controllers"; } }
             public PECConfigurator.BL.Core.Target.IPecTarget PecTarget { get { return null; } }
             public void Update(bool forced) { }
-            public void Dispose() { }
-        }
-
-        // Stand-in for the program's device registry: its PEC factory makes managers with the reporting service on
-        // the stand-in's SOAP port.
-        private sealed class PecRegistry : IDeviceRegistry, IDeviceFactory
-        {
-            private readonly int _port;
-            public PecRegistry(int port) { _port = port; }
-            public event EventHandler<DeviceManagerEventArgs> DeviceRegistered { add { } remove { } }
-            public event EventHandler<DeviceManagerEventArgs> DeviceRemoved { add { } remove { } }
-            public RENLEZA.Framework.Plugins.Units.IUnitHandler ActiveUnit { get { return null; } }
-            public void RegisterDevice(IDeviceManager manager) { }
-            public void DeregisterDevice(IDeviceManager manager) { }
-            public bool ContainsDevice(string deviceId) { return false; }
-            public IDeviceManager GetDeviceManager(string deviceId) { return null; }
-            public IList<IDeviceManager> GetRegisteredDevices() { return new List<IDeviceManager>(); }
-            public IDeviceFactory GetDeviceFactory(string deviceManagerId) { return this; }
-            public bool SupportsDevice(string deviceManagerId) { return true; }
-            public IDeviceManager CreateManager(IDeviceConfiguration configuration)
-            {
-                return new PecManager((PecConfiguration)configuration, new PecServiceProvider(new[] { new Lazy<IDeviceService>(() => new PecDeviceReportingService()) }), new IpAddressProvider());
-            }
-            public IDeviceConfiguration GetDefaultConfiguration(ISupportedDeviceInfo targetDevice) { return GetDefaultConfiguration(targetDevice.DeviceManagerId); }
-            public IDeviceConfiguration GetDefaultConfiguration(string deviceManagerId) { return new PecConfiguration("pec", "pec") { SoapPort = _port, OpcDAConnectionString = "" }; }
-            public IDeviceConfiguration DeserializeConfiguration(XmlReader reader) { throw new NotSupportedException(); }
-            public IDeviceConfiguration GetDefaultConfigurationWithoutOPC(string deviceManagerId) { return GetDefaultConfiguration(deviceManagerId); }
-            public IList<ISupportedDeviceInfo> GetSupportedDevices() { return new List<ISupportedDeviceInfo>(); }
             public void Dispose() { }
         }
     }
