@@ -64,7 +64,7 @@ namespace Modules.Tests
 
         private static RunningDevice ConnectedDevice()
         {
-            var device = new RunningDevice(new BatchWithRecorderService(), "SoapContractManager_Batch_Device", (c, folder) => c.SetPropertyValue("TransientRecordersModelFile", WriteRecorderModel(folder)));
+            var device = new RunningDevice(new BatchTests.BatchWithRecorderService(), "SoapContractManager_Batch_Device", (c, folder) => c.SetPropertyValue("TransientRecordersModelFile", BatchTests.WriteRecorderModel(folder)));
             var connected = new ManualResetEvent(false);
             device.Manager.StatusChange += (s, e) => { if (e.StatusCode == DeviceStatusCode.Ok) connected.Set(); };
             device.Manager.Connect();
@@ -95,27 +95,6 @@ namespace Modules.Tests
             var file = new MemoryStream();
             Assert.True(new BatchWiter().WriteBatch(batch, file));
             return new BatchReader().ReadBatch(new MemoryStream(file.ToArray()));
-        }
-
-        private sealed class BatchWithRecorderService : Autofac.Module
-        {
-            protected override void Load(ContainerBuilder builder)
-            {
-                builder.RegisterModule(new BatchVirtualDeviceModule());
-                builder.RegisterType<PecRecorderService>().As<IDeviceService>().WithMetadata("DeviceType", "PEC").InstancePerDependency();
-            }
-        }
-
-        private static string WriteRecorderModel(string folder)
-        {
-            string file = Path.Combine(folder, "recorders.xml");
-            File.WriteAllText(file, "<TransientRecorderConfigurations><Version>1</Version><Configurations>"
-                + "<TransientRecorderConfiguration RecorderId=\"3\" DisplayName=\"Batch recorder\" MaxMonitoredDataPoints=\"4\" MaxNumberOfSamples=\"100\""
-                + " MinSamplingInterval=\"1000\" PreTriggerItemCount=\"10\" LogSize=\"1\" NumDec=\"1\" WriteToFile=\"true\">"
-                + "<ConfigurationMode>" + (int)ConfigurationMode.Configurable + "</ConfigurationMode><SignalConfigs><SignalConfig>"
-                + "<Channel>0</Channel><Id>7</Id><Name>Speed</Name><Unit>rpm</Unit><DataType>" + (int)CTDataType.Double + "</DataType>"
-                + "</SignalConfig></SignalConfigs></TransientRecorderConfiguration></Configurations></TransientRecorderConfigurations>");
-            return file;
         }
     }
 }

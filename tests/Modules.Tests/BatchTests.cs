@@ -76,7 +76,7 @@ namespace Modules.Tests
         }
 
         // The batch device with the PEC recorder service, registered as the AC 800PEC controller plugin does.
-        private sealed class BatchWithRecorderService : Autofac.Module
+        internal sealed class BatchWithRecorderService : Autofac.Module
         {
             protected override void Load(ContainerBuilder builder)
             {
@@ -85,7 +85,7 @@ namespace Modules.Tests
             }
         }
 
-        private static string WriteRecorderModel(string folder)
+        internal static string WriteRecorderModel(string folder)
         {
             string file = Path.Combine(folder, "recorders.xml");
             File.WriteAllText(file, "<TransientRecorderConfigurations><Version>1</Version><Configurations>"
