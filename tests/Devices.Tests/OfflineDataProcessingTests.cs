@@ -61,6 +61,8 @@ namespace Devices.Tests
             var builder = new ContainerBuilder();
             builder.RegisterModule(new CtCorePluginsModule());
             builder.RegisterModule(new PecOfflinePlugin());
+            // The offline events read the SOAP event settings, which the PEC plug-in (050) registers in the program.
+            builder.RegisterType<RENLEZA.Devices.AC800Pec.Net.Services.Events.EventServiceSoapSettingsProvider>().AsSelf().SingleInstance();
             using (var container = builder.Build())
             {
                 IDeviceFactory factory = container.Resolve<IDeviceRegistry>().GetDeviceFactory(PecOfflineManager.ManagerId);

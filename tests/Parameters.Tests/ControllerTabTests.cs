@@ -175,6 +175,8 @@ namespace Parameters.Tests
                 builder.RegisterModule(new WinFormsModule());
                 builder.RegisterModule(new UserManagerPlugin());
                 foreach (var module in modules) builder.RegisterModule(module);
+                // The offline events read the SOAP event settings, which the PEC plug-in (050) registers in the program.
+                builder.RegisterType<RENLEZA.Devices.AC800Pec.Net.Services.Events.EventServiceSoapSettingsProvider>().AsSelf().SingleInstance();
                 builder.Register(c =>
                 {
                     var manager = new TaldazaConfigurationManager(Path.Combine(folder, "settings.xml"));
