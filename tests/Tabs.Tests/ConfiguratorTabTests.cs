@@ -39,7 +39,7 @@ namespace Tabs.Tests
                 + "<Component Name=\"SYS\" Descr=\"System\" Installed=\"1\" /><Component Name=\"CIT\" Descr=\"ControlIT\" Installed=\"1\" /></Components><Commands>"
                 + "<Command Routine=\"SOAP_Init\" Execute=\"1\" EvalRet=\"1\" Component=\"SYS\" Arg0=\"8080\" />"
                 + "<Command Routine=\"AC_Init\" Execute=\"1\" EvalRet=\"1\" Component=\"CIT\" Arg0=\"80\" Arg1=\"90\" /></Commands></Configuration>");
-            using (Process process = DiagnosticsSubTabsTests.StartStandIn(flash, 18681, new ConcurrentQueue<string>()))
+            using (Process process = DiagnosticsSubTabsTests.StartStandIn(flash, EventsOnlineTests.FreePorts(), new ConcurrentQueue<string>()))
             using (var pec = PecTargetFactory.CreateFullFtpPecTarget("127.0.0.1"))
             using (var form = new Form())
             {

@@ -91,7 +91,7 @@ namespace Tabs.Tests
             _node.WaitFor(() => _node.Count("SetSystemTimeUTC") > 0);
         }
 
-        /// <summary>The controller stand-in on SOAP 18481 (FTP 18491, Telnet 18492) and the Device Diagnostics tab shown for it.</summary>
+        /// <summary>The controller stand-in on a free SOAP port (FTP + 10, Telnet + 11) and the Device Diagnostics tab shown for it.</summary>
         public sealed class Node : IDisposable
         {
             private readonly Process _process;
@@ -102,6 +102,7 @@ namespace Tabs.Tests
             private UltraTabControl _tabs;
             private UltraToolbarsManager _toolbars;
             public readonly string Flash = TabJobsTests.TempFolder();
+            private readonly int _port = EventsOnlineTests.FreePorts();
 
             public Node()
             {
@@ -111,7 +112,7 @@ namespace Tabs.Tests
                 File.WriteAllText(Path.Combine(Flash, "sys", "release.txt"), "5.1.1.4/77"); // an FTP session opens by reading it
                 Directory.CreateDirectory(Path.Combine(Flash, "log"));
                 File.WriteAllText(Path.Combine(Flash, "log", "logbuffer.txt"), "boot ok");
-                _process = StartStandIn(Flash, 18481, _calls);
+                _process = StartStandIn(Flash, _port, _calls);
                 try { Start(); }
                 catch { _process.Kill(); throw; }
             }
@@ -137,7 +138,7 @@ namespace Tabs.Tests
                 configuration.DeviceId = "127.0.0.1";
                 configuration.DeviceName = "127.0.0.1";
                 configuration.DeviceSettings.UpdateOrCreate("DeviceAddress", "127.0.0.1");
-                ((PecConfiguration)configuration).SoapPort = 18481;
+                ((PecConfiguration)configuration).SoapPort = _port;
                 _manager = factory.CreateManager(configuration);
                 var connected = new ManualResetEvent(false);
                 _manager.StatusChange += (s, e) => { if (e.StatusCode == DeviceStatusCode.Ok) connected.Set(); };

@@ -27,7 +27,8 @@ namespace Tabs.Tests
         public void CollectionPassZipsTheRuntimeDataOfTheOnlineController()
         {
             string data = TabJobsTests.TempFolder();
-            using (TabJobsTests.StandIn(TabJobsTests.TempFolder(), 18381))
+            int port = EventsOnlineTests.FreePorts();
+            using (TabJobsTests.StandIn(TabJobsTests.TempFolder(), port))
             {
                 var builder = new ContainerBuilder();
                 builder.RegisterModule(new CtCorePluginsModule());
@@ -36,7 +37,7 @@ namespace Tabs.Tests
                 builder.RegisterType<OfflineDataProcessing>().As<IOfflineDataProcessing>();
                 builder.RegisterType<OperationRunner>().AsSelf();
                 using (var container = builder.Build())
-                using (var manager = new PecManager(new PecConfiguration("pec-1", "PEC 1") { DeviceAddress = "127.0.0.1", SoapPort = 18381, OpcDAConnectionString = "" },
+                using (var manager = new PecManager(new PecConfiguration("pec-1", "PEC 1") { DeviceAddress = "127.0.0.1", SoapPort = port, OpcDAConnectionString = "" },
                     new PecServiceProvider(container.Resolve<IEnumerable<Lazy<IDeviceService>>>().Concat(new[] { new Lazy<IDeviceService>(() => new PecRecorderService()) })),
                     new RENLEZA.Device.Identification.IpAddressProvider()))
                 {

@@ -35,14 +35,15 @@ namespace Tabs.Tests
             string flash = TempFolder();
             Directory.CreateDirectory(Path.Combine(flash, "project"));
             File.WriteAllBytes(Path.Combine(flash, "project", "app.bin"), new byte[1234]);
-            using (StandIn(flash, 18181))
+            int port = EventsOnlineTests.FreePorts();
+            using (StandIn(flash, port))
             {
                 var builder = new ContainerBuilder();
                 builder.RegisterModule(new RENLEZA.Win.UI.Modules.DeviceDiagnostics.ResourceInfo.ResourceInfoPlugin());
                 builder.RegisterModule(new RENLEZA.Devices.Services.ResourceInfo.ResourceInfoPlugin());
                 builder.RegisterInstance(new AppEnvironmentSettingsProvider(new ApplicationDataPathSettingsProvider()));
                 using (var container = builder.Build())
-                using (var manager = new PecManager(new PecConfiguration("pec-1", "PEC 1") { DeviceAddress = "127.0.0.1", SoapPort = 18181, OpcDAConnectionString = "" },
+                using (var manager = new PecManager(new PecConfiguration("pec-1", "PEC 1") { DeviceAddress = "127.0.0.1", SoapPort = port, OpcDAConnectionString = "" },
                     new PecServiceProvider(container.Resolve<IEnumerable<Lazy<IDeviceService>>>()), new RENLEZA.Device.Identification.IpAddressProvider()))
                 {
                     IDeviceDiagnosticsTabProvider tab = container.Resolve<IDeviceDiagnosticsTabProvider>();
