@@ -1,0 +1,313 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using Autofac;
+using RENLEZA.Core.Environment;
+using RENLEZA.Core.Platform;
+using RENLEZA.Core.Platform.Devices;
+using RENLEZA.Core.Platform.Util;
+using RENLEZA.Devices.Services.TransientRecorder;
+using RENLEZA.Devices.Services.TransientRecorder.Enums;
+using RENLEZA.Framework.Plugins;
+using RENLEZA.Framework.Plugins.Environment;
+using RENLEZA.Util.Logs;
+using RENLEZA.Win.UI.Common;
+using RENLEZA.Win.UI.TouchPanel.Modules.Trec;
+using Xunit;
+
+namespace Trending.Tests
+{
+    // Transient Recorder tab (022) jobs on a controller with one configurable recorder holding two stored logs: read a
+    // single log and the latest one, save and load them back merged, configure the recorder (licence-gated: run from
+    // just behind the check) and switch its auto-read on in the recorder browser.
+    [Collection("CTEnvironmentPlugin.Instance")]
+    public class TrecDeviceJobsTests : IDisposable
+    {
+        private static readonly DateTime T0 = new DateTime(2026, 5, 6, 7, 8, 9);
+        private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "trecjobs-" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly Recorders _manager = new Recorders();
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        // Answers each newly opened modal dialog once, after the event that opened it.
+        private static Timer Answer(Func<Form, bool> answer)
+        {
+            var answered = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog != null && !answered.Contains(dialog) && answer(dialog)) answered.Add(dialog);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        // The recorder browser and the file browser answered with the first recorder and the given stored file.
+        private static Func<Form, bool> Choose(int fileId)
+        {
+            return dialog =>
+            {
+                switch (dialog.GetType().Name)
+                {
+                    case "TrecBrowser":
+                        var grid = TrecModuleTests.Descendants(dialog).OfType<DataGridView>().Single();
+                        grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                        dialog.DialogResult = DialogResult.OK;
+                        return true;
+                    case "TrecFileBrowser":
+                        var files = TrecModuleTests.Descendants(dialog).OfType<ListView>().Single();
+                        files.Items.Cast<ListViewItem>().Single(i => ((ITrecLogInformation)i.Tag).FileId == fileId).Selected = true;
+                        dialog.DialogResult = DialogResult.OK;
+                        return true;
+                }
+                return false;
+            };
+        }
+
+        private static Func<Form, bool> Ok(Func<Form, bool> other, string save = null, string load = null, bool merge = false)
+        {
+            return dialog =>
+            {
+                var name = dialog.GetType().Name;
+                if (name == "ExportLogsDialog")
+                    ((DRAVEVIO.CT.Win.UI.Editors.PecTool.ExportLogsDialog)dialog).FullPath = Path.Combine(((DRAVEVIO.CT.Win.UI.Editors.PecTool.ExportLogsDialog)dialog).FolderName, save + ".logs");
+                if (name == "LogBrowserDialog")
+                {
+                    var logs = TrecModuleTests.Descendants(dialog).OfType<DataGridView>().Single(g => g.Name == "logGrid");
+                    logs.CurrentCell = logs.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => load.Equals(c.FormattedValue))).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    TrecModuleTests.Descendants(dialog).OfType<CheckBox>().Single(c => c.Name == "cbMerge").Checked = merge;
+                }
+                if (name != "ExportLogsDialog" && name != "LogBrowserDialog" && name != "TrendItemBrowser") return other != null && other(dialog);
+                var ok = TrecModuleTests.Descendants(dialog).OfType<Button>().First(b => b.Name == "btnOk");
+                dialog.BeginInvoke(new Action(ok.PerformClick));
+                return true;
+            };
+        }
+
+        private void ShowTab(Action<TrecModule, Func<string, ToolStripItem>> act)
+        {
+            using (var container = TrecModuleTests.BuildLikeTheProgram(_folder, typeof(TrecTouchPanel_AC800PECToolPlugin)))
+            {
+                var tab = container.Resolve<IEnumerable<IModuleProvider>>().Single(m => m.ModuleId == "PecTool/TransientRecorder");
+                var environment = container.Resolve<ICTEnvironment>();
+                container.Resolve<ApplicationDataPathSettingsProvider>().Model.ApplicationDataPath = _folder;
+                environment.DeviceRegistry.RegisterDevice(new VirtualController("pec1", _manager) { DataProvider = (IDeviceDataProvider)new DataProvider().GetTransparentProxy() });
+                environment.ChangeActiveDevice("pec1");
+                using (var form = new Form())
+                {
+                    var module = (TrecModule)tab.GetModule();
+                    form.Controls.Add(module);
+                    form.Show();
+                    var tools = TrecModuleTests.Descendants(module).OfType<ToolStrip>().SelectMany(t => Items(t.Items)).ToList();
+                    act(module, key => tools.First(i => i.Name == key));
+                }
+            }
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+        }
+
+        private static void Press(ToolStripItem tool)
+        {
+            if (tool is ToolStripSplitButton) ((ToolStripSplitButton)tool).PerformButtonClick(); else tool.PerformClick();
+        }
+
+        [Fact]
+        public void SingleAndLatestLogsAreReadSavedAndLoadedBackMerged()
+        {
+            ShowTab((module, tool) =>
+            {
+                using (Answer(Choose(3)))
+                    Press(tool("ReadSingleLogFromDevice"));
+                Assert.Equal(T0.AddMilliseconds(3), ((ITrecLogGroupInfo)module.LogInfo).TriggerDate);
+                using (Answer(Ok(null, save: "trec a")))
+                    Press(tool("Save"));
+
+                using (Answer(Choose(0)))
+                    Press(tool("ReadLatestLogFromDevice"));
+                Assert.Equal(T0.AddMilliseconds(4), ((ITrecLogGroupInfo)module.LogInfo).TriggerDate);
+                using (Answer(Ok(null, save: "trec b")))
+                    Press(tool("Save"));
+
+                using (Answer(Ok(null, load: "trec a")))
+                    Press(tool("Load"));
+                using (Answer(Ok(null, load: "trec b", merge: true)))
+                    Press(tool("Load"));
+
+                var merged = Assert.IsAssignableFrom<MergeableLogGroupInfo>(module.LogInfo);
+                // The merged log is shifted so that both trigger times coincide.
+                Assert.Equal(new[] { 0.0, -1 }, merged.MergedGroups.Select(g => g.TriggerTimeShift.TotalMilliseconds));
+            });
+        }
+
+        // Zoom in and out on the read log, and the legend shows each signal's value at the chart cursor.
+        [Fact]
+        public void ReadLogIsZoomedAndReadAtTheCursor()
+        {
+            ShowTab((module, tool) =>
+            {
+                using (Answer(Choose(3)))
+                    Press(tool("ReadSingleLogFromDevice"));
+                var chart = TrecModuleTests.Descendants(module).OfType<RENLEZA.Win.UI.Modules.Trending.UI.TriggerMarkTrendingChart>().Single();
+                int range = chart.Configuration.VisibleRange;
+
+                Press(tool("ZoomIn"));
+                Assert.Equal(range / 2, chart.Configuration.VisibleRange);
+                Press(tool("ZoomOut"));
+                Assert.InRange(chart.Configuration.VisibleRange, range - 1, range + 1); // whole milliseconds
+
+                var cursor = chart.ChartWrapper.XAxis.Cursor;
+                cursor.IsVisible = true;
+                cursor.SelectedRange.Update(T0.AddMilliseconds(100), T0.AddMilliseconds(100));
+                var legend = TrecModuleTests.Descendants(module).OfType<RENLEZA.Win.UI.TouchPanel.Modules.Trending.TrendLegend>().Single();
+                var item = ((System.ComponentModel.BindingList<RENLEZA.Win.UI.TouchPanel.Modules.Trending.TrendLegendItem>)typeof(RENLEZA.Win.UI.TouchPanel.Modules.Trending.TrendLegend)
+                    .GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(legend)).Single();
+                for (var until = DateTime.Now.AddSeconds(5); string.IsNullOrEmpty(item.Value) && DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
+                Assert.Equal("5", item.Value);
+                Assert.Equal(T0.AddMilliseconds(100).ToString("HH:mm:ss.fffffff"), tool("Start").Text);
+            });
+        }
+
+        [Fact]
+        public void RecorderIsConfiguredFromJustBehindTheLicenceCheck()
+        {
+            ShowTab((module, tool) =>
+            {
+                Assert.False(tool("Configure").Enabled);
+
+                using (Answer(Ok(Choose(0))))
+                    typeof(TrecModule).GetMethod("ConfigureDevice", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
+
+                Assert.Equal(new[] { 10 }, _manager.Configured.RecordedDataPoints.Select(p => p.MonitoredDataPoint.DataPointId));
+            });
+        }
+
+        [Fact]
+        public void AutoReadSwitchedOnInTheBrowserStartsIt()
+        {
+            ShowTab((module, tool) =>
+            {
+                using (Answer(dialog =>
+                {
+                    var grid = TrecModuleTests.Descendants(dialog).OfType<DataGridView>().Single();
+                    grid.CurrentCell = grid.Rows[0].Cells["AutoRead"];
+                    grid.Rows[0].Cells["AutoRead"].Value = true;
+                    dialog.DialogResult = DialogResult.OK;
+                    return true;
+                }))
+                    Press(tool("TriggerDevice"));
+
+                Assert.Equal(Path.Combine(_folder, "Transient Recorder", "Auto-Read"), _manager.AutoReadFolder);
+            });
+        }
+
+        // The controller's data, of which the browsers read the device id and the recorded point's descriptor.
+        private sealed class DataProvider : RealProxy
+        {
+            public DataProvider() : base(typeof(IDeviceDataProvider)) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                object result = call.MethodName == "get_DeviceId" ? "pec1" : call.MethodName == "GetDescriptor" ? (object)Signal((int)call.Args[0]) : null;
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private static DataPointDescriptor Signal(int id)
+        {
+            return new DataPointDescriptor(id) { DataType = CTDataType.Double, Name = "signal" + id };
+        }
+
+        // The recorder manager of a controller with one recorder and its stored logs 3 and 4 (4 the latest), each
+        // triggered at T0 plus its file id in milliseconds.
+        private sealed class Recorders : ITrecManager
+        {
+            private readonly Recorder _recorder = new Recorder();
+            public ITrecConfiguration Configured;
+            public string AutoReadFolder;
+            public string DeviceId { get { return "pec1"; } }
+            public bool IsAutoRestarted { get { return false; } }
+            public bool IsAvailable { get { return true; } }
+            public event EventHandler<RENLEZA.Core.Platform._Model.Devices.Services.AvailabilityChangedEventArgs> AvailabilityChanged { add { } remove { } }
+            public void Dispose() { }
+            public void InitService(IDeviceManager deviceManager) { }
+            public IDataPointGroup GetRecordableItems() { var group = new DataPointGroup(1, "Drive"); group.DataPointDescriptors.Add(Signal(10)); return group; }
+            public event TrecLogHandler AutoReadLogsRetrieved { add { } remove { } }
+            public event TrecLogLogFilesLoadedHandler LogFilesLoadedEvent { add { } remove { } }
+            public event TrecDataTransmissionStateChangeHandler AutoReadBegin { add { } remove { } }
+            public event TrecDataTransmissionStateChangeHandler AutoReadFinished { add { } remove { } }
+            public TransientRecorderCollection GetRecorders() { return new TransientRecorderCollection(new[] { _recorder }); }
+
+            private TrecLogInformationCollection Stored()
+            {
+                return new TrecLogInformationCollection("pec1", 1)
+                {
+                    new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 3, LogSize = 50, SamplingInterval = 20 },
+                    new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 4, LogSize = 50, SamplingInterval = 20 }
+                };
+            }
+
+            public void BrowseStoredLogInformation(RecorderBrowseHandler callback)
+            {
+                callback(this, new Dictionary<int, TrecLogInformationCollection> { { 1, Stored() } });
+            }
+
+            public void ReadStoredLogInformation(int recorderId, TrecLogInformationHandler callback) { callback(_recorder, Stored()); }
+            public void ReadLogs(ITrecLogInformation logInformation, TrecLogHandler callback) { callback(DataRequestStatus.Success, _recorder, Read(logInformation)); }
+            public void ReadLogs(IList<ITrecLogInformation> logInformation, TrecLogListHandler callback) { callback(DataRequestStatus.Success, logInformation.Select(Read).ToList()); }
+
+            private static TrecLogGroup Read(ITrecLogInformation info)
+            {
+                ((TrecLogInformation)info).TriggerTime = T0.AddMilliseconds(info.FileId);
+                var group = new TrecLogGroup(info);
+                var log = new DataPointLog(new DataPoint(Signal(10)), 0, false);
+                for (int sample = 0; sample < 50; sample++)
+                    log.AddItem(new DataPointValueItem((double)sample, T0.AddMilliseconds(sample * 20)));
+                group.Add(log);
+                return group;
+            }
+
+            public void StartAutoRead(int recorderId, string parentFolder) { AutoReadFolder = parentFolder; }
+            public void StopAutoRead(int recorderId) { }
+            public void SetConfiguration(ITrecConfiguration configuration, TrecConfigurationStatusHandler callback) { Configured = configuration; }
+            public void TriggerRecorder(int recorderId) { }
+            public void ClearRecorder(int recorderId) { }
+            public void DeleteTransientRecorders(Action callback) { }
+            public void CancelRecorder(int recorderId) { }
+        }
+
+        private sealed class Recorder : TransientRecorderBase
+        {
+            public Recorder() : base("pec1", 1)
+            {
+                Name = "recorder 1";
+                MaxMonitoredDataPoints = 4;
+                ConfigurationMode = ConfigurationMode.Configurable;
+                var configuration = new Settings(this);
+                configuration.RecordedDataPoints.Add(new ListedDataPoint(0, Signal(10)));
+                Configuration = configuration;
+            }
+
+            public override bool IsForDravevioEyesOnly { get { return false; } }
+        }
+
+        private sealed class Settings : TrecConfiguration
+        {
+            public Settings(ITransientRecorder recorder) : base(recorder, ConfigurationMode.Configurable) { }
+            public override object Clone() { return MemberwiseClone(); }
+        }
+    }
+}
