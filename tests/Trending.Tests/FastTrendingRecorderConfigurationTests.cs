@@ -3,17 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
-using Autofac;
-using RENLEZA.Core.Environment;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
-using RENLEZA.Devices.Services.FastTrending;
-using RENLEZA.Framework.Plugins;
-using RENLEZA.Win.UI.Common;
-using RENLEZA.Util.Logs;
 using RENLEZA.Win.UI.TouchPanel.Modules.FastTrending;
 using Xunit;
 
@@ -41,7 +33,7 @@ namespace Trending.Tests
         [Fact]
         public void PointPickedInTheBrowserIsSentToTheRecorder()
         {
-            var recorders = new Recorders();
+            var recorders = new FastTrendingTests.Recorders();
             var speed = new DataPointDescriptor(7) { DataType = CTDataType.Double, Name = "speed" };
             recorders.Items.DataPointDescriptors.Add(speed);
             var answered = new List<string>();
@@ -71,73 +63,17 @@ namespace Trending.Tests
                         break;
                 }
             };
-            using (var container = TrecModuleTests.BuildLikeTheProgram(_folder, typeof(FastTrending_AC800PECTool)))
+            var controller = new VirtualController("pec1", recorders) { DataProvider = (IDeviceDataProvider)new DataProvider(id => id == speed.DataPointId ? speed : null).GetTransparentProxy() };
+            FastTrendingTests.ShowTab(_folder, controller, (module, tools) =>
             {
-                var tab = container.Resolve<IEnumerable<IModuleProvider>>().Single(m => m.ModuleId == "PecTool/FastTrending");
-                var environment = container.Resolve<ICTEnvironment>();
-                environment.DeviceRegistry.RegisterDevice(new VirtualController("pec1", recorders) { DataProvider = (IDeviceDataProvider)new DataProvider(speed).GetTransparentProxy() });
-                environment.ChangeActiveDevice("pec1");
-                using (var form = new Form())
-                {
-                    var module = (FastTrendingModule)tab.GetModule();
-                    form.Controls.Add(module);
-                    form.Show();
+                timer.Start();
+                typeof(FastTrendingModule).GetMethod("Configure", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
+                timer.Dispose();
 
-                    timer.Start();
-                    typeof(FastTrendingModule).GetMethod("Configure", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
-                    timer.Dispose();
-
-                    Assert.NotNull(recorders.Applied);
-                    Assert.Equal(new[] { 7 }, recorders.Applied.RecordedDataPoints.Select(p => p.MonitoredDataPoint.DataPointId));
-                    Assert.Equal(new[] { 0 }, recorders.Applied.RecordedDataPoints.Select(p => p.Index));
-                }
-            }
-        }
-
-        // The controller's data, of which the browsers read only the device id and the picked point's descriptor.
-        private sealed class DataProvider : RealProxy
-        {
-            private readonly IDataPointDescriptor _point;
-            public DataProvider(IDataPointDescriptor point) : base(typeof(IDeviceDataProvider)) { _point = point; }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                object result = call.MethodName == "get_DeviceId" ? "pec1" : call.MethodName == "GetDescriptor" && Equals(call.Args[0], _point.DataPointId) ? (object)_point : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        private sealed class Recorders : FastTrendingManagerBase
-        {
-            public readonly DataPointGroup Items = new DataPointGroup(1, "Drive");
-            public IFastTrendingConfiguration Applied;
-            public Recorders() { base.Recorders.Add(new Recorder()); }
-            public override IDataPointGroup GetRecordableItems() { return Items; }
-            public override void SetConfiguration(IFastTrendingConfiguration configuration, FastTrendingConfigurationStatusHandler callback) { Applied = configuration; }
-        }
-
-        private sealed class Recorder : FastTrendingRecorderBase
-        {
-            public Recorder() : base("pec1", 1)
-            {
-                Name = "trend 1";
-                MaxRecordedDataPoints = 4;
-                Configuration = new Settings(this) { SamplingInterval = 10000, RefreshInterval = 100, MaxLogSize = 100 };
-            }
-
-            public override bool IsRecording { get { return false; } }
-            public override void StartRecorder(string parentFolder) { }
-            public override void StopRecorder(bool disposeLogs) { }
-            public override LogGroup GetRecordedData() { return null; }
-            public override IDeviceInformation GetDeviceInformation() { return new DeviceInformationBase { DeviceName = "PEC pec1", DeviceId = "pec1" }; }
-        }
-
-        private sealed class Settings : FastTrendingConfiguration
-        {
-            public Settings(IFastTrendingRecorder recorder) : base(recorder) { }
-            public override bool Equals(IFastTrendingConfiguration other) { return ReferenceEquals(this, other); }
-            public override object Clone() { return MemberwiseClone(); }
+                Assert.NotNull(recorders.Applied);
+                Assert.Equal(new[] { 7 }, recorders.Applied.RecordedDataPoints.Select(p => p.MonitoredDataPoint.DataPointId));
+                Assert.Equal(new[] { 0 }, recorders.Applied.RecordedDataPoints.Select(p => p.Index));
+            });
         }
     }
 }

@@ -3,20 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
-using Autofac;
-using RENLEZA.Core.Environment;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
-using RENLEZA.Core.Platform.Util;
 using RENLEZA.Devices.Services.TransientRecorder;
-using RENLEZA.Devices.Services.TransientRecorder.Enums;
-using RENLEZA.Framework.Plugins;
-using RENLEZA.Framework.Plugins.Environment;
 using RENLEZA.Util.Logs;
-using RENLEZA.Win.UI.Common;
 using RENLEZA.Win.UI.TouchPanel.Modules.Trec;
 using Xunit;
 
@@ -30,7 +21,9 @@ namespace Trending.Tests
     {
         private static readonly DateTime T0 = new DateTime(2026, 5, 6, 7, 8, 9);
         private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "trecjobs-" + Guid.NewGuid().ToString("N"))).FullName;
-        private readonly Recorders _manager = new Recorders();
+        private readonly TrecModuleTests.Recorders _manager = new TrecModuleTests.Recorders(Signal(10),
+            new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 3, LogSize = 50, SamplingInterval = 20 },
+            new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 4, LogSize = 50, SamplingInterval = 20 }) { Filler = Fill };
 
         public void Dispose()
         {
@@ -73,44 +66,13 @@ namespace Trending.Tests
             };
         }
 
-        private static Func<Form, bool> Ok(Func<Form, bool> other, string save = null, string load = null, bool merge = false)
-        {
-            return dialog =>
-            {
-                var name = dialog.GetType().Name;
-                if (name == "ExportLogsDialog")
-                    ((DRAVEVIO.CT.Win.UI.Editors.PecTool.ExportLogsDialog)dialog).FullPath = Path.Combine(((DRAVEVIO.CT.Win.UI.Editors.PecTool.ExportLogsDialog)dialog).FolderName, save + ".logs");
-                if (name == "LogBrowserDialog")
-                {
-                    var logs = TrecModuleTests.Descendants(dialog).OfType<DataGridView>().Single(g => g.Name == "logGrid");
-                    logs.CurrentCell = logs.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => load.Equals(c.FormattedValue))).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                    TrecModuleTests.Descendants(dialog).OfType<CheckBox>().Single(c => c.Name == "cbMerge").Checked = merge;
-                }
-                if (name != "ExportLogsDialog" && name != "LogBrowserDialog" && name != "TrendItemBrowser") return other != null && other(dialog);
-                var ok = TrecModuleTests.Descendants(dialog).OfType<Button>().First(b => b.Name == "btnOk");
-                dialog.BeginInvoke(new Action(ok.PerformClick));
-                return true;
-            };
-        }
-
         private void ShowTab(Action<TrecModule, Func<string, ToolStripItem>> act)
         {
-            using (var container = TrecModuleTests.BuildLikeTheProgram(_folder, typeof(TrecTouchPanel_AC800PECToolPlugin)))
+            TrecModuleTests.ShowTab(_folder, new VirtualController("pec1", _manager) { DataProvider = (IDeviceDataProvider)new DataProvider(Signal).GetTransparentProxy() }, module =>
             {
-                var tab = container.Resolve<IEnumerable<IModuleProvider>>().Single(m => m.ModuleId == "PecTool/TransientRecorder");
-                var environment = container.Resolve<ICTEnvironment>();
-                container.Resolve<ApplicationDataPathSettingsProvider>().Model.ApplicationDataPath = _folder;
-                environment.DeviceRegistry.RegisterDevice(new VirtualController("pec1", _manager) { DataProvider = (IDeviceDataProvider)new DataProvider().GetTransparentProxy() });
-                environment.ChangeActiveDevice("pec1");
-                using (var form = new Form())
-                {
-                    var module = (TrecModule)tab.GetModule();
-                    form.Controls.Add(module);
-                    form.Show();
-                    var tools = TrecModuleTests.Descendants(module).OfType<ToolStrip>().SelectMany(t => Items(t.Items)).ToList();
-                    act(module, key => tools.First(i => i.Name == key));
-                }
-            }
+                var tools = TrecModuleTests.Descendants(module).OfType<ToolStrip>().SelectMany(t => Items(t.Items)).ToList();
+                act(module, key => tools.First(i => i.Name == key));
+            });
         }
 
         private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
@@ -131,18 +93,18 @@ namespace Trending.Tests
                 using (Answer(Choose(3)))
                     Press(tool("ReadSingleLogFromDevice"));
                 Assert.Equal(T0.AddMilliseconds(3), ((ITrecLogGroupInfo)module.LogInfo).TriggerDate);
-                using (Answer(Ok(null, save: "trec a")))
+                using (Answer(TrecModuleTests.Ok(null, save: "trec a")))
                     Press(tool("Save"));
 
                 using (Answer(Choose(0)))
                     Press(tool("ReadLatestLogFromDevice"));
                 Assert.Equal(T0.AddMilliseconds(4), ((ITrecLogGroupInfo)module.LogInfo).TriggerDate);
-                using (Answer(Ok(null, save: "trec b")))
+                using (Answer(TrecModuleTests.Ok(null, save: "trec b")))
                     Press(tool("Save"));
 
-                using (Answer(Ok(null, load: "trec a")))
+                using (Answer(TrecModuleTests.Ok(null, load: "trec a")))
                     Press(tool("Load"));
-                using (Answer(Ok(null, load: "trec b", merge: true)))
+                using (Answer(TrecModuleTests.Ok(null, load: "trec b", merge: true)))
                     Press(tool("Load"));
 
                 var merged = Assert.IsAssignableFrom<MergeableLogGroupInfo>(module.LogInfo);
@@ -187,7 +149,7 @@ namespace Trending.Tests
             {
                 Assert.False(tool("Configure").Enabled);
 
-                using (Answer(Ok(Choose(0))))
+                using (Answer(TrecModuleTests.Ok(Choose(0))))
                     typeof(TrecModule).GetMethod("ConfigureDevice", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
 
                 Assert.Equal(new[] { 10 }, _manager.Configured.RecordedDataPoints.Select(p => p.MonitoredDataPoint.DataPointId));
@@ -213,101 +175,19 @@ namespace Trending.Tests
             });
         }
 
-        // The controller's data, of which the browsers read the device id and the recorded point's descriptor.
-        private sealed class DataProvider : RealProxy
-        {
-            public DataProvider() : base(typeof(IDeviceDataProvider)) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                object result = call.MethodName == "get_DeviceId" ? "pec1" : call.MethodName == "GetDescriptor" ? (object)Signal((int)call.Args[0]) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         private static DataPointDescriptor Signal(int id)
         {
             return new DataPointDescriptor(id) { DataType = CTDataType.Double, Name = "signal" + id };
         }
 
-        // The recorder manager of a controller with one recorder and its stored logs 3 and 4 (4 the latest), each
-        // triggered at T0 plus its file id in milliseconds.
-        private sealed class Recorders : ITrecManager
+        // The controller's stored logs 3 and 4 (4 the latest) are each triggered at T0 plus its file id in milliseconds.
+        private static void Fill(TrecLogGroup group)
         {
-            private readonly Recorder _recorder = new Recorder();
-            public ITrecConfiguration Configured;
-            public string AutoReadFolder;
-            public string DeviceId { get { return "pec1"; } }
-            public bool IsAutoRestarted { get { return false; } }
-            public bool IsAvailable { get { return true; } }
-            public event EventHandler<RENLEZA.Core.Platform._Model.Devices.Services.AvailabilityChangedEventArgs> AvailabilityChanged { add { } remove { } }
-            public void Dispose() { }
-            public void InitService(IDeviceManager deviceManager) { }
-            public IDataPointGroup GetRecordableItems() { var group = new DataPointGroup(1, "Drive"); group.DataPointDescriptors.Add(Signal(10)); return group; }
-            public event TrecLogHandler AutoReadLogsRetrieved { add { } remove { } }
-            public event TrecLogLogFilesLoadedHandler LogFilesLoadedEvent { add { } remove { } }
-            public event TrecDataTransmissionStateChangeHandler AutoReadBegin { add { } remove { } }
-            public event TrecDataTransmissionStateChangeHandler AutoReadFinished { add { } remove { } }
-            public TransientRecorderCollection GetRecorders() { return new TransientRecorderCollection(new[] { _recorder }); }
-
-            private TrecLogInformationCollection Stored()
-            {
-                return new TrecLogInformationCollection("pec1", 1)
-                {
-                    new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 3, LogSize = 50, SamplingInterval = 20 },
-                    new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 4, LogSize = 50, SamplingInterval = 20 }
-                };
-            }
-
-            public void BrowseStoredLogInformation(RecorderBrowseHandler callback)
-            {
-                callback(this, new Dictionary<int, TrecLogInformationCollection> { { 1, Stored() } });
-            }
-
-            public void ReadStoredLogInformation(int recorderId, TrecLogInformationHandler callback) { callback(_recorder, Stored()); }
-            public void ReadLogs(ITrecLogInformation logInformation, TrecLogHandler callback) { callback(DataRequestStatus.Success, _recorder, Read(logInformation)); }
-            public void ReadLogs(IList<ITrecLogInformation> logInformation, TrecLogListHandler callback) { callback(DataRequestStatus.Success, logInformation.Select(Read).ToList()); }
-
-            private static TrecLogGroup Read(ITrecLogInformation info)
-            {
-                ((TrecLogInformation)info).TriggerTime = T0.AddMilliseconds(info.FileId);
-                var group = new TrecLogGroup(info);
-                var log = new DataPointLog(new DataPoint(Signal(10)), 0, false);
-                for (int sample = 0; sample < 50; sample++)
-                    log.AddItem(new DataPointValueItem((double)sample, T0.AddMilliseconds(sample * 20)));
-                group.Add(log);
-                return group;
-            }
-
-            public void StartAutoRead(int recorderId, string parentFolder) { AutoReadFolder = parentFolder; }
-            public void StopAutoRead(int recorderId) { }
-            public void SetConfiguration(ITrecConfiguration configuration, TrecConfigurationStatusHandler callback) { Configured = configuration; }
-            public void TriggerRecorder(int recorderId) { }
-            public void ClearRecorder(int recorderId) { }
-            public void DeleteTransientRecorders(Action callback) { }
-            public void CancelRecorder(int recorderId) { }
-        }
-
-        private sealed class Recorder : TransientRecorderBase
-        {
-            public Recorder() : base("pec1", 1)
-            {
-                Name = "recorder 1";
-                MaxMonitoredDataPoints = 4;
-                ConfigurationMode = ConfigurationMode.Configurable;
-                var configuration = new Settings(this);
-                configuration.RecordedDataPoints.Add(new ListedDataPoint(0, Signal(10)));
-                Configuration = configuration;
-            }
-
-            public override bool IsForDravevioEyesOnly { get { return false; } }
-        }
-
-        private sealed class Settings : TrecConfiguration
-        {
-            public Settings(ITransientRecorder recorder) : base(recorder, ConfigurationMode.Configurable) { }
-            public override object Clone() { return MemberwiseClone(); }
+            ((TrecLogInformation)group.LogInformation).TriggerTime = T0.AddMilliseconds(group.LogInformation.FileId);
+            var log = new DataPointLog(new DataPoint(Signal(10)), 0, false);
+            for (int sample = 0; sample < 50; sample++)
+                log.AddItem(new DataPointValueItem((double)sample, T0.AddMilliseconds(sample * 20)));
+            group.Add(log);
         }
     }
 }

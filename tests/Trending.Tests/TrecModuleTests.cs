@@ -11,10 +11,13 @@ using PECConfigurator.BL.Core;
 using RENLEZA.Core.Environment;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
+using RENLEZA.Core.Platform.Util;
 using RENLEZA.Core.Util;
 using RENLEZA.Core.Util.Properties;
 using RENLEZA.Devices.Services.TransientRecorder;
+using RENLEZA.Devices.Services.TransientRecorder.Enums;
 using RENLEZA.Framework.Plugins;
+using RENLEZA.Framework.Plugins.Environment;
 using RENLEZA.Util.Logs;
 using RENLEZA.Win.UI.Common;
 using RENLEZA.Win.UI.Modules.Trending.UI;
@@ -32,11 +35,12 @@ namespace Trending.Tests
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "trec-" + Guid.NewGuid().ToString("N"));
         private readonly DateTime _t0 = new DateTime(2026, 5, 6, 7, 8, 9);
+        private readonly TrecLogInformation _stored = new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 3, LogSize = 3, SamplingInterval = 20 };
 
         [Fact]
         public void RecorderLogOfTheActiveControllerIsShownMarkedAtItsTriggerTime()
         {
-            var manager = new Recorders();
+            var manager = new Recorders(null, _stored);
             ShowTab(manager, module =>
             {
                 manager.Load(Log(_t0.AddMilliseconds(20)));
@@ -49,8 +53,8 @@ namespace Trending.Tests
         [Fact]
         public void ChosenStoredLogIsReadFromTheControllerAndShownWithItsRecorder()
         {
-            var manager = new Recorders { Filler = Fill };
-            manager.Stored.TriggerTime = _t0.AddMilliseconds(30);
+            var manager = new Recorders(null, _stored) { Filler = Fill };
+            _stored.TriggerTime = _t0.AddMilliseconds(30);
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -76,7 +80,7 @@ namespace Trending.Tests
         [Fact]
         public void RecorderChosenInTheBrowserIsTriggered()
         {
-            var manager = new Recorders();
+            var manager = new Recorders(null, _stored);
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -98,13 +102,20 @@ namespace Trending.Tests
 
         private void ShowTab(Recorders manager, Action<TrecModule> act)
         {
-            using (var container = BuildLikeTheProgram())
+            ShowTab(_folder, new Device(manager), act);
+        }
+
+        // The tab's module as the plug-in scan registers it, shown for the active controller (data folder: the given folder).
+        internal static void ShowTab(string folder, IDeviceManager device, Action<TrecModule> act)
+        {
+            using (var container = BuildLikeTheProgram(folder, typeof(TrecTouchPanel_AC800PECToolPlugin)))
             {
                 var tab = container.Resolve<IEnumerable<IModuleProvider>>().Single(m => m.ModuleId == "PecTool/TransientRecorder");
                 Assert.True(((IPluginTabManagement)tab).IsPluginVisible(TargetType.FtpTarget, 5));
                 var environment = container.Resolve<ICTEnvironment>();
-                environment.DeviceRegistry.RegisterDevice(new Device(manager));
-                environment.ChangeActiveDevice("pec1");
+                container.Resolve<ApplicationDataPathSettingsProvider>().Model.ApplicationDataPath = folder;
+                environment.DeviceRegistry.RegisterDevice(device);
+                environment.ChangeActiveDevice(device.DeviceId);
 
                 using (var form = new Form())
                 {
@@ -152,9 +163,26 @@ namespace Trending.Tests
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
-        private IContainer BuildLikeTheProgram()
+        // Fills in the logs dialogs (the name to save as; the log to load, merged or not) and the data point browser, and
+        // presses OK after the current event; other dialogs are left to the other answer.
+        internal static Func<Form, bool> Ok(Func<Form, bool> other, string save = null, string load = null, bool merge = false)
         {
-            return BuildLikeTheProgram(_folder, typeof(TrecTouchPanel_AC800PECToolPlugin));
+            return dialog =>
+            {
+                var name = dialog.GetType().Name;
+                if (name == "ExportLogsDialog")
+                    ((ExportLogsDialog)dialog).FullPath = Path.Combine(((ExportLogsDialog)dialog).FolderName, save + ".logs");
+                if (name == "LogBrowserDialog")
+                {
+                    var logs = Descendants(dialog).OfType<DataGridView>().Single(g => g.Name == "logGrid");
+                    logs.CurrentCell = logs.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => load.Equals(c.FormattedValue))).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    Descendants(dialog).OfType<CheckBox>().Single(c => c.Name == "cbMerge").Checked = merge;
+                }
+                if (name != "ExportLogsDialog" && name != "LogBrowserDialog" && name != "TrendItemBrowser") return other != null && other(dialog);
+                var ok = Descendants(dialog).OfType<Button>().First(b => b.Name == "btnOk");
+                dialog.BeginInvoke(new Action(ok.PerformClick));
+                return true;
+            };
         }
 
         // The container as the program builds it, with the module's plug-in (and the editors and log browser ones) in its plug-in folder.
@@ -183,42 +211,66 @@ namespace Trending.Tests
             return builder.Build();
         }
 
-        // The recorder manager of a controller with one recorder and one stored log; hands over the logs it has read.
-        private sealed class Recorders : ITrecManager
+        // The recorder manager of a controller with recorder 1 (configurable with the recorded point, if given, which is
+        // then its one recordable item) and its stored logs, read with Filler; hands over the logs it has read and keeps
+        // what it is asked to do.
+        internal sealed class Recorders : ITrecManager
         {
-            private readonly Recorder _recorder = new Recorder();
-            public readonly TrecLogInformation Stored = new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 3, LogSize = 3, SamplingInterval = 20 };
+            private readonly Recorder _recorder;
+            private readonly IDataPointDescriptor _recorded;
+            private readonly TrecLogInformation[] _stored;
             public Action<TrecLogGroup> Filler;
+            public ITrecConfiguration Configured;
+            public string AutoReadFolder;
+            public readonly List<int> Triggered = new List<int>();
+            public Recorders(IDataPointDescriptor recorded, params TrecLogInformation[] stored) { _recorder = new Recorder(recorded); _recorded = recorded; _stored = stored; }
             public string DeviceId { get { return "pec1"; } }
             public bool IsAutoRestarted { get { return false; } }
             public bool IsAvailable { get { return true; } }
             public event EventHandler<RENLEZA.Core.Platform._Model.Devices.Services.AvailabilityChangedEventArgs> AvailabilityChanged { add { } remove { } }
             public void Dispose() { }
             public void InitService(IDeviceManager deviceManager) { }
-            public IDataPointGroup GetRecordableItems() { return null; }
+
+            public IDataPointGroup GetRecordableItems()
+            {
+                if (_recorded == null) return null;
+                var group = new DataPointGroup(1, "Drive");
+                group.DataPointDescriptors.Add(_recorded);
+                return group;
+            }
+
             public event TrecLogHandler AutoReadLogsRetrieved { add { } remove { } }
             public event TrecLogLogFilesLoadedHandler LogFilesLoadedEvent;
             public event TrecDataTransmissionStateChangeHandler AutoReadBegin { add { } remove { } }
             public event TrecDataTransmissionStateChangeHandler AutoReadFinished { add { } remove { } }
             public TransientRecorderCollection GetRecorders() { return new TransientRecorderCollection(new[] { _recorder }); }
-            public void ReadStoredLogInformation(int recorderId, TrecLogInformationHandler callback) { }
-            public void ReadLogs(ITrecLogInformation logInformation, TrecLogHandler callback) { }
+
+            private TrecLogInformationCollection Stored()
+            {
+                var stored = new TrecLogInformationCollection("pec1", 1);
+                foreach (var info in _stored) stored.Add(info);
+                return stored;
+            }
 
             public void BrowseStoredLogInformation(RecorderBrowseHandler callback)
             {
-                var stored = new TrecLogInformationCollection("pec1", 1) { Stored };
-                callback(this, new Dictionary<int, TrecLogInformationCollection> { { 1, stored } });
+                callback(this, new Dictionary<int, TrecLogInformationCollection> { { 1, Stored() } });
             }
 
-            public void ReadLogs(IList<ITrecLogInformation> logInformation, TrecLogListHandler callback)
+            public void ReadStoredLogInformation(int recorderId, TrecLogInformationHandler callback) { callback(_recorder, Stored()); }
+            public void ReadLogs(ITrecLogInformation logInformation, TrecLogHandler callback) { callback(DataRequestStatus.Success, _recorder, Read(logInformation)); }
+            public void ReadLogs(IList<ITrecLogInformation> logInformation, TrecLogListHandler callback) { callback(DataRequestStatus.Success, logInformation.Select(Read).ToList()); }
+
+            private TrecLogGroup Read(ITrecLogInformation info)
             {
-                var logs = logInformation.Select(info => { var group = new TrecLogGroup(info); Filler(group); return group; }).ToList();
-                callback(DataRequestStatus.Success, logs);
+                var group = new TrecLogGroup(info);
+                Filler(group);
+                return group;
             }
-            public void StartAutoRead(int recorderId, string parentFolder) { }
+
+            public void StartAutoRead(int recorderId, string parentFolder) { AutoReadFolder = parentFolder; }
             public void StopAutoRead(int recorderId) { }
-            public void SetConfiguration(ITrecConfiguration configuration, TrecConfigurationStatusHandler callback) { }
-            public readonly List<int> Triggered = new List<int>();
+            public void SetConfiguration(ITrecConfiguration configuration, TrecConfigurationStatusHandler callback) { Configured = configuration; }
             public void TriggerRecorder(int recorderId) { Triggered.Add(recorderId); }
             public void ClearRecorder(int recorderId) { }
             public void DeleteTransientRecorders(Action callback) { }
@@ -230,10 +282,27 @@ namespace Trending.Tests
             }
         }
 
+        // Recorder 1 of the controller; given a recorded point, configurable (up to 4 points).
         private sealed class Recorder : TransientRecorderBase
         {
-            public Recorder() : base("pec1", 1) { Name = "recorder 1"; }
+            public Recorder(IDataPointDescriptor recorded) : base("pec1", 1)
+            {
+                Name = "recorder 1";
+                if (recorded == null) return;
+                MaxMonitoredDataPoints = 4;
+                ConfigurationMode = ConfigurationMode.Configurable;
+                var configuration = new Settings(this);
+                configuration.RecordedDataPoints.Add(new ListedDataPoint(0, recorded));
+                Configuration = configuration;
+            }
+
             public override bool IsForDravevioEyesOnly { get { return false; } }
+        }
+
+        private sealed class Settings : TrecConfiguration
+        {
+            public Settings(ITransientRecorder recorder) : base(recorder, ConfigurationMode.Configurable) { }
+            public override object Clone() { return MemberwiseClone(); }
         }
 
         private sealed class Services : DeviceServiceProviderBase

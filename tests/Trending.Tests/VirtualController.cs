@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Framework.Plugins.Devices;
@@ -46,6 +48,21 @@ namespace Trending.Tests
             public Services(IEnumerable<IDeviceService> services) : base(services.Select(s => new Lazy<IDeviceService>(() => s)).ToList()) { }
 
             public override string DeviceTypeName { get { return "PEC"; } }
+        }
+    }
+
+    // The controller's data (make the IDeviceDataProvider with GetTransparentProxy), of which the browsers read only the
+    // device id and the descriptors of the points.
+    internal sealed class DataProvider : RealProxy
+    {
+        private readonly Func<int, IDataPointDescriptor> _descriptor;
+        public DataProvider(Func<int, IDataPointDescriptor> descriptor) : base(typeof(IDeviceDataProvider)) { _descriptor = descriptor; }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            object result = call.MethodName == "get_DeviceId" ? "pec1" : call.MethodName == "GetDescriptor" ? (object)_descriptor((int)call.Args[0]) : null;
+            return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
         }
     }
 }
