@@ -8,13 +8,12 @@ namespace DRAVEVIO.CT.Storage.Trending.ItemSources
 {
     public class FixedItemSizeItemSource : StreamItemSource
     {
-        private int _itemsCount;
         private readonly int _itemSizeInBytes;
         private readonly IFixedSizeValueItemReaderWriter _readerWriter;
 
         public override int Count
         {
-            get { return _itemsCount; }
+            get { return Source.CanSeek ? (int)(Source.Length / _itemSizeInBytes) : 0; }
         }
 
         public override IDataPointValueItem this[int atIndex]
@@ -39,13 +38,11 @@ namespace DRAVEVIO.CT.Storage.Trending.ItemSources
             _readerWriter = readerWriter;
             _itemSizeInBytes = _readerWriter.ItemSizeInBytes;
             _readerWriter.Source = source;
-            _itemsCount = 0;
         }
 
         public override void AppendItems(ICollection<IDataPointValueItem> items)
         {
             Write(Count, items);
-            _itemsCount += items.Count;
         }
 
         public override void OverwriteItems(int atIndex, ICollection<IDataPointValueItem> items)

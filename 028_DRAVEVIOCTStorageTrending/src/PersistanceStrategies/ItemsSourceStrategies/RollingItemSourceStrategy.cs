@@ -71,6 +71,8 @@ namespace DRAVEVIO.CT.Storage.Trending.PersistanceStrategies.ItemsSourceStrategi
             {
                 _earliestValue = values.First();
                 numberOfNewItems = _maxItemSourceSize;
+                _earliestItemIndex = 0;
+                _latestItemIndex = -1;
             }
             else
             {

@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Trending.Tests
+{
+    // The controller stand-in (stubs/PecController) on free ports, with signal 7 settable as the controller's application would set it.
+    internal sealed class ControllerStandIn : IDisposable
+    {
+        private readonly Process _process;
+        public readonly int SoapPort = FreePort();
+
+        public ControllerStandIn(string flash)
+        {
+            PostsToThisThread();
+            Directory.CreateDirectory(flash);
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PecController/bin/Debug/PecController.exe"));
+            _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --flash \"" + flash + "\" --soap-port " + SoapPort + " --ftp-port " + FreePort()
+                                                                  + " --telnet-port " + FreePort() + " --udp-port " + FreePort())
+                                     { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.StartsWith("PEC stand-in", _process.StandardOutput.ReadLine());
+        }
+
+        public void SetSignal(double value)
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                client.UploadData("http://127.0.0.1:" + SoapPort + "/", Encoding.UTF8.GetBytes(
+                    "<?xml version=\"1.0\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><SetSignalValues xmlns=\"urn:pecv1-webservices\">"
+                    + "<SigBaseInfo><uiGlobalId>7</uiGlobalId><dValue>" + value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "</dValue><eType>SoapDtDouble</eType></SigBaseInfo></SetSignalValues></soap:Body></soap:Envelope>"));
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!_process.HasExited) _process.Kill();
+            _process.Dispose();
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Under Mono, WindowsFormsSynchronizationContext posts to one static control made on the first thread that needed it;
+        /// a test that pumps the answers coming back through the UI thread makes that control anew on its own thread.
+        /// </summary>
+        internal static void PostsToThisThread()
+        {
+            FieldInfo invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            if (invokeControl == null) return;
+            var control = new Control();
+            control.CreateControl();
+            invokeControl.SetValue(null, control);
+        }
+    }
+}
