@@ -35,6 +35,14 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.UI
                     Raise(ItemDoubleClicked, _grid.Rows[e.RowIndex].DataBoundItem as IParameterItem);
                 }
             };
+            // a data point row is dragged onto a group of the tree (GroupTree takes the row)
+            _grid.MouseMove += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Left && _grid.CurrentRow != null)
+                {
+                    _grid.DoDragDrop(_grid.CurrentRow, DragDropEffects.Copy);
+                }
+            };
             Disposed += (s, e) =>
             {
                 var handler = GuiDisposing;
@@ -68,7 +76,28 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.UI
 
         public IBindingList DataSource
         {
-            set { _grid.DataSource = value; }
+            set
+            {
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new Action(() => _grid.DataSource = value)); // the tab shows a group from a worker thread
+                    return;
+                }
+                _grid.DataSource = value;
+            }
+        }
+
+        /// <summary>
+        /// Enter on a row acts as a double click: it opens a folder or enters (edits) a data point.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Enter && _grid.CurrentRow != null)
+            {
+                Raise(ItemDoubleClicked, _grid.CurrentRow.DataBoundItem as IParameterItem);
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private DataGridViewTextBoxColumn AddColumn(string property, string header)

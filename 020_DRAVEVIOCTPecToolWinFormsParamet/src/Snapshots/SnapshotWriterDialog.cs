@@ -262,6 +262,12 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                 }
             }
 
+            if (requests.Count == 0)
+            {
+                HandleProgress(); // no answer follows for data points that are not read
+                return true;
+            }
+
             bool reqOk = _manager.DataProvider.ReadDataPointValues(requests);
 
             // reqOk : 0 - the request failed, all requests are completed with errors

@@ -1192,7 +1192,7 @@ namespace RENLEZA.Win.UI.Common.Controls
 			Refresh();
 			if (dragData == null)
 			{
-				var dataPointRow = e.Data.GetData(typeof (UltraGridRow)) as UltraGridRow;
+				var dataPointRow = e.Data.GetData(typeof (UltraGridRow)) ?? e.Data.GetData(typeof (DataGridViewRow));
 				if ((dataPointRow != null) && !node.IsSeparator)
 				{
 					AddDataPoint(groupItem);

@@ -75,7 +75,11 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.UI.Controllers
                 }
                 foreach (var child in group.ChildGroups)
                 {
-                    items.Add(new ParameterItem(child, child.IsEmpty ? ParameterItemType.EmptyFolder : ParameterItemType.Folder));
+                    var folder = new ParameterItem(child, child.IsEmpty ? ParameterItemType.EmptyFolder : ParameterItemType.Folder);
+                    if (_filters.All(f => f.IsItemValid(folder)))
+                    {
+                        items.Add(folder);
+                    }
                 }
                 foreach (var descriptor in group.DataPointDescriptors)
                 {

@@ -94,6 +94,11 @@ namespace RENLEZA.Core.Util.Snapshots
                        : deserializer.ReadRelatedItems(userColumns);
         }
 
+        public string GetUserColumns(IDataPointDescriptor dataPointDescriptor)
+        {
+            return GetDataPointText(dataPointDescriptor, DataPointSerializer.UserColumnsElement);
+        }
+
         public string GetDeviceEventDescription(string qualifiedName, string sourceId)
         {
             var model = EventModelElement;

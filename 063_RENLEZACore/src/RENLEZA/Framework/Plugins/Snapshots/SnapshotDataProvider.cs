@@ -26,7 +26,7 @@ namespace RENLEZA.Framework.Plugins.Snapshots
                 throw new ArgumentNullException("reader");
             }
             _reader = reader;
-            var store = new DataModelStore(reader.GetDataPointDescription);
+            var store = new SnapshotModelStore(reader);
             var rootNodes = reader.GetRootGroupNodes();
             if (rootNodes != null)
             {
@@ -115,6 +115,29 @@ namespace RENLEZA.Framework.Plugins.Snapshots
             if (request.Callback != null)
             {
                 request.Callback(request.RequestId, item, new DataRequestInfo(request, status));
+            }
+        }
+
+        /// <summary>
+        /// The snapshot's data model; the related items and user columns are those the snapshot holds.
+        /// </summary>
+        private class SnapshotModelStore : DataModelStore, ISerializableDataPointMetaDataProvider
+        {
+            private readonly XmlSnapshotReader _reader;
+
+            public SnapshotModelStore(XmlSnapshotReader reader) : base(reader.GetDataPointDescription)
+            {
+                _reader = reader;
+            }
+
+            public new IEnumerable<IRelatedItem> GetRelatedItems(IDataPointDescriptor dataPointDescriptor, IUserDefinedColumnsDeserializer deserializer)
+            {
+                return _reader.GetRelatedItems(dataPointDescriptor, deserializer);
+            }
+
+            public new string GetUserColumns(IDataPointDescriptor dataPointDescriptor)
+            {
+                return _reader.GetUserColumns(dataPointDescriptor);
             }
         }
 
