@@ -188,7 +188,7 @@ namespace RENLEZA.Devices.AC800Pec
                 MinValue = datapoint.dMin,
                 QualifiedName = datapoint.uiGlobalId.ToString(),
                 DefaultValue = datapoint.dDefaultValue,
-                Access = datapoint.bWriteable ? DPAccess.Write : DPAccess.ReadOnly
+                Access = datapoint.bWriteable ? DPAccess.ReadWrite : DPAccess.ReadOnly
             };
             return results;
         }

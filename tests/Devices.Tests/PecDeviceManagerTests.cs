@@ -88,7 +88,7 @@ namespace Devices.Tests
                 var speed = root.GetGroup(100100).DataPointDescriptors.Single();
                 Assert.Equal(7, speed.DataPointId);
                 Assert.Equal(CTDataType.Double, speed.DataType);
-                Assert.Equal(DPAccess.Write, speed.Access);
+                Assert.Equal(DPAccess.ReadWrite, speed.Access);
                 var mode = root.GetGroup(100200).GetGroup(100203).DataPointDescriptors.Single();
                 Assert.Equal(CTDataType.Int16, mode.DataType);
                 Assert.Equal(DPAccess.ReadOnly, mode.Access);
