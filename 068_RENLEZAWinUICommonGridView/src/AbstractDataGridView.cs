@@ -68,6 +68,7 @@ namespace RENLEZA.Win.UI.Common.GridView
 
             bool succesfullySetup = SetupDataTable(obj);
             DataTable.AcceptChanges();
+            GridView.DataSource = null; BindSourceToGridView(); // bound anew: Mono's grid makes no columns for the table's columns added after binding
 
             InstallDataTableChangedEventHandler();
             InstallGridViewEventHandlers();

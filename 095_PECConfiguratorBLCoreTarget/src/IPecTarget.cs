@@ -9,7 +9,7 @@ using IServiceProvider = RENLEZA.Core.Platform._Model.Devices.Services.IServiceP
 
 namespace PECConfigurator.BL.Core.Target
 {
-    public enum State {Idle = 0, Reading, Writing, Busy, Online}
+    public enum State {Idle = 0, Reading, Writing}
     public enum OnlineStatus {Offline = 0, Online, Undefined}
     public enum SyncStatus {Conflict = 0, HostChanged, Sync, TargetChanged, Undefined}
     public enum ErrorStatus {Error = 0, Ok, Unknown, Pec}

@@ -129,7 +129,9 @@ namespace PECConfigurator.BL.Core.Target
             try
             {
                 if (!IsOpen && _type == TargetType.FileSystemTarget) Open(); // an archive is unzipped on its first status read
-                if (ReadStatusInternal() || forced) RaisePecTargetEvent(PecTargetEventType.SyncStatusChanged);
+                if (!(ReadStatusInternal() || forced)) return;
+                if (forced && IsOpen) ReadConfig(); // a forced update (first read, Reload configuration) reads the configuration anew
+                RaisePecTargetEvent(PecTargetEventType.SyncStatusChanged);
             }
             catch (Exception exception)
             {
@@ -189,6 +191,7 @@ namespace PECConfigurator.BL.Core.Target
             if (Configuration != null) Configuration.Clear();
             ServicesProvider.Dispose();
             _targetAccess.Dispose();
+            IsOpen = false; // its files are gone: the next status read opens it again (an upload disposes the project's archive)
         }
     }
 }

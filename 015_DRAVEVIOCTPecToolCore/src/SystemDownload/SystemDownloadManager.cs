@@ -144,7 +144,7 @@ namespace DRAVEVIO.CT.PecTool.Core.SystemDownload
                     break;
                 }
 
-                archiveCombPecTarget.PecTarget.State = State.Busy;
+                archiveCombPecTarget.PecTarget.State = State.Reading; // the archive is read into its controllers
                 _updateManager.UpdateInThread(archiveCombPecTarget.Identification, false);
                 _activeDownloadsArchivesByIpAddresses.Add(pecId, archiveId);
             }
@@ -320,7 +320,7 @@ namespace DRAVEVIO.CT.PecTool.Core.SystemDownload
                 ICombinedPecTarget combinedPecTarget = _pecTargetList.Find(archiveName);
                 if (combinedPecTarget != null)
                 {
-                    combinedPecTarget.PecTarget.State = State.Online;
+                    combinedPecTarget.PecTarget.State = State.Idle;
                 }
             }
 
