@@ -6,7 +6,7 @@ using RENLEZA.Util.Logs;
 namespace RENLEZA.Devices.AC800PecOffline.Services
 {
     /// <summary>
-    /// Keeps the log files of a runtime data folder (which is deleted once loaded) in a copy of its own, browses them
+    /// Keeps the log files of a runtime data folder (which is deleted once loaded) in a copy of its own, browses and reads them
     /// and deletes the copy when disposed.
     /// </summary>
     public sealed class LogsReference : IDisposable
@@ -30,7 +30,12 @@ namespace RENLEZA.Devices.AC800PecOffline.Services
             {
                 Copy(new DirectoryInfo(folder), copy);
             }
-            return new LogsReference(copy, LogDeserializer.BrowseForLogs(new DirectoryInfo(copy), BrowseDepth));
+            IList<LogGroupInfo> logs = LogDeserializer.BrowseForLogs(new DirectoryInfo(copy), BrowseDepth);
+            foreach (LogGroupInfo log in logs)
+            {
+                LogDeserializer.ReadLogs(log); // the tabs chart the groups' data as they get them
+            }
+            return new LogsReference(copy, logs);
         }
 
         private static void Copy(DirectoryInfo source, string target)

@@ -119,7 +119,7 @@ namespace Infragistics.Win.UltraWinEditors
         public void PerformEditorButtonClick(EditorButton b) { EditorButtonClick?.Invoke(this, new EditorButtonEventArgs(b, null)); }
         internal void AddButton(EditorButton b)
         {
-            b.Control = new Button { Dock = ButtonsLeft.Contains(b) ? DockStyle.Left : DockStyle.Right, FlatStyle = FlatStyle.Standard, TabStop = false, Name = b.Key };
+            b.Control = new Button { Dock = ButtonsLeft.Contains(b) ? DockStyle.Left : DockStyle.Right, FlatStyle = FlatStyle.Standard, TabStop = false, Name = b.Key ?? "" }; // Mono's Controls.Find fails on a null name (a designer button has no key)
             b.Control.Click += (s, e) => PerformEditorButtonClick(b);
             b.Update();
             Controls.Add(b.Control);

@@ -424,7 +424,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraGrid : DataGridView
     {
         readonly Dictionary<DataGridViewRow, UltraGridRow> _rows = new Dictionary<DataGridViewRow, UltraGridRow>();
-        int _activeIndex = -1; bool _layoutDone;
+        int _activeIndex = -1; bool _layoutDone, _bound;
 
         public UltraGrid()
         {
@@ -438,7 +438,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridLayout DisplayLayout { get; }
         public new RowsCollection Rows { get; }
-        internal DataGridViewRowCollection BaseRows { get { return base.Rows; } }
+        // The rows exist as soon as the data source is bound, shown or not: asked for before, the grid binds in a context of its own.
+        internal DataGridViewRowCollection BaseRows { get { if (!_bound && DataSource != null && !IsHandleCreated) { _bound = true; BindingContext = new BindingContext(); } return base.Rows; } }
         public Selected Selected { get; }
         public GridEventManager EventManager { get; } = new GridEventManager();
         public DefaultableBoolean UseFlatMode { get; set; }
@@ -568,7 +569,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (!_layoutDone) { _layoutDone = true; InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout)); }
             if (e.ListChangedType == ListChangedType.Reset) { _rows.Clear(); foreach (var r in Rows) FireInitializeRow(r, false); }
         }
-        protected override void OnDataSourceChanged(EventArgs e) { _layoutDone = false; _rows.Clear(); _activeIndex = -1; base.OnDataSourceChanged(e); }
+        protected override void OnDataSourceChanged(EventArgs e) { _layoutDone = false; _rows.Clear(); _activeIndex = -1; _bound = false; base.OnDataSourceChanged(e); }
         protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
         {
             base.OnRowsAdded(e);

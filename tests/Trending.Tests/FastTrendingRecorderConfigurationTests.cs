@@ -18,13 +18,13 @@ namespace Trending.Tests
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "ftcfg-" + Guid.NewGuid().ToString("N"));
 
-        private static object Field(object owner, string name)
+        internal static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         // Clicks (after the current event) the named control or menu item of the dialog.
-        private static void Click(Form dialog, string name)
+        internal static void Click(Form dialog, string name)
         {
             var item = Field(dialog, name);
             dialog.BeginInvoke(new Action(() => { if (item is ToolStripItem) ((ToolStripItem)item).PerformClick(); else ((Control)item).GetType().GetMethod("PerformClick").Invoke(item, null); }));

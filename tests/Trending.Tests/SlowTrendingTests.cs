@@ -15,9 +15,13 @@ using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Util.Monitoring;
 using RENLEZA.Devices.AC800Pec;
+using RENLEZA.Devices.AC800PecOffline.Services;
 using RENLEZA.Devices.Services.SlowTrending;
 using RENLEZA.Framework.Plugins.Environment;
 using RENLEZA.Win.UI.Common;
+using RENLEZA.Win.UI.Common.Controls;
+using RENLEZA.Win.UI.DataPointBrowser;
+using Infragistics.Win.UltraWinDataSource;
 using DRAVEVIO.CT.Win.UI.Editors.PecTool;
 using RENLEZA.Util.Logs;
 using RENLEZA.Util.Logs.LogEntries;
@@ -144,17 +148,59 @@ namespace Trending.Tests
             Assert.True(condition());
         }
 
-        // The item browser's first slot gets signal 7 (as its Add would put it there: the data point browser it opens
-        // fails in its constructor on the Infragistics stand-in, which lists no grid rows before the dialog is shown).
+        // Add in the item browser opens the data point browser on the controller's group tree: signal 7 is checked in its
+        // group there, then OK in both dialogs.
+        private static readonly HashSet<object> Answered = new HashSet<object>();
         private static void ChooseSignal7()
         {
             var items = Application.OpenForms.OfType<TrendItemBrowser>().FirstOrDefault();
-            if (items == null) return;
-            var presenter = (ItemBrowserPresenter)typeof(TrendItemBrowser).GetField("_presenter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(items);
-            var slots = (List<MonitoredItem>)typeof(ItemBrowserPresenter).GetField("Items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(presenter);
-            slots[0] = new MonitoredItem(7, 0);
-            presenter.ListItems();
-            items.DialogResult = DialogResult.OK;
+            var points = Application.OpenForms.OfType<BrowserDialog>().FirstOrDefault();
+            if (points != null && Answered.Add(points))
+            {
+                var presenter = FastTrendingRecorderConfigurationTests.Field(items, "_presenter");
+                var group = Holding((IDataPointGroup)typeof(ItemBrowserPresenter).GetField("_rootGroup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(presenter), 7);
+                ((GroupTree)FastTrendingRecorderConfigurationTests.Field(points, "groupTree")).SelectNode(group.GroupId);
+                var grid = (DataGridView)FastTrendingRecorderConfigurationTests.Field(FastTrendingRecorderConfigurationTests.Field(points, "groupItems"), "itemGrid");
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((UltraDataRow)r.DataBoundItem).Tag is IDataPoint && ((IDataPoint)((UltraDataRow)r.DataBoundItem).Tag).Descriptor.DataPointId == 7);
+                grid.CurrentCell = row.Cells["IsSelected"];
+                row.Cells["IsSelected"].Value = true;
+                FastTrendingRecorderConfigurationTests.Click(points, "btnOk");
+            }
+            else if (points == null && items != null && Answered.Add(items)) FastTrendingRecorderConfigurationTests.Click(items, "addItemToolStripMenuItem");
+            else if (points == null && items != null && Answered.Add(Tuple.Create(items, "OK"))) FastTrendingRecorderConfigurationTests.Click(items, "btnOk");
+        }
+
+        private static IDataPointGroup Holding(IDataPointGroup group, int dataPointId)
+        {
+            return group.DataPointDescriptors.Any(d => d.DataPointId == dataPointId) ? group : group.ChildGroups.Select(g => Holding(g, dataPointId)).FirstOrDefault(g => g != null);
+        }
+
+        // Offline controller (051): the slow-trend logs of its runtime data (a saved log group under SlowTrending) are
+        // loaded into the tab and played back.
+        [Fact]
+        public void SavedLogOfTheOfflineControllersRuntimeDataIsLoadedIntoTheTab()
+        {
+            var group = new LogGroup(1, "run");
+            var log = new DataPointLog(new DataPoint(new DataPointDescriptor(7) { DataType = CTDataType.Double, Name = "Signal7" }), 0, false);
+            log.AddItem(new DataPointValueItem(1.5, new DateTime(2026, 1, 1)));
+            log.AddItem(new DataPointValueItem(2.5, new DateTime(2026, 1, 1, 0, 0, 1)));
+            group.Add(log);
+            var saved = new LogGroupInfo(group, new DeviceInformationBase { DeviceName = "PEC 1", DeviceId = "pec-1" });
+            saved.Refresh();
+            saved.GroupFile = new FileInfo(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "runtime", "SlowTrending", "run")).FullName, LogGroupInfo.CreateFileName("run")));
+            new LogSerializer().SaveLogGroup(saved);
+
+            var provider = new PecOfflineProvider();
+            using (var container = BuildLikeTheProgram(_folder))
+            using (var manager = (IDeviceManager)provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+            using (var form = new Form())
+            {
+                var module = ShowTab(container, manager, form);
+                Assert.True(manager.ServiceProvider.GetDeviceService<IOfflineSlowTrendingService>().LoadRuntimeData(Path.Combine(_folder, "runtime")));
+                WaitFor(() => State(module) == TrendState.PlaybackFromDisplayRange);
+
+                Assert.Equal(2.5, Last(module.LogInfo.Data.Single()));
+            }
         }
 
         // Restart clears the tab's logs: a cleared log file holds only the values recorded after it.

@@ -14,6 +14,7 @@ using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Platform.Util;
 using RENLEZA.Core.Util;
 using RENLEZA.Core.Util.Properties;
+using RENLEZA.Devices.AC800PecOffline.Services;
 using RENLEZA.Devices.Services.TransientRecorder;
 using RENLEZA.Devices.Services.TransientRecorder.Enums;
 using RENLEZA.Framework.Plugins;
@@ -47,6 +48,23 @@ namespace Trending.Tests
 
                 AssertShown(module, _t0.AddMilliseconds(20));
             });
+        }
+
+        // Offline controller (051): a recorder log of its runtime data (a saved log group under Transient Recorder) is shown.
+        [Fact]
+        public void RecorderLogOfTheOfflineControllersRuntimeDataIsShown()
+        {
+            var saved = Log(_t0.AddMilliseconds(20));
+            saved.GroupFile = new FileInfo(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "runtime", "Transient Recorder", "log")).FullName, LogGroupInfo.CreateFileName("log")));
+            new LogSerializer().SaveLogGroup(saved);
+            var provider = new PecOfflineProvider();
+            using (var manager = (IDeviceManager)provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+                ShowTab(_folder, manager, module =>
+                {
+                    Assert.True(((IOfflineDeviceService)manager.ServiceProvider.GetDeviceService<ITrecManager>()).LoadRuntimeData(Path.Combine(_folder, "runtime")));
+
+                    AssertShown(module, _t0.AddMilliseconds(20));
+                });
         }
 
         // Read all logs: the controller's stored logs are listed, the chosen one is read and shown with its recorder.

@@ -12,6 +12,7 @@ using RENLEZA.Win.UI.TouchPanel.DSManager;
 using RENLEZA.Win.UI.TouchPanel.DSManager.Settings;
 using RENLEZA.Win.UI.TouchPanel.Modules.FastTrending;
 using RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Settings;
+using RENLEZA.Win.UI.TouchPanel.Modules.Trec;
 using RENLEZA.Win.UI.TouchPanel.Settings;
 using Xunit;
 
@@ -22,19 +23,18 @@ namespace Trending.Tests
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "trend-settings-" + Guid.NewGuid().ToString("N"));
 
-        // The Options dialog with the pages the slow and fast trending plug-ins and the disk space manager register (the TREC
-        // page is left out: its layout resources are missing in 022): every page opens,
-        // and a value changed on the slow trending page is applied to the settings the slow-trend service reads and saved.
+        // The Options dialog with the pages the slow and fast trending, TREC plug-ins and the disk space manager register:
+        // every page opens, and a value changed on the slow trending page is applied to the settings the slow-trend service reads and saved.
         [Fact]
         public void EveryTrendingPageOpensAndTheSlowTrendPageIsApplied()
         {
-            using (var container = SlowTrendingTests.BuildLikeTheProgram(_folder, typeof(FastTrending_AC800PECTool), typeof(DiskSpaceManagerModule)))
+            using (var container = SlowTrendingTests.BuildLikeTheProgram(_folder, typeof(FastTrending_AC800PECTool), typeof(DiskSpaceManagerModule), typeof(TrecTouchPanel_AC800PECToolPlugin)))
             using (var dialog = new ApplicationSettingsDialog(container.Resolve<IEnumerable<ISettingsEditorProvider>>(), container.Resolve<AppEnvironmentSettingsProvider>(), container.Resolve<ICTEnvironment>()))
             {
                 dialog.Show();
                 var tree = (TreeView)dialog.Controls.Find("_treeView", true).Single();
                 var pages = Nodes(tree.Nodes).Where(n => n.Nodes.Count == 0).ToList();
-                Assert.Equal(3, pages.Count);
+                Assert.Equal(4, pages.Count);
                 TreeNode slowPage = null;
                 foreach (var page in pages)
                 {
