@@ -233,7 +233,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator
                 }
                 else
                 {
-                    GridView.AutoResizeColumn(GridView.Columns["On Flash"].Index,
+                    GridView.AutoResizeColumn(GridView.Columns["On flash"].Index,
                                               DataGridViewAutoSizeColumnMode.AllCells);
                     GridView.Columns["Not rebootable"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 }
@@ -242,13 +242,13 @@ namespace RENLEZA.Win.UI.Modules.Configurator
             {
                 if (_showLinkColumn)
                 {
-                    GridView.AutoResizeColumn(GridView.Columns["On Flash"].Index,
+                    GridView.AutoResizeColumn(GridView.Columns["On flash"].Index,
                                               DataGridViewAutoSizeColumnMode.AllCells);
                     GridView.Columns["Link"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 }
                 else
                 {
-                    GridView.Columns["On Flash"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                    GridView.Columns["On flash"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 }
             }
         }
