@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using ICSharpCode.SharpZipLib.Zip;
+using LansaLin.DA.PeldaTra;
+using LansaLin.Util.Common.CommonSettings;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Device.Identification;
 using RENLEZA.Devices.AC800Pec.Net.Simulink;
@@ -153,7 +156,14 @@ namespace RENLEZA.Devices.AC800Pec
             {
                 return;
             }
-            throw new NotSupportedException("Copying the OPC definition files waits for the controller's file access (FTP) in this manager.");
+            string zipFile = System.IO.Path.GetTempFileName();
+            using (var target = new FtpPecTarget(_configuration.DeviceAddress, SettingsManager.Username, SettingsManager.Password, true))
+            {
+                target.Open();
+                target.CopyFileFromTarget(_configuration.OpcServerDefinitionFilesSource, zipFile, false);
+            }
+            new FastZip().ExtractZip(zipFile, _configuration.OpcServerDefinitionFilesDirectory, null);
+            System.IO.File.Delete(zipFile);
         }
 
         public void GetDeviceSystemTime(ReadDeviceTimeCallbackHandler callback)

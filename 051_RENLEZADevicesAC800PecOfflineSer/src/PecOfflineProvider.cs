@@ -87,6 +87,7 @@ namespace RENLEZA.Devices.AC800PecOffline.Services
             return new IDeviceService[]
             {
                 new PecOfflineComponentInformationService(),
+                new PecOfflineCitLogService(),
                 new PecOfflineDeviceLoadService(),
                 new PecOfflineLogBufferService(),
                 new PecOfflineResourceInfoService(),

@@ -13,7 +13,7 @@ using Xunit;
 namespace Configurator.Tests
 {
     [Collection("StandIn")]
-    public class FlashUtilityTabTests : IDisposable
+    public partial class FlashUtilityTabTests : IDisposable
     {
         private readonly string _compactFlash = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly StandIn _pec;
@@ -95,8 +95,8 @@ namespace Configurator.Tests
 
         private sealed class OnlinePec : CombinedPecTarget, IOnlineCombinedPecTarget
         {
-            public OnlinePec(PECConfigurator.BL.Core.Target.IPecTarget pec) : base(pec) { }
-            public RENLEZA.Core.Platform.Devices.IDeviceManager DeviceManager => null;
+            public OnlinePec(PECConfigurator.BL.Core.Target.IPecTarget pec, RENLEZA.Core.Platform.Devices.IDeviceManager deviceManager = null) : base(pec) { DeviceManager = deviceManager; }
+            public RENLEZA.Core.Platform.Devices.IDeviceManager DeviceManager { get; }
             public void SaveRuntimeData(string targetZipFile) { }
             public void Reconnect(UpdateManager updateManager) { }
         }

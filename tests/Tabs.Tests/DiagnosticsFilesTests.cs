@@ -45,7 +45,7 @@ namespace Tabs.Tests
             using (var manager = (IDeviceManager)offline.CreateManager(offline.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
             using (FileDialogs.Answer(bin))
             {
-                // the sub-tab as the host runs it on an offline controller node (the host's other sub-tabs wait for 051's offline CIT log service)
+                // the sub-tab as the host runs it on an offline controller node
                 var tab = ((System.Collections.Generic.IEnumerable<IDeviceDiagnosticsTabProvider>)DiagnosticsSubTabsTests.Node.Field(((Form)DiagnosticsSubTabsTests.Node.Field(_node, "_form")).Controls[0], "_tabProviders")).Single(p => p.ModuleId == "TerminalOutput");
                 tab.UpdateView(new DiagnosticsSubTabsTests.OnlineNode(manager));
                 try
