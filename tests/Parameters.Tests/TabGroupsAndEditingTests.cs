@@ -108,8 +108,7 @@ namespace Parameters.Tests
         }
 
         // "Create Snapshot" on the controller: the snapshot dialog writes the data model and reads every readable data point
-        // (20 at a time) into the file it proposes in the program's export folder, and reports the end. (The stand-in's
-        // signal is writable, which the PEC device (050) models as write-only: nothing is read, the dialog still ends.)
+        // (20 at a time) into the file it proposes in the program's export folder, and reports the end.
         [Fact]
         public void CreateSnapshotReadsTheControllersDataPointsIntoTheProposedFile()
         {

@@ -251,7 +251,7 @@ namespace RENLEZA.Framework.Plugins.Snapshots
             DataRequestInfo answer = null;
             using (var done = new ManualResetEvent(false))
             {
-                var request = new DPWriteRequest(dataPoint.Descriptor, Interlocked.Increment(ref _requestId), (id, item, info) =>
+                var request = new DPWriteRequest(_target.GetDescriptor(dataPoint.DataPointId), Interlocked.Increment(ref _requestId), (id, item, info) =>
                 {
                     answer = info;
                     done.Set();
