@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,13 +13,13 @@ namespace Tabs.Tests
 {
     // Device Diagnostics tab (070) on an offline controller node (051): the CIT log read from the controller stand-in and saved
     // as the runtime data saves it ("CIT Log/CIT Log.bin") is opened with the host's Open tool and shown in the CIT log sub-tab.
-    public class DiagnosticsOfflineCitLogTests : IClassFixture<DiagnosticsSubTabsTests.Node>
+    public class DiagnosticsOfflineCitLogTests : IDisposable
     {
-        private readonly DiagnosticsSubTabsTests.Node _node;
+        private readonly DiagnosticsSubTabsTests.Node _node = new DiagnosticsSubTabsTests.Node(); // on the test's own thread
 
-        public DiagnosticsOfflineCitLogTests(DiagnosticsSubTabsTests.Node node)
+        public void Dispose()
         {
-            _node = node;
+            _node.Dispose();
         }
 
         [Fact]
