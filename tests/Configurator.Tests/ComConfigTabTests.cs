@@ -73,7 +73,7 @@ namespace Configurator.Tests
                         }
                     };
                     messages.Start();
-                    var tab = (Control)new ComConfigProvider(new Lazy<IStatusControl>(() => new Status())).GetModule();
+                    var tab = (Control)new ComConfigProvider(new Lazy<IStatusControl>(() => new FlashUtilityTabTests.Status())).GetModule();
                     form.Controls.Add(tab);
                     form.Show();
                     ((IPecTargetSink<ICombinedPecTarget>)tab).UpdateView(new CombinedPecTarget(pecTarget));
@@ -125,17 +125,6 @@ namespace Configurator.Tests
         private static string Built(string file)
         {
             return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/ComConfigConverters/" + file));
-        }
-
-        // The main window's status bar: the tab reports its steps there.
-        private sealed class Status : IStatusControl
-        {
-            public event EventHandler StatusWorking { add { } remove { } }
-            public event EventHandler StatusIdle { add { } remove { } }
-            public void AddEntry(string id, int value, int max, string info, string tooltip, bool hideProgress) { }
-            public void RemoveEntry(string id) { }
-            public void UpdateEntry(string id, string info) { }
-            public void IncreaseMaximum(string id, int value) { }
         }
     }
 }

@@ -83,7 +83,7 @@ namespace Configurator.Tests
         }
 
         // The main window's status bar: the tab reports its steps there.
-        private sealed class Status : IStatusControl
+        internal sealed class Status : IStatusControl
         {
             public event EventHandler StatusWorking { add { } remove { } }
             public event EventHandler StatusIdle { add { } remove { } }

@@ -1,18 +1,12 @@
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Autofac;
-using DRAVEVIO.CT.PecTool.Core.Target;
 using Infragistics.Win.UltraWinTabControl;
 using PECConfigurator.BL.Core.Target.PecTargetFactory;
-using RENLEZA.Framework.Plugins.Licensing;
-using RENLEZA.Win.UI.Common;
-using RENLEZA.Win.UI.Common.MainTabs;
-using RENLEZA.Win.UI.Modules.Configurator;
 using Xunit;
 
 namespace Tabs.Tests
@@ -43,18 +37,9 @@ namespace Tabs.Tests
                 {
                     pec.Open();
                     pec.ReadConfig();
-                    var builder = new ContainerBuilder();
-                    builder.RegisterModule(new ConfiguratorPlugin());
-                    builder.RegisterInstance<IAvailabilitySource>(new DiagnosticsSubTabsTests.Granted()); // just behind the licence check
-                    using (var container = builder.Build())
+                    using (IContainer container = ConfiguratorTabTests.Container())
                     {
-                        var module = (Control)container.Resolve<IEnumerable<IModuleProvider>>().Single(p => p.ModuleId == "PecTool/Configurator").GetModule();
-                        form.Controls.Add(module);
-                        form.Show();
-                        // Mono's grid takes no font from the grid for a cell style set without one (as .NET does): lend it one
-                        foreach (DataGridView grid in Grids(module))
-                            grid.RowsDefaultCellStyle.Font = grid.Font;
-                        ((IPecTargetSink<ICombinedPecTarget>)module).UpdateView(new DiagnosticsSubTabsTests.OnlineNode(null, pec));
+                        Control module = ConfiguratorTabTests.Show(container, form, pec);
                         Control page = Find(module, "FpgaConfigUserControl");
                         module.Controls.OfType<UltraTabControl>().Single().Tabs.Cast<UltraTab>().Single(t => t.TabPage == page.Parent).Selected = true; // the user opens the page
                         Application.DoEvents();
@@ -84,11 +69,6 @@ namespace Tabs.Tests
                     if (!process.HasExited) process.Kill();
                 }
             }
-        }
-
-        private static IEnumerable<DataGridView> Grids(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => (c is DataGridView ? new[] { (DataGridView)c } : Enumerable.Empty<DataGridView>()).Concat(Grids(c)));
         }
 
         private static DataGridView Grid(Control page, string name)

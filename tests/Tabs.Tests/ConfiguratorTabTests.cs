@@ -47,18 +47,9 @@ namespace Tabs.Tests
                 {
                     pec.Open();
                     pec.ReadConfig();
-                    var builder = new ContainerBuilder();
-                    builder.RegisterModule(new ConfiguratorPlugin());
-                    builder.RegisterInstance<IAvailabilitySource>(new DiagnosticsSubTabsTests.Granted()); // just behind the licence check
-                    using (var container = builder.Build())
+                    using (IContainer container = Container())
                     {
-                        var module = (Control)container.Resolve<IEnumerable<IModuleProvider>>().Single(p => p.ModuleId == "PecTool/Configurator").GetModule();
-                        form.Controls.Add(module);
-                        form.Show();
-                        // Mono's grid takes no font from the grid for a cell style set without one (as .NET does): lend it one
-                        foreach (DataGridView grid in Grids(module))
-                            grid.RowsDefaultCellStyle.Font = grid.Font;
-                        ((IPecTargetSink<ICombinedPecTarget>)module).UpdateView(new DiagnosticsSubTabsTests.OnlineNode(null, pec));
+                        Control module = Show(container, form, pec);
                         Application.DoEvents();
 
                         var info = (DataTable)((DataGridView)module.Controls.Find("dataGridViewControllerInfo", true).Single()).DataSource;
@@ -78,6 +69,28 @@ namespace Tabs.Tests
                     if (!process.HasExited) process.Kill();
                 }
             }
+        }
+
+        // The configurator tab's container as its plug-in registers it, just behind the licence check.
+        internal static IContainer Container()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new ConfiguratorPlugin());
+            builder.RegisterInstance<IAvailabilitySource>(new DiagnosticsSubTabsTests.Granted());
+            return builder.Build();
+        }
+
+        // The tab shown on the form, on the online controller node of the open target.
+        internal static Control Show(IContainer container, Form form, PECConfigurator.BL.Core.Target.IPecTarget pec)
+        {
+            var module = (Control)container.Resolve<IEnumerable<IModuleProvider>>().Single(p => p.ModuleId == "PecTool/Configurator").GetModule();
+            form.Controls.Add(module);
+            form.Show();
+            // Mono's grid takes no font from the grid for a cell style set without one (as .NET does): lend it one
+            foreach (DataGridView grid in Grids(module))
+                grid.RowsDefaultCellStyle.Font = grid.Font;
+            ((IPecTargetSink<ICombinedPecTarget>)module).UpdateView(new DiagnosticsSubTabsTests.OnlineNode(null, pec));
+            return module;
         }
 
         private static IEnumerable<DataGridView> Grids(Control control)

@@ -2,12 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Autofac;
 using Infragistics.Win.UltraWinToolbars;
 using RENLEZA.Core.Environment;
-using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Devices.AC800Pec;
 using RENLEZA.Win.UI.Common;
 using RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC;
@@ -31,19 +29,9 @@ namespace Tabs.Tests
             using (IContainer container = EventsOnlineTests.Container())
             {
                 ICTEnvironment environment = container.Resolve<ICTEnvironment>();
-                var factory = environment.DeviceRegistry.GetDeviceFactory(PecManager.ManagerId);
-                var configuration = (PecConfiguration)factory.GetDefaultConfigurationWithoutOPC(PecManager.ManagerId);
-                configuration.DeviceAddress = "127.0.0.1";
-                configuration.SoapPort = port;
-                using (var manager = (PecManager)factory.CreateManager(configuration))
+                using (PecManager manager = EventsOnlineTests.Online(environment, port))
                 using (var form = new Form())
                 {
-                    var connected = new ManualResetEvent(false);
-                    manager.StatusChange += (s, e) => { if (e.StatusCode == DeviceStatusCode.Ok) connected.Set(); };
-                    manager.Connect();
-                    EventsOnlineTests.Pump(() => connected.WaitOne(0));
-                    environment.DeviceRegistry.RegisterDevice(manager);
-                    environment.ChangeActiveDevice(manager.DeviceId);
 
                     var module = (EventsModule)container.Resolve<IModuleProvider>().GetModule();
                     module.Dock = DockStyle.Fill;

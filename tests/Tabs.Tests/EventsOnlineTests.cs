@@ -42,20 +42,9 @@ namespace Tabs.Tests
             using (IContainer container = Container())
             {
                 ICTEnvironment environment = container.Resolve<ICTEnvironment>();
-                var factory = environment.DeviceRegistry.GetDeviceFactory(PecManager.ManagerId);
-                var configuration = (PecConfiguration)factory.GetDefaultConfigurationWithoutOPC(PecManager.ManagerId);
-                configuration.DeviceAddress = "127.0.0.1";
-                configuration.SoapPort = port;
-                using (var manager = (PecManager)factory.CreateManager(configuration))
+                using (PecManager manager = Online(environment, port))
                 using (var form = new Form())
                 {
-                    var connected = new ManualResetEvent(false);
-                    manager.StatusChange += (s, e) => { if (e.StatusCode == DeviceStatusCode.Ok) connected.Set(); };
-                    manager.Connect();
-                    Pump(() => connected.WaitOne(0)); // the answers come back through the UI thread's message loop
-                    Assert.True(connected.WaitOne(0));
-                    environment.DeviceRegistry.RegisterDevice(manager);
-                    environment.ChangeActiveDevice(manager.DeviceId);
 
                     var module = (EventsModule)container.Resolve<IModuleProvider>().GetModule();
                     module.Dock = DockStyle.Fill;
@@ -112,6 +101,24 @@ namespace Tabs.Tests
             builder.RegisterModule(new RENLEZA.Devices.Opc.OpcClient.OpcClientPlugin());
             builder.RegisterModule(new AEAC800PECToolPlugin());
             return builder.Build();
+        }
+
+        // A PEC controller at the stand-in's SOAP port, connected, registered and made the active device.
+        internal static PecManager Online(ICTEnvironment environment, int port)
+        {
+            var factory = environment.DeviceRegistry.GetDeviceFactory(PecManager.ManagerId);
+            var configuration = (PecConfiguration)factory.GetDefaultConfigurationWithoutOPC(PecManager.ManagerId);
+            configuration.DeviceAddress = "127.0.0.1";
+            configuration.SoapPort = port;
+            var manager = (PecManager)factory.CreateManager(configuration);
+            var connected = new ManualResetEvent(false);
+            manager.StatusChange += (s, e) => { if (e.StatusCode == DeviceStatusCode.Ok) connected.Set(); };
+            manager.Connect();
+            Pump(() => connected.WaitOne(0)); // the answers come back through the UI thread's message loop
+            Assert.True(connected.WaitOne(0));
+            environment.DeviceRegistry.RegisterDevice(manager);
+            environment.ChangeActiveDevice(manager.DeviceId);
+            return manager;
         }
 
         // Runs the UI thread's message loop until the condition holds (20 s at most).

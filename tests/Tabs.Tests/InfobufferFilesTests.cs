@@ -1,8 +1,5 @@
-using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Autofac;
 using DRAVEVIO.CT.UI.Infobuffer.Common;
@@ -25,32 +22,22 @@ namespace Tabs.Tests
             int port = EventsOnlineTests.FreePorts();
             string folder = TabJobsTests.TempFolder(), bin = Path.Combine(folder, "ib.bin"), csv = Path.Combine(folder, "ib.csv");
             using (TabJobsTests.StandIn(TabJobsTests.TempFolder(), port))
-            using (IContainer container = Container())
+            using (IContainer container = InfobufferOnlineTests.Container())
             using (var form = new Form())
             {
                 ICTEnvironment environment = container.Resolve<ICTEnvironment>();
-                var factory = environment.DeviceRegistry.GetDeviceFactory(PecManager.ManagerId);
-                var configuration = (PecConfiguration)factory.GetDefaultConfigurationWithoutOPC(PecManager.ManagerId);
-                configuration.DeviceAddress = "127.0.0.1";
-                configuration.SoapPort = port;
                 var offlineProvider = new PecOfflineProvider();
-                using (var manager = (PecManager)factory.CreateManager(configuration))
+                using (PecManager manager = EventsOnlineTests.Online(environment, port))
                 using (var offline = (IDeviceManager)offlineProvider.CreateManager(offlineProvider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
                 {
-                    var connected = new ManualResetEvent(false);
-                    manager.StatusChange += (s, e) => { if (e.StatusCode == DeviceStatusCode.Ok) connected.Set(); };
-                    manager.Connect();
-                    EventsOnlineTests.Pump(() => connected.WaitOne(0));
-                    environment.DeviceRegistry.RegisterDevice(manager);
                     environment.DeviceRegistry.RegisterDevice(offline);
-                    environment.ChangeActiveDevice(manager.DeviceId);
 
                     var tab = (Control)container.Resolve<IModuleProvider>().GetModule();
                     tab.Dock = DockStyle.Fill;
                     form.Controls.Add(tab);
                     form.Show();
                     var log = tab.Controls.OfType<InfobufferLog>().Single();
-                    EventsOnlineTests.Pump(() => Entries(log).Count == 1);
+                    EventsOnlineTests.Pump(() => InfobufferOnlineTests.Entries(log).Count == 1);
 
                     using (FileDialogs.Answer(bin, csv))
                     {
@@ -60,11 +47,11 @@ namespace Tabs.Tests
                     Assert.Contains("Controller started", File.ReadAllText(csv));
 
                     environment.ChangeActiveDevice(offline.DeviceId);
-                    EventsOnlineTests.Pump(() => Entries(log).Count == 0);
+                    EventsOnlineTests.Pump(() => InfobufferOnlineTests.Entries(log).Count == 0);
                     using (FileDialogs.Answer(bin))
                         Click(tab, "Open");
-                    EventsOnlineTests.Pump(() => Entries(log).Count == 1);
-                    Assert.Equal("Controller started", ((FormatedInfoBufferEntry)Entries(log)[0]).Message);
+                    EventsOnlineTests.Pump(() => InfobufferOnlineTests.Entries(log).Count == 1);
+                    Assert.Equal("Controller started", ((FormatedInfoBufferEntry)InfobufferOnlineTests.Entries(log)[0]).Message);
                 }
             }
         }
@@ -74,26 +61,6 @@ namespace Tabs.Tests
         {
             try { tab.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick(); }
             catch (System.ComponentModel.Win32Exception) { }
-        }
-
-        private static IList Entries(InfobufferLog log)
-        {
-            var source = (BindingSource)typeof(InfobufferLog).GetField("formatedInfoBufferEntryBindingSource", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(log);
-            return source.DataSource as IList ?? new object[0];
-        }
-
-        private static IContainer Container()
-        {
-            var builder = new ContainerBuilder();
-            builder.RegisterModule(new RENLEZA.Framework.Plugins.CtCorePluginsModule());
-            builder.RegisterModule(new DRAVEVIO.CT.Security.PecTool.UserManagerPlugin());
-            builder.RegisterType<RENLEZA.Device.Identification.IpAddressProvider>().As<RENLEZA.Device.Identification.IDeviceAddressProvider>();
-            builder.RegisterModule(new RENLEZA.Devices.AC800Pec.Net.Properties.AC800PECControllerPlugin());
-            builder.RegisterModule(new RENLEZA.Devices.Opc.OpcClient.OpcClientPlugin());
-            builder.RegisterModule(new RENLEZA.Win.UI.Modules.Infobuffer.InfobufferAC800PECToolPlugin());
-            builder.RegisterInstance(new Taldaza.Plugins.Common.Settings.Xml.TaldazaConfigurationManager(Path.Combine(TabJobsTests.TempFolder(), "settings.xml")))
-                .As<Taldaza.Plugins.Common.Settings.Xml.ITaldazaConfigurationManager>();
-            return builder.Build();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Autofac;
 using DRAVEVIO.CT.UI.Infobuffer.Common;
@@ -28,18 +27,8 @@ namespace Tabs.Tests
             using (var form = new Form())
             {
                 ICTEnvironment environment = container.Resolve<ICTEnvironment>();
-                var factory = environment.DeviceRegistry.GetDeviceFactory(PecManager.ManagerId);
-                var configuration = (PecConfiguration)factory.GetDefaultConfigurationWithoutOPC(PecManager.ManagerId);
-                configuration.DeviceAddress = "127.0.0.1";
-                configuration.SoapPort = port;
-                using (var manager = (PecManager)factory.CreateManager(configuration))
+                using (PecManager manager = EventsOnlineTests.Online(environment, port))
                 {
-                    var connected = new ManualResetEvent(false);
-                    manager.StatusChange += (s, e) => { if (e.StatusCode == DeviceStatusCode.Ok) connected.Set(); };
-                    manager.Connect();
-                    EventsOnlineTests.Pump(() => connected.WaitOne(0));
-                    environment.DeviceRegistry.RegisterDevice(manager);
-                    environment.ChangeActiveDevice(manager.DeviceId);
 
                     var tab = (Control)container.Resolve<IModuleProvider>().GetModule();
                     tab.Dock = DockStyle.Fill;
@@ -75,13 +64,13 @@ namespace Tabs.Tests
             }
         }
 
-        private static IList Entries(InfobufferLog log)
+        internal static IList Entries(InfobufferLog log)
         {
             var source = (BindingSource)typeof(InfobufferLog).GetField("formatedInfoBufferEntryBindingSource", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(log);
             return source.DataSource as IList ?? new object[0];
         }
 
-        private static IContainer Container()
+        internal static IContainer Container()
         {
             var builder = new ContainerBuilder();
             builder.RegisterModule(new RENLEZA.Framework.Plugins.CtCorePluginsModule());

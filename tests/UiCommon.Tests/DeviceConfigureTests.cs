@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using Autofac;
 using DRAVEVIO.CT.Security.PecTool;
 using RENLEZA.Core.Environment;
@@ -21,47 +19,6 @@ namespace UiCommon.Tests
     // writes the new name into the device's configuration and saves the device configurations.
     public class DeviceConfigureTests
     {
-        private class Configuration : DeviceConfigurationBase
-        {
-        }
-
-        private class Factory : IDeviceFactory
-        {
-            public bool SupportsDevice(string deviceManagerId) { return deviceManagerId == "fake"; }
-            public IDeviceConfiguration DeserializeConfiguration(XmlReader reader) { throw new NotSupportedException(); }
-            public IDeviceManager CreateManager(IDeviceConfiguration configuration) { return new Device(configuration.DeviceId); }
-            public IDeviceConfiguration GetDefaultConfiguration(ISupportedDeviceInfo targetDevice) { throw new NotSupportedException(); }
-            public IDeviceConfiguration GetDefaultConfiguration(string deviceManagerId) { throw new NotSupportedException(); }
-            public IList<ISupportedDeviceInfo> GetSupportedDevices() { throw new NotSupportedException(); }
-            public IDeviceConfiguration GetDefaultConfigurationWithoutOPC(string deviceManagerId) { throw new NotSupportedException(); }
-            public void Dispose() { }
-        }
-
-        private class Device : IDeviceManager
-        {
-            public Device(string deviceId) { DeviceId = deviceId; }
-            public string DeviceId { get; private set; }
-            public string DeviceManagerId { get { return "fake"; } }
-            public string DeviceName { get { return DeviceId; } }
-            public CultureInfo TargetCulture { get { return null; } }
-            public bool IsConnected { get { return false; } }
-            public bool IsInitialized { get { return true; } }
-            public bool IsOfflineController { get { return false; } }
-            public IDeviceDataProvider DataProvider { get { return null; } }
-            public IDeviceServiceProvider ServiceProvider { get { return null; } }
-            public event EventHandler<DeviceEventArgs> StatusChange { add { } remove { } }
-            public event EventHandler<DeviceEventArgs> ConnectionStatusChange { add { } remove { } }
-            public void Connect() { }
-            public void Disconnect() { }
-            public IDeviceInformation GetDeviceInformation() { return new DeviceInformationBase { DeviceId = DeviceId }; }
-            public void GetDeviceSystemTime(ReadDeviceTimeCallbackHandler callback) { }
-            public ConnectionStatus GetConnectionStatus() { return ConnectionStatus.Disconnected; }
-            public ConnectionStatus GetConnectionStatus(string sourceId) { return GetConnectionStatus(); }
-            public IEnumerable<string> GetSourceIds() { return Enumerable.Empty<string>(); }
-            public void GetAndCopyOpcServerFiles() { }
-            public void Dispose() { }
-        }
-
         [Fact]
         public void ConfigureRefusesATakenNameAndOkSavesTheNewName()
         {
@@ -70,7 +27,7 @@ namespace UiCommon.Tests
             var builder = new ContainerBuilder();
             builder.RegisterInstance(settings).As<ITaldazaConfigurationManager>();
             builder.RegisterModule(new CtCorePluginsModule());
-            builder.RegisterType<Factory>().As<IDeviceFactory>();
+            builder.RegisterType<DeviceStartTests.Factory>().As<IDeviceFactory>();
             builder.RegisterModule(new UserManagerPlugin());
             try
             {
@@ -84,7 +41,7 @@ namespace UiCommon.Tests
                     var environment = container.Resolve<ICTEnvironment>();
                     foreach (string id in new[] { "pec-1", "pec-2" })
                     {
-                        environment.DeviceConfigurations.AddConfiguration(new Configuration { DeviceId = id, DeviceName = id, DeviceManagerId = "fake" }, false);
+                        environment.DeviceConfigurations.AddConfiguration(new DeviceStartTests.Configuration { DeviceId = id, DeviceName = id, DeviceManagerId = "fake" }, false);
                     }
                     DeviceInitializer.InitDevices(null, environment);
                     var page = new DeviceConfigurationSettings { Dock = DockStyle.Fill };

@@ -20,11 +20,11 @@ namespace UiCommon.Tests
     // a device that fails to connect is reported and the others are still connected, the first connected one made active.
     public class DeviceStartTests
     {
-        private class Configuration : DeviceConfigurationBase
+        internal class Configuration : DeviceConfigurationBase
         {
         }
 
-        private class Factory : IDeviceFactory
+        internal class Factory : IDeviceFactory
         {
             public bool SupportsDevice(string deviceManagerId) { return deviceManagerId == "fake"; }
             public IDeviceConfiguration DeserializeConfiguration(XmlReader reader) { throw new NotSupportedException(); }
