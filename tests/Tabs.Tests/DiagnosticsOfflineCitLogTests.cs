@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,13 +12,13 @@ namespace Tabs.Tests
 {
     // Device Diagnostics tab (070) on an offline controller node (051): the CIT log read from the controller stand-in and saved
     // as the runtime data saves it ("CIT Log/CIT Log.bin") is opened with the host's Open tool and shown in the CIT log sub-tab.
-    public class DiagnosticsOfflineCitLogTests : IDisposable
+    public class DiagnosticsOfflineCitLogTests : IClassFixture<DiagnosticsSubTabsTests.Node>
     {
-        private readonly DiagnosticsSubTabsTests.Node _node = new DiagnosticsSubTabsTests.Node(); // on the test's own thread
+        private readonly DiagnosticsSubTabsTests.Node _node;
 
-        public void Dispose()
+        public DiagnosticsOfflineCitLogTests(DiagnosticsSubTabsTests.Node node)
         {
-            _node.Dispose();
+            _node = node;
         }
 
         [Fact]

@@ -27,14 +27,13 @@ namespace Tabs.Tests
     // Device Diagnostics tab (070) with its sub-tab plug-ins (071, 072, 074, 075, 076) on an online controller node: a PEC
     // device made as the program adds a controller (DeviceId = its address), connected to the controller stand-in; the
     // host's toolbar runs on the active sub-tab.
-    public class DiagnosticsSubTabsTests : IDisposable
+    public class DiagnosticsSubTabsTests : IClassFixture<DiagnosticsSubTabsTests.Node>
     {
-        // made for each test on the test's own thread, whose messages it pumps (Mono delivers them to the thread of the form)
-        private readonly Node _node = new Node();
+        private readonly Node _node;
 
-        public void Dispose()
+        public DiagnosticsSubTabsTests(Node node)
         {
-            _node.Dispose();
+            _node = node;
         }
 
         // Periodic refresh on the terminal output sub-tab: reads the log buffer at once and then every 5 s; leaving the tab stops it.
