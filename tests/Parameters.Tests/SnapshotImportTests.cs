@@ -24,7 +24,7 @@ namespace Parameters.Tests
         [Fact]
         public void ASnapshotsWritableValuesAreWrittenToTheControllerAndUnknownDataPointsReported()
         {
-            PostsToThisThread(); // the progress dialog's worker ends through the synchronization context
+            Tabs.Tests.UiThreadPosts.PostsToThisThread(); // the progress dialog's worker ends through the synchronization context
             using (var tab = new ControllerTabTests.OpenTab(_folder, null))
             {
                 tab.WaitForValue("1.5");
@@ -113,16 +113,6 @@ namespace Parameters.Tests
                 Assert.Equal(new[] { "p1", "Drive.p1" }, row.Take(2));
                 Assert.Equal(new[] { 1.5, 2.5 }, row.Skip(2).Take(2).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)));
             }
-        }
-
-        /// <summary>Under Mono, WindowsFormsSynchronizationContext posts to one static control: made anew on this thread.</summary>
-        internal static void PostsToThisThread()
-        {
-            FieldInfo invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-            if (invokeControl == null) return; // .NET posts to the thread that made the context
-            var control = new Control();
-            control.CreateControl();
-            invokeControl.SetValue(null, control);
         }
     }
 }

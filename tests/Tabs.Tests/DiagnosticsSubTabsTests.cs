@@ -206,7 +206,7 @@ namespace Tabs.Tests
         /// controller access settings at it and keeps the calls it prints.</summary>
         internal static Process StartStandIn(string flash, int soapPort, ConcurrentQueue<string> calls)
         {
-            TabJobsTests.PostsToThisThread();
+            UiThreadPosts.PostsToThisThread();
             Setting("LansaLin.Common.Properties.Settings, LansaLin.Util.Common.CommonSettings", "FtpPort", soapPort + 10);
             Setting("LansaLin.Common.Properties.Settings, LansaLin.Util.Common.CommonSettings", "SoapPort", soapPort);
             Setting("LansaLin.DA.PecTelnet.Properties.Settings, LansaLin.DA.PecTelnet", "Port", soapPort + 11);

@@ -125,24 +125,10 @@ namespace Tabs.Tests
             return folder;
         }
 
-        /// <summary>
-        /// The controller's answers come back through the UI thread's messages, as in the program. Mono's
-        /// WindowsFormsSynchronizationContext posts them to one static control made on the first thread that needed it, and
-        /// xunit may run each test on another thread: the test that pumps its messages makes that control anew on its own.
-        /// </summary>
-        internal static void PostsToThisThread()
-        {
-            FieldInfo invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-            if (invokeControl == null) return; // .NET posts to the thread that made the context
-            var control = new Control();
-            control.CreateControl();
-            invokeControl.SetValue(null, control);
-        }
-
         /// <summary>Starts the controller stand-in (stubs/PecController) with its SOAP service on the given port.</summary>
         internal static IDisposable StandIn(string flash, int soapPort)
         {
-            PostsToThisThread();
+            UiThreadPosts.PostsToThisThread();
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PecController/bin/Debug/PecController.exe"));
             string args = "--flash \"" + flash + "\" --soap-port " + soapPort + " --ftp-port " + (soapPort + 10) + " --telnet-port " + (soapPort + 11) + " --udp-port " + (soapPort + 12);
             bool mono = Type.GetType("Mono.Runtime") != null;

@@ -18,7 +18,7 @@ namespace Trending.Tests
 
         public ControllerStandIn(string flash)
         {
-            PostsToThisThread();
+            Tabs.Tests.UiThreadPosts.PostsToThisThread();
             Directory.CreateDirectory(flash);
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PecController/bin/Debug/PecController.exe"));
             _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --flash \"" + flash + "\" --soap-port " + SoapPort + " --ftp-port " + FreePort()
@@ -51,19 +51,6 @@ namespace Trending.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
-        }
-
-        /// <summary>
-        /// Under Mono, WindowsFormsSynchronizationContext posts to one static control made on the first thread that needed it;
-        /// a test that pumps the answers coming back through the UI thread makes that control anew on its own thread.
-        /// </summary>
-        internal static void PostsToThisThread()
-        {
-            FieldInfo invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-            if (invokeControl == null) return;
-            var control = new Control();
-            control.CreateControl();
-            invokeControl.SetValue(null, control);
         }
     }
 }
