@@ -58,6 +58,8 @@ namespace Configurator.Tests
 
                 Assert.Null(pec.Exception);
             }
+            // the stand-in's output is read on a thread of its own: the last call's line may come just after the job ends
+            System.Threading.SpinWait.SpinUntil(() => System.Linq.Enumerable.Contains(_pec.Calls, "SOAP 19080 CheckUpdateStatus"), 5000);
             Assert.Contains("SOAP 19080 UpdateAndRebootIo", _pec.Calls);
             Assert.Contains("SOAP 19080 CheckUpdateStatus", _pec.Calls);
         }
