@@ -15,6 +15,9 @@ namespace PecController
         public string ControllerType = "PEC800", Release = "5.1.1.4", SoapVersion = "1.1";
         public string Ip = "127.0.0.1", Netmask = "255.0.0.0", Gateway = "0.0.0.0", Mac = "00:11:22:33:44:55";
         public string User = "user", Password = "";
+        // Licensing: the mechanism it supports ("none" or "wibu"); with Wibu, the file of the licences it holds and its CM cards.
+        public string Licensing = "none", Licenses = "", Dongles = "";
+        public bool Wibu => Licensing == "wibu";
 
         public void Set(string key, string value)
         {
@@ -34,6 +37,12 @@ namespace PecController
                 case "mac": Mac = value; break;
                 case "user": User = value; break;
                 case "password": Password = value; break;
+                case "licensing":
+                    Licensing = value.ToLowerInvariant();
+                    if (Licensing != "none" && Licensing != "wibu") throw new ArgumentException("--licensing none|wibu, not " + value);
+                    break;
+                case "licenses": Licenses = value; break;
+                case "dongles": Dongles = value; break;
                 case "config":
                     foreach (var line in File.ReadAllLines(value))
                         if (line.Contains("=") && !line.TrimStart().StartsWith("#"))
@@ -55,7 +64,7 @@ namespace PecController
             new SoapServer(state, s.SoapPort).Start();
             new SoapServer(state, s.SoapPort - 1).Start();
             new FtpServer(s).Start();
-            new TelnetServer(s).Start();
+            new TelnetServer(s, state).Start();
             new ScannerResponder(s).Start();
             Console.WriteLine("PEC stand-in: {0} {1}, flash {2}, SOAP {3}/{4}, FTP {5}, Telnet {6}, UDP {7}",
                 s.ControllerType, s.Release, s.Flash, s.SoapPort, s.SoapPort - 1, s.FtpPort, s.TelnetPort, s.UdpPort);

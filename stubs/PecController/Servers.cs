@@ -132,7 +132,8 @@ namespace PecController
 
     internal class TelnetServer : TcpService
     {
-        public TelnetServer(Settings s) : base(s, s.TelnetPort) { }
+        private readonly DeviceState _state;
+        public TelnetServer(Settings s, DeviceState state) : base(s, s.TelnetPort) { _state = state; }
 
         protected override void Serve(TcpClient client)
         {
@@ -199,10 +200,21 @@ namespace PecController
                     case "ts": case "tr": case "sysSetLed": case "CA_Stop": case "AC_Stop": case "semGive": case "reboot":
                         return Value(0);
                     default:
-                        // Licensing calls (VIP_*): no licence server stands behind this device, so every
-                        // licensing request is refused and nothing is installed.
-                        // It names no licensing mechanism (0 = none) when asked which one it supports.
-                        if (fn == "VIP_GetSupportedLicensingMechanism") return Value(0);
+                        // Licensing calls (VIP_*): it names its licensing mechanism (0 = none, 1 = Wibu). With Wibu it
+                        // writes the remote context of a container it holds (0 = the controller's own, or a CM card)
+                        // and answers 1 (refused) for any other; no licence server stands behind this device, so every
+                        // licence update is refused (1) and nothing is installed. Without licensing every call fails (-1).
+                        if (fn == "VIP_GetSupportedLicensingMechanism") return Value(S.Wibu ? 1 : 0);
+                        if (S.Wibu && fn == "VIP_GetLicenseRemoteContextFC" && args.Length == 3)
+                        {
+                            string context;
+                            lock (_state.Lock) context = _state.LicenceContext(args[1], args[2]);
+                            if (context == null) return Value(1);
+                            Directory.CreateDirectory(Path.GetDirectoryName(path(0)));
+                            File.WriteAllText(path(0), context);
+                            return Value(0);
+                        }
+                        if (S.Wibu && fn == "VIP_ExecuteLicenseUpdate") return Value(1);
                         if (fn.StartsWith("VIP_")) return Value(-1);
                         return "undefined symbol: " + fn + "\r\n";
                 }

@@ -32,6 +32,8 @@ namespace PecController
         public readonly Dictionary<uint, double> TransRecTriggered = new Dictionary<uint, double>();
         public readonly Dictionary<uint, XElement> TrendRecConfig = new Dictionary<uint, XElement>();
         public readonly List<string> FloatingLicenseServers = new List<string>();
+        public readonly List<XElement> Licenses = new List<XElement>();
+        public readonly List<string> Dongles = new List<string>();
         public TimeSpan ClockOffset;
         public int LoadDuration = 10, LoadInterval = 60;
         public double LoadTriggered;
@@ -43,11 +45,32 @@ namespace PecController
             InfoBuffer.Add(E("IBEntry", E("dTimestamp", Now()), E("sMessage", "Controller started"), E("sDescription", S.ControllerType + " " + S.Release),
                 E("iUserValue", 0), E("dUserSubValue", 0.0), E("iCode", 0)));
             // The controller's event log in its flash: one event a line, "id;state;name;class;trigger" (class and
-            // trigger as the wire names them, e.g. SoapEventClass-Alarm;SoapEventTrigger-Raising), logged at start.
+            // trigger as the wire names them, e.g. SoapEventClass-Alarm;SoapEventTrigger-Raising, or by the part after
+            // the dash, Alarm;Raising), logged at start. A line it can't read is left out and named on stderr.
             var eventLog = Program.MapPath(S, "log/events.txt");
             if (File.Exists(eventLog))
-                Events.AddRange(File.ReadAllLines(eventLog).Where(l => l.Trim().Length > 0).Select(l => l.Split(';'))
-                    .Select(f => E("pEventVectorEB", E("id", f[0]), E("state", f[1]), E("timestamp", Now()), E("name", f[2]), E("evclass", f[3]), E("trigger", f[4]))));
+                foreach (var l in File.ReadAllLines(eventLog).Where(l => l.Trim().Length > 0))
+                {
+                    var f = l.Split(';').Select(v => v.Trim()).ToArray();
+                    string evclass = f.Length == 5 ? WireName(EventClasses, f[3]) : null, trigger = f.Length == 5 ? WireName(EventTriggers, f[4]) : null;
+                    if (evclass == null || trigger == null || !uint.TryParse(f[0], out _) || !int.TryParse(f[1], out _))
+                        Console.Error.WriteLine("log/events.txt: left out \"{0}\" (id;state;name;class;trigger, class one of {1}, trigger one of {2})", l, string.Join(" ", EventClasses), string.Join(" ", EventTriggers));
+                    else Events.Add(E("pEventVectorEB", E("id", f[0]), E("state", f[1]), E("timestamp", Now()), E("name", f[2]), E("evclass", evclass), E("trigger", trigger)));
+                }
+            // The application's signals it holds in its flash (written by StoreSignals), read at start.
+            var signalFile = Program.MapPath(S, "data/signals.xml");
+            if (File.Exists(signalFile))
+                foreach (var given in XElement.Load(signalFile).Elements())
+                {
+                    Func<string, string> field = n => given.Elements().FirstOrDefault(e => e.Name.LocalName == n)?.Value;
+                    uint id = uint.Parse(field("uiGlobalId"));
+                    Signals[id] = Signal(id, field);
+                }
+            // With Wibu licensing: the licences it holds (a file of InstalledLicense entries, --licenses) and its CM cards (--dongles).
+            if (S.Wibu && S.Licenses != "")
+                foreach (var given in XElement.Load(S.Licenses).Elements())
+                    Licenses.Add(Fields("Entry", LicenseFields, LicenseDefaults, n => given.Elements().FirstOrDefault(e => e.Name.LocalName == n)?.Value));
+            if (S.Wibu) Dongles.AddRange(S.Dongles.Split(',').Select(d => d.Trim()).Where(d => d.Length > 0));
             Ops = new Dictionary<string, Func<XElement, object[]>>
             {
                 ["GetControllerType"] = r => A(E("ControllerType", S.ControllerType)),
@@ -109,13 +132,18 @@ namespace PecController
                 ["FPGAProgram"] = r => File.Exists(Program.MapPath(S, Child(r, "sFileName").Value)) ? A(E("sReboot", "no")) : throw new SoapFault("SoapControllerModule", "SoapInternalErrorFault"),
                 ["UpdateAndRebootIo"] = r => A(),
                 ["CheckUpdateStatus"] = r => A(E("pDeviceLinks")),
-                ["GetInstalledLicenses"] = r => A(E("pInstalledLicenses")),
-                ["GetDongles"] = r => A(E("pDongles")),
+                ["GetInstalledLicenses"] = r => A(E("pInstalledLicenses", Licenses.Select(l => new XElement(l)))),
+                ["GetDongles"] = r => A(E("pDongles", Dongles.Select(d => E("Entry", d)))),
                 ["GetFloatingLicenseServers"] = r => A(E("pServers", FloatingLicenseServers.Select(f => E("Entry", f)))),
                 ["RemoveFloatingLicenseServer"] = r => { FloatingLicenseServers.Remove(r.Elements().First().Value); return A(); },
-                // No licence server stands behind this device: any licence it would have to validate is refused.
-                ["AddFloatingLicenseServer"] = r => throw new SoapFault("SoapDeviceReportingModule", "SoapInternalErrorFault"),
-                ["GetSupportedLicensingMechanism"] = r => A(E("sLicensingMechanism", "None")),
+                // With Wibu licensing it keeps the floating licence servers it is given; without, it refuses them.
+                ["AddFloatingLicenseServer"] = r =>
+                {
+                    if (!S.Wibu) throw new SoapFault("SoapDeviceReportingModule", "SoapInternalErrorFault");
+                    if (!FloatingLicenseServers.Contains(r.Elements().First().Value)) FloatingLicenseServers.Add(r.Elements().First().Value);
+                    return A();
+                },
+                ["GetSupportedLicensingMechanism"] = r => A(E("sLicensingMechanism", S.Wibu ? "Wibu" : "None")),
             };
         }
 
@@ -170,6 +198,35 @@ namespace PecController
         }
 
         private static readonly string[] EventClasses = { "SoapEventClass-Invalid", "SoapEventClass-Event", "SoapEventClass-Warning", "SoapEventClass-Alarm", "SoapEventClass-Trip" };
+        private static readonly string[] EventTriggers = { "SoapEventTrigger-Invalid", "SoapEventTrigger-Raising", "SoapEventTrigger-Falling", "SoapEventTrigger-Either" };
+        private static string WireName(string[] names, string given) => names.FirstOrDefault(n => n == given || n.Substring(n.IndexOf('-') + 1) == given);
+
+        // A wire record with its fields in the wire's order; a field not given takes its default.
+        private static XElement Fields(string name, string[] fields, object[] defaults, Func<string, string> given)
+            => E(name, fields.Select((n, i) => E(n, given(n) ?? defaults[i])));
+
+        private static readonly string[] SignalFields = { "uiGlobalId", "sName", "sUnit", "eType", "uiSize", "dValue", "dDefaultValue", "dMin", "dMax", "dStep", "uiGroup", "uiSubGroup", "bWriteable", "bColdRetain" };
+        private static XElement Signal(uint id, Func<string, string> given)
+            => Fields("FullSignalInfo", SignalFields, new object[] { id, "Signal" + id, "", "SoapDtDouble", 8, 0.0, 0.0, double.MinValue, double.MaxValue, 1.0, 0, 0, true, false }, given);
+
+        private static readonly string[] LicenseFields = { "LicenseDeviceIdentity", "FirmCode", "ProductCode", "FeatureMapAvailable", "FeatureMap", "UnitCounterAvailable", "UnitCounter",
+            "ActivationTimeAvailable", "ActivationTime", "ExpirationTimeAvailable", "ExpirationTime", "LicenseQuantityAvailable", "LicenseQuantity", "UsagePeriodeAvailable",
+            "UsagePeriodeLifeTime", "UsagePeriodeStartTime", "MaintenancePeriodAvailable", "MaintenancePeriodStart", "MaintenancePeriodEnd", "mausFirmItemText" };
+        private static readonly object[] LicenseDefaults = { "0", 0, 0, false, 0, false, 0, false, 0.0, false, 0.0, false, 0, false, 0, 0.0, false, 0.0, 0.0, "" };
+
+        /// <summary>
+        /// The remote context of a licence container it holds (0 = the controller's own, else a CM card's id) for a firm
+        /// code: the controller, the container and the licences of that firm code it holds there; null for a container it
+        /// does not hold.
+        /// </summary>
+        public string LicenceContext(string container, string firmCode)
+        {
+            if (container != "0" && !Dongles.Contains(container)) return null;
+            var held = Licenses.Where(l => Child(l, "FirmCode").Value == firmCode
+                && (Child(l, "LicenseDeviceIdentity").Value == container || container == "0" && !Dongles.Contains(Child(l, "LicenseDeviceIdentity").Value)));
+            return string.Format("Licence context\r\nController: {0} {1}\r\nContainer: {2}\r\nFirmCode: {3}\r\n", S.ControllerType, S.Mac, container, firmCode)
+                + string.Concat(held.Select(l => string.Format("License: ProductCode={0} FeatureMap={1} {2}\r\n", Child(l, "ProductCode").Value, Child(l, "FeatureMap").Value, Child(l, "mausFirmItemText").Value)));
+        }
 
         private object[] SignalValues(XElement r, string idName, string outName, string itemName)
         {
@@ -190,9 +247,7 @@ namespace PecController
                 uint id = (uint)D(item, "uiGlobalId");
                 string value = Child(item, "dValue").Value, type = item.Elements().FirstOrDefault(e => e.Name.LocalName == "eType")?.Value ?? "SoapDtDouble";
                 if (!Signals.TryGetValue(id, out var sig))
-                    Signals[id] = sig = E("FullSignalInfo", E("uiGlobalId", id), E("sName", "Signal" + id), E("sUnit", ""), E("eType", type), E("uiSize", 8),
-                        E("dValue", value), E("dDefaultValue", 0.0), E("dMin", double.MinValue), E("dMax", double.MaxValue), E("dStep", 1.0),
-                        E("uiGroup", 0), E("uiSubGroup", 0), E("bWriteable", true), E("bColdRetain", false));
+                    Signals[id] = sig = Signal(id, n => n == "eType" ? type : n == "dValue" ? value : null);
                 Child(sig, "dValue").Value = value;
                 result.Add(E("SigWriteInfo", E("uiGlobalId", id), E("dValueToWrite", value), E("dWrittenValue", value), E("eType", Child(sig, "eType").Value)));
             }
@@ -242,7 +297,8 @@ namespace PecController
                     E("sRecorderName", "TransRec" + id), E("sApplicationName", AppName()), E("sApplicationVersion", "1.0.0"), E("sSoftwareRelease", S.Release),
                     E("eDataTypeId", "SoapDtSingle"), E("uiDataTypeSize", 4), E("uiSampleTime", 1000), E("uiNumInputs", ids.Count), E("uiNumSamples", samples), E("uiNumPretrig", pretrig),
                     E("eRecorderMode", Child(c, "eRecorderMode").Value)) }
-                .Concat(ids.Select((gid, channel) => E("SignalConfig", E("bEnabled", true), E("uiChannel", channel), E("uiGlobalId", gid), E("sName", "Signal" + gid), E("sUnit", ""),
+                .Concat(ids.Select((gid, channel) => E("SignalConfig", E("bEnabled", true), E("uiChannel", channel), E("uiGlobalId", gid),
+                    E("sName", Signals.TryGetValue(gid, out var held) ? Child(held, "sName").Value : "Signal" + gid), E("sUnit", held != null ? Child(held, "sUnit").Value : ""),
                     E("eDataTypeId", "SoapDtSingle"), E("uiDataTypeSize", 4), E("bIsPSEData", true))))
                 .Concat(new[] { E("Samples", Convert.ToBase64String(bytes.ToArray())) }).ToArray();
         }
