@@ -19,19 +19,26 @@ namespace Tabs.Tests
             return faults;
         }
 
+        /// <summary>A text that is its member's name: an identifier of several words ("tabPageControllerInfo") or with a number ("label1").</summary>
+        private static bool IsMemberName(string name, string text)
+        {
+            return !string.IsNullOrEmpty(name) && text == name
+                && (name.Any(char.IsDigit) || name.Contains("_") || Enumerable.Range(1, name.Length - 1).Any(i => char.IsUpper(name[i]) && char.IsLower(name[i - 1])));
+        }
+
         private static void Walk(Control parent, List<string> faults, string[] placedByCode)
         {
             var shown = parent.Controls.Cast<Control>().Where(c => c.Visible && !placedByCode.Contains(c.Name)).ToList();
             foreach (Control c in parent.Controls)
             {
-                if (!string.IsNullOrEmpty(c.Name) && c.Text == c.Name)
+                if (IsMemberName(c.Name, c.Text))
                     faults.Add(c.Name + " shows its member name");
                 var strip = c as ToolStrip;
                 if (strip != null)
-                    faults.AddRange(strip.Items.Cast<ToolStripItem>().Where(i => !string.IsNullOrEmpty(i.Name) && i.Text == i.Name).Select(i => i.Name + " shows its member name"));
+                    faults.AddRange(strip.Items.Cast<ToolStripItem>().Where(i => IsMemberName(i.Name, i.Text)).Select(i => i.Name + " shows its member name"));
                 var grid = c as DataGridView;
                 if (grid != null)
-                    faults.AddRange(grid.Columns.Cast<DataGridViewColumn>().Where(k => k.Visible && k.HeaderText == k.Name && k.Name.Skip(1).Any(char.IsUpper) && !placedByCode.Contains(k.Name))
+                    faults.AddRange(grid.Columns.Cast<DataGridViewColumn>().Where(k => k.Visible && IsMemberName(k.Name, k.HeaderText) && !placedByCode.Contains(k.Name))
                         .Select(k => k.Name + " header shows its member name"));
             }
             foreach (var c in shown)
