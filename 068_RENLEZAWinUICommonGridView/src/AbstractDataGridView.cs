@@ -20,7 +20,7 @@ namespace RENLEZA.Win.UI.Common.GridView
         {
             get
             {
-                return new DataGridViewCellStyle { BackColor = SystemColors.ActiveBorder, Font = GridView.Font };
+                return new DataGridViewCellStyle(GridView.DefaultCellStyle) { BackColor = SystemColors.ActiveBorder };
             }
         }
 

@@ -101,6 +101,7 @@ namespace PECConfigurator.BL.Core.Target
                 Configuration = CreateConfiguration();
                 Configuration.Read();
                 SyncStatus = SyncStatus.Sync;
+                Configuration.Changed += (sender, args) => SyncStatus = ((IConfiguration)sender).HasChanged ? SyncStatus.HostChanged : SyncStatus.Sync; // changed on the host: to be stored
             }
             finally
             {

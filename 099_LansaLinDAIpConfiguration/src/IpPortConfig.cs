@@ -3,7 +3,7 @@ using System.ComponentModel;
 namespace LansaLin.DA.IpConfiguration
 {
     /// <summary>
-    /// Address, netmask and MAC of one Ethernet port; IpConfig listens to its changes.
+    /// Address, netmask and MAC of one Ethernet port; IpConfig listens to its changes (a value set anew is no change).
     /// </summary>
     public class IpPortConfig : IIpPortConfig, INotifyPropertyChanged
     {
@@ -24,19 +24,19 @@ namespace LansaLin.DA.IpConfiguration
         public int Port
         {
             get { return _port; }
-            set { _port = value; OnPropertyChanged("Port"); }
+            set { if (_port == value) return; _port = value; OnPropertyChanged("Port"); }
         }
 
         public string IpAddr
         {
             get { return _ipAddr; }
-            set { _ipAddr = value; OnPropertyChanged("IpAddr"); }
+            set { if (_ipAddr == value) return; _ipAddr = value; OnPropertyChanged("IpAddr"); }
         }
 
         public string Netmask
         {
             get { return _netmask; }
-            set { _netmask = value; OnPropertyChanged("Netmask"); }
+            set { if (_netmask == value) return; _netmask = value; OnPropertyChanged("Netmask"); }
         }
 
         public string MacAddr { get; private set; }

@@ -77,8 +77,12 @@ namespace Configurator.Tests
             pec.Open();
             pec.ReadConfig();
             list.Add(new CombinedPecTarget(pec));
+            var port = pec.Configuration.IpConfiguration.IpConfig.IpPortConfig[0];
+            port.IpAddr = port.IpAddr; // shown in the configurator's grid: no change
+            Assert.Equal(SyncStatus.Sync, pec.SyncStatus);
             var acInit = pec.Configuration.Commands.Single(c => c.Routine.Value == "AC_Init");
             ((ArgInt)acInit.Arg[0].Item).Value.Value = 70;
+            Assert.Equal(SyncStatus.HostChanged, pec.SyncStatus); // Store configuration is offered
 
             new OnlineTargetWriter(list, new Lazy<RENLEZA.Framework.Plugins.Devices.IDeviceRegistry>(() => new PecRegistry(19080)),
                 new Lazy<PECConfigurator.PecScanner.BL.IPecScanner>(() => new PECConfigurator.PecScanner.BL.ModelContainerBasedPecScanner(new PecScannerTests.LoopbackSettings())))
@@ -86,6 +90,8 @@ namespace Configurator.Tests
             WaitFor(() => _pec.Read("flash/sys/config/SoftwareConfig.xml").Contains("Arg0=\"70\"")); // then the redundant-link check scans and finds no pair
 
             Assert.Contains("Arg0=\"70\"", _pec.Read("flash/sys/config/SoftwareConfig.xml"));
+            WaitFor(() => pec.SyncStatus == SyncStatus.Sync);
+            Assert.Equal(SyncStatus.Sync, pec.SyncStatus);
             list.Dispose();
         }
 
