@@ -48,8 +48,25 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec
                 return;
             }
 
+            _viewModel.PropertyChanged += ViewModelPropertyChanged;
             viewModelBindingSource.DataSource = _viewModel;
             recordersBindingSource.DataSource = _viewModel.Recorders;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (_viewModel != null) _viewModel.PropertyChanged -= ViewModelPropertyChanged;
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// Mono does not carry a change of the view model's properties to the buttons bound to them (OK, Delete all):
+        /// they read their bindings again, on the UI thread (the recorders' files are listed on another one).
+        /// </summary>
+        private void ViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (InvokeRequired) BeginInvoke(new Action(() => viewModelBindingSource.ResetBindings(false)));
+            else viewModelBindingSource.ResetBindings(false);
         }
 
         private void ClearRecorderToolStripMenuItemClick(object sender, EventArgs e)

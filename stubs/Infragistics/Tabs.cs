@@ -1,6 +1,6 @@
 // Stand-in for the Infragistics tab controls (Infragistics.Win.UltraWinTabControl, .UltraWinTabs), built on a
 // TabControl inside a panel: each UltraTab is a TabPage that shows the tab's page control; the shared controls page is
-// moved onto whichever tab is selected. SelectedTabChanging/SelectedTabChanged come from the TabControl's events.
+// moved onto the page control of whichever tab is selected. SelectedTabChanging/SelectedTabChanged come from the TabControl's events.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -100,7 +100,7 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTabsCollection Tabs { get; }
         public UltraTab SelectedTab { get { return TabOf(Strip.SelectedTab); } set { if (value != null) value.Selected = true; } }
         public UltraTab ActiveTab { get { return SelectedTab; } set { SelectedTab = value; } }
-        public UltraTabSharedControlsPage SharedControlsPage { get { return _shared; } set { _shared = value; if (value != null) value.Dock = DockStyle.Fill; ShowShared(); } }
+        public UltraTabSharedControlsPage SharedControlsPage { get { return _shared; } set { _shared = value; if (value != null) { value.Dock = DockStyle.Fill; value.ControlAdded += (s, e) => ShowShared(); } ShowShared(); } }
         public Control.ControlCollection SharedControls { get { return (_shared ?? (SharedControlsPage = new UltraTabSharedControlsPage())).Controls; } }
         public TabLayoutStyle TabLayoutStyle { get { return Strip.Multiline ? TabLayoutStyle.MultiRowAutoSize : TabLayoutStyle.SingleRowAutoSize; } set { Strip.Multiline = value.ToString().StartsWith("MultiRow"); } }
         public TabStyle Style { get; set; }
@@ -133,11 +133,15 @@ namespace Infragistics.Win.UltraWinTabControl
             int at = 0; foreach (var o in Tabs) { if (o == t) break; if (o.Visible && o.Owner == this) at++; }
             Strip.TabPages.Insert(Math.Min(at, Strip.TabPages.Count), t.Page);
         }
+        /// <summary>The shared controls go onto the selected tab's page control, behind its own controls; an empty shared page is
+        /// hidden and stays where it is (code reading a tab page's Controls[0] still finds the tab's own control).</summary>
         void ShowShared()
         {
             if (_shared == null) return;
-            var page = Strip.SelectedTab;
-            if (page != null && _shared.Parent != page) { page.Controls.Add(_shared); _shared.SendToBack(); }
+            bool shown = _shared.Controls.Count > 0; _shared.Visible = shown;
+            var page = Strip.SelectedTab; if (page == null || !shown) return;
+            Control host = (Control)SelectedTab?.TabPage ?? page;
+            if (_shared.Parent != host) { host.Controls.Add(_shared); _shared.SendToBack(); }
         }
     }
 

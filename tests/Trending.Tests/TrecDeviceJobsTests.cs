@@ -54,7 +54,7 @@ namespace Trending.Tests
                     case "TrecBrowser":
                         var grid = TrecModuleTests.Descendants(dialog).OfType<DataGridView>().Single();
                         grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                        dialog.DialogResult = DialogResult.OK;
+                        Press((Button)dialog.AcceptButton, dialog);
                         return true;
                     case "TrecFileBrowser":
                         var files = TrecModuleTests.Descendants(dialog).OfType<ListView>().Single();
@@ -78,6 +78,12 @@ namespace Trending.Tests
         private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+        }
+
+        // Presses the dialog's button as a user can: only when it is enabled (otherwise the dialog is cancelled).
+        private static void Press(Button button, Form dialog)
+        {
+            if (button.Enabled) button.PerformClick(); else dialog.DialogResult = DialogResult.Cancel;
         }
 
         private static void Press(ToolStripItem tool)
@@ -149,10 +155,28 @@ namespace Trending.Tests
             {
                 Assert.False(tool("Configure").Enabled);
 
-                using (Answer(TrecModuleTests.Ok(Choose(0))))
+                // In the item browser, Advanced settings first: the recorder's settings dialog shows its values and takes a new pretrigger count.
+                var shown = new List<string>();
+                var ok = TrecModuleTests.Ok(Choose(0));
+                using (Answer(dialog =>
+                {
+                    if (dialog.GetType().Name == "TrendItemBrowser" && shown.Count == 0)
+                    {
+                        shown.Add("advanced");
+                        FastTrendingRecorderConfigurationTests.Click(dialog, "BntAdvancedSettings");
+                        return false;
+                    }
+                    if (dialog.GetType().Name != "TrecConfigurationDialog") return ok(dialog);
+                    shown.Add(string.Join("/", new[] { "txtSampleCount", "txtSamplingInterval", "txtPretrigger" }.Select(n => dialog.Controls.Find(n, true).Single().Text)));
+                    dialog.Controls.Find("txtPretrigger", true).Single().Text = "30";
+                    Press((Button)dialog.AcceptButton, dialog);
+                    return true;
+                }))
                     typeof(TrecModule).GetMethod("ConfigureDevice", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
 
+                Assert.Equal(new[] { "advanced", "100/20/10" }, shown);
                 Assert.Equal(new[] { 10 }, _manager.Configured.RecordedDataPoints.Select(p => p.MonitoredDataPoint.DataPointId));
+                Assert.Equal(30, _manager.Configured.PreTriggerItemCount);
             });
         }
 

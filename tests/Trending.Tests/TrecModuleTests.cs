@@ -106,7 +106,8 @@ namespace Trending.Tests
                 if (browser == null) return;
                 var grid = Descendants(browser).OfType<DataGridView>().Single();
                 grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                browser.DialogResult = DialogResult.OK;
+                var ok = (Button)browser.AcceptButton; // pressed as a user can: once the chosen recorder enables it
+                if (ok.Enabled) ok.PerformClick(); else browser.DialogResult = DialogResult.Cancel;
             };
             ShowTab(manager, module =>
             {
@@ -149,6 +150,9 @@ namespace Trending.Tests
         {
             var chart = Descendants(module).OfType<TriggerMarkTrendingChart>().Single();
             Assert.Equal(triggerTime, chart.Settings.Timestamp);
+            // On screen: no control before it in its parent's z-order (up to the tab) lies over the chart.
+            for (Control c = chart; c != module; c = c.Parent)
+                Assert.DoesNotContain(c.Parent.Controls.Cast<Control>().TakeWhile(o => o != c), o => o.Visible && o.Bounds.IntersectsWith(c.Bounds));
             var series = chart.ChartWrapper.ChartAreas.Single().Series.ToList();
             Assert.Equal(2, series.Count);
             Assert.All(series, s => Assert.True(s.VisibleCount > 1));
@@ -300,7 +304,7 @@ namespace Trending.Tests
             }
         }
 
-        // Recorder 1 of the controller; given a recorded point, configurable (up to 4 points).
+        // Recorder 1 of the controller; given a recorded point, configurable (up to 4 points, 100 samples of 20 ms, 10 before the trigger).
         private sealed class Recorder : TransientRecorderBase
         {
             public Recorder(IDataPointDescriptor recorded) : base("pec1", 1)
@@ -308,8 +312,11 @@ namespace Trending.Tests
                 Name = "recorder 1";
                 if (recorded == null) return;
                 MaxMonitoredDataPoints = 4;
+                MaxNumberOfSamples = 1000;
+                MinSamplingInterval = 1;
+                MaxSamplingInterval = 1000;
                 ConfigurationMode = ConfigurationMode.Configurable;
-                var configuration = new Settings(this);
+                var configuration = new Settings(this) { LogSize = 100, SamplingInterval = 20, PreTriggerItemCount = 10 };
                 configuration.RecordedDataPoints.Add(new ListedDataPoint(0, recorded));
                 Configuration = configuration;
             }

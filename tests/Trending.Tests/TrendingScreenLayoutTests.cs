@@ -39,11 +39,9 @@ namespace Trending.Tests
 
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "trend-layout-" + Guid.NewGuid().ToString("N"));
 
-        // A module tab's faults, less one of the tab strip stand-in (stubs/Infragistics): it keeps each log tab's own empty
-        // page (unnamed) over the page of the controls all tabs share, whatever these tabs' .resx hold.
         private static IEnumerable<string> TabFaults(Control module)
         {
-            return ScreenLayout.Faults(module, LeftOut).Where(f => f != " overlaps ultraTabSharedControlsPage1");
+            return ScreenLayout.Faults(module, LeftOut);
         }
 
         // Answers the modal dialog on top each time another one comes on top (a dialog again when the one it opened has

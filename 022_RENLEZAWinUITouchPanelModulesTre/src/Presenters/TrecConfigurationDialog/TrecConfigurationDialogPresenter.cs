@@ -180,6 +180,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.Presenters.TrecConfigurationDia
 
         public void Validate()
         {
+            if (_textBox == null) return; // not set up yet: the samples box's first text re-validates the pretrigger box
             uint value;
             IsValid = uint.TryParse(_textBox.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out value) && IsValueValid(value);
             _textBox.IsValid = IsValid;
