@@ -31,6 +31,8 @@ namespace PecController
         public readonly Dictionary<uint, string> TransRecState = new Dictionary<uint, string>();
         public readonly Dictionary<uint, double> TransRecTriggered = new Dictionary<uint, double>();
         public readonly Dictionary<uint, XElement> TrendRecConfig = new Dictionary<uint, XElement>();
+        public readonly Dictionary<uint, double> TrendRecStarted = new Dictionary<uint, double>();
+        public readonly List<Tuple<double, uint, string>> SignalHistory = new List<Tuple<double, uint, string>>(); // time, id, value before that write
         public readonly List<string> FloatingLicenseServers = new List<string>();
         public readonly List<XElement> Licenses = new List<XElement>();
         public readonly List<string> Dongles = new List<string>();
@@ -118,11 +120,10 @@ namespace PecController
                 ["DeleteTransRecFiles"] = r => A(E("uiNumDeletedFiles", DeleteFiles("data/trec"))),
                 ["ReadTransRecRam"] = r => A(E("TransRecRecordRam", TransRecRecord(r, false))),
                 ["ReadTransRecFile"] = r => A(E("TransRecRecordFile", TransRecRecord(r, true))),
-                ["ListTrendRecs"] = r => A(E("TrendRec", TrendRecConfig.Select(kv => E("TrendRec", TrendStatic(kv.Key), kv.Value.Elements())))),
-                ["ConfigureTrendRec"] = r => { TrendRecConfig[(uint)D(r, "uiRecorderId")] = Child(r, "Config"); return A(); },
-                ["ClearTrendRec"] = r => { RecId(r, TrendRecConfig); return A(); },
-                ["ReadTrendRec"] = r => { var c = RecId(r, TrendRecConfig); return A(E("TrendRecRecord", TrendStatic((uint)D(r, "uiRecorderId")), c.Elements(),
-                    E("BufferNumber", E("uiBufferNumber", 0), E("uiBufferNumberMin", 0), E("uiBufferNumberMax", 0)), E("Timestamps", ""), E("Samples", ""))); },
+                ["ListTrendRecs"] = r => A(E("TrendRec", TrendRecConfig.Select(kv => E("TrendRec", TrendStatic(kv.Key), TrendConfig(kv.Value))))),
+                ["ConfigureTrendRec"] = r => { TrendRecConfig[(uint)D(r, "uiRecorderId")] = Child(r, "Config"); TrendRecStarted[(uint)D(r, "uiRecorderId")] = Now(); return A(); },
+                ["ClearTrendRec"] = r => { RecId(r, TrendRecConfig); TrendRecStarted[(uint)D(r, "uiRecorderId")] = Now(); return A(); },
+                ["ReadTrendRec"] = r => TrendRecord(r),
                 ["GetCompleteData"] = r => A(E("CompleteData", E("ControllerData", E("ID", S.Mac), E("MetaData", Convert.ToBase64String(ReadFlash("sys/config/metadata.xml"))), E("CalibrationData", "")),
                     E("EthernetInterfaces", IpPort()))),
                 ["GetScanData"] = r => A(E("ScanData", E("ServiceLinks", IpPort()))),
@@ -248,6 +249,7 @@ namespace PecController
                 string value = Child(item, "dValue").Value, type = item.Elements().FirstOrDefault(e => e.Name.LocalName == "eType")?.Value ?? "SoapDtDouble";
                 if (!Signals.TryGetValue(id, out var sig))
                     Signals[id] = sig = Signal(id, n => n == "eType" ? type : n == "dValue" ? value : null);
+                SignalHistory.Add(Tuple.Create(Now(), id, Child(sig, "dValue").Value));
                 Child(sig, "dValue").Value = value;
                 result.Add(E("SigWriteInfo", E("uiGlobalId", id), E("dValueToWrite", value), E("dWrittenValue", value), E("eType", Child(sig, "eType").Value)));
             }
@@ -273,7 +275,8 @@ namespace PecController
             return E("TransRec", E("StaticConfig", E("uiRecorderId", id), E("sRecorderName", "TransRec" + id), E("eRecorderMode", Child(c, "eRecorderMode").Value),
                     E("uiMaxNumSamples", 1000), E("uiMaxNumInputs", 16), E("uiDataTypeSize", 4), E("bWriteToFile", false), E("uiRecorderSampleTime", 1000)),
                 E("RuntimeInfo", E("eState", TransRecState[id]), E("uiRecordedSamples", 0)),
-                c.Elements().Where(e => e.Name.LocalName != "eRecorderMode"),
+                c.Elements().Where(e => e.Name.LocalName != "eRecorderMode").Select(e => e.Name.LocalName == "SignalConfig" || e.Name.LocalName == "TriggerConfig"
+                    ? Listed(e, "sName", "sUnit", "eDataTypeId", "uiDataTypeSize", "bIsPSEData") : e),
                 TransRecTriggered.ContainsKey(id) ? E("Records", E("uiRecorderId", id), E("bIsFile", false), E("uiFileNumber", 0), E("dTriggerTime", TransRecTriggered[id])) : null);
         }
 
@@ -301,6 +304,63 @@ namespace PecController
                     E("sName", Signals.TryGetValue(gid, out var held) ? Child(held, "sName").Value : "Signal" + gid), E("sUnit", held != null ? Child(held, "sUnit").Value : ""),
                     E("eDataTypeId", "SoapDtSingle"), E("uiDataTypeSize", 4), E("bIsPSEData", true))))
                 .Concat(new[] { E("Samples", Convert.ToBase64String(bytes.ToArray())) }).ToArray();
+        }
+
+        // A configured channel as the controller lists it: a signal it holds is its own (PSE) data, with its name, unit,
+        // type and size, as far as the wire record (fields) has them; a channel of a signal it doesn't hold stays as sent.
+        private XElement Listed(XElement channel, params string[] fields)
+        {
+            if (!Signals.TryGetValue((uint)D(channel, "uiGlobalId"), out var held)) return channel;
+            var of = new Dictionary<string, object> { ["sName"] = Child(held, "sName").Value, ["sUnit"] = Child(held, "sUnit").Value,
+                ["eDataTypeId"] = Child(held, "eType").Value, ["uiDataTypeSize"] = Child(held, "uiSize").Value, ["bIsPSEData"] = true };
+            return E(channel.Name.LocalName, channel.Elements().Where(e => !fields.Contains(e.Name.LocalName)), fields.Select(f => E(f, of[f])));
+        }
+
+        private IEnumerable<XElement> TrendConfig(XElement c)
+            => c.Elements().Select(e => e.Name.LocalName == "SignalConfig" ? Listed(e, "eDataTypeId", "uiDataTypeSize") : e);
+
+        // A held signal's value at a past time: the value it had before its first write after that time, else its value now.
+        private string ValueAt(uint id, double time)
+            => SignalHistory.FirstOrDefault(h => h.Item2 == id && h.Item1 > time)?.Item3 ?? (Signals.TryGetValue(id, out var s) ? Child(s, "dValue").Value : "0");
+
+        // A sample in its 8-byte slot as the wire holds it: the value in the signal's type, big-endian, at the slot's start.
+        private static byte[] Slot(string type, double value)
+        {
+            byte[] b = type == "SoapDtDouble" ? BitConverter.GetBytes(value) : type == "SoapDtSingle" ? BitConverter.GetBytes((float)value)
+                : BitConverter.GetBytes((long)value).Take(type.EndsWith("32") ? 4 : type.EndsWith("16") ? 2 : 1).ToArray();
+            return b.Reverse().Concat(new byte[8 - b.Length]).ToArray();
+        }
+
+        // A fast-trend recorder samples its signals every uiNumDec sample times (µs) from when it was configured, into
+        // buffers of uiNumSamples samples numbered from 1; its ring of uiTotalSamples samples keeps the latest buffers. It
+        // answers the buffer after the one asked for (or the oldest it keeps): a row of 8-byte slots a sample, one slot a
+        // channel, and the sample times, big-endian; a buffer not yet full is not yet available.
+        private object[] TrendRecord(XElement r)
+        {
+            uint id = (uint)D(r, "uiRecorderId");
+            var c = RecId(r, TrendRecConfig);
+            var info = TrendStatic(id);
+            long n = Math.Max(1, (long)D(c, "uiNumSamples")), ring = Math.Max(1, (long)D(info, "uiTotalSamples") / n);
+            double period = Math.Max(1, D(c, "uiNumDec")) * D(info, "uiRecorderSampleTime") / 1e6, start = TrendRecStarted[id];
+            long max = (long)((Now() - start) / period) / n, min = Math.Max(1, max - ring + 1), k = Math.Max((long)D(r, "uiPrevBufferNumber") + 1, min);
+            if (k > max) throw new SoapFault("SoapTrendRecModule", "SoapTrendRecReadBufferNotYetAvailableFault");
+            var channels = c.Elements(Ns + "SignalConfig").ToList();
+            var times = new List<byte>();
+            var samples = new List<byte>();
+            for (long i = (k - 1) * n; i < k * n; i++)
+            {
+                double t = start + (i + 1) * period;
+                times.AddRange(BitConverter.GetBytes(t).Reverse());
+                var row = new byte[8 * channels.Count];
+                foreach (var ch in channels.Where(ch => Child(ch, "bEnabled").Value == "true" && D(ch, "uiChannel") < channels.Count))
+                {
+                    uint gid = (uint)D(ch, "uiGlobalId");
+                    Slot(Signals.TryGetValue(gid, out var sig) ? Child(sig, "eType").Value : "SoapDtDouble", double.Parse(ValueAt(gid, t), CultureInfo.InvariantCulture)).CopyTo(row, 8 * (int)D(ch, "uiChannel"));
+                }
+                samples.AddRange(row);
+            }
+            return A(E("TrendRecRecord", info, TrendConfig(c), E("BufferNumber", E("uiBufferNumber", k), E("uiBufferNumberMin", min), E("uiBufferNumberMax", max)),
+                E("Timestamps", Convert.ToBase64String(times.ToArray())), E("Samples", Convert.ToBase64String(samples.ToArray()))));
         }
 
         private XElement TrendStatic(uint id) => E("StaticConfig", E("uiRecorderId", id), E("sRecorderName", "TrendRec" + id), E("uiTotalSamples", 1000),
