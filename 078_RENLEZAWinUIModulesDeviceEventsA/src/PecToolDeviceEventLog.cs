@@ -24,6 +24,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
         /// </summary>
         public PecToolDeviceEventLog()
         {
+            InitializeComponent();
             // Hide the column by only in AE-AC800-PEC I&C Tool. It will be used to identify event source to access relevan o/n demand tag read.
             logGrid.DisplayLayout.Bands[0].Columns[DeviceNameColumn].Hidden = true;
 

@@ -10,6 +10,15 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
   public sealed class PecToolPendingEventList : PendingEventList
   {
     /// <summary>
+    /// The designer's layout, then the colors over it (the base class set them before the layout).
+    /// </summary>
+    public PecToolPendingEventList()
+    {
+      InitializeComponent();
+      ConfigureColors();
+    }
+
+    /// <summary>
     /// Alarm and fault cells take their background from the AlarmColor and FaultColor settings, so
     /// both can be changed without touching code.
     /// </summary>

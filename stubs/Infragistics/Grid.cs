@@ -162,7 +162,7 @@ namespace Infragistics.Win.UltraWinGrid
         readonly UltraGrid _grid;
         internal BandsCollection(UltraGrid grid) : base(b => b.Key) { _grid = grid; }
         UltraGridBand _auto;
-        public new UltraGridBand this[int index] { get { if (index == 0 && Count == 0) Add(_auto = new UltraGridBand("Band 0", -1)); return Items[index]; } }
+        public new UltraGridBand this[int index] { get { if (index == 0 && Count == 0) base.Add(_auto = new UltraGridBand("Band 0", -1)); return Items[index]; } }
         /// <summary>A designer band replaces the band made on first use.</summary>
         public override UltraGridBand Add(UltraGridBand band) { if (_auto != null) { Items.Remove(_auto); _auto = null; } Items.Add(band); OnAdded(band); return band; }
         protected override void OnAdded(UltraGridBand band) { band.Grid = _grid; band.Index = Items.IndexOf(band); }
@@ -252,7 +252,8 @@ namespace Infragistics.Win.UltraWinGrid
         {
             var c = Column; if (c == null) return;
             c.Visible = !_hidden;
-            if (_width > 0) c.Width = _width;
+            if (_width > 0 && c.InheritedAutoSizeMode == DataGridViewAutoSizeColumnMode.Fill) c.FillWeight = _width; // fitted columns share the width as their widths do
+            else if (_width > 0) c.Width = _width;
             if (MinWidth > 0) c.MinimumWidth = Math.Min(MinWidth, c.Width);
             if (Header.HasCaption) c.HeaderText = Header.Caption;
             if (Header._tip != null) c.ToolTipText = Header._tip;
@@ -518,10 +519,14 @@ namespace Infragistics.Win.UltraWinGrid
         internal void ApplyColumn(UltraGridColumn col)
         {
             DataGridViewColumn dc = null;
-            foreach (DataGridViewColumn c in Columns) if (c.DataPropertyName == col.Key || c.Name == col.Key) { dc = c; break; }
+            foreach (DataGridViewColumn c in Columns) if (c.DataPropertyName == col.Key) { dc = c; break; }
+            // the column made for the key before the data was bound gives way to the data's own
+            if (dc != null && col.Unbound && col.Column != null && col.Column != dc) { Columns.Remove(col.Column); col.Unbound = false; }
+            if (dc == null) foreach (DataGridViewColumn c in Columns) if (c.Name == col.Key) { dc = c; break; }
             if (dc == null)
             {
                 if (DataSource != null && col.Band != null && col.Band.Columns.Count > 0 && !IsHandleCreated && Columns.Count == 0) return;
+                if (DisplayLayout.Bands.Exists(col.Key)) return; // a child band's column shows as that band's rows, not as a column
                 dc = col.DataType == typeof(bool) ? new DataGridViewCheckBoxColumn() : col.DataType != null && typeof(Image).IsAssignableFrom(col.DataType) ? new DataGridViewImageColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                 dc.Name = col.Key; dc.HeaderText = col.Key; col.Unbound = true;
                 Columns.Add(dc);
@@ -540,6 +545,7 @@ namespace Infragistics.Win.UltraWinGrid
                 string key = string.IsNullOrEmpty(c.DataPropertyName) ? c.Name : c.DataPropertyName;
                 if (!band.Columns.Exists(key)) band.Columns.Add(new UltraGridColumn(key) { DataType = c.ValueType });
             }
+            AutoSizeColumnsMode = DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             foreach (var c in band.Columns.ToArrayOf()) ApplyColumn(c);
             var o = DisplayLayout.Override; var bo = band.Override;
             if (o.SelectTypeRow != SelectType.Default) MultiSelect = o.SelectTypeRow == SelectType.Extended || o.SelectTypeRow == SelectType.ExtendedAutoDrag;
@@ -552,15 +558,26 @@ namespace Infragistics.Win.UltraWinGrid
             RowHeadersVisible = o.RowSelectors == DefaultableBoolean.True;
             ColumnHeadersVisible = band._colHeaders;
             if (o.DefaultRowHeight > 0) RowTemplate.Height = o.DefaultRowHeight;
-            AutoSizeColumnsMode = DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             var sort = o.HeaderClickAction == HeaderClickAction.SortMulti || o.HeaderClickAction == HeaderClickAction.SortSingle ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
             foreach (DataGridViewColumn c in Columns) c.SortMode = sort;
-            if (!DisplayLayout.Appearance.BackColor.IsEmpty) BackgroundColor = DisplayLayout.Appearance.BackColor;
+            if (!DisplayLayout.Appearance.BackColor.IsEmpty) BackgroundColor = Shown(DisplayLayout.Appearance.BackColor);
             UltraGridRow.Style(DefaultCellStyle, o.CellAppearance.BackColor.IsEmpty ? new Appearance { BackColor = SystemColors.Window, ForeColor = SystemColors.ControlText } : o.CellAppearance);
+            if (DefaultCellStyle.ForeColor.IsEmpty) DefaultCellStyle.ForeColor = SystemColors.ControlText; // Mono paints an empty colour as none
             if (!o.RowAlternateAppearance.BackColor.IsEmpty) AlternatingRowsDefaultCellStyle.BackColor = o.RowAlternateAppearance.BackColor;
-            if (!o.SelectedRowAppearance.BackColor.IsEmpty) DefaultCellStyle.SelectionBackColor = o.SelectedRowAppearance.BackColor;
+            var sel = o.SelectedRowAppearance; // a gradient shows as the mean of its two colours
+            if (!sel.BackColor.IsEmpty) DefaultCellStyle.SelectionBackColor = sel.BackGradientStyle <= GradientStyle.None || sel.BackColor2.IsEmpty ? sel.BackColor
+                : Color.FromArgb((sel.BackColor.R + sel.BackColor2.R) / 2, (sel.BackColor.G + sel.BackColor2.G) / 2, (sel.BackColor.B + sel.BackColor2.B) / 2);
             if (!o.SelectedRowAppearance.ForeColor.IsEmpty) DefaultCellStyle.SelectionForeColor = o.SelectedRowAppearance.ForeColor;
+            if (AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill) PerformLayout(); // Mono fits the columns when it lays the grid out
         }
+
+        /// <summary>A colour as it shows: a see-through one (Transparent) lets the colour of the controls behind show.</summary>
+        Color Shown(Color color)
+        {
+            for (Control p = Parent; color.A < 255 && p != null; p = p.Parent) color = p.BackColor;
+            return color.A < 255 ? SystemColors.Window : color;
+        }
+        protected override void OnParentBackColorChanged(EventArgs e) { base.OnParentBackColorChanged(e); if (!DisplayLayout.Appearance.BackColor.IsEmpty) BackgroundColor = Shown(DisplayLayout.Appearance.BackColor); }
 
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
         {
@@ -584,7 +601,12 @@ namespace Infragistics.Win.UltraWinGrid
             int i = CurrentCell?.RowIndex ?? -1;
             if (i != _activeIndex) { _activeIndex = i; if (i >= 0 && On(GridEventIds.AfterRowActivate)) AfterRowActivate?.Invoke(this, EventArgs.Empty); }
         }
-        protected override void OnSelectionChanged(EventArgs e) { base.OnSelectionChanged(e); if (On(GridEventIds.AfterSelectChange)) AfterSelectChange?.Invoke(this, EventArgs.Empty); }
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            if (DisplayLayout.Override.SelectTypeRow == SelectType.None && SelectedCells.Count > 0) { ClearSelection(); return; } // rows that can't be selected
+            base.OnSelectionChanged(e);
+            if (On(GridEventIds.AfterSelectChange)) AfterSelectChange?.Invoke(this, EventArgs.Empty);
+        }
         protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
         {
             base.OnCellDoubleClick(e);

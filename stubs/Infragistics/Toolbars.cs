@@ -147,7 +147,7 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         ValueList _list = new ValueList(); ToolStripComboBox _box;
         public ComboBoxTool(string key) : base(key) { }
-        public ValueList ValueList { get { return _list; } set { _list = value ?? new ValueList(); } }
+        public ValueList ValueList { get { return Root._list; } set { Root._list = value ?? new ValueList(); } }
         public DropDownStyle DropDownStyle { get; set; }
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
         public event ToolEventHandler AfterToolCloseup;
@@ -182,10 +182,16 @@ namespace Infragistics.Win.UltraWinToolbars
         TextBoxTool Root { get { return Manager != null && Manager.Tools.Exists(Key) && Manager.Tools[Key] is TextBoxTool c && c != this ? c : this; } }
         internal override ToolStripItem CreateItem()
         {
-            var root = Root; var box = new ToolStripTextBox { Text = root._text, ReadOnly = root._locked || _locked };
+            var root = Root; var box = new ToolTextBox { Text = root._text, ReadOnly = root._locked || _locked };
             root._box = box; box.TextChanged += (s, e) => { root._text = box.Text; Manager?.OnToolValueChanged(this); };
             return box;
         }
+    }
+
+    /// <summary>A text box on a toolbar as wide as its tool, as on .NET (Mono sizes it by the text it holds when laid out, so one empty then stays 0 wide).</summary>
+    internal sealed class ToolTextBox : ToolStripTextBox
+    {
+        public override Size GetPreferredSize(Size constrainingSize) { return new Size(Width, base.GetPreferredSize(constrainingSize).Height); }
     }
 
     public class LabelTool : ToolBase

@@ -24,10 +24,10 @@ namespace Tabs.Tests
     // Issue 21: the Configurator tab (069) and the Device Diagnostics tab (070) with its Controller load (072), Resource info
     // (073) and Time (076) sub-tabs, shown for an online controller (the stand-in) at a main window's size, lay out from their
     // .resx: every control sized and inside its parent, no member names as texts, and their jobs run through those controls.
-    // The tab controls place their shared controls page over the page shown, and the toolbars manager sizes its dock areas.
+    // The toolbars manager sizes its dock areas.
     public class ControllerTabsLayoutTests : IClassFixture<DiagnosticsSubTabsTests.Node>
     {
-        private static readonly string[] PlacedByCode = { "ultraTabSharedControlsPage1", "_DeviceDiagnosticsControl_Toolbars_Dock_Area_Left",
+        private static readonly string[] PlacedByCode = { "_DeviceDiagnosticsControl_Toolbars_Dock_Area_Left",
             "_DeviceDiagnosticsControl_Toolbars_Dock_Area_Right", "_DeviceDiagnosticsControl_Toolbars_Dock_Area_Bottom" };
 
         private readonly DiagnosticsSubTabsTests.Node _node;

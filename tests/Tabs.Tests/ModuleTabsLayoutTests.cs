@@ -21,7 +21,7 @@ namespace Tabs.Tests
     public class ModuleTabsLayoutTests
     {
         // Events tab (078) for an online controller (the stand-in, one event in its log): toolbars, pending lists and event
-        // log visible, sized and labelled. The "Freeze" tool's key is the word it shows.
+        // log visible, sized and labelled; the pending lists show their panel's colour, the controller's time shows whole.
         [Fact]
         public void EventsTabIsLaidOutAndLabelled()
         {
@@ -41,9 +41,14 @@ namespace Tabs.Tests
                     form.Controls.Add(module);
                     form.Show();
                     var log = (PecToolDeviceEventLog)module.Controls.Find("eventLog", true).Single();
-                    EventsOnlineTests.Pump(() => log.GridHandler.Items != null && log.GridHandler.Items.Count == 1);
+                    var pending = module.Controls.Find("pendingEventList", true).Single();
+                    var time = module.Controls.Find("AlarmsEvents", true).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripTextBox>()).Single();
+                    EventsOnlineTests.Pump(() => log.GridHandler.Items != null && log.GridHandler.Items.Count == 1 && time.Text != "");
 
-                    Assert.Empty(ScreenLayout.Faults(module).Where(f => f != "Freeze shows its member name"));
+                    Assert.Empty(ScreenLayout.Faults(module));
+                    Assert.All(new[] { "alarmsGrid", "faultsGrid" }, g => Assert.Equal(pending.BackColor, ((DataGridView)typeof(RENLEZA.Win.UI.Modules.DeviceEvents.PendingEventList)
+                        .GetField(g, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pending)).BackgroundColor));
+                    Assert.True(time.Bounds.Width >= TextRenderer.MeasureText(time.Text, time.Font).Width, time.Bounds.Width + " px for " + time.Text);
                 }
             }
         }

@@ -89,7 +89,7 @@ namespace UiCommon.Tests
                 timer.Tick += (s, e) =>
                 {
                     var dialog = Application.OpenForms.OfType<DeviceSettingsDialog>().FirstOrDefault();
-                    if (dialog != null && dialogFaults == null) { dialogFaults = ScreenLayout.Faults(dialog, "ultraTabSharedControlsPage1"); /* behind every tab page, by design */ dialog.Close(); }
+                    if (dialog != null && dialogFaults == null) { dialogFaults = ScreenLayout.Faults(dialog); dialog.Close(); }
                 };
                 form.Shown += (sender, args) => form.BeginInvoke(new Action(() =>
                 {
