@@ -386,6 +386,9 @@ namespace RENLEZA.Win.UI.AC800PEC
                 {
                     // Reassign all the tabs because we need to add the tabs that have been
                     // removed since the last time.
+                    // Deselected first: Mono keeps the index of a removed page when a module throws while its page
+                    // is removed, and then paints that index (GetTabRect) on a control without that page.
+                    _tabControl.SelectedIndex = -1;
                     _tabControl.TabPages.Clear();
                     _tabControl.TabPages.AddRange(newTabPages.ToArray());
                 }
@@ -875,7 +878,8 @@ namespace RENLEZA.Win.UI.AC800PEC
             }
 
             var pagePlugin = _tabControl.SelectedTab.Controls[0] as IPluginTimeStamp;
-            if (pagePlugin == null)
+            // Mono raises Selected before it shows the page, whose module loads when shown: the polling timer reads it then
+            if (pagePlugin == null || !_tabControl.SelectedTab.Visible)
             {
                 return;
             }

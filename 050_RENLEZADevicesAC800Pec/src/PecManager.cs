@@ -219,7 +219,7 @@ namespace RENLEZA.Devices.AC800Pec
                 }
             }
             var handler = ConnectionStatusChange;
-            if (handler != null)
+            if (handler != null && IsInitialized) // listeners hear of the connection once the data provider is built (raised in OnDeviceInfoRead)
             {
                 handler(this, e);
             }
@@ -285,7 +285,12 @@ namespace RENLEZA.Devices.AC800Pec
                 OnDeviceInfoRead(sender, new DeviceInfoReadEventArgs(string.Empty, null));
                 return;
             }
-            IsInitialized = true;
+            if (!IsInitialized)
+            {
+                // the first connection: the Simulink handler's Connect above was held back until the data provider was built
+                IsInitialized = true;
+                RaiseConnectionStatusEvent(new DeviceEventArgs(_deviceInformation, SimulinkSourceId, DeviceStatusCode.Ok, ConnectionStatus.Connected));
+            }
             OnStatusChange(new DeviceEventArgs(_deviceInformation, SimulinkSourceId, DeviceStatusCode.Ok, ConnectionStatus.Connected));
         }
 

@@ -114,6 +114,7 @@ namespace MainProgram.Tests
                     Assert.False(worker.IsAlive);
                     Assert.Equal(eventType == StatusControlEventType.Add ? 1 : 0, statusList.Items.Count);
                 }
+                ModuleTabsTests.Close(mainForm);
             }
         }
         // Help > User manual: the manual opens while the licence shows no module tab (no tab gives no topic)
@@ -127,6 +128,7 @@ namespace MainProgram.Tests
                 var help = menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
                     .Single(item => item.Name == "userManualToolStripMenuItem");
                 help.PerformClick();
+                ModuleTabsTests.Close(mainForm);
             }
         }
     }

@@ -162,6 +162,8 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.UI.Controllers
         {
             lock (_timerLock)
             {
+                // Mono may tick before the timer's disable, posted by the list loading on a pool thread, has run (monitor stopped)
+                if (_monitor.SubscriptionGroup == null) return;
                 foreach (var dataPointItem in _parametersListController.GetDataPoints())
                 {
                     dataPointItem.RawValue = _monitor.SubscriptionGroup.GetLatestValue(dataPointItem.DataPointDescriptor.DataPointId);
