@@ -48,6 +48,7 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 if (!(i is ToolStripControlHost)) i.Text = _caption ?? (i is ToolStripLabel ? "" : Key);
                 i.Enabled = _enabled; i.Available = _visible; i.ToolTipText = ToolTipText;
+                if (i is ToolStripControlHost host) host.Control.Visible = _visible; // Mono leaves a hidden item's control shown
                 if (i is ToolStripButton || i is ToolStripDropDownItem || i is ToolStripLabel) i.Image = (AppearancesSmall.Appearance.Image ?? AppearancesLarge.Appearance.Image) as Image;
                 if (i.Image != null) i.DisplayStyle = DisplayStyle == ToolDisplayStyle.ImageOnlyOnToolbars ? ToolStripItemDisplayStyle.Image : DisplayStyle == ToolDisplayStyle.TextOnlyAlways ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
                 if (Width > 0 && (i is ToolStripControlHost)) i.Width = Width;
