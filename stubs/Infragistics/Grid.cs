@@ -560,7 +560,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (o.DefaultRowHeight > 0) RowTemplate.Height = o.DefaultRowHeight;
             var sort = o.HeaderClickAction == HeaderClickAction.SortMulti || o.HeaderClickAction == HeaderClickAction.SortSingle ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
             foreach (DataGridViewColumn c in Columns) c.SortMode = sort;
-            if (!DisplayLayout.Appearance.BackColor.IsEmpty) BackgroundColor = Shown(DisplayLayout.Appearance.BackColor);
+            ShowBackColor();
             UltraGridRow.Style(DefaultCellStyle, o.CellAppearance.BackColor.IsEmpty ? new Appearance { BackColor = SystemColors.Window, ForeColor = SystemColors.ControlText } : o.CellAppearance);
             if (DefaultCellStyle.ForeColor.IsEmpty) DefaultCellStyle.ForeColor = SystemColors.ControlText; // Mono paints an empty colour as none
             if (!o.RowAlternateAppearance.BackColor.IsEmpty) AlternatingRowsDefaultCellStyle.BackColor = o.RowAlternateAppearance.BackColor;
@@ -571,13 +571,14 @@ namespace Infragistics.Win.UltraWinGrid
             if (AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill) PerformLayout(); // Mono fits the columns when it lays the grid out
         }
 
-        /// <summary>A colour as it shows: a see-through one (Transparent) lets the colour of the controls behind show.</summary>
-        Color Shown(Color color)
+        /// <summary>The layout's background as it shows: a see-through one (Transparent) lets the colour of the controls behind show.</summary>
+        void ShowBackColor()
         {
+            var color = DisplayLayout.Appearance.BackColor; if (color.IsEmpty) return;
             for (Control p = Parent; color.A < 255 && p != null; p = p.Parent) color = p.BackColor;
-            return color.A < 255 ? SystemColors.Window : color;
+            BackgroundColor = color.A < 255 ? SystemColors.Window : color;
         }
-        protected override void OnParentBackColorChanged(EventArgs e) { base.OnParentBackColorChanged(e); if (!DisplayLayout.Appearance.BackColor.IsEmpty) BackgroundColor = Shown(DisplayLayout.Appearance.BackColor); }
+        protected override void OnParentBackColorChanged(EventArgs e) { base.OnParentBackColorChanged(e); ShowBackColor(); }
 
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
         {

@@ -64,14 +64,13 @@ namespace PecController
             if (File.Exists(signalFile))
                 foreach (var given in XElement.Load(signalFile).Elements())
                 {
-                    Func<string, string> field = n => given.Elements().FirstOrDefault(e => e.Name.LocalName == n)?.Value;
-                    uint id = uint.Parse(field("uiGlobalId"));
-                    Signals[id] = Signal(id, field);
+                    uint id = uint.Parse(Given(given)("uiGlobalId"));
+                    Signals[id] = Signal(id, Given(given));
                 }
             // With Wibu licensing: the licences it holds (a file of InstalledLicense entries, --licenses) and its CM cards (--dongles).
             if (S.Wibu && S.Licenses != "")
                 foreach (var given in XElement.Load(S.Licenses).Elements())
-                    Licenses.Add(Fields("Entry", LicenseFields, LicenseDefaults, n => given.Elements().FirstOrDefault(e => e.Name.LocalName == n)?.Value));
+                    Licenses.Add(Fields("Entry", LicenseFields, LicenseDefaults, Given(given)));
             if (S.Wibu) Dongles.AddRange(S.Dongles.Split(',').Select(d => d.Trim()).Where(d => d.Length > 0));
             Ops = new Dictionary<string, Func<XElement, object[]>>
             {
@@ -201,6 +200,9 @@ namespace PecController
         private static readonly string[] EventClasses = { "SoapEventClass-Invalid", "SoapEventClass-Event", "SoapEventClass-Warning", "SoapEventClass-Alarm", "SoapEventClass-Trip" };
         private static readonly string[] EventTriggers = { "SoapEventTrigger-Invalid", "SoapEventTrigger-Raising", "SoapEventTrigger-Falling", "SoapEventTrigger-Either" };
         private static string WireName(string[] names, string given) => names.FirstOrDefault(n => n == given || n.Substring(n.IndexOf('-') + 1) == given);
+
+        // The fields a hand-written record gives, by name (null for one it leaves out).
+        private static Func<string, string> Given(XElement record) => n => record.Elements().FirstOrDefault(e => e.Name.LocalName == n)?.Value;
 
         // A wire record with its fields in the wire's order; a field not given takes its default.
         private static XElement Fields(string name, string[] fields, object[] defaults, Func<string, string> given)
