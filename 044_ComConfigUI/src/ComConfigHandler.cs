@@ -108,7 +108,7 @@ namespace ComConfig.UI
 
                 //XSl tranformation for HWD file generation
                 string lFolderSource = xmlSourceDirectory + HwdXslFilename;
-                int index = lFIGConfigFile.LastIndexOf("\\", StringComparison.Ordinal);
+                int index = lFIGConfigFile.LastIndexOf(Path.DirectorySeparatorChar);
                 string lHwdFileStorage = lFIGConfigFile.Substring(0, index + 1) + HwdFilename;
                 try
                 {

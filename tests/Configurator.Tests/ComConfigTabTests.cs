@@ -39,16 +39,8 @@ namespace Configurator.Tests
         [Fact]
         public void ScpWorkbookIsTurnedIntoAHardwareDescriptionAndSentToTheController()
         {
-            string install = _dir + "/cb", xml = install + "/AC800PEC_Extra/SCP/XML/";
-            Directory.CreateDirectory(xml + "xls2xmlTransformation");
-            Directory.CreateDirectory(install + "/AC800PEC_Extra/HWDUnitCRC");
-            File.Copy(Built("SCP_xls2xml/bin/Debug/SCP_xls2xml.dll"), xml + "xls2xmlTransformation/SCP_xls2xml.dll");
-            File.Copy(Built("HWDUnitCRC/bin/Debug/HWDUnitCRC.exe"), install + "/AC800PEC_Extra/HWDUnitCRC/HWDUnitCRC.exe");
-            File.WriteAllText(xml + "spec_scp_cit_io.xsd", "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Project\" /></xs:schema>");
-            File.WriteAllText(xml + "CreateSCPhwd.xsl", "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\">"
-                + "<xsl:template match=\"/\"><HWD><xsl:value-of select=\"count(//Row)\" /></HWD></xsl:template></xsl:stylesheet>");
             using (var key = Extension("SOFTWARE\\DRAVEVIO\\ControlBuilderExtension\\"))
-                key.SetValue("CBExtensionPath", install);
+                key.SetValue("CBExtensionPath", Built("bin/CBExtension")); // the stand-in extension folder the README names
             Directory.CreateDirectory(_dir + "/flash");
             Environment.SetEnvironmentVariable("SL_REDIRECT_FLASH", _dir + "/flash");
             File.WriteAllText(_dir + "/scp.xml",
@@ -78,12 +70,13 @@ namespace Configurator.Tests
                     form.Show();
                     ((IPecTargetSink<ICombinedPecTarget>)tab).UpdateView(new CombinedPecTarget(pecTarget));
                     var workbooks = (ComboBox)tab.Controls.Find("cmbSCPConfigFile", true).Single();
-                    workbooks.SelectedIndex = workbooks.Items.Add(_dir.Replace('/', '\\') + "\\scp.xml"); // as the browse dialog gives it
+                    workbooks.SelectedIndex = workbooks.Items.Add(_dir + "/scp.xml"); // as Mono's browse dialog gives it
 
                     ((Button)tab.Controls.Find("btnSCPGenerate", true).Single()).PerformClick();
                     Assert.True(shown == "", shown);
-                    Assert.Equal("2", System.Xml.Linq.XDocument.Load(_dir + "/SCP.hwd").Root.Value);
-                    Assert.NotNull(System.Xml.Linq.XDocument.Load(_dir + "/SCP.hwd").Root.Attribute("CRC"));
+                    var hwd = System.Xml.Linq.XDocument.Load(_dir + "/SCP.hwd"); // beside the workbook
+                    Assert.Equal(new[] { "Signal", "Fan" }, hwd.Descendants("Cell").Select(c => c.Value));
+                    Assert.NotNull(hwd.Root.Attribute("CRC"));
 
                     ((CheckBox)tab.Controls.Find("ckboxSCPReboot", true).Single()).Checked = false;
                     ((Button)tab.Controls.Find("btnSCPDownload", true).Single()).PerformClick();
