@@ -165,7 +165,9 @@ namespace PecController
             long used = Directory.GetFiles(S.Flash, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length);
             Func<string, long> size = d => Directory.Exists(Program.MapPath(S, d)) ? Directory.GetFiles(Program.MapPath(S, d), "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length) : 0;
             long total = Math.Min(uint.MaxValue, Math.Min(drive.TotalSize, used + drive.AvailableFreeSpace)); // the wire sizes are uint
-            return A(E("MemInfo", E("TotalSize", 64L << 20), E("FreeSize", 32L << 20), E("UsedSize", 32L << 20)),
+            // Its memory: the heap it uses itself, out of the machine's memory (MemTotal of /proc/meminfo, in kB).
+            long memUsed = GC.GetTotalMemory(false), memTotal = Math.Min(uint.MaxValue, 1024 * long.Parse(File.ReadLines("/proc/meminfo").First(l => l.StartsWith("MemTotal:")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]));
+            return A(E("MemInfo", E("TotalSize", memTotal), E("FreeSize", memTotal - memUsed), E("UsedSize", memUsed)),
                 E("DiscInfo", E("TotalSize", total), E("FreeSize", total - used), E("UsedSize", used),
                     E("UsedDiscInfo", E("ApplSize", size("project")), E("DataSize", size("data")), E("FpgaSize", size("sys/config")), E("SystemSize", size("sys/bin")))));
         }

@@ -98,7 +98,8 @@ namespace Tabs.Tests
             Assert.Empty(ScreenLayout.Faults(Host(time), PlacedByCode));
         }
 
-        // Resource info sub-tab as its plug-in builds it: the controller's memory and flash sizes shown beside their charts.
+        // Resource info sub-tab as its plug-in builds it: the controller's memory and flash sizes shown beside their charts;
+        // a second refresh shows the memory it uses then.
         [Fact]
         public void ResourceInfoSubTabLaysOutWithTheControllersSizes()
         {
@@ -127,6 +128,12 @@ namespace Tabs.Tests
                         Application.DoEvents();
                     Assert.NotEqual("", total.Text);
                     Assert.Empty(ScreenLayout.Faults(control, PlacedByCode));
+                    Control used = control.Controls.Find("memUsedValue", true).Single();
+                    string before = used.Text;
+                    manager.ServiceProvider.GetDeviceService<IResourceInfoProvider>().GetResourceInfoAsync(); // the controller has worked since
+                    for (var wait = Stopwatch.StartNew(); used.Text == before && wait.Elapsed < TimeSpan.FromSeconds(20); Thread.Sleep(10))
+                        Application.DoEvents();
+                    Assert.NotEqual(before, used.Text);
                 }
             }
         }
