@@ -20,7 +20,8 @@ namespace Parameters.Tests
         private readonly string _folder = SnapshotFiles.Folder();
 
         // A snapshot of another application version with signal 7 and an unknown data point: the dialog reports the
-        // unknown one, still lets the import run and, confirmed, writes signal 7's snapshot value to the controller.
+        // unknown one (no count shown before it runs), still lets the import run and, confirmed, writes signal 7's
+        // snapshot value to the controller.
         [Fact]
         public void ASnapshotsWritableValuesAreWrittenToTheControllerAndUnknownDataPointsReported()
         {
@@ -31,7 +32,7 @@ namespace Parameters.Tests
                 var snapshot = new SnapshotDataProvider(new XmlSnapshotReader(SnapshotFiles.Write(Path.Combine(_folder, "import.snapshot"), "2.0",
                     (7, CTDataType.Double, DPAccess.ReadWrite, 3.5), (99, CTDataType.Int32, DPAccess.ReadWrite, 1))));
                 var ui = ControllerTabTests.OpenTab.Descendants(tab.Form).OfType<ParametersUI>().Single();
-                string unknown = null;
+                string unknown = null, shown = null;
                 var watch = Stopwatch.StartNew();
                 var timer = new Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
@@ -42,6 +43,8 @@ namespace Parameters.Tests
                         if (open.GetType().Name == "SnapshotImportDialog" && ok != null && unknown == null)
                         {
                             unknown = ControllerTabTests.OpenTab.Descendants(open).First(c => c.Name == "txtUnknownDataPoints").Text;
+                            var status = ControllerTabTests.OpenTab.Descendants(open).First(c => c.Name == "lblRemainingItemsStatus");
+                            shown = status.Visible ? status.Text : "";
                             open.BeginInvoke(new Action(ok.PerformClick)); // clicked outside this tick: the click's own questions are answered by later ticks
                         }
                         else if (open.GetType().Name == "SnapshotImportDialog" && watch.Elapsed > TimeSpan.FromSeconds(30))
@@ -60,6 +63,7 @@ namespace Parameters.Tests
                 timer.Dispose();
 
                 Assert.Contains("1", unknown);
+                Assert.Equal("", shown); // the count shows only while it writes
                 Assert.Equal(DialogResult.OK, result);
                 Assert.Equal("3.5", tab.WaitForValue("3.5"));
             }

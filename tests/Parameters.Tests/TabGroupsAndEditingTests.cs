@@ -108,7 +108,8 @@ namespace Parameters.Tests
         }
 
         // "Create Snapshot" on the controller: the snapshot dialog writes the data model and reads every readable data point
-        // (20 at a time) into the file it proposes in the program's export folder, and reports the end.
+        // (20 at a time) into the file it proposes in the program's export folder, showing the count left while it reads,
+        // and reports the end.
         [Fact]
         public void CreateSnapshotReadsTheControllersDataPointsIntoTheProposedFile()
         {
@@ -119,7 +120,7 @@ namespace Parameters.Tests
                 var folders = (AppEnvironmentSettingsProvider)typeof(ParametersUI).GetField("_appEnvironmentSettings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui);
                 ((ApplicationDataPathSettingsProvider)typeof(AppEnvironmentSettingsProvider).GetField("_dataPathSettings", BindingFlags.Instance | BindingFlags.NonPublic)
                     .GetValue(folders)).Model.ApplicationDataPath = _folder; // the user's data folder, not the machine's
-                string file = null;
+                string file = null, shown = null, working = null;
                 bool reported = false;
                 var watch = Stopwatch.StartNew();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -131,7 +132,10 @@ namespace Parameters.Tests
                         if (open.GetType().Name == "SnapshotWriterDialog" && ok != null && file == null)
                         {
                             file = ControllerTabTests.OpenTab.Descendants(open).First(c => c.Name == "txtFile").Text;
+                            var status = ControllerTabTests.OpenTab.Descendants(open).First(c => c.Name == "lblRemainingItemsStatus");
+                            shown = status.Visible ? status.Text : "";
                             ok.PerformClick();
+                            working = status.Visible ? status.Text : "";
                         }
                         else if (open.GetType().Name == "SnapshotWriterDialog" && watch.Elapsed > TimeSpan.FromSeconds(30))
                         {
@@ -149,6 +153,8 @@ namespace Parameters.Tests
                 timer.Dispose();
 
                 Assert.True(reported);
+                Assert.Equal("", shown); // the count shows only while it reads
+                Assert.Matches(@"^\d+ data points remaining$", working);
                 Assert.StartsWith(Path.Combine(_folder, "Export", "Snapshots"), file);
                 Assert.Equal("Signal7", new SnapshotDataProvider(new XmlSnapshotReader(file)).DataStore.GetDataPoint(7).Name);
             }
