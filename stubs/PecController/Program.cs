@@ -18,6 +18,8 @@ namespace PecController
         // Licensing: the mechanism it supports ("none" or "wibu"); with Wibu, the file of the licences it holds and its CM cards.
         public string Licensing = "none", Licenses = "", Dongles = "";
         public bool Wibu => Licensing == "wibu";
+        // The fast-trend and transient recorders it has from the start (this many of each).
+        public int Recorders = 2;
 
         public void Set(string key, string value)
         {
@@ -43,6 +45,7 @@ namespace PecController
                     break;
                 case "licenses": Licenses = value; break;
                 case "dongles": Dongles = value; break;
+                case "recorders": Recorders = int.Parse(value); break;
                 case "config":
                     foreach (var line in File.ReadAllLines(value))
                         if (line.Contains("=") && !line.TrimStart().StartsWith("#"))

@@ -72,6 +72,16 @@ namespace PecController
                 foreach (var given in XElement.Load(S.Licenses).Elements())
                     Licenses.Add(Fields("Entry", LicenseFields, LicenseDefaults, Given(given)));
             if (S.Wibu) Dongles.AddRange(S.Dongles.Split(',').Select(d => d.Trim()).Where(d => d.Length > 0));
+            // Its recorders (--recorders of each kind), each with a working configuration and no signals yet: a fast-trend
+            // recorder of 100 samples a buffer every 10 sample times; a configurable transient recorder of 500 samples one
+            // sample time apart, 100 of them before the trigger.
+            for (uint id = 1; id <= S.Recorders; id++)
+            {
+                TrendRecConfig[id] = E("Config", E("SampleConfig", E("uiNumSamples", 100), E("uiNumDec", 10)));
+                TrendRecStarted[id] = Now();
+                TransRecConfig[id] = E("ConfigCfg", E("SampleConfig", E("uiNumSamples", 500), E("uiNumDec", 1), E("uiNumPretrig", 100)), E("eRecorderMode", "ConfigurableMode"));
+                TransRecState[id] = "TransRecSateRecording";
+            }
             Ops = new Dictionary<string, Func<XElement, object[]>>
             {
                 ["GetControllerType"] = r => A(E("ControllerType", S.ControllerType)),
@@ -128,7 +138,7 @@ namespace PecController
                 ["GetScanData"] = r => A(E("ScanData", E("ServiceLinks", IpPort()))),
                 ["MakeDir"] = r => { Directory.CreateDirectory(Program.MapPath(S, Child(r, "Dir").Value)); return A(); },
                 ["StopApplication"] = r => A(),
-                ["Reboot"] = r => { ClockOffset = TimeSpan.Zero; TransRecState.Clear(); TransRecTriggered.Clear(); return A(); },
+                ["Reboot"] = r => { ClockOffset = TimeSpan.Zero; foreach (var id in TransRecConfig.Keys) TransRecState[id] = "TransRecSateRecording"; TransRecTriggered.Clear(); return A(); },
                 ["FPGAProgram"] = r => File.Exists(Program.MapPath(S, Child(r, "sFileName").Value)) ? A(E("sReboot", "no")) : throw new SoapFault("SoapControllerModule", "SoapInternalErrorFault"),
                 ["UpdateAndRebootIo"] = r => A(),
                 ["CheckUpdateStatus"] = r => A(E("pDeviceLinks")),

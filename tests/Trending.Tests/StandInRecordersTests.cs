@@ -2,12 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text;
 using System.Threading;
 using Autofac;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
+using RENLEZA.Core.Platform.Util;
 using RENLEZA.Device.Identification;
 using RENLEZA.Devices.AC800Pec;
 using RENLEZA.Devices.AC800Pec.Net.Properties;
@@ -19,63 +18,80 @@ using Xunit;
 
 namespace Trending.Tests
 {
-    // The controller stand-in's recorders as the program's PEC services (050) list and read them: a transient recorder
-    // configured with signal 7 lists it as the controller's own signal; a fast-trend recorder of signal 7 samples the
-    // values written to it.
+    // The controller stand-in's recorders as the program's PEC services (050) list, configure and read them, from the
+    // stand-in as it starts (its flash holding signals 7 = 1.5 and 8): the program configures the first transient recorder
+    // with signal 7, triggers it and reads its latest log; it configures the first fast-trend recorder with signal 7, starts
+    // it and records the values written to it.
     public class StandInRecordersTests
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "recorders-" + Guid.NewGuid().ToString("N"));
 
         [Fact]
-        public void ConfiguredTransientRecorderListsItsSignalAsTheControllers()
+        public void TransientRecorderConfiguredByTheProgramIsTriggeredAndItsLatestLogRead()
         {
-            Connected("<ConfigureTransRecCfg xmlns=\"urn:pecv1-webservices\"><uiRecorderId>1</uiRecorderId><ConfigCfg><SampleConfig><uiNumSamples>100</uiNumSamples><uiNumDec>1</uiNumDec>"
-                + "<uiNumPretrig>10</uiNumPretrig></SampleConfig><SignalConfig><bEnabled>true</bEnabled><uiChannel>0</uiChannel><uiGlobalId>7</uiGlobalId></SignalConfig></ConfigCfg></ConfigureTransRecCfg>",
-                (controller, manager) =>
-                {
-                    var recorder = manager.ServiceProvider.GetDeviceServices<IDeviceService>().OfType<ITrecManager>().Single().GetRecorders().Cast<ITransientRecorder>().Single();
-                    var point = recorder.GetCurrentConfigurationClone().RecordedDataPoints.Single().MonitoredDataPoint;
-                    Assert.Equal(7, point.DataPointId);
-                    Assert.Equal("Signal7", point.Name);
-                });
+            Connected((controller, manager) =>
+            {
+                var trec = manager.ServiceProvider.GetDeviceServices<IDeviceService>().OfType<ITrecManager>().Single();
+                var recorder = trec.GetRecorders().Cast<ITransientRecorder>().First();
+                var configuration = recorder.GetCurrentConfigurationClone();
+                configuration.RecordedDataPoints.Add(new ListedDataPoint(0, manager.DataProvider.GetDescriptor(7)));
+                DataRequestStatus? configured = null;
+                trec.SetConfiguration(configuration, result => configured = result.Status);
+                WaitFor(() => configured != null);
+                Assert.Equal(DataRequestStatus.Success, configured);
+
+                trec.TriggerRecorder(recorder.RecorderId);
+                TrecLogInformationCollection infos = null;
+                WaitFor(() => { trec.ReadStoredLogInformation(recorder.RecorderId, (r, i) => infos = i); Thread.Sleep(200); return infos != null && infos.Count > 0; });
+                TrecLogGroup read = null;
+                trec.ReadLogs(infos.GetByIndex(infos.Count - 1), (status, r, logs) => read = logs);
+                WaitFor(() => read != null);
+
+                var log = read.Cast<IDataPointLog>().Single();
+                Assert.Equal("Signal7", log.LoggedDataPoint.Descriptor.Name);
+                Assert.Equal(1.5, Convert.ToDouble(log.GetBufferedItems(log.LastTimestamp, 1).First.Value));
+                Assert.InRange(read.LogInformation.TriggerTime, log.FirstTimestamp, log.LastTimestamp); // its pretrigger samples before the trigger mark
+            });
         }
 
         [Fact]
-        public void RecordingFastTrendRecorderSamplesTheWrittenValues()
+        public void FastTrendRecorderConfiguredByTheProgramSamplesTheWrittenValues()
         {
-            Connected("<ConfigureTrendRec xmlns=\"urn:pecv1-webservices\"><uiRecorderId>1</uiRecorderId><Config><SampleConfig><uiNumSamples>20</uiNumSamples><uiNumDec>1</uiNumDec></SampleConfig>"
-                + "<SignalConfig><bEnabled>true</bEnabled><uiChannel>0</uiChannel><uiGlobalId>7</uiGlobalId></SignalConfig></Config></ConfigureTrendRec>",
-                (controller, manager) =>
-                {
-                    var recorder = manager.ServiceProvider.GetDeviceServices<IDeviceService>().OfType<IFastTrendingRecorderManager>().Single().GetRecorders().Cast<IFastTrendingRecorder>().Single();
-                    recorder.StartRecorder(_folder);
-                    Func<object> last = () => recorder.GetRecordedData().Cast<IDataPointLog>().Select(l => l.IsEmpty ? null : l.GetBufferedItems(l.LastTimestamp, 1).First.Value).SingleOrDefault();
-                    WaitFor(() => Equals(last(), 1.5));
-                    controller.SetSignal(2.25);
-                    WaitFor(() => Equals(last(), 2.25));
-                    recorder.StopRecorder(true);
-                });
+            Connected((controller, manager) =>
+            {
+                var trend = manager.ServiceProvider.GetDeviceServices<IDeviceService>().OfType<IFastTrendingRecorderManager>().Single();
+                var recorder = trend.GetRecorders().Cast<IFastTrendingRecorder>().First();
+                var configuration = recorder.GetCurrentConfigurationClone();
+                configuration.RecordedDataPoints.Add(new ListedDataPoint(0, manager.DataProvider.GetDescriptor(7)));
+                DataRequestStatus? configured = null;
+                trend.SetConfiguration(configuration, result => configured = result.Status);
+                WaitFor(() => configured != null);
+                Assert.Equal(DataRequestStatus.Success, configured);
+
+                recorder.StartRecorder(_folder);
+                Func<object> last = () => recorder.GetRecordedData().Cast<IDataPointLog>().Select(l => l.IsEmpty ? null : l.GetBufferedItems(l.LastTimestamp, 1).First.Value).SingleOrDefault();
+                WaitFor(() => Equals(last(), 1.5));
+                controller.SetSignal(2.25);
+                WaitFor(() => Equals(last(), 2.25));
+                recorder.StopRecorder(true);
+            });
         }
 
-        // The stand-in with signal 7 at 1.5 and a recorder configured by the given SOAP request, and a PEC device made by
-        // the registered factory, connected to it.
-        private void Connected(string configure, Action<ControllerStandIn, PecManager> act)
+        // The stand-in as it starts, over a flash whose signals file holds signal 7 at 1.5 and signal 8, and a PEC device
+        // made by the registered factory, connected to it.
+        private void Connected(Action<ControllerStandIn, PecManager> act)
         {
             var builder = new ContainerBuilder();
             builder.RegisterModule(new CtCorePluginsModule());
             builder.RegisterType<IpAddressProvider>().As<IDeviceAddressProvider>();
             builder.RegisterModule(new AC800PECControllerPlugin());
             builder.RegisterModule(new RENLEZA.Devices.Opc.OpcClient.OpcClientPlugin());
+            Directory.CreateDirectory(Path.Combine(_folder, "flash", "data"));
+            File.WriteAllText(Path.Combine(_folder, "flash", "data", "signals.xml"), "<Signals xmlns=\"urn:pecv1-webservices\">"
+                + "<FullSignalInfo><uiGlobalId>7</uiGlobalId><dValue>1.5</dValue></FullSignalInfo><FullSignalInfo><uiGlobalId>8</uiGlobalId></FullSignalInfo></Signals>");
             using (var controller = new ControllerStandIn(Path.Combine(_folder, "flash")))
             using (var container = builder.Build())
             {
-                controller.SetSignal(1.5);
-                using (var client = new WebClient())
-                {
-                    client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
-                    client.UploadData("http://127.0.0.1:" + controller.SoapPort + "/", Encoding.UTF8.GetBytes(
-                        "<?xml version=\"1.0\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + configure + "</soap:Body></soap:Envelope>"));
-                }
                 var factory = (PecProvider)container.Resolve<IDeviceRegistry>().GetDeviceFactory(PecManager.ManagerId);
                 var configuration = (PecConfiguration)factory.GetDefaultConfigurationWithoutOPC(PecManager.ManagerId);
                 configuration.DeviceAddress = "127.0.0.1";
