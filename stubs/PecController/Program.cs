@@ -69,9 +69,9 @@ namespace PecController
             var state = new DeviceState(s);
             new SoapServer(state, s.SoapPort).Start();
             new SoapServer(state, s.SoapPort - 1).Start();
-            new FtpServer(s).Start();
+            new FtpServer(s, state).Start();
             new TelnetServer(s, state).Start();
-            new ScannerResponder(s).Start();
+            new ScannerResponder(s, state).Start();
             Console.WriteLine("PEC stand-in: {0} {1}, flash {2}, SOAP {3}/{4}, FTP {5}, Telnet {6}, UDP {7}",
                 s.ControllerType, s.Release, s.Flash, s.SoapPort, s.SoapPort - 1, s.FtpPort, s.TelnetPort, s.UdpPort);
             Thread.Sleep(Timeout.Infinite);

@@ -31,7 +31,9 @@ namespace PecController
 
     internal class FtpServer : TcpService
     {
-        public FtpServer(Settings s) : base(s, s.FtpPort) { }
+        private readonly DeviceState _state;
+        private readonly int _task;
+        public FtpServer(Settings s, DeviceState state) : base(s, s.FtpPort) { _state = state; _task = state.Task("FTP " + s.FtpPort); }
 
         protected override void Serve(TcpClient client)
         {
@@ -47,6 +49,7 @@ namespace PecController
                 int sp = line.IndexOf(' ');
                 string cmd = (sp < 0 ? line : line.Substring(0, sp)).ToUpperInvariant(), arg = sp < 0 ? "" : line.Substring(sp + 1);
                 string path = Uri.UnescapeDataString(arg).StartsWith("/") ? Uri.UnescapeDataString(arg) : cwd.TrimEnd('/') + "/" + Uri.UnescapeDataString(arg);
+                double start = _state.Clock();
                 try
                 {
                     switch (cmd)
@@ -110,6 +113,7 @@ namespace PecController
                     }
                 }
                 catch (Exception ex) { writer.WriteLine("550 " + ex.Message.Replace("\r", " ").Replace("\n", " ")); }
+                _state.Handled(_task, start);
             }
         }
 
@@ -133,7 +137,8 @@ namespace PecController
     internal class TelnetServer : TcpService
     {
         private readonly DeviceState _state;
-        public TelnetServer(Settings s, DeviceState state) : base(s, s.TelnetPort) { _state = state; }
+        private readonly int _task;
+        public TelnetServer(Settings s, DeviceState state) : base(s, s.TelnetPort) { _state = state; _task = state.Task("Telnet " + s.TelnetPort); }
 
         protected override void Serve(TcpClient client)
         {
@@ -152,7 +157,8 @@ namespace PecController
             {
                 line = line.Trim();
                 if (line == "logout" || line == "exit") return;
-                if (line.Length > 0) writer.Write(Execute(line, ref cwd));
+                double start = _state.Clock();
+                if (line.Length > 0) { writer.Write(Execute(line, ref cwd)); _state.Handled(_task, start); }
                 if (line.StartsWith("reboot")) { Console.WriteLine("Telnet reboot"); return; }
                 writer.Write("-> ");
             }
@@ -241,7 +247,9 @@ namespace PecController
     internal class ScannerResponder
     {
         private readonly Settings _s;
-        public ScannerResponder(Settings s) { _s = s; }
+        private readonly DeviceState _state;
+        private readonly int _task;
+        public ScannerResponder(Settings s, DeviceState state) { _s = s; _state = state; _task = state.Task("UDP " + s.UdpPort); }
 
         public void Start()
         {
@@ -254,11 +262,13 @@ namespace PecController
                 {
                     var from = new IPEndPoint(IPAddress.Any, 0);
                     var text = Encoding.ASCII.GetString(udp.Receive(ref from));
+                    double start = _state.Clock();
                     if (text.Contains("DEST=" + _s.Mac + " CMD="))
                     {
                         string Field(string key) => text.Split(' ').FirstOrDefault(f => f.StartsWith(key + "="))?.Substring(key.Length + 1);
                         if (text.Contains("CMD=NEWCFG")) { _s.Ip = Field("IP"); _s.Netmask = Field("NM"); _s.Gateway = Field("GW"); }
                         Console.WriteLine("UDP {0}", text.Substring(text.IndexOf("CMD=")));
+                        _state.Handled(_task, start);
                         continue;
                     }
                     if (!text.Contains("CMD=CALLFORINFO")) continue;
@@ -267,6 +277,7 @@ namespace PecController
                         version, _s.ControllerType.Replace(' ', '_'), _s.Mac, _s.Ip, _s.Netmask, _s.Gateway);
                     var bytes = Encoding.ASCII.GetBytes(answer);
                     udp.Send(bytes, bytes.Length, from);
+                    _state.Handled(_task, start);
                 }
             }) { IsBackground = true }.Start();
         }

@@ -1,6 +1,7 @@
 // Stand-in for the controller's SOAP 1.1 service (document/literal, urn:pecv1-webservices, empty
 // SOAPAction): dispatches on the body element name through one table of operations; answers come
-// from what was sent before (signals, recorders, time, load settings) and the flash folder.
+// from what was sent before (signals, recorders, time, load settings), the flash folder, and its load
+// measurement of the requests its server loops handle.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,7 +39,12 @@ namespace PecController
         public readonly List<string> Dongles = new List<string>();
         public TimeSpan ClockOffset;
         public int LoadDuration = 10, LoadInterval = 60;
-        public double LoadTriggered;
+        public double LoadTriggered, LoadStart;
+        // Its tasks for the load measurement: its server loops by name (and the priority they run at), and each request
+        // they handled since the trigger within the duration (task, start and end in s on its own clock).
+        public readonly List<Tuple<string, int>> Tasks = new List<Tuple<string, int>>();
+        public readonly List<Tuple<int, double, double>> Activations = new List<Tuple<int, double, double>>();
+        private readonly System.Diagnostics.Stopwatch _clock = System.Diagnostics.Stopwatch.StartNew();
         public readonly Dictionary<string, Func<XElement, object[]>> Ops;
 
         public DeviceState(Settings s)
@@ -96,11 +102,11 @@ namespace PecController
                 ["GetApplicationInfo"] = r => A(E("ApplicationInfo", E("CAInfo", E("Description", AppName()), E("Version", "1.0.0")))),
                 ["GetSystemTimeUTC"] = r => A(E("dTime", Now())),
                 ["SetSystemTimeUTC"] = r => { ClockOffset = Epoch.AddSeconds(D(r, "dTime")) - DateTime.UtcNow; return A(); },
-                ["TriggerLoadMeasurement"] = r => { LoadTriggered = Now(); return A(E("bSuccess", true)); },
+                ["TriggerLoadMeasurement"] = r => { LoadTriggered = Now(); LoadStart = Clock(); Activations.Clear(); return A(E("bSuccess", true)); },
                 ["ConfigLoadMeasurementDuration"] = r => { LoadDuration = (int)D(r, "iMeasurementDuration"); return A(); },
                 ["ConfigLoadMeasurementInterval"] = r => { LoadInterval = (int)D(r, "iMeasurementInterval"); return A(); },
-                ["GetControllerLoad"] = r => A(E("LoadStatistics", Load())),
-                ["GetControllerLoadV2"] = r => A(E("LoadStatistics", Load())),
+                ["GetControllerLoad"] = r => A(E("LoadStatistics", Load(false))),
+                ["GetControllerLoadV2"] = r => A(E("LoadStatistics", Load(true))),
                 ["ReadInfoBuffer"] = r => A(E("pInfoBuffer", InfoBuffer.Select(e => new XElement(e)))),
                 ["ClearInfoBuffer"] = r => { InfoBuffer.Clear(); return A(); },
                 ["ReadLogBuffer"] = r => A(E("LogBuffer", E("mdTimestamp", Now()), E("msIPAddress", S.Ip),
@@ -182,10 +188,38 @@ namespace PecController
                     E("UsedDiscInfo", E("ApplSize", size("project")), E("DataSize", size("data")), E("FpgaSize", size("sys/config")), E("SystemSize", size("sys/bin")))));
         }
 
-        private XElement[] Load()
+        public double Clock() => _clock.Elapsed.TotalSeconds;
+
+        /// <summary>A server loop of its own, a task of the load measurement: its id.</summary>
+        public int Task(string name)
+        {
+            lock (Lock) { Tasks.Add(Tuple.Create(name, (int)Thread.CurrentThread.Priority)); return Tasks.Count - 1; }
+        }
+
+        /// <summary>A request a task handled from start (Clock) to now: an activation of the measurement when it began after the trigger and ended within the duration.</summary>
+        public void Handled(int task, double start)
+        {
+            double end = Clock();
+            lock (Lock) if (LoadTriggered != 0 && start >= LoadStart && end <= LoadStart + LoadDuration / 1000.0) Activations.Add(Tuple.Create(task, start, end));
+        }
+
+        // The measurement from the trigger up to now or its duration (ms): each task's activations, their execution times
+        // (min., max., average) and running time in µs, its load (running time over the measured time) and the total in
+        // percent, the measured time (fLogTime) in µs; one core (LoadCore) in V2.
+        private XElement[] Load(bool v2)
         {
             if (LoadTriggered == 0) return new XElement[] { E("dTimeStamp", 0.0), E("fLogTime", 0.0), E("fTotalLoad", 0.0) };
-            return new[] { E("dTimeStamp", LoadTriggered), E("fLogTime", (double)LoadDuration), E("fTotalLoad", 0.0) };
+            double measured = Math.Min(Clock() - LoadStart, LoadDuration / 1000.0) * 1e6;
+            XNamespace xsi = "http://www.w3.org/2001/XMLSchema-instance";
+            var tasks = Tasks.Select((t, id) =>
+            {
+                var times = Activations.Where(a => a.Item1 == id && (a.Item3 - LoadStart) * 1e6 <= measured).Select(a => (a.Item3 - a.Item2) * 1e6).ToList();
+                double running = times.Sum(), load = measured > 0 ? 100 * running / measured : 0.0;
+                return E("taskStatistics", v2 ? new XAttribute(xsi + "type", "ContextStatisticsV2") : null, E("id", id), E("name", t.Item1), E("load", load), E("priority", t.Item2),
+                    E("numberOfActivations", times.Count), E("averageExeTime", times.Count > 0 ? running / times.Count : 0.0), E("minExeTime", times.DefaultIfEmpty().Min()),
+                    E("maxExeTime", times.DefaultIfEmpty().Max()), E("runningTime", running), v2 ? E("LoadCore", load) : null);
+            }).ToList();
+            return new[] { E("dTimeStamp", LoadTriggered), E("fLogTime", measured), E("fTotalLoad", tasks.Sum(t => D(t, "load"))) }.Concat(tasks).ToArray();
         }
 
         private object[] EventBuffer(XElement r)
@@ -395,11 +429,13 @@ namespace PecController
         private const string Env = "http://schemas.xmlsoap.org/soap/envelope/";
         private readonly DeviceState _state;
         private readonly HttpListener _listener = new HttpListener();
+        private readonly int _task;
 
         public SoapServer(DeviceState state, int port)
         {
             _state = state;
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            _task = state.Task("SOAP " + port);
         }
 
         public void Start()
@@ -410,6 +446,7 @@ namespace PecController
 
         private void Answer(HttpListenerContext ctx)
         {
+            double start = _state.Clock();
             XNamespace soap = Env;
             XElement body;
             int status = 200;
@@ -439,6 +476,7 @@ namespace PecController
             ctx.Response.ContentLength64 = bytes.Length;
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();
+            _state.Handled(_task, start);
         }
     }
 }

@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Devices.AC800Pec;
+using RENLEZA.Devices.Services.DeviceLoad;
 using RENLEZA.Framework.Plugins;
 using RENLEZA.Framework.Plugins.Devices;
 using RENLEZA.Framework.Plugins.Licensing;
@@ -67,18 +68,22 @@ namespace Tabs.Tests
             _node.WaitFor(() => _node.Count("GetModuleInfo") > 0 && grid.Items != null && grid.Items.Count > 0);
         }
 
-        // Controller load sub-tab: a new interval and Trigger start a measurement; Refresh shows the new snapshot's time.
+        // Controller load sub-tab: a new interval and duration and Trigger start a measurement; Refresh (itself program
+        // traffic) shows the new snapshot's time and the table lists the controller's tasks, its SOAP task with the requests it handled.
         [Fact]
-        public void TriggerAndRefreshShowANewLoadSnapshot()
+        public void TriggerAndRefreshListTheMeasuredTasks()
         {
             _node.Show("ControllerLoad");
             Control page = _node.Page("ControllerLoad");
             var stamp = (Label)Node.Field(page, "lblSnapshotTimestamp");
             stamp.Text = "";
             ((Control)Node.Field(page, "txInterval")).Text = "250";
+            ((Control)Node.Field(page, "txDuration")).Text = "5000";
             ((Button)Node.Field(page, "btTrigger")).PerformClick();
+            _node.WaitFor(() => _node.Count("TriggerLoadMeasurement") > 0);
             _node.Click("RefreshDeviceDiagnostics");
-            _node.WaitFor(() => stamp.Text != "");
+            var grid = (DataGridView)Node.Field(page, "loadItemGrid");
+            _node.WaitFor(() => stamp.Text != "" && grid.Rows.Cast<DataGridViewRow>().Select(r => (LoadItem)r.DataBoundItem).Any(i => i.Name.StartsWith("SOAP") && i.ActivationCount > 0 && i.RunningTime > 0));
         }
 
         // Time sub-tab: once shown and refreshed, writing the PC time sends it to the controller.
