@@ -68,8 +68,8 @@ namespace Tabs.Tests
             _node.WaitFor(() => _node.Count("GetModuleInfo") > 0 && grid.Items != null && grid.Items.Count > 0);
         }
 
-        // Controller load sub-tab: a new interval and duration and Trigger start a measurement; Refresh (itself program
-        // traffic) shows the new snapshot's time and the table lists the controller's tasks, its SOAP task with the requests it handled.
+        // Controller load sub-tab: a new interval and duration and Trigger start a measurement; Refresh shows the new
+        // snapshot's time; after that traffic a second Refresh lists the controller's tasks, its SOAP tasks with the requests they handled.
         [Fact]
         public void TriggerAndRefreshListTheMeasuredTasks()
         {
@@ -79,11 +79,14 @@ namespace Tabs.Tests
             stamp.Text = "";
             ((Control)Node.Field(page, "txInterval")).Text = "250";
             ((Control)Node.Field(page, "txDuration")).Text = "5000";
+            _node.WaitFor(() => _node.Count("ConfigLoadMeasurementDuration") > 0);
             ((Button)Node.Field(page, "btTrigger")).PerformClick();
             _node.WaitFor(() => _node.Count("TriggerLoadMeasurement") > 0);
             _node.Click("RefreshDeviceDiagnostics");
+            _node.WaitFor(() => stamp.Text != "");
+            _node.Click("RefreshDeviceDiagnostics");
             var grid = (DataGridView)Node.Field(page, "loadItemGrid");
-            _node.WaitFor(() => stamp.Text != "" && grid.Rows.Cast<DataGridViewRow>().Select(r => (LoadItem)r.DataBoundItem).Any(i => i.Name.StartsWith("SOAP") && i.ActivationCount > 0 && i.RunningTime > 0));
+            _node.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (LoadItem)r.DataBoundItem).Any(i => i.Name.StartsWith("SOAP") && i.ActivationCount > 0 && i.RunningTime > 0));
         }
 
         // Time sub-tab: once shown and refreshed, writing the PC time sends it to the controller.
