@@ -2,27 +2,28 @@ namespace RENLEZA.Core.OfflineDataProcessing
 {
     using System;
     using System.IO;
-    using System.Xml;
+    using System.Runtime.Serialization.Formatters.Binary;
 
     using DRAVEVIO.CT.Plugins.TasksCore;
 
     using RENLEZA.Core.Platform.DeviceEvents;
 
     /// <summary>
-    /// Reads the logged and pending events of a device and writes them to an XML file.
+    /// Reads the logged and pending events of a device and writes them to a file as the event service serializes them
+    /// (the logged, then the pending collection), the file the offline device's event service loads.
     /// </summary>
     internal class SaveDeviceEventsTask : SynchronousTask<Tuple<DeviceEventCollection, DeviceEventCollection>>
     {
         public SaveDeviceEventsTask(GetEventsOperation operation, string fileName)
-            : base("Device events", operation, new XmlConsumer(fileName))
+            : base("Device events", operation, new BinaryConsumer(fileName))
         {
         }
 
-        private class XmlConsumer : IConsumer<Tuple<DeviceEventCollection, DeviceEventCollection>>
+        private class BinaryConsumer : IConsumer<Tuple<DeviceEventCollection, DeviceEventCollection>>
         {
             private readonly string _fileName;
 
-            public XmlConsumer(string fileName)
+            public BinaryConsumer(string fileName)
             {
                 _fileName = fileName;
             }
@@ -30,30 +31,12 @@ namespace RENLEZA.Core.OfflineDataProcessing
             public void Consume(Tuple<DeviceEventCollection, DeviceEventCollection> result)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(_fileName));
-                using (XmlWriter writer = XmlWriter.Create(_fileName, new XmlWriterSettings { Indent = true }))
+                using (var fileStream = new FileStream(_fileName, FileMode.Create))
                 {
-                    writer.WriteStartElement("DeviceEvents");
-                    Write(writer, "Logged", result.Item1);
-                    Write(writer, "Pending", result.Item2);
-                    writer.WriteEndElement();
+                    var serializer = new BinaryFormatter();
+                    serializer.Serialize(fileStream, result.Item1);
+                    serializer.Serialize(fileStream, result.Item2);
                 }
-            }
-
-            private static void Write(XmlWriter writer, string name, DeviceEventCollection events)
-            {
-                writer.WriteStartElement(name);
-                foreach (IDeviceEvent deviceEvent in events ?? new DeviceEventCollection())
-                {
-                    writer.WriteStartElement("Event");
-                    writer.WriteAttributeString("InstanceId", deviceEvent.InstanceId);
-                    writer.WriteAttributeString("Name", deviceEvent.EventDescriptor == null ? string.Empty : deviceEvent.EventDescriptor.Name);
-                    writer.WriteAttributeString("Timestamp", XmlConvert.ToString(deviceEvent.Timestamp, XmlDateTimeSerializationMode.RoundtripKind));
-                    writer.WriteAttributeString("Status", deviceEvent.Status.ToString());
-                    writer.WriteAttributeString("Acknowledgement", deviceEvent.Acknowledgement.ToString());
-                    writer.WriteString(deviceEvent.Remarks);
-                    writer.WriteEndElement();
-                }
-                writer.WriteEndElement();
             }
         }
     }

@@ -130,7 +130,7 @@ namespace RENLEZA.Core.OfflineDataProcessing
             var deviceEventsService = device.ServiceProvider.TryGetDeviceService<IDeviceEventService>();
             if (deviceEventsService != null)
             {
-                var task = new SaveDeviceEventsTask(new GetEventsOperation(deviceEventsService), Path.Combine(tempFolder, "DeviceEvents.xml"));
+                var task = new SaveDeviceEventsTask(new GetEventsOperation(deviceEventsService), Path.Combine(tempFolder, "Alarms and Events", "Events.bin"));
                 collectionTasks.Add(task);
             }
 
