@@ -9,6 +9,7 @@ namespace DRAVEVIO.CT.Plugins.DeviceDataCollection.AsyncResultProviders
     public class InfobufferAsyncResultProvider : DeviceServiceResultProvider<IDeviceInfobufferService, DeviceInfobufferEntryCollection>
     {
         private readonly TimeSpan _timeout;
+        private DateTime _requested;
 
         protected override TimeSpan Timeout
         {
@@ -34,6 +35,7 @@ namespace DRAVEVIO.CT.Plugins.DeviceDataCollection.AsyncResultProviders
 
         protected override void GetResultAsyncInternal()
         {
+            _requested = DateTime.Now;
             Service.ReadTargetBuffer();
         }
 
@@ -49,7 +51,8 @@ namespace DRAVEVIO.CT.Plugins.DeviceDataCollection.AsyncResultProviders
 
         void ServiceLoggedEntriesAvailable(object sender, InfobufferEventArgs e)
         {
-            this.OnResultReceived(e.Entries);
+            if (e.LastUpdateTime >= _requested) // the entries read on this request, not those the service held before
+                this.OnResultReceived(e.Entries);
         }
     }
 }
