@@ -55,11 +55,11 @@ namespace Devices.Tests
                         new OfflineDataProcessing().CreateSaveOfflineDataOperation(manager, zip).Execute();
                         using (var archive = new ZipFile(zip))
                         {
-                            string snapshot = Read(archive, "Parameters/Parameters.snapshot"), events = Read(archive, "DeviceEvents.xml");
+                            string snapshot = Read(archive, "Parameters/Parameters.snapshot"), events = Read(archive, "Alarms and Events/Events.bin");
                             Assert.Contains("name=\"MotorSpeedRef\"", snapshot);
                             Assert.Contains("<data-point id=\"1\" ts=", snapshot);
                             Assert.Contains("val=\"650.5\"", snapshot);
-                            Assert.Contains("Name=\"Overtemp\"", events);
+                            Assert.Contains("Overtemp", events); // the logged and pending events as the offline event service reads them
                         }
 
                         var written = new ManualResetEvent(false);

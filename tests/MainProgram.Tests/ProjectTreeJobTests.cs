@@ -1,6 +1,10 @@
 using System;
+using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using DRAVEVIO.CT.PecTool.Core;
@@ -8,12 +12,17 @@ using DRAVEVIO.CT.PecTool.Core.Target;
 using RENLEZA.Core.Environment;
 using RENLEZA.Core.OfflineDataProcessing;
 using PECConfigurator.BL.Core;
+using RENLEZA.Core.Platform.Devices;
+using RENLEZA.Devices.AC800Pec;
+using RENLEZA.Devices.Services.DeviceEvents;
+using RENLEZA.Devices.Services.Infobuffer;
 using RENLEZA.Win.UI.AC800PEC;
 using RENLEZA.Win.UI.AC800PEC.ProjectTree.Commands;
 using RENLEZA.Win.UI.AC800PEC.RegistryHandlers;
 using RENLEZA.Win.UI.AC800PEC.RegistryHandlers.VirtualRegistryHandlers;
 using RENLEZA.Win.UI.AC800PEC.SystemDownload;
 using RENLEZA.Win.UI.Common;
+using Tabs.Tests;
 using Xunit;
 
 namespace MainProgram.Tests
@@ -130,6 +139,87 @@ namespace MainProgram.Tests
                 help.PerformClick();
                 ModuleTabsTests.Close(mainForm);
             }
+        }
+
+        // Controller > Export runtime data... (046), then Offline Controllers > Add offline controller... > Import runtime
+        // data... (042): the offline controller holds the controller's events with their times and its info buffer, and
+        // nothing is logged as an error
+        [Fact]
+        public void RuntimeDataExportedFromAControllerIsImportedIntoAnOfflineController()
+        {
+            string flash = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), zip = flash + ".zip", log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Control Terminal", "PecTool.log");
+            Directory.CreateDirectory(Path.Combine(flash, "log"));
+            Directory.CreateDirectory(Path.Combine(flash, "project", "ContrIT"));
+            File.WriteAllLines(Path.Combine(flash, "log", "events.txt"), new[] { "1;1;Dry running;Trip;Raising", "2;1;Seal leak;Warning;Raising", "3;0;Motor overload;Alarm;Falling" });
+            File.WriteAllText(Path.Combine(flash, "project", "ContrIT", "CIT_log.txt"), "CIT started");
+            long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
+            int port = FreePort(), ftp = FreePort(), telnet = FreePort();
+            var common = (ApplicationSettingsBase)Type.GetType("LansaLin.Common.Properties.Settings, LansaLin.Util.Common.CommonSettings", true).GetProperty("Default").GetValue(null);
+            common["FtpPort"] = ftp; // the program's settings of the controller's FTP, SOAP and Telnet ports
+            common["SoapPort"] = port - 1;
+            ((ApplicationSettingsBase)Type.GetType("LansaLin.DA.PecTelnet.Properties.Settings, LansaLin.DA.PecTelnet", true).GetProperty("Default").GetValue(null))["Port"] = telnet;
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PecController/bin/Debug/PecController.exe"));
+            using (var standIn = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --flash \"{1}\" --password PASSWORD_PLACEHOLDER --soap-port {2} --ftp-port {3} --telnet-port {4} --udp-port {5}",
+                exe, flash, port, ftp, telnet, FreePort())) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                Assert.StartsWith("PEC stand-in", standIn.StandardOutput.ReadLine());
+                UiThreadPosts.PostsToThisThread(); // the controller's answers come through this thread's messages
+                var factory = _environment.DeviceRegistry.GetDeviceFactory(PecManager.ManagerId);
+                var configuration = (PecConfiguration)factory.GetDefaultConfigurationWithoutOPC(PecManager.ManagerId);
+                configuration.DeviceId = configuration.DeviceName = configuration.DeviceAddress = "127.0.0.1";
+                configuration.SoapPort = port;
+                var controller = factory.CreateManager(configuration);
+                var offlineControllers = new OfflineDeviceRegistryHandler(_environment, MainPecTargetList.GetInstance(), _bootstraper.Resolve<OperationRunner>());
+                IOfflineCombinedPecTarget offline = null;
+                try
+                {
+                    controller.Connect();
+                    _environment.DeviceRegistry.RegisterDevice(controller);
+                    var events = controller.ServiceProvider.GetDeviceService<IDeviceEventService>();
+                    Pump(() => events.GetLoggedEvents().Count == 3);
+                    var export = new Thread(() => _bootstraper.Resolve<OperationRunner>().RunOperation(_bootstraper.Resolve<IOfflineDataProcessing>().CreateSaveOfflineDataOperation(controller, zip)));
+                    export.Start();
+                    Pump(() => !export.IsAlive, 60);
+
+                    offline = offlineControllers.Add("t29 Pump rig");
+                    offline.LoadRuntimeData(zip);
+                    var offlineEvents = offline.DeviceManager.ServiceProvider.GetDeviceService<IDeviceEventService>();
+                    Pump(() => offlineEvents.GetLoggedEvents().Count == 3);
+                    Func<IDeviceEventService, string[]> shown = service => service.GetLoggedEvents().Select(e => e.EventDescriptor.Name + " " + e.Timestamp.ToString("o")).ToArray();
+                    Assert.Equal(shown(events), shown(offlineEvents));
+                    Assert.Equal(new[] { "Dry running", "Seal leak" }, offlineEvents.GetPendingEvents().Select(e => e.EventDescriptor.Name).OrderBy(n => n));
+                    Assert.Equal(new[] { "Controller started" }, offline.DeviceManager.ServiceProvider.GetDeviceService<IDeviceInfobufferService>().LoggedEntries.Select(e => e.Message));
+                    string written;
+                    using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        written = reader.ReadToEnd().Substring((int)logged);
+                    Assert.DoesNotContain("[Error]", written);
+                }
+                finally
+                {
+                    if (offline != null) offlineControllers.Remove(offline);
+                    _environment.DeviceRegistry.DeregisterDevice(controller);
+                    controller.Dispose();
+                    standIn.Kill();
+                    Directory.Delete(flash, true);
+                    File.Delete(zip);
+                }
+            }
+        }
+
+        // Runs the UI thread's message loop until the condition holds (20 s at most unless given)
+        private static void Pump(Func<bool> condition, int seconds = 20)
+        {
+            for (var wait = Stopwatch.StartNew(); !condition() && wait.Elapsed < TimeSpan.FromSeconds(seconds); Thread.Sleep(10))
+                Application.DoEvents();
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
     }
 }
