@@ -1196,7 +1196,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec
             // read it.
             var loaded = LoadOfflineFiles(logGroups, maxTimeRange, groupInfo => new TrecLogGroupInfo(groupInfo));
 
-            if (!loaded)
+            if (!loaded || logGroups.Count == 0)
             {
                 return;
             }
