@@ -128,6 +128,9 @@ namespace Infragistics.Win.UltraWinTabControl
         }
         internal void Place(UltraTab t)
         {
+            // a hidden selected tab hands the selection to the tab at its place (the next one; the one before it at the end)
+            int i = Strip.TabPages.IndexOf(t.Page);
+            if (!t.Visible && i >= 0 && Strip.SelectedTab == t.Page && Strip.TabPages.Count > 1) Strip.SelectedIndex = i + 1 < Strip.TabPages.Count ? i + 1 : i - 1;
             Strip.TabPages.Remove(t.Page);
             if (!t.Visible) return;
             int at = 0; foreach (var o in Tabs) { if (o == t) break; if (o.Visible && o.Owner == this) at++; }
