@@ -129,12 +129,13 @@ namespace Infragistics.Win.UltraWinTabControl
         internal void Place(UltraTab t)
         {
             // a hidden selected tab hands the selection to the tab at its place (the next one; the one before it at the end)
-            int i = Strip.TabPages.IndexOf(t.Page);
-            if (!t.Visible && i >= 0 && Strip.SelectedTab == t.Page && Strip.TabPages.Count > 1) Strip.SelectedIndex = i + 1 < Strip.TabPages.Count ? i + 1 : i - 1;
+            var selected = Strip.SelectedTab; int i = Strip.TabPages.IndexOf(t.Page);
+            if (!t.Visible && i >= 0 && selected == t.Page && Strip.TabPages.Count > 1) Strip.SelectedIndex = i + 1 < Strip.TabPages.Count ? i + 1 : i - 1;
             Strip.TabPages.Remove(t.Page);
             if (!t.Visible) return;
             int at = 0; foreach (var o in Tabs) { if (o == t) break; if (o.Visible && o.Owner == this) at++; }
             Strip.TabPages.Insert(Math.Min(at, Strip.TabPages.Count), t.Page);
+            if (selected != null && selected != t.Page && Strip.SelectedTab != selected) Strip.SelectedTab = selected; // a tab shown leaves the selection where it was
         }
         /// <summary>The shared controls go onto the selected tab's page control, behind its own controls; an empty shared page is
         /// hidden and stays where it is (code reading a tab page's Controls[0] still finds the tab's own control).</summary>
