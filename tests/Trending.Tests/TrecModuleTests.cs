@@ -67,6 +67,20 @@ namespace Trending.Tests
                 });
         }
 
+        // Offline controller: runtime data holding no recorder log loads without error; the chart stays empty.
+        [Fact]
+        public void RuntimeDataWithoutRecorderLogLoadsWithoutError()
+        {
+            var provider = new PecOfflineProvider();
+            using (var manager = (IDeviceManager)provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+                ShowTab(_folder, manager, module =>
+                {
+                    Assert.True(((IOfflineDeviceService)manager.ServiceProvider.GetDeviceService<ITrecManager>()).LoadRuntimeData(Path.Combine(_folder, "runtime")));
+
+                    Assert.Empty(Descendants(module).OfType<TriggerMarkTrendingChart>().Single().ChartWrapper.ChartAreas.SelectMany(a => a.Series));
+                });
+        }
+
         // Read all logs: the controller's stored logs are listed, the chosen one is read and shown with its recorder.
         [Fact]
         public void ChosenStoredLogIsReadFromTheControllerAndShownWithItsRecorder()
