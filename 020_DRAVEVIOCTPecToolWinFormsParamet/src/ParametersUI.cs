@@ -458,6 +458,13 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters
             }
         }
 
+        protected override void InitControl()
+        {
+            base.InitControl();
+            // The tab follows device changes from here on; take the device made active before it was first shown
+            AfterActiveDeviceChange(this, new DeviceChangeEventArgs(null, _ctEnvironment.ActiveDevice));
+        }
+
         void CreateAppropriateMode()
         {
             if (_currentDevice.DeviceManagerId == "AC800-PEC-OFFLINE")

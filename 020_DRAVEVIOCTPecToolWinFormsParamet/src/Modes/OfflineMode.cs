@@ -1,5 +1,6 @@
 using System;
 using DRAVEVIO.CT.Common.WinForms.Parameters.Modes;
+using DRAVEVIO.CT.Common.WinForms.Parameters.UI;
 using DRAVEVIO.CT.Devices.Services.ParametersService;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Core.Platform.Util;
@@ -43,6 +44,17 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Modes
 
             IOfflineParametersService offlineParameterService = _offlineManager.ServiceProvider.GetDeviceService<IOfflineParametersService>();
             offlineParameterService.ParametersSnapshotLoadedEvent += ServiceParametersSnapshotLoadedEvent;
+        }
+
+        public override void Init(IParametersTab module)
+        {
+            base.Init(module);
+
+            // The runtime data may have been loaded while this mode did not follow the service
+            IOfflineParametersService offlineParameterService = _offlineManager.ServiceProvider.GetDeviceService<IOfflineParametersService>();
+            SnapshotDataProvider loaded = offlineParameterService.ParametersSnapshot;
+            if (loaded != null && loaded != _offlineSnapshot)
+                ServiceParametersSnapshotLoadedEvent(offlineParameterService, loaded);
         }
 
         protected override void BindEventHandlers()

@@ -58,6 +58,11 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.Parameters
         public event ParametersSnapshotLoadedHandler ParametersSnapshotLoadedEvent;
 
         /// <summary>
+        /// The parameters snapshot last loaded.
+        /// </summary>
+        public SnapshotDataProvider ParametersSnapshot { get; private set; }
+
+        /// <summary>
         /// Raises a parameters snapshot loaded event.
         /// </summary>
         /// <param name="provider">The snapshot provider.</param>
@@ -83,6 +88,7 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.Parameters
             {
                 var snapshotReader = new XmlSnapshotReader(fileName);
                 var snapshotProvider = new SnapshotDataProvider(snapshotReader);
+                ParametersSnapshot = snapshotProvider;
                 OnParametersSnapshotLoaded(snapshotProvider);
             }
             catch

@@ -13,6 +13,11 @@ namespace RENLEZA.Framework.Plugins.Snapshots
     public interface IOfflineParametersService : IDeviceService
     {
         event ParametersSnapshotLoadedHandler ParametersSnapshotLoadedEvent;
+
+        /// <summary>
+        /// The parameters snapshot last loaded, for a view that follows the service after it was loaded; null before.
+        /// </summary>
+        SnapshotDataProvider ParametersSnapshot { get; }
     }
 
     /// <summary>
