@@ -48,6 +48,7 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
                     _userGroupsEditor.UserRootGroup = UserGroups.TryGetUserGroup(value.DataProvider);
                 }
                 
+                _dataPointMonitor.Stop(); // its subscription belongs to the data provider it started on
                 _dataPointMonitor.DataProvider = value.DataProvider;
                 ParametersViewController.DataProvider = value.DataProvider;
 

@@ -38,6 +38,10 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
       set
       {
         ((SnapshotModeBase.SnapshotParametersService)ParametersService).DataProvider = value;
+        if (value != null)
+        {
+          ParametersService = ParametersService; // the value monitor and the list follow the snapshot
+        }
       }
     }
     protected ISnapshotSelector SnapshotSelector;
