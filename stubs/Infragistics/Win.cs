@@ -174,6 +174,7 @@ namespace Infragistics.Win
     public class ValueListItemsCollection : Shared.KeyedCollection<ValueListItem>
     {
         public ValueListItemsCollection() : base(i => i.Key) { }
+        public new ValueListItem Add(ValueListItem item) { return base.Add(item); } // an item is added as it is, not as the value of another
         public ValueListItem Add(object dataValue) { return Add(new ValueListItem(dataValue)); }
         public ValueListItem Add(object dataValue, string displayText) { return Add(new ValueListItem(dataValue, displayText)); }
         public event EventHandler ListChanged;
