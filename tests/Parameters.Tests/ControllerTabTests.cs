@@ -112,6 +112,41 @@ namespace Parameters.Tests
             }
         }
 
+        // As a user meets it: the tab exists but was not shown yet when the offline controller was selected and its runtime
+        // data imported; shown, it follows the controller and shows the snapshot loaded before its mode followed it.
+        [Fact]
+        public void OfflineRuntimeDataImportedBeforeTheTabIsShownShowsTheParametersSnapshot()
+        {
+            string root = Path.Combine(_folder, "runtime");
+            Directory.CreateDirectory(Path.Combine(root, "Parameters"));
+            SnapshotFiles.Write(Path.Combine(root, "Parameters", "Parameters.snapshot"), "1.0", (1, CTDataType.Double, DPAccess.ReadWrite, 4.5));
+            using (var container = OpenTab.Build(_folder, null, new PecOfflinePlugin()))
+            using (var form = new Form())
+            {
+                var factory = container.Resolve<IDeviceRegistry>().GetDeviceFactory(PecOfflineManager.ManagerId);
+                var offline = factory.CreateManager(factory.GetDefaultConfiguration(PecOfflineManager.ManagerId));
+                var environment = container.Resolve<ICTEnvironment>();
+                environment.DeviceRegistry.RegisterDevice(offline);
+                var tab = (Control)container.Resolve<IEnumerable<IModuleProvider>>().Single(m => m.ModuleId == "PecTool/Parameters").GetModule();
+                environment.ChangeActiveDevice(offline.DeviceId);
+                Assert.True(((IOfflineDeviceService)offline.ServiceProvider.GetDeviceService<RENLEZA.Framework.Plugins.Snapshots.IOfflineParametersService>()).LoadRuntimeData(root));
+
+                form.Controls.Add(tab);
+                form.Show();
+                Application.DoEvents();
+
+                var tree = OpenTab.Descendants(form).OfType<TreeView>().Single();
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Drive");
+                var list = OpenTab.Descendants(form).OfType<DataGridView>().Single();
+                for (int i = 0; i < 50 && (list.Rows.Count == 0 || string.IsNullOrEmpty((string)list.Rows[0].Cells["Value"].FormattedValue)); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal("p1=4.5", list.Rows[0].Cells["Name"].Value + "=" + list.Rows[0].Cells["Value"].FormattedValue);
+            }
+        }
+
         private sealed class Granting : IParametersAvailabilityProvider
         {
             public bool CanStoreColdRetain() { return true; }
