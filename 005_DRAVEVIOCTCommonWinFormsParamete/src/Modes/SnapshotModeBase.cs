@@ -33,7 +33,7 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
     {
       get
       {
-        return (SnapshotDataProvider)ParametersService.DataProvider;
+        return ParametersService == null ? null : (SnapshotDataProvider)ParametersService.DataProvider; // none before a snapshot is loaded
       }
       set
       {
