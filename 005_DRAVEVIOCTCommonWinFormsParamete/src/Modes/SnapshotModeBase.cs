@@ -33,11 +33,15 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
     {
       get
       {
-        return (SnapshotDataProvider)ParametersService.DataProvider;
+        return ParametersService == null ? null : (SnapshotDataProvider)ParametersService.DataProvider; // none before a snapshot is loaded
       }
       set
       {
         ((SnapshotModeBase.SnapshotParametersService)ParametersService).DataProvider = value;
+        if (value != null)
+        {
+          ParametersService = ParametersService; // the value monitor and the list follow the snapshot
+        }
       }
     }
     protected ISnapshotSelector SnapshotSelector;
