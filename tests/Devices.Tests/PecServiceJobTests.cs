@@ -185,6 +185,7 @@ namespace Devices.Tests
                     + "<bColdRetain>false</bColdRetain></SigFullInfo></sigData><bMoreSignalsAvailable>false</bMoreSignalsAvailable>")))
             {
                 var service = device.Service<IFastTrendingRecorderManager>();
+                device.WaitFor(() => service.GetRecorders().Cast<IFastTrendingRecorder>().Any()); // listed once connected
                 IFastTrendingRecorder recorder = service.GetRecorders().Cast<IFastTrendingRecorder>().Single();
                 DataRequestStatus? status = null;
                 service.SetConfiguration(recorder.GetCurrentConfigurationClone(), r => status = r.Status);
