@@ -102,12 +102,7 @@ namespace Parameters.Tests
                     var tree = OpenTab.Descendants(form).OfType<TreeView>().Single();
                     tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Drive");
                     var list = OpenTab.Descendants(form).OfType<DataGridView>().Single();
-                    for (int i = 0; i < 50 && (list.Rows.Count == 0 || string.IsNullOrEmpty((string)list.Rows[0].Cells["Value"].FormattedValue)); i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
-                    Assert.Equal("p1=4.5", list.Rows[0].Cells["Name"].Value + "=" + list.Rows[0].Cells["Value"].FormattedValue);
+                        Assert.Equal("p1=4.5", FirstRowOnceValued(list));
                 }
             }
         }
@@ -138,13 +133,22 @@ namespace Parameters.Tests
                 var tree = OpenTab.Descendants(form).OfType<TreeView>().Single();
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Drive");
                 var list = OpenTab.Descendants(form).OfType<DataGridView>().Single();
-                for (int i = 0; i < 50 && (list.Rows.Count == 0 || string.IsNullOrEmpty((string)list.Rows[0].Cells["Value"].FormattedValue)); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
-                Assert.Equal("p1=4.5", list.Rows[0].Cells["Name"].Value + "=" + list.Rows[0].Cells["Value"].FormattedValue);
+                Assert.Equal("p1=4.5", FirstRowOnceValued(list));
             }
+        }
+
+        // The list's first row as "name=value" once it shows a value (the snapshot's list is refilled as it is loaded)
+        private static string FirstRowOnceValued(DataGridView list)
+        {
+            string shown = null;
+            for (int i = 0; i < 100 && shown == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+                if (list.Rows.Count > 0 && !string.IsNullOrEmpty((string)list.Rows[0].Cells["Value"].FormattedValue))
+                    shown = list.Rows[0].Cells["Name"].Value + "=" + list.Rows[0].Cells["Value"].FormattedValue;
+            }
+            return shown;
         }
 
         private sealed class Granting : IParametersAvailabilityProvider
