@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Device.Identification;
@@ -31,11 +29,11 @@ namespace MainProgram.Tests
         [Fact]
         public void ControllerWhoseSignalPortRefusesIsReadAgainLater()
         {
-            int port = FreePort();
+            int port = ModuleTabsTests.FreePort();
             string flash = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(flash);
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PecController/bin/Debug/PecController.exe"));
-            string args = string.Format("\"{0}\" --flash \"{1}\" --soap-port {2} --ftp-port {3} --telnet-port {4} --udp-port {5}", exe, flash, port, FreePort(), FreePort(), FreePort());
+            string args = string.Format("\"{0}\" --flash \"{1}\" --soap-port {2} --ftp-port {3} --telnet-port {4} --udp-port {5}", exe, flash, port, ModuleTabsTests.FreePort(), ModuleTabsTests.FreePort(), ModuleTabsTests.FreePort());
             var calls = new List<string>();
             using (var standIn = Process.Start(new ProcessStartInfo("mono", args) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
@@ -117,15 +115,6 @@ namespace MainProgram.Tests
             {
                 bootstraper.Dispose();
             }
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

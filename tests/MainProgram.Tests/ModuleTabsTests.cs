@@ -89,6 +89,39 @@ namespace MainProgram.Tests
         }
 
         // The program's start, just behind the licence check (test code only: the product's licence source grants nothing here)
+        /// <summary>
+        /// Starts the controller stand-in over the flash folder on free ports (its SOAP port given back) and points the
+        /// program's settings of the controller's FTP, SOAP and Telnet ports at them.
+        /// </summary>
+        internal static Process StartStandIn(string flash, out int soap)
+        {
+            soap = FreePort();
+            int ftp = FreePort(), telnet = FreePort();
+            Setting("LansaLin.Common.Properties.Settings, LansaLin.Util.Common.CommonSettings", "FtpPort", ftp);
+            Setting("LansaLin.Common.Properties.Settings, LansaLin.Util.Common.CommonSettings", "SoapPort", soap - 1);
+            Setting("LansaLin.DA.PecTelnet.Properties.Settings, LansaLin.DA.PecTelnet", "Port", telnet);
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PecController/bin/Debug/PecController.exe"));
+            var standIn = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --flash \"{1}\" --password PASSWORD_PLACEHOLDER --soap-port {2} --ftp-port {3} --telnet-port {4} --udp-port {5}",
+                exe, flash, soap, ftp, telnet, FreePort())) { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.StartsWith("PEC stand-in", standIn.StandardOutput.ReadLine());
+            return standIn;
+        }
+
+        internal static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static void Setting(string settingsClass, string name, object value)
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)Type.GetType(settingsClass, true).GetProperty("Default").GetValue(null);
+            settings[name] = value;
+        }
+
         private sealed class LicensedBootstraper : Bootstraper
         {
             protected override void RegisterSpecific(ContainerBuilder builder)
@@ -131,14 +164,8 @@ namespace MainProgram.Tests
                     + "<Component Name=\"SYS\" Descr=\"System\" Installed=\"1\" /><Component Name=\"CIT\" Descr=\"ControlIT\" Installed=\"1\" /></Components><Commands>"
                     + "<Command Routine=\"AC_Init\" Descr=\"ControlIT\" Execute=\"1\" EvalRet=\"1\" Component=\"CIT\" Arg0=\"80\" Arg1=\"90\" /></Commands></Configuration>");
                 Write("project/MSVersion.xml", "<MSVersion><Software><MSApp Description=\"Traction\" Version=\"1.2\"/></Software></MSVersion>");
-                int soap = FreePort(), ftp = FreePort(), telnet = FreePort();
-                Setting("LansaLin.Common.Properties.Settings, LansaLin.Util.Common.CommonSettings", "FtpPort", ftp);
-                Setting("LansaLin.Common.Properties.Settings, LansaLin.Util.Common.CommonSettings", "SoapPort", soap - 1);
-                Setting("LansaLin.DA.PecTelnet.Properties.Settings, LansaLin.DA.PecTelnet", "Port", telnet);
-                string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PecController/bin/Debug/PecController.exe"));
-                _standIn = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --flash \"{1}\" --password PASSWORD_PLACEHOLDER --soap-port {2} --ftp-port {3} --telnet-port {4} --udp-port {5}",
-                    exe, _flash, soap, ftp, telnet, FreePort())) { UseShellExecute = false, RedirectStandardOutput = true });
-                Assert.StartsWith("PEC stand-in", _standIn.StandardOutput.ReadLine());
+                int soap;
+                _standIn = StartStandIn(_flash, out soap);
                 using (var client = new WebClient())
                 {
                     client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
@@ -252,24 +279,9 @@ namespace MainProgram.Tests
                 File.WriteAllText(path, text);
             }
 
-            private static void Setting(string settingsClass, string name, object value)
-            {
-                var settings = (System.Configuration.ApplicationSettingsBase)Type.GetType(settingsClass, true).GetProperty("Default").GetValue(null);
-                settings[name] = value;
-            }
-
             public static IEnumerable<Control> Descendants(Control control)
             {
                 return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-            }
-
-            private static int FreePort()
-            {
-                var listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                listener.Stop();
-                return port;
             }
         }
     }

@@ -1,10 +1,7 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using DRAVEVIO.CT.PecTool.Core;
@@ -153,16 +150,9 @@ namespace MainProgram.Tests
             File.WriteAllLines(Path.Combine(flash, "log", "events.txt"), new[] { "1;1;Dry running;Trip;Raising", "2;1;Seal leak;Warning;Raising", "3;0;Motor overload;Alarm;Falling" });
             File.WriteAllText(Path.Combine(flash, "project", "ContrIT", "CIT_log.txt"), "CIT started");
             long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
-            int port = FreePort(), ftp = FreePort(), telnet = FreePort();
-            var common = (ApplicationSettingsBase)Type.GetType("LansaLin.Common.Properties.Settings, LansaLin.Util.Common.CommonSettings", true).GetProperty("Default").GetValue(null);
-            common["FtpPort"] = ftp; // the program's settings of the controller's FTP, SOAP and Telnet ports
-            common["SoapPort"] = port - 1;
-            ((ApplicationSettingsBase)Type.GetType("LansaLin.DA.PecTelnet.Properties.Settings, LansaLin.DA.PecTelnet", true).GetProperty("Default").GetValue(null))["Port"] = telnet;
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/PecController/bin/Debug/PecController.exe"));
-            using (var standIn = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --flash \"{1}\" --password PASSWORD_PLACEHOLDER --soap-port {2} --ftp-port {3} --telnet-port {4} --udp-port {5}",
-                exe, flash, port, ftp, telnet, FreePort())) { UseShellExecute = false, RedirectStandardOutput = true }))
+            int port;
+            using (var standIn = ModuleTabsTests.StartStandIn(flash, out port))
             {
-                Assert.StartsWith("PEC stand-in", standIn.StandardOutput.ReadLine());
                 UiThreadPosts.PostsToThisThread(); // the controller's answers come through this thread's messages
                 var factory = _environment.DeviceRegistry.GetDeviceFactory(PecManager.ManagerId);
                 var configuration = (PecConfiguration)factory.GetDefaultConfigurationWithoutOPC(PecManager.ManagerId);
@@ -211,15 +201,6 @@ namespace MainProgram.Tests
         {
             for (var wait = Stopwatch.StartNew(); !condition() && wait.Elapsed < TimeSpan.FromSeconds(seconds); Thread.Sleep(10))
                 Application.DoEvents();
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }
