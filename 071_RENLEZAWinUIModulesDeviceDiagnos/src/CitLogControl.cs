@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using DRAVEVIO.CT.PecTool.Core.Target;
 using RENLEZA.Devices.Services.CitLog;
@@ -6,7 +7,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.CitLog
 {
     /// <summary>
     /// The CitLog sub-tab: the controller's Control IT log as text. UpdateConfigView keeps the target in Tag and,
-    /// while shown and connected, asks the device for its log; the answer comes back through DisplayCitLog.
+    /// while shown (again) and connected or offline, asks the device for its log; the answer comes back through DisplayCitLog.
     /// </summary>
     public class CitLogControl : UserControl
     {
@@ -27,9 +28,15 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.CitLog
             if (combinedPecTarget == null)
                 return;
             Tag = combinedPecTarget;
-            if (!Visible || combinedPecTarget.DeviceManager == null || !combinedPecTarget.DeviceManager.IsConnected)
+            if (!Visible || combinedPecTarget.DeviceManager == null || !(combinedPecTarget.DeviceManager.IsConnected || combinedPecTarget.DeviceManager.IsOfflineController))
                 return;
             combinedPecTarget.DeviceManager.ServiceProvider.GetDeviceService<ICitLogProvider>().ReadCitLogAsync();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            UpdateConfigView(Tag as ICtCombinedPecTarget);
         }
     }
 }

@@ -2,7 +2,7 @@
  * Requests a connected device's resource usage and shows the RAM and flash figures as grouped byte
  * counts and as two doughnut charts. A host passes a target to UpdateConfigView, which stores it
  * in Tag and starts an asynchronous request only when the control is visible and the device is
- * connected. OnVisibleChanged replays the stored target whenever visibility changes.
+ * connected or offline. OnVisibleChanged replays the stored target whenever visibility changes.
  * DisplayResourceInfo writes the label texts and overwrites the value cells of two fixed-row
  * DataTables, then rebinds each chart. The constructor sets the row order, and the indexes in
  * DisplayResourceInfo and the palette order in InitializeComponentCustom must stay in step with
@@ -127,9 +127,9 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.ResourceInfo
                 return;
 
             // The service is resolved before the connection check, so _service is refreshed even
-            // when the device is disconnected.
+            // when the device is disconnected; an offline device answers with the data it holds.
             _service = combinedPecTarget.DeviceManager.ServiceProvider.GetDeviceService<IResourceInfoProvider>();
-            if (!combinedPecTarget.DeviceManager.IsConnected)
+            if (!combinedPecTarget.DeviceManager.IsConnected && !combinedPecTarget.DeviceManager.IsOfflineController)
             {
                 return;
             }

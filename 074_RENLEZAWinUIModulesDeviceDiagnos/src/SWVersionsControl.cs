@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using DRAVEVIO.CT.PecTool.Core.Target;
 using Infragistics.Win.UltraWinGrid;
@@ -8,7 +9,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.SWVersions
 {
     /// <summary>
     /// The SWVersions sub-tab: a grid of the controller's software components and versions. UpdateConfigView keeps
-    /// the target in Tag and, while shown and connected, asks the device for its component information.
+    /// the target in Tag and, while shown (again) and connected or offline, asks the device for its component information.
     /// </summary>
     public class SWVersionsControl : UserControl
     {
@@ -27,9 +28,15 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.SWVersions
             if (combinedPecTarget == null)
                 return;
             Tag = combinedPecTarget;
-            if (!Visible || combinedPecTarget.DeviceManager == null || !combinedPecTarget.DeviceManager.IsConnected)
+            if (!Visible || combinedPecTarget.DeviceManager == null || !(combinedPecTarget.DeviceManager.IsConnected || combinedPecTarget.DeviceManager.IsOfflineController))
                 return;
             combinedPecTarget.DeviceManager.ServiceProvider.GetDeviceService<IComponentInformationProvider>().GetComponentInformationAsync();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            UpdateConfigView(Tag as ICtCombinedPecTarget);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using DRAVEVIO.CT.PecTool.Core.Target;
 using RENLEZA.Devices.Services.ReadLog;
@@ -6,7 +7,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.TerminalOutput
 {
     /// <summary>
     /// The TerminalOutput sub-tab: the controller's log buffer as text. UpdateConfigView keeps the target in Tag and,
-    /// while shown and connected, asks the device for its log buffer; the answer comes back through DisplayLogBuffer.
+    /// while shown (again) and connected or offline, asks the device for its log buffer; the answer comes back through DisplayLogBuffer.
     /// </summary>
     public class TerminalOutputControl : UserControl
     {
@@ -27,9 +28,15 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.TerminalOutput
             if (combinedPecTarget == null)
                 return;
             Tag = combinedPecTarget;
-            if (!Visible || combinedPecTarget.DeviceManager == null || !combinedPecTarget.DeviceManager.IsConnected)
+            if (!Visible || combinedPecTarget.DeviceManager == null || !(combinedPecTarget.DeviceManager.IsConnected || combinedPecTarget.DeviceManager.IsOfflineController))
                 return;
             combinedPecTarget.DeviceManager.ServiceProvider.GetDeviceService<IReadLogProvider>().ReadLogBufferAsync();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            UpdateConfigView(Tag as ICtCombinedPecTarget);
         }
     }
 }

@@ -25,7 +25,7 @@ using Xunit;
 
 namespace Tabs.Tests
 {
-    // Device Diagnostics tab (070) with its sub-tab plug-ins (071, 072, 074, 075, 076) on an online controller node: a PEC
+    // Device Diagnostics tab (070) with its sub-tab plug-ins (071 to 076) on an online controller node: a PEC
     // device made as the program adds a controller (DeviceId = its address), connected to the controller stand-in; the
     // host's toolbar runs on the active sub-tab.
     public class DiagnosticsSubTabsTests : IClassFixture<DiagnosticsSubTabsTests.Node>
@@ -136,7 +136,8 @@ namespace Tabs.Tests
                 builder.RegisterModule(new RENLEZA.Devices.Services.ReadLog.ReadLogProviderPlugin());
                 foreach (var plugin in new Autofac.Module[] { new RENLEZA.Win.UI.Modules.DeviceDiagnostics.CitLog.CitLogPlugin(), new RENLEZA.Win.UI.Modules.DeviceDiagnostics.TerminalOutput.TerminalOutputPlugin(),
                     new RENLEZA.Win.UI.Modules.DeviceDiagnostics.Time.TimeUIPlugin(), new RENLEZA.Win.UI.Modules.DeviceDiagnostics.SWVersions.SwVersionsPlugin(),
-                    new RENLEZA.Win.UI.Modules.DeviceDiagnostics.ControllerLoad.ControllerLoadPlugin(), new DeviceDiagnosticsHostPlugin() })
+                    new RENLEZA.Win.UI.Modules.DeviceDiagnostics.ControllerLoad.ControllerLoadPlugin(), new DeviceDiagnosticsHostPlugin(),
+                    new RENLEZA.Win.UI.Modules.DeviceDiagnostics.ResourceInfo.ResourceInfoPlugin(), new RENLEZA.Devices.Services.ResourceInfo.ResourceInfoPlugin() })
                     builder.RegisterModule(plugin);
                 builder.RegisterInstance<IAvailabilitySource>(new Granted()); // just behind the licence check
                 _container = builder.Build();
