@@ -43,6 +43,12 @@ namespace RENLEZA.Win.UI.AC800PEC
                 components.Dispose();
             }
 
+            if (disposing)
+            {
+                // the module pages the selected node hides are out of the tab control, so the form would not dispose them
+                _tabPages.ForEach(page => page.Dispose());
+            }
+
             base.Dispose(disposing);
         }
 

@@ -87,6 +87,10 @@ namespace RENLEZA.Win.UI.AC800PEC
 
                         break;
 
+                    case StatusControlEventType.DownloadStarted:
+                        // 015 announces a download with reboot; its download and reboot operations add their own entries.
+                        break;
+
                     default:
                         throw new ArgumentException(string.Format("Unrecognized event type: {0}", e.EventType), "e");
                 }

@@ -122,7 +122,7 @@ namespace MainProgram.Tests
             settings[name] = value;
         }
 
-        private sealed class LicensedBootstraper : Bootstraper
+        internal sealed class LicensedBootstraper : Bootstraper
         {
             protected override void RegisterSpecific(ContainerBuilder builder)
             {

@@ -56,7 +56,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Installer
         public bool IsStopApplicationsAndRebootCheckBoxChecked { get { return _rebootCheckBox.Checked; } }
         public string SomeLabelText { set { _fileLabel.Text = value; } }
         public string SelectedFile { get { return comboBoxFile.Text; } }
-        public bool FileSelectionButtonEnabled { get { return buttonNewSelArchive.Enabled; } set { buttonNewSelArchive.Enabled = value; } }
+        public bool FileSelectionButtonEnabled { get; set; } = true; // whether file selection is offered; ArchiveButtonEnabled sets the button
         public bool IsCompareButtonEnabled { set { _compareButton.Enabled = value; } }
         public bool IsCancelButtonEnabled { set { _cancelButton.Enabled = value; } }
         public bool IsExecuteButtonEnabled { set { _executeButton.Enabled = value; } }
