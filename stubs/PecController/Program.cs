@@ -63,9 +63,11 @@ namespace PecController
             var s = new Settings();
             for (int i = 0; i + 1 < args.Length; i += 2) s.Set(args[i], args[i + 1]);
             Directory.CreateDirectory(s.Flash);
-            // Its system's release file, from --release when the flash holds none.
+            // Its system's release file, from --release when the flash holds none; when it holds one, its release is the
+            // file's ("release/revision").
             var release = MapPath(s, "sys/release.txt");
             if (!File.Exists(release)) { Directory.CreateDirectory(Path.GetDirectoryName(release)); File.WriteAllText(release, s.Release); }
+            else s.Release = File.ReadAllText(release).Split('/')[0].Trim();
             var state = new DeviceState(s);
             new SoapServer(state, s.SoapPort).Start();
             new SoapServer(state, s.SoapPort - 1).Start();

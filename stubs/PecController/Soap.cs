@@ -37,6 +37,9 @@ namespace PecController
         public readonly List<string> FloatingLicenseServers = new List<string>();
         public readonly List<XElement> Licenses = new List<XElement>();
         public readonly List<string> Dongles = new List<string>();
+        // Its IO device links (the program's 16), and for each it was asked to update and reboot, when (Clock).
+        public const int IoLinks = 16;
+        public readonly Dictionary<int, double> IoUpdates = new Dictionary<int, double>();
         public TimeSpan ClockOffset;
         public int LoadDuration = 10, LoadInterval = 60;
         public double LoadTriggered, LoadStart;
@@ -139,15 +142,17 @@ namespace PecController
                 ["ConfigureTrendRec"] = r => { TrendRecConfig[(uint)D(r, "uiRecorderId")] = Child(r, "Config"); TrendRecStarted[(uint)D(r, "uiRecorderId")] = Now(); return A(); },
                 ["ClearTrendRec"] = r => { RecId(r, TrendRecConfig); TrendRecStarted[(uint)D(r, "uiRecorderId")] = Now(); return A(); },
                 ["ReadTrendRec"] = r => TrendRecord(r),
-                ["GetCompleteData"] = r => A(E("CompleteData", E("ControllerData", E("ID", S.Mac), E("MetaData", Convert.ToBase64String(ReadFlash("sys/config/metadata.xml"))), E("CalibrationData", "")),
+                // Its metadata is the XML of its flash's sys/config/metadata.xml, an empty MetaData element when it holds none.
+                ["GetCompleteData"] = r => A(E("CompleteData", E("ControllerData", E("ID", S.Mac), E("MetaData", Convert.ToBase64String(File.Exists(Program.MapPath(S, "sys/config/metadata.xml"))
+                    ? ReadFlash("sys/config/metadata.xml") : Encoding.ASCII.GetBytes("<MetaData />"))), E("CalibrationData", "")),
                     E("EthernetInterfaces", IpPort()))),
                 ["GetScanData"] = r => A(E("ScanData", E("ServiceLinks", IpPort()))),
                 ["MakeDir"] = r => { Directory.CreateDirectory(Program.MapPath(S, Child(r, "Dir").Value)); return A(); },
                 ["StopApplication"] = r => A(),
                 ["Reboot"] = r => { ClockOffset = TimeSpan.Zero; foreach (var id in TransRecConfig.Keys) TransRecState[id] = "TransRecSateRecording"; TransRecTriggered.Clear(); return A(); },
                 ["FPGAProgram"] = r => File.Exists(Program.MapPath(S, Child(r, "sFileName").Value)) ? A(E("sReboot", "no")) : throw new SoapFault("SoapControllerModule", "SoapInternalErrorFault"),
-                ["UpdateAndRebootIo"] = r => A(),
-                ["CheckUpdateStatus"] = r => A(E("pDeviceLinks")),
+                ["UpdateAndRebootIo"] = r => { for (int link = 0; link < IoLinks; link++) if (((int)D(r, "iLinkMask") >> link & 1) == 1) IoUpdates[link] = Clock(); return A(); },
+                ["CheckUpdateStatus"] = r => A(E("pDeviceLinks", Enumerable.Range(0, IoLinks).Select(IoLinkStatus))),
                 ["GetInstalledLicenses"] = r => A(E("pInstalledLicenses", Licenses.Select(l => new XElement(l)))),
                 ["GetDongles"] = r => A(E("pDongles", Dongles.Select(d => E("Entry", d)))),
                 ["GetFloatingLicenseServers"] = r => A(E("pServers", FloatingLicenseServers.Select(f => E("Entry", f)))),
@@ -174,6 +179,15 @@ namespace PecController
         private object[] IpPort() => new object[] { E("Port", 1), E("IpAddr", S.Ip), E("Netmask", S.Netmask), E("MacAddr", S.Mac) };
         private XElement DeviceType() => E("pDeviceType", E("DeviceType", S.ControllerType));
         private static XElement Module(string name, string version, long size, int link) => E("ModuleInfoBSP", E("sName", name), E("sDescription", name), E("sVersion", version), E("iSize", size), E("link", link));
+
+        // A link's update status: not updated since it started (unknown), updating for a second after it was asked, then
+        // idle with the update's result 0.
+        private XElement IoLinkStatus(int link)
+        {
+            bool asked = IoUpdates.TryGetValue(link, out var at), done = asked && Clock() - at >= 1;
+            return E("Entry", E("DeviceLinkStatus", done ? "DeviceLinkIdle" : asked ? "DeviceLinkBusy" : "DeviceLinkUnknown"),
+                E("iLastUpdateResult", done ? 0 : -1), E("sLastUpdateResult", done ? "updated" : asked ? "updating" : "not updated"));
+        }
 
         private object[] ResourceInfo()
         {
