@@ -9,6 +9,7 @@ using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Framework.Plugins.Devices;
 using RENLEZA.Win.UI.AC800PEC.RegistryHandlers.Target;
 using RENLEZA.Win.UI.AC800PEC.RegistryHandlers.VirtualRegistryHandlers;
+using PECConfigurator.BL.Core;
 using PECConfigurator.BL.Core.Target;
 
 namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
@@ -117,9 +118,10 @@ namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
             protected override void UpdateUnlocked(bool forced)
             {
                 base.UpdateUnlocked(forced);
+                // A virtual target is online once its device manager answers, so it is connected whatever it reports.
                 if (!DeviceManager.IsConnected
-                    && PecTarget.OnlineStatus == OnlineStatus.Online
-                    && PecTarget.TargetAccess.MajorRelease >= 5)
+                    && (PecTarget.Type == TargetType.VirtualTarget
+                        || PecTarget.OnlineStatus == OnlineStatus.Online && PecTarget.TargetAccess.MajorRelease >= 5))
                 {
                     if (DeviceManager.GetConnectionStatus() == ConnectionStatus.Undefined
                         || DeviceManager.GetConnectionStatus() == ConnectionStatus.Disconnected)
@@ -198,6 +200,7 @@ namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
 
                 deviceConfiguration.SetPropertyValue(DataModelFileString, dataModelFile);
                 deviceConfiguration.SetPropertyValue(TransientRecordersModelFileString, transientRecorderModelFile);
+                Environment.Configuration.Save((ITaldazaConfiguration)Environment.DeviceConfigurations);
             }
 
             private IDeviceConfiguration GetDeviceConfiguration()

@@ -27,6 +27,7 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.UI.Controllers
             }
             _list = list;
             _formatter = formatter;
+            _list.DataSource = _items; // a new mode starts on an empty list, not on the rows of the device shown before
             _list.SelectedItemChanged += ListSelectedItemChanged;
             _list.ItemDoubleClicked += ListItemDoubleClicked;
         }
