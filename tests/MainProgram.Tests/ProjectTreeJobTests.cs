@@ -197,7 +197,7 @@ namespace MainProgram.Tests
         }
 
         // Runs the UI thread's message loop until the condition holds (20 s at most unless given)
-        private static void Pump(Func<bool> condition, int seconds = 20)
+        internal static void Pump(Func<bool> condition, int seconds = 20)
         {
             for (var wait = Stopwatch.StartNew(); !condition() && wait.Elapsed < TimeSpan.FromSeconds(seconds); Thread.Sleep(10))
                 Application.DoEvents();

@@ -112,19 +112,19 @@ namespace Parameters.Tests
             Assert.Equal(new[] { "p1=2.5", "p2=8" }, listed.OrderBy(l => l));
         }
 
-        private static IEnumerable<Control> Descendants(Control control)
+        internal static IEnumerable<Control> Descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
-        private SnapshotDataProvider Open(string name, double speed, int count, int mode)
+        internal SnapshotDataProvider Open(string name, double speed, int count, int mode)
         {
             string file = SnapshotFiles.Write(Path.Combine(_folder, name), "1.0", (1, CTDataType.Double, DPAccess.ReadWrite, speed),
                                               (2, CTDataType.Int32, DPAccess.ReadOnly, count), (3, CTDataType.Int32, DPAccess.ReadWrite, mode));
             return new SnapshotDataProvider(new XmlSnapshotReader(file));
         }
 
-        private IContainer BuildLikeTheProgram()
+        internal IContainer BuildLikeTheProgram()
         {
             string plugins = Path.Combine(_folder, "Plugins");
             Directory.CreateDirectory(plugins);
@@ -151,23 +151,23 @@ namespace Parameters.Tests
             return builder.Build();
         }
 
-        private sealed class ServiceProvider : DeviceServiceProviderBase
+        internal sealed class ServiceProvider : DeviceServiceProviderBase
         {
             public ServiceProvider(IEnumerable<Lazy<IDeviceService>> services) : base(services) { }
 
             public override string DeviceTypeName { get { return "PEC"; } }
         }
 
-        // A connected controller whose data come from a snapshot.
-        private sealed class Device : IDeviceManager
+        // A controller (connected unless set otherwise) whose data come from a snapshot.
+        internal sealed class Device : IDeviceManager
         {
             public SnapshotDataProvider Data;
             public ServiceProvider Services;
-            public string DeviceId { get { return "pec1"; } }
+            public string DeviceId { get; set; } = "pec1";
             public string DeviceManagerId { get { return "AC800-PEC"; } }
             public string DeviceName { get { return "PEC 1"; } }
             public CultureInfo TargetCulture { get { return null; } }
-            public bool IsConnected { get { return true; } }
+            public bool IsConnected { get; set; } = true;
             public bool IsInitialized { get { return true; } }
             public bool IsOfflineController { get { return false; } }
             public IDeviceDataProvider DataProvider { get { return Data; } }
