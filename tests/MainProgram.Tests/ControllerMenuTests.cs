@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -37,8 +36,7 @@ namespace MainProgram.Tests
                     var boxes = Answer(() =>
                     {
                         download.Start();
-                        for (var wait = Stopwatch.StartNew(); download.IsAlive && wait.Elapsed < TimeSpan.FromSeconds(60); Thread.Sleep(10))
-                            Application.DoEvents();
+                        ProjectTreeJobTests.Pump(() => !download.IsAlive, 60);
                     });
                     Assert.DoesNotContain("Status bar error", boxes);
                     ModuleTabsTests.Close(mainForm);
