@@ -1,7 +1,7 @@
 /*
  * Hooks the hosting window once the page has loaded, because the window can only be found then;
- * from that point every key press in that window passes through the handler, which swallows Alt+F4
- * alone.
+ * from that point until the page unloads every key press in that window passes through the handler,
+ * which swallows Alt+F4 alone.
  */
 namespace DRAVEVIO.Bootstrapper.PecTool
 {
@@ -14,12 +14,23 @@ namespace DRAVEVIO.Bootstrapper.PecTool
     /// </summary>
     public partial class InstallerView : Page
     {
+        private Window hostWindow;
         /// <summary>
         ///     Initializes a new instance of the <see cref="InstallerView" /> class.
         /// </summary>
         public InstallerView()
         {
             this.InitializeComponent();
+            this.Unloaded += this.Page_Unloaded;
+        }
+
+        private void Page_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (this.hostWindow != null)
+            {
+                this.hostWindow.KeyDown -= this.HandleKeyPress;
+                this.hostWindow = null;
+            }
         }
 
         /// <summary>
@@ -37,7 +48,9 @@ namespace DRAVEVIO.Bootstrapper.PecTool
             // are seen, not only keys aimed at the page.
             Window window = Window.GetWindow(this);
 
+            window.KeyDown -= this.HandleKeyPress;
             window.KeyDown += this.HandleKeyPress;
+            this.hostWindow = window;
         }
 
         /// <summary>
