@@ -79,7 +79,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
 
         public override Control GetSettingsEditor()
         {
-            if (_editor == null || _editor.Disposing)
+            if (_editor == null || _editor.Disposing || _editor.IsDisposed)
             {
                 _editor = new ServiceSettingsEditor(new EventsEditorProvider(), _editorProvider)
                               {

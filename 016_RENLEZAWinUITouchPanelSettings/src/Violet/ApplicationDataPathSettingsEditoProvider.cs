@@ -108,7 +108,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Violet.Settings
 
 		public override Control GetSettingsEditor()
 		{
-			if (_editor == null || _editor.Disposing)
+			if (_editor == null || _editor.Disposing || _editor.IsDisposed)
 			{
 				_presenter = new ApplicationDataPathSettingsPresenter(WorkingCopy);
 				_editor = new ApplicationDataPathSettingsEditor(_presenter);

@@ -77,7 +77,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending.Settings
 
         public override Control GetSettingsEditor()
         {
-            if (_editor == null || _editor.Disposing)
+            if (_editor == null || _editor.Disposing || _editor.IsDisposed)
             {
                 _editor = new SlowTrendSettingsEditor(_appEnvironmentSettings, _editorProvider) { Settings = WorkingCopy };
             }
