@@ -73,7 +73,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Violet.Settings
 
 		public void HandleFolderNameChanged()
 		{
-			if (_view.IsFolderNameValid)
+			if (IsValid)
 			{
 				ApplicationDataPathSettings.ApplicationDataPath = _view.FolderName;
 			}
