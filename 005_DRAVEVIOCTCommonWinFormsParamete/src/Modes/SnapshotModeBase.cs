@@ -174,12 +174,12 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
 
     private void SwitchToSnapshot(SnapshotDataProvider provider)
     {
+      SnapshotDataProvider p = ParametersService != null ? PrimarySnapshotDataProvider : null;
       if (ParametersService == null)
       {
         ParametersService = new SnapshotParametersService(provider);
       }
 
-      SnapshotDataProvider p = PrimarySnapshotDataProvider;
       PrimarySnapshotDataProvider = provider;
       SecondarySnapshotDataProvider = p; //Keep the swtiched cached
 

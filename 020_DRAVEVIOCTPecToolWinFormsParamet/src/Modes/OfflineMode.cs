@@ -137,8 +137,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Modes
                 // Follow events from the snapshot if no device plugin is loaded
                 ParametersService = new SnapshotParametersService(snapshotProvider);
             }
-
-            if (!IsOfflineSnapshotLoaded && PrimarySnapshotDataProvider != null)
+            else if (!IsOfflineSnapshotLoaded && PrimarySnapshotDataProvider != null)
             {
                 SwapSnapshots();
             }
