@@ -199,7 +199,7 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.UI.Controllers
             var selectedItem = _parametersListController.SelectedItem;
             var descriptor = selectedItem.DataPointDescriptor;
             var savedValue = _dataPointsEditor.GetSavedValue(descriptor);
-            var rawValue = selectedItem.RawValue.Value;
+            var rawValue = selectedItem.RawValue == null ? null : selectedItem.RawValue.Value;
 
             if (!_view.IsUndoConfirmed(descriptor, rawValue, savedValue))
             {
