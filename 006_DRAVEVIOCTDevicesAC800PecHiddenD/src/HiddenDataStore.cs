@@ -54,7 +54,7 @@ namespace DRAVEVIO.CT.Devices.AC800Pec.HiddenData.Common
 		{
 			unchecked
 			{
-				return ((Password != null ? Password.GetHashCode() : 0) * 397) ^ (ProtectedRecorders != null ? ProtectedRecorders.GetHashCode() : 0);
+				return ((Password != null ? Password.GetHashCode() : 0) * 397) ^ (ProtectedRecorders != null ? ProtectedRecorders.Aggregate(0, (h, r) => h * 31 + (r != null ? r.GetHashCode() : 0)) : 0);
 			}
 		}
 	}
@@ -107,7 +107,7 @@ namespace DRAVEVIO.CT.Devices.AC800Pec.HiddenData.Common
 		{
 			unchecked
 			{
-				return ((HiddenTrecs != null ? HiddenTrecs.GetHashCode() : 0) * 397) ^ (DeviceId != null ? DeviceId.GetHashCode() : 0);
+				return ((HiddenTrecs != null ? HiddenTrecs.Aggregate(0, (h, s) => h * 31 + (s != null ? s.GetHashCode() : 0)) : 0) * 397) ^ (DeviceId != null ? DeviceId.GetHashCode() : 0);
 			}
 		}
 	}
