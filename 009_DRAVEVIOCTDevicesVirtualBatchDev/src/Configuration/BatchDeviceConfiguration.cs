@@ -89,7 +89,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Configuration
         {
             get
             {
-                var decoratedFilename = _transientRecordersModelFile.Replace("objectModelPath", ObjectModelPath);
+                var decoratedFilename = _transientRecordersModelFile == null ? null : _transientRecordersModelFile.Replace("objectModelPath", ObjectModelPath);
                 return decoratedFilename;
             }
 
