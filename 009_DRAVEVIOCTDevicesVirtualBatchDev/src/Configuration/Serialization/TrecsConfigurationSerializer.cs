@@ -29,6 +29,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Configuration.Serialization
             {
                 var outer = new InvalidOperationException("Unable to serialize TransientRecorderConfigurations", ex);
                 CTLog.Instance.Log(outer);
+                throw outer;
             }
         }
     }
