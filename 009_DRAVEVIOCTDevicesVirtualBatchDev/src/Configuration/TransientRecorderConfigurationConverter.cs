@@ -76,7 +76,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Configuration
         private TransRec Convert(TransientRecorderConfiguration input)
         {
             var signalsConfigs =
-                input.SignalConfigs.OrderBy(or => or.Channel).Select(Convert_SignalConfig_To_TransRecSingnalConfig).ToArray();
+                input.SignalConfigs.Where(or => or != null).OrderBy(or => or.Channel).Select(Convert_SignalConfig_To_TransRecSingnalConfig).ToArray();
             var dataSize = DetermineDataSize(signalsConfigs);
             var staticConfig = GenerateStaticConfig(
                 dataSize, 
