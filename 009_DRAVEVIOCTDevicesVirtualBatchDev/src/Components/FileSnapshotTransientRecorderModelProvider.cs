@@ -95,7 +95,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Components
         {
             _configs.Clear();
             TransientRecorderConfigurations configurations;
-            using (var reader = CreateTransientRecordersModelStream())
+            using (var reader = new FileStream(DeviceConfiguration.TransientRecordersModelFile, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 if (!_deserializer.Deserialize(reader, out configurations))
                 {

@@ -43,7 +43,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Services
         /// <returns>Stream object</returns>
         public Stream OpenTransientRecordersModelStream()
         {
-            return new FileStream(((IBatchDeviceConfiguration)_deviceManager.GetConfiguration()).TransientRecordersModelFile, FileMode.Open);
+            return new FileStream(((IBatchDeviceConfiguration)_deviceManager.GetConfiguration()).TransientRecordersModelFile, FileMode.Open, FileAccess.Read, FileShare.Read);
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Services
         /// <returns>Stream object</returns>
         public Stream OpenDataModelStream()
         {
-            return new FileStream(((IBatchDeviceConfiguration)_deviceManager.GetConfiguration()).DataModelFile, FileMode.Open);
+            return new FileStream(((IBatchDeviceConfiguration)_deviceManager.GetConfiguration()).DataModelFile, FileMode.Open, FileAccess.Read, FileShare.Read);
         }
 
         /// <summary>
