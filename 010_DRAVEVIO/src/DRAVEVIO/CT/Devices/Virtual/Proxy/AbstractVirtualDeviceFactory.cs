@@ -151,6 +151,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy {
                 NotifyRegisteredDevices();
                 StopEndpoints();
                 DisposeManagedDevices();
+                _deviceRegistry.DeviceRemoved -= DeviceRegistryOnDeviceRemoved;
 
                 _endpoints = null;
                 _managedDevices = null;
