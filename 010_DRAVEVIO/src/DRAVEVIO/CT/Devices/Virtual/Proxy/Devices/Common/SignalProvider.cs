@@ -42,8 +42,8 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common
             var stopIndex = _inputSignalsCount;
 
             var signals = sigInputSignals ?
-                    _signals.ModelInstance.TakeWhile(pair => startIndex++ < stopIndex).Select(pair => pair.Value) :
-                    _signals.ModelInstance.SkipWhile(pair => startIndex++ < stopIndex).Select(pair => pair.Value);
+                    _signals.ModelInstance.Take(stopIndex - startIndex).Select(pair => pair.Value) :
+                    _signals.ModelInstance.Skip(stopIndex - startIndex).Select(pair => pair.Value);
 
             return new SignalsInfo(signals, false);
         }
