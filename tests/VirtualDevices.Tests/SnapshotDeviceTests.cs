@@ -124,5 +124,24 @@ namespace VirtualDevices.Tests
                 Assert.NotNull(trendRecord);
             }
         }
+
+        // A reboot rebuilds the trend recorders under the ids they had (010 StaticTrendingRecorderModelProvider).
+
+        // A reboot rebuilds the trend and transient recorders under the ids they had (010 StaticTrendingRecorderModelProvider,
+        // 011 SnapshotTransientRecorderModelProvider).
+        [Fact]
+        public void RecordersKeepTheirIdsAcrossAReboot()
+        {
+            using (var device = new RunningDevice(new RandomVirtualDeviceModule(), SnapshotManagerId))
+            {
+                device.Start();
+                var before = device.Client.ListTrendRecs().Select(t => t.StaticConfig.uiRecorderId).ToArray();
+                var transientBefore = device.Client.ListTransRecs().Select(t => t.StaticConfig.uiRecorderId).ToArray();
+                device.Client.Reboot();
+
+                Assert.Equal(before, device.Client.ListTrendRecs().Select(t => t.StaticConfig.uiRecorderId));
+                Assert.Equal(transientBefore, device.Client.ListTransRecs().Select(t => t.StaticConfig.uiRecorderId));
+            }
+        }
     }
 }

@@ -29,6 +29,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Components
         
         protected override void ReloadInternal()
         {
+            TransRecCreator.ResetIds();
             var numberConfigurableSize = DeviceConfiguration.TransientRecordersCount;
             var numberNonConfigurableSize = numberConfigurableSize / 2;
             CreateRecorders(numberConfigurableSize - numberNonConfigurableSize, true);

@@ -19,6 +19,10 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Configuration
         public DefaultTransRecCreator(IDataTypeResolver dataTypeResolver, string deviceName, IModelProvider<SortedDictionary<uint, ISignal>> signalSources) : base(dataTypeResolver, deviceName, signalSources)
         {            
         }
+        public void ResetIds()
+        {
+            _id = 0;
+        }
         public TransRec CreateRecorderConfig(bool isConfigurable)
         {
             var signalsConfig = isConfigurable ? new TransRecSignalConfig[0] : GenerateSignalsConfig(MaxInputs);

@@ -56,6 +56,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common
         public void Reload()
         {
             _recorders = new Dictionary<uint, ITrendingRecorder>();
+            _id = 0;
             for (int i = _deviceConfiguration.TrendingRecordersCount, j = 0; j < i; j++)
             {
                 var recorder = CreateTrendingRecorder();
