@@ -87,7 +87,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common
                     var converter = _dataTypeResolver.DetermineConverter(signalConfig.eDataTypeId);
 
                     var offset = (int)(signalConfig.uiChannel * dataPadding);
-                    var offsetStep = (int)(signalConfigs.Length * dataPadding);
+                    var offsetStep = (int)(signalsCount * dataPadding);
 
                     var ticks = startTicks;
                     for (int i = 0; i < sampleConfig.uiNumSamples; i++)
