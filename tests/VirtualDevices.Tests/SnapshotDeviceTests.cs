@@ -125,7 +125,30 @@ namespace VirtualDevices.Tests
             }
         }
 
-        // A reboot rebuilds the trend recorders under the ids they had (010 StaticTrendingRecorderModelProvider).
+        // Trend recorder read with two signals: each signal's samples start at the same time, not where the
+        // previous signal's ended (010 TrendingRecorderBase).
+        [Fact]
+        public void TrendSamplesOfEverySignalStartAtTheSameTime()
+        {
+            using (var device = new RunningDevice(new RandomVirtualDeviceModule(), SnapshotManagerId))
+            {
+                device.Start();
+                uint id = device.Client.ListTrendRecs()[0].StaticConfig.uiRecorderId;
+                device.Client.ConfigureTrendRec(id, new TrendRecConfig
+                {
+                    SampleConfig = new TrendRecSampleConfig { uiNumSamples = 3, uiNumDec = 1 },
+                    SignalConfig = new[]
+                    {
+                        new TrendRecSignalConfigShort { bEnabled = true, uiChannel = 0, uiGlobalId = 7 },
+                        new TrendRecSignalConfigShort { bEnabled = true, uiChannel = 1, uiGlobalId = 8 },
+                    },
+                });
+                byte[] timestamps = device.Client.ReadTrendRec(id, 0).Timestamps;
+
+                Assert.Equal(48, timestamps.Length);
+                Assert.Equal(timestamps.Take(24), timestamps.Skip(24)); // channel 1's three timestamps are channel 0's
+            }
+        }
 
         // A reboot rebuilds the trend and transient recorders under the ids they had (010 StaticTrendingRecorderModelProvider,
         // 011 SnapshotTransientRecorderModelProvider).

@@ -113,15 +113,16 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Devices.Common
                     var converter = DataTypeResolver.DetermineConverter(signalConfig.eDataTypeId);
 
                     var offset = (int)(signalConfig.uiChannel * dataPadding);
-                    var offsetStep = signalConfigs.Length * dataPadding;
+                    var offsetStep = (int)(signalsCount * dataPadding);
                     var timestampOffsetStep = TimestampPadding;
                     var timestampOffset = (int)(signalConfig.uiChannel * TimestampPadding * size);
+                    var sampleTime = startTime;
                     for (int i = 0; i < size; i++)
                     {
-                        converter(samples, offset, signal.GetValue(startTime));
-                        TimestampConverter(timestamps, timestampOffset, TimeConverter.ToPecSpecificSeconds(startTime));
+                        converter(samples, offset, signal.GetValue(sampleTime));
+                        TimestampConverter(timestamps, timestampOffset, TimeConverter.ToPecSpecificSeconds(sampleTime));
 
-                        startTime = startTime.AddTicks(sampleTimeTicks);
+                        sampleTime = sampleTime.AddTicks(sampleTimeTicks);
                         offset += offsetStep;
                         timestampOffset += timestampOffsetStep;
                     }
