@@ -54,8 +54,8 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Endpoints.SOAP
 
         private Message CreateMessageCopy(Message message, XmlDictionaryReader body)
         {
-            var copy = Message.CreateMessage(message.Version, message.Headers.Action, body);
-            copy.Headers.CopyHeaderFrom(message, 0);
+            var copy = Message.CreateMessage(message.Version, (String)null, body);
+            copy.Headers.CopyHeadersFrom(message);
             copy.Properties.CopyProperties(message.Properties);
             return copy;
         }
