@@ -27,7 +27,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.Proxy.Utils {
             return microseconds * MicrosecondsToTicksMultiplier;
         }
         public double TicksToMilliseconds(long ticks) {
-            return ticks / (double)MillisToSecondsMultiplier;
+            return ticks / ((double)SecondsToTicksMultiplier / MillisToSecondsMultiplier);
         }
     }
 }
