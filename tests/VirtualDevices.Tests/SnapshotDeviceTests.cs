@@ -166,5 +166,19 @@ namespace VirtualDevices.Tests
                 Assert.Equal(transientBefore, device.Client.ListTransRecs().Select(t => t.StaticConfig.uiRecorderId));
             }
         }
+
+        [Fact]
+        public void EventBufferIsReadWhenTheSimulatedEventsFileHasNoEvents()
+        {
+            using (var device = new RunningDevice(new RandomVirtualDeviceModule(), SnapshotManagerId,
+                (configuration, folder) => File.WriteAllText(Path.Combine(folder, "simulated.xml"), "<events></events>")))
+            {
+                device.Start();
+                Thread.Sleep(1100);
+                EventVectorEB buffer = device.Client.ReadEventBuffer(0, true);
+
+                Assert.Empty(buffer.pEventVectorEB ?? new EventEB[0]);
+            }
+        }
     }
 }

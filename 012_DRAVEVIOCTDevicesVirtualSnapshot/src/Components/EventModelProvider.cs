@@ -195,11 +195,13 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
         {
             var retriever = new XmlSimulatedEventRetriever();
             IEnumerable<EventDescription> events;
-            Stream modelFile = (String.IsNullOrEmpty(deviceConfiguration.SimulatedEventsFile)) ? StringToStream(Strings.SimulatedEvents) : File.OpenRead(deviceConfiguration.SimulatedEventsFile);
-            events = retriever.Retrieve(modelFile);
-            foreach (var eventDescription in events)
+            using (Stream modelFile = (String.IsNullOrEmpty(deviceConfiguration.SimulatedEventsFile)) ? StringToStream(Strings.SimulatedEvents) : File.OpenRead(deviceConfiguration.SimulatedEventsFile))
             {
-                _eventModel.AddSimulatedEvent(eventDescription);    
+                events = retriever.Retrieve(modelFile);
+                foreach (var eventDescription in events)
+                {
+                    _eventModel.AddSimulatedEvent(eventDescription);    
+                }
             }
             
         }
@@ -352,6 +354,11 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
             }
 
             var simulatedEvents = _modelProvider.ModelInstance.SimulatedEvents;
+            if (simulatedEvents.Count == 0)
+            {
+                return null;
+            }
+
             _eventCounter = (_eventCounter + 1) % simulatedEvents.Count;
             return simulatedEvents[_eventCounter];
         }
