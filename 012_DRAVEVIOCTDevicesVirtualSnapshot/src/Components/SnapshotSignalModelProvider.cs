@@ -92,6 +92,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
             try
             {
                 _dataPointDescriptionProvider = InitializeDataPointDescriptionProvider(new FileInfo(_configuration.DataModelFile));
+                _signals.Clear();
                 string loggedSignalPath = _configuration.LogSnapshotFile;
 
                 if (!string.IsNullOrEmpty(loggedSignalPath))
