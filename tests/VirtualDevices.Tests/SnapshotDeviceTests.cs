@@ -180,5 +180,19 @@ namespace VirtualDevices.Tests
                 Assert.Empty(buffer.pEventVectorEB ?? new EventEB[0]);
             }
         }
+
+        [Fact]
+        public void ControllerLoadIsReadAfterAMeasurementFindsFewerLoadSnapshots()
+        {
+            using (var device = new RunningDevice(new RandomVirtualDeviceModule(), SnapshotManagerId))
+            {
+                device.Start();
+                device.Client.GetControllerLoad();
+                File.Delete(Path.Combine(device.Folder, "load", "20.xml"));
+                device.Client.TriggerLoadMeasurement();
+
+                Assert.Equal(1000f, device.Client.GetControllerLoad().fTotalLoad);
+            }
+        }
     }
 }

@@ -69,6 +69,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Components
         {
             var snapshots = _snapshotDirScanner.GetFiles();
             _loadSnapshots = new List<DeviceLoadSnapshot>(_snapshotReader.Retrieve(snapshots));
+            _snapshotIndex = 0;
         }
 
         #endregion '.-Methods-.'
