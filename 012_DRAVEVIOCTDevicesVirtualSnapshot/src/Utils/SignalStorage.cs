@@ -31,7 +31,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Utils
             }
 
             IFormatProvider formatProvider = dataId.DataFormat;
-            Func<double, string> dataConverter = d => d.ToString(formatProvider);
+            Func<double, string> dataConverter = d => d.ToString("R", formatProvider);
             Func<DateTime, string> dateConverter = time => time.ToUniversalTime().Ticks.ToString(formatProvider);
 
             using (var writer = new StreamWriter(dataId.StorageFile.FullName, false, dataId.DataEncoding, DefaultBufferSize))
@@ -59,7 +59,7 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Common.Utils
             IDataConverter<string, double> dataConverter =
                 new StringDoubleConverter(storageDescriptor.SignalInfo.DataType, storageDescriptor.DataFormat);
             Func<string, DateTime> dateConverter =
-                s => new DateTime(long.Parse(s, storageDescriptor.DataFormat));
+                s => new DateTime(long.Parse(s, storageDescriptor.DataFormat), DateTimeKind.Utc);
 
             foreach (string rawData in
                 File.ReadLines(storageDescriptor.StorageFile.FullName, storageDescriptor.DataEncoding))
