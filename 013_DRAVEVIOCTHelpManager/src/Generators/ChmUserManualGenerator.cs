@@ -75,6 +75,7 @@ namespace DRAVEVIO.CT.HelpManager.Generators
 				catch (IOException)
 				{
 					Settings.Default.ClearAllManuals = true;
+					return Directory.GetFiles(_manualUri.LocalPath, "*.chm").Select(Path.GetFileNameWithoutExtension);
 				}
 				finally
 				{
