@@ -41,7 +41,8 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.Settings.PasswordStore
         {
             try
             {
-                var store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
+                using (var store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null))
+                {
                 if (!store.FileExists(FileName))
                 {
                     return;
@@ -51,6 +52,7 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.Settings.PasswordStore
                     var serializer = new XmlSerializer(typeof (List<UserCredentials>));
                     _credentials = (List<UserCredentials>) serializer.Deserialize(stream);
                 }
+                }
             }
             catch (System.InvalidOperationException)
             {
@@ -59,7 +61,7 @@ namespace DRAVEVIO.CT.Licensing.ServerIntegation.Settings.PasswordStore
 
         private void Save()
         {
-            var store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
+            using (var store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null))
             using (var stream = new IsolatedStorageFileStream(FileName, FileMode.Create, store))
             {
                 var serializer = new XmlSerializer(typeof (List<UserCredentials>));
