@@ -157,11 +157,13 @@ namespace WibuLcGatewayApi
             newSerial = null;
             try
             {
-                FileStream s = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-                Byte[] b = new Byte[s.Length];
-                s.Read(b, 0, (int)s.Length);
-                bool rc = RegisterCmActContainerBuffer(Convert.ToBase64String(b), FirmCode, CodeMeterActId, out newSerial);
-                return rc;
+                using (FileStream s = new FileStream(FileName, FileMode.Open, FileAccess.Read))
+                {
+                    Byte[] b = new Byte[s.Length];
+                    s.Read(b, 0, (int)s.Length);
+                    bool rc = RegisterCmActContainerBuffer(Convert.ToBase64String(b), FirmCode, CodeMeterActId, out newSerial);
+                    return rc;
+                }
             }
             catch
             {
@@ -302,8 +304,12 @@ namespace WibuLcGatewayApi
             ca2.Ctrl |= global::CodeMeter.CmAccess.Option.AllowProtectedCmAct;
 
             global::CodeMeter.HCMSysEntry SEntry = api.CmAccess2(global::CodeMeter.CmAccessOption.Local, ca2);
+            if (SEntry == null)
+                return new string[0];
             global::CodeMeter.CmBoxInfo[] Boxes = (global::CodeMeter.CmBoxInfo[])api.CmGetBoxes(SEntry, global::CodeMeter.CmGetBoxesOption.AllPorts);
             api.CmRelease(SEntry);
+            if (Boxes == null)
+                return new string[0];
 
             SortedList<string, string> list = new SortedList<string, string>();
 
