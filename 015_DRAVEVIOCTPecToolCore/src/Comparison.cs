@@ -47,7 +47,7 @@ namespace DRAVEVIO.CT.PecTool.Core
             dataSoftwarerelease.EqualArchive = dataSoftwarerelease.ArchiveValue == dataSoftwarerelease.TargetValue;
             resultData.Add(dataSoftwarerelease);
 
-            if (selectedPec.Configuration != null)
+            if (selectedPec.Configuration != null && selectedArchive.Configuration != null)
             {
                 var dataConfigurationController = new PECConfigurator.BL.Core.Target.CompareData
                 {
@@ -216,7 +216,6 @@ namespace DRAVEVIO.CT.PecTool.Core
                 var xmlNode = xmlDoc.DocumentElement.SelectSingleNode("Software").SelectSingleNode("MSApp");
                 result[0] = xmlNode.Attributes["Description"].Value;
                 result[1] = xmlNode.Attributes["Version"].Value;
-                File.Delete(tempFileName);
             }
             catch (LansaLin.DA.TargetAccessException.TargetNotAvailableException)
             {
@@ -226,6 +225,10 @@ namespace DRAVEVIO.CT.PecTool.Core
             {
                 result[0] = "NA";
                 result[1] = "NA";
+            }
+            finally
+            {
+                File.Delete(tempFileName);
             }
             return result;
         }
@@ -283,7 +286,7 @@ namespace DRAVEVIO.CT.PecTool.Core
 
         private PECConfigurator.BL.Core.Target.CompareData CompareCitApplication(PECConfigurator.BL.Core.Target.IPecTarget selectedArchive, PECConfigurator.BL.Core.Target.IPecTarget selectedPec)
         {
-            var resultData = new PECConfigurator.BL.Core.Target.CompareData { ItemToCompare = "ControlIT application" };
+            var resultData = new PECConfigurator.BL.Core.Target.CompareData { ItemToCompare = "ControlIT application", EqualArchive = true };
             var fileFilter = new[] { ".BDO", ".TXT", ".BTD", ".BPD", ".BPF", ".dom", ".inf", ".dat" };
 
             foreach (var sourceFolder in _applicationFolders)
@@ -312,7 +315,7 @@ namespace DRAVEVIO.CT.PecTool.Core
                     resultData.TargetValue = "CIT application files available";
                 }
                 
-                resultData.EqualArchive = DirectoryCompare(tempDirPath1, tempDirPath2);
+                resultData.EqualArchive &= DirectoryCompare(tempDirPath1, tempDirPath2);
                 Directory.Delete(tempDirPath1, true);
                 Directory.Delete(tempDirPath2, true);
 
@@ -362,6 +365,8 @@ namespace DRAVEVIO.CT.PecTool.Core
                 {
                     resultData.EqualArchive = false;
                     resultData.Comment = "Cold retain file(s) do not match.";
+                    Directory.Delete(tempDirPath1, true);
+                    Directory.Delete(tempDirPath2, true);
                     return resultData;
                 }
 
@@ -419,13 +424,13 @@ namespace DRAVEVIO.CT.PecTool.Core
 
         private static bool GetOpcFiles(PECConfigurator.BL.Core.Target.IPecTarget selectedTarget, string localOpcFilesLocation)
         {
-            var tempFile = Path.GetTempFileName();
-
             if (!selectedTarget.TargetAccess.IsFile(TargetOpcFile))
             {
                 return false;
             }
             
+            var tempFile = Path.GetTempFileName();
+            var extracted = true;
             selectedTarget.TargetAccess.CopyFileFromTarget(TargetOpcFile, tempFile, false);
 
             try
@@ -437,11 +442,12 @@ namespace DRAVEVIO.CT.PecTool.Core
             {
                 global::RENLEZA.Core.Log.CTLog.Instance.Log(exception);
                 System.Windows.Forms.MessageBox.Show("Not possible to extract file: " + tempFile + ".\n" + exception.Message, @"Extract error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                extracted = false;
             }
 
             File.Delete(tempFile);
 
-            return true;
+            return extracted;
         }
 
         private static bool CopyDirectory(PECConfigurator.BL.Core.Target.IPecTarget selectedTarget, string sourceFolder, string targetFolder, IEnumerable<string> extensionFilter)
