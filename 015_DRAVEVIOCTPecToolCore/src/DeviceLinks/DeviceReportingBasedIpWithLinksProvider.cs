@@ -46,6 +46,7 @@ namespace DRAVEVIO.CT.PecTool.Core.DeviceLinks {
 				return _basedIpWithLinkProvider.GetAllPairs(entries);
 			} finally {
 				completeDeviceReporter.DataFetched -= receiver;
+				waitHandleCompleteData.Dispose();
 			}
 		}
 	}
