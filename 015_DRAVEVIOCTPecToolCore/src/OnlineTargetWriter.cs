@@ -94,14 +94,17 @@ namespace DRAVEVIO.CT.PecTool.Core {
 				return new UndisposablePecTarget(PecTargetList[identification].PecTarget);
 			} catch (Exception) {
 				// This is in reality a temporary and should be disposed.
+				IPecTarget tempIPecTarget = null;
 				try {
-					var tempIPecTarget = PecTargetFactory.CreateFullFtpPecTarget(identification);
+					tempIPecTarget = PecTargetFactory.CreateFullFtpPecTarget(identification);
 					tempIPecTarget.Open();
 					tempIPecTarget.ReadConfig();
 					return tempIPecTarget;
 				}
 				catch (TargetException targetException) {
 					CTLog.Instance.Log(identification, targetException);
+					if (tempIPecTarget != null)
+						tempIPecTarget.Dispose();
 					return null;
 				}
 			}
