@@ -45,12 +45,12 @@ namespace DRAVEVIO.CT.PecTool.Core
                 string id = ((IDeviceService) sender).DeviceId;
                 lock (resultsLock)
                 {
+                    if (controllersAlreadyIncludedInXmlDocument.Contains(id))
+                    {
+                        return;
+                    }
                     try
                     {
-                        if (controllersAlreadyIncludedInXmlDocument.Contains(id))
-                        {
-                            return;
-                        }
                         pecListCollection.Remove(id);
                         controllersAlreadyIncludedInXmlDocument.Add(id);
                         results.Add(ScanResult.CreateSuccessfulResult(e.Data));
@@ -74,6 +74,9 @@ namespace DRAVEVIO.CT.PecTool.Core
 
                 if (Thread.CurrentThread.Name == null) // a pool thread's name can be set once
                 Thread.CurrentThread.Name = "CT.Core.Platform.DeviceReportingXml.PecsWithServiceLinksScanner";
+
+                try
+                {
 
                 var serviceLinks = _lazyPecScanner.Value.ScanForPecs(TimeSpan.FromMilliseconds(1000)).ToArray();
                 if(serviceLinks.Length > 0)
@@ -129,6 +132,9 @@ namespace DRAVEVIO.CT.PecTool.Core
                         }
                     }
                 }
+                }
+                finally
+                {
                 foreach (var reportingService in reportingServices)
                 {
                     IDeviceReportingService service = reportingService.Value;
@@ -140,6 +146,7 @@ namespace DRAVEVIO.CT.PecTool.Core
                 foreach (var manager in managers)
                 {
                     manager.Dispose();
+                }
                 }
                 OnDeviceReportingScanCompleted(new DeviceReportingScanCompletedEventArgs(results, null));
             }).ContinueWith(t =>{
