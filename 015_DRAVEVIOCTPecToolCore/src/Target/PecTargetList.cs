@@ -59,6 +59,7 @@ namespace DRAVEVIO.CT.PecTool.Core.Target
 
         public void RemoveTarget(ICombinedPecTarget combinedPecTarget)
         {
+            bool removed = false;
             Wrap(() =>
                 {
                     if (!_targetList.ContainsKey(combinedPecTarget.Identification))
@@ -66,10 +67,16 @@ namespace DRAVEVIO.CT.PecTool.Core.Target
                         return;
                     }
                     _targetList.Remove(combinedPecTarget.Identification);
+                    removed = true;
                     CTLog.Instance.Log(combinedPecTarget.Identification, "Remove");
 
                     RaiseTargetListEvent(combinedPecTarget, TargetListEventType.Remove);
                 });
+
+            if (!removed)
+            {
+                return;
+            }
 
             Task.Factory.StartNew(() =>
                                       {
@@ -86,17 +93,26 @@ namespace DRAVEVIO.CT.PecTool.Core.Target
 
         public IEnumerable<IOnlineCombinedPecTarget> OnlineControllers()
         {
-            return _targetList.Values.OfType<IOnlineCombinedPecTarget>();
+            lock (_accessLocker)
+            {
+                return _targetList.Values.OfType<IOnlineCombinedPecTarget>().ToList();
+            }
         }
 
         public IEnumerable<IOfflineCombinedPecTarget> OfflineControllers()
         {
-            return _targetList.Values.OfType<IOfflineCombinedPecTarget>();
+            lock (_accessLocker)
+            {
+                return _targetList.Values.OfType<IOfflineCombinedPecTarget>().ToList();
+            }
         }
 
         public IEnumerable<IArchiveCombinedPecTarget> Archives()
         {
-            return _targetList.Values.OfType<IArchiveCombinedPecTarget>();
+            lock (_accessLocker)
+            {
+                return _targetList.Values.OfType<IArchiveCombinedPecTarget>().ToList();
+            }
         }
 
         internal void Clear()
