@@ -38,7 +38,7 @@ namespace DRAVEVIO.CT.PecTool.Core
                         newPec.Open();
                         if (newPec.TargetAccess.IsCurrentWorkingDirectoryOnHost())
                         {
-                            selectedPec.TargetAccess.SetDir();
+                            newPec.TargetAccess.SetDir();
                         }
                         DoCompare(newPec, selectedArchive, compareList);
                     }
@@ -46,6 +46,12 @@ namespace DRAVEVIO.CT.PecTool.Core
                     {
                         RaiseCompareEvent(selectedArchive.Identification, selectedPec.Identification, CompareEventType.PecNotAvailable);
                         selectedPec.Exception = exception;
+                        selectedPec.ErrorStatus = ErrorStatus.Pec;
+                    }
+                    catch (Exception e)
+                    {
+                        RaiseCompareEvent(selectedArchive.Identification, selectedPec.Identification, CompareEventType.Error);
+                        selectedPec.Exception = e;
                         selectedPec.ErrorStatus = ErrorStatus.Pec;
                     }
                 }
@@ -85,7 +91,7 @@ namespace DRAVEVIO.CT.PecTool.Core
         private void RaiseCompareEvent(string archiveName, string controllerIpAddress, CompareEventType eventType)
         {
             var eventArgs = CompareEvent;
-            if (eventArgs != null) CompareEvent(archiveName, controllerIpAddress, eventType);
+            if (eventArgs != null) eventArgs(archiveName, controllerIpAddress, eventType);
         }
 
         public IEnumerable<CompareData> Compare(IZipPecTarget selectedArchive, IFtpPecTarget selectedPec )
