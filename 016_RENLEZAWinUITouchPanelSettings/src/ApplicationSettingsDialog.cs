@@ -39,6 +39,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
         /// the same fixed set of providers.
         /// </summary>
         private readonly IList<ISettingsEditorProvider> _editorProviders;
+        private readonly List<ISettingsEditorProvider> _shownEditorProviders = new List<ISettingsEditorProvider>();
 
         private IContainer components;
         private SettingsMenu menu;
@@ -144,6 +145,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
                 ctrl.Parent = null;
             }
             _currentEditorProvider = e.EditorProvider;
+            _shownEditorProviders.Add(e.EditorProvider);
             ctrl = e.EditorProvider.GetSettingsEditor();
             editorPanel.Controls.Add(ctrl);
             // Fill docking makes the editor take up all of editorPanel's client area.
@@ -322,9 +324,9 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
                 return;
             }
 
-            // Only the shown editor is validated. When it fails, the error is shown and the dialog
-            // stays open with nothing saved.
-            if (!_currentEditorProvider.IsEditorValid())
+            // Every editor shown so far is validated, since edits on pages visited earlier are saved
+            // too. When one fails, the error is shown and the dialog stays open with nothing saved.
+            if (_shownEditorProviders.Any(provider => !provider.IsEditorValid()))
             {
                 string message = Resources.EditorSettingsInvalid;
                 Dialogs.ShowError(message);
