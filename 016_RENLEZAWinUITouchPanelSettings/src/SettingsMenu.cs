@@ -24,6 +24,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
         /// provider references themselves.
         /// </summary>
         private IList<ISettingsEditorProvider> providers;
+        private ISettingsEditorProvider shownProvider;
         private IContainer components;
         private TreeView _treeView;
 
@@ -94,13 +95,13 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
         private void _treeView_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
             // While BeforeSelect runs, SelectedNode is still the old node. If nothing was
-            // selected, or the old node is a category, there is no editor to check.
+            // selected, or no editor has been shown yet, there is no editor to check.
             TreeNode node = _treeView.SelectedNode;
             if (node == null)
             {
                 return;
             }
-            var currentProvider = (ISettingsEditorProvider)node.Tag;
+            var currentProvider = shownProvider;
             if (currentProvider == null)
             {
                 return;
@@ -108,7 +109,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
 
             TreeNode newNode = e.Node;
             // Moving to a node without a provider, such as a category, is never blocked.
-            if (newNode == null || newNode.Tag == null)
+            if (newNode == null || newNode.Tag == null || newNode.Tag == currentProvider)
             {
                 return;
             }
@@ -145,6 +146,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
                 return;
             var evt = new SettingsEditorEventArgs(node);
             EditorRequested(this, evt);
+            shownProvider = node;
         }
 
         #endregion
