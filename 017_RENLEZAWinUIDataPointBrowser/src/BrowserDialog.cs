@@ -124,7 +124,7 @@ namespace RENLEZA.Win.UI.DataPointBrowser
             // The user group comes from the named device's data provider, so deviceId must resolve
             // to a registered device manager.
             var userGroupHandler = AppEnvironment.Resolve<IUserGroupHandler>();
-            var devManager = AppEnvironment.DeviceRegistry.GetDeviceManager(deviceId);
+            var devManager = AppEnvironment.DeviceRegistry.GetDeviceManager(_deviceId);
             groupTree.SetUserGroup(userGroupHandler.TryGetUserGroup(devManager.DataProvider));
 
             if (rootGroup != null)
