@@ -52,7 +52,7 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
       // 
       // SupportedDeviceSelectionDialog
       // 
-      this.AcceptButton = this.btnCancel;
+      this.AcceptButton = this.btnOk;
       resources.ApplyResources(this, "$this");
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.Controls.Add(this.btnOk);
