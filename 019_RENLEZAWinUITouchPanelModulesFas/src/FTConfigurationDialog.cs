@@ -100,7 +100,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
             if (sender == txtSamplingInterval)
             {
                 ((Control)sender).EditNumber(new PecToolEditorProvider(), Core.Platform.CTDataType.UInt32, TargetLocale.UI,
-                    _recorder.MinSamplingInterval, UInt32.MaxValue);
+                    _recorder.MinSamplingInterval, Int32.MaxValue);
             }
             else if (sender == txtRefreshInterval)
             {
@@ -114,9 +114,9 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
             var textBox = (Controls.PanelTextBox)sender;
             uint value;
 
-            // Empty, non-numeric, negative or over-UInt32 text fails here and marks the box
+            // Empty, non-numeric, negative or over-Int32 text fails here and marks the box
             // invalid with no range check.
-            textBox.IsValid = UInt32.TryParse(textBox.Text, out value);
+            textBox.IsValid = UInt32.TryParse(textBox.Text, out value) && value <= Int32.MaxValue;
 
             if (textBox.IsValid)
             {

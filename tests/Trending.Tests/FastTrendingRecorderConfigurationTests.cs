@@ -75,5 +75,22 @@ namespace Trending.Tests
                 Assert.Equal(new[] { 0 }, recorders.Applied.RecordedDataPoints.Select(p => p.Index));
             });
         }
+
+        // Advanced settings of the recorder: a sampling interval the configuration can't hold leaves OK disabled.
+        [Fact]
+        public void SamplingIntervalBeyondWhatTheConfigurationHoldsIsRefused()
+        {
+            var recorder = new FastTrendingTests.Recorder { MaxBufferSize = 1000, MinSamplingInterval = 1000 };
+            var model = new FtAdvancedConfiguration(recorder, recorder.GetCurrentConfigurationClone());
+            using (var dialog = new FTConfigurationDialog(recorder, model))
+            {
+                dialog.Show();
+                ((Control)Field(dialog, "txtSamplingInterval")).Text = "3000000000";
+                ((Control)Field(dialog, "txtRefreshInterval")).Text = "1000";
+                ((Button)Field(dialog, "btnOk")).PerformClick();
+
+                Assert.Equal(10000, model.SamplingInterval);
+            }
+        }
     }
 }
