@@ -247,7 +247,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
     private void OnConfigurationRequestResult(ConfigurationRequestResult requestResult)
     {
       // The result can arrive after the form has started disposing.
-      if (Disposing)
+      if (Disposing || IsDisposed)
       {
         return;
       }
@@ -343,7 +343,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
             else
             {
               row.Cells[StartTimeColumn].Value = null;
-              row.Cells[RecordingColumn].Value = Resource1.Stop;
+              row.Cells[RecordingColumn].Value = recorder.IsRecording ? Resource1.Record : Resource1.Stop;
             }
           }
         }
