@@ -792,6 +792,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
           {
             // StopChart requires the Recording state and throws InvalidOperationException from any
             // other state.
+            if (TrendConfiguration.TrendState == TrendState.Freeze)
+              UnFreezeChart();
             deviceRecorder.StopRecorder(false);
             StopChart();
           }

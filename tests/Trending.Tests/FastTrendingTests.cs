@@ -152,5 +152,35 @@ namespace Trending.Tests
             public override bool Equals(IFastTrendingConfiguration other) { return ReferenceEquals(this, other); }
             public override object Clone() { return MemberwiseClone(); }
         }
+
+        // Stopping the recorder on the tab's toolbar while the chart is frozen stops the trend.
+        [Fact]
+        public void RecordingStoppedWhileFrozenStopsTheTrend()
+        {
+            var recorders = new Recorders();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var browser = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "FTRecorderBrowser");
+                if (browser == null) return;
+                timer.Stop();
+                var grid = TrecModuleTests.Descendants(browser).OfType<DataGridView>().Single(g => g.Name == "recorderGrid");
+                grid.ContextMenuStrip.Items["startRecordingToolStripMenuItem"].PerformClick();
+                browser.DialogResult = DialogResult.OK;
+            };
+            ShowTab(_folder, new VirtualController("pec1", recorders), (module, tools) =>
+            {
+                timer.Start();
+                typeof(FastTrendingModule).GetMethod("Configure", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(module, null);
+                timer.Dispose();
+                tools.First(i => i.Name == "Freeze").PerformClick();
+                Assert.Equal(TrendState.Freeze, State(module));
+
+                tools.First(i => i.Name == "StartRecording").PerformClick();
+
+                Assert.False(recorders.Recorder.IsRecording);
+                Assert.Equal(TrendState.Stopped, State(module));
+            });
+        }
     }
 }
