@@ -107,7 +107,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending.Settings
         /// <inheritdoc/>
         public override System.Windows.Forms.Control GetSettingsEditor()
         {
-            if (_editor == null || _editor.Disposing)
+            if (_editor == null || _editor.Disposing || _editor.IsDisposed)
                 _editor = new FastTrendSettingsEditor {Settings = WorkingCopy};
 
             return _editor;
