@@ -707,7 +707,10 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters
                     OnModeSwitchRequested();
                     return;
                 case RefreshButtonKey:
-                    _mode.RefreshUi();
+                    if (_mode != null)
+                    {
+                        _mode.RefreshUi();
+                    }
                     return;
                 case CreateCsvButtonKey:
                     ShowSaveToCsvDialog();

@@ -184,5 +184,24 @@ namespace Parameters.Tests
             public void GetAndCopyOpcServerFiles() { }
             public void Dispose() { }
         }
+
+        // The Refresh tool stays shown while no device is active: a click does nothing.
+        [Fact]
+        public void RefreshClickedWithNoActiveDeviceDoesNothing()
+        {
+            using (var container = BuildLikeTheProgram())
+            using (var form = new Form())
+            {
+                var page = (ParametersUI)container.Resolve<IEnumerable<IModuleProvider>>().Single(m => m.ModuleId == "PecTool/Parameters").GetModule();
+                form.Controls.Add(page);
+                form.Show();
+                Application.DoEvents();
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                var tools = (Infragistics.Win.UltraWinToolbars.UltraToolbarsManager)typeof(ParametersUI).GetField("parameterTools", flags).GetValue(page);
+                Assert.True(tools.Tools["Refresh"].SharedProps.Visible);
+
+                typeof(Infragistics.Win.UltraWinToolbars.ToolBase).GetMethod("Click", flags).Invoke(tools.Tools["Refresh"], null);
+            }
+        }
     }
 }
