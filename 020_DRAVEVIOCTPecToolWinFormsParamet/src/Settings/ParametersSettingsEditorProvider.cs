@@ -67,7 +67,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Settings
 
         public override Control GetSettingsEditor()
         {
-            if (_editor == null || _editor.Disposing)
+            if (_editor == null || _editor.Disposing || _editor.IsDisposed)
             {
                 _editor = new ParametersSettingsEditor {Settings = WorkingCopy};
             }
