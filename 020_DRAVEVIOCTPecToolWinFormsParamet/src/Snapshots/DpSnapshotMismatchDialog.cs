@@ -243,6 +243,11 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
             var activeIndex = itemListControl.Items.ActiveItemIndex;
             UltraGridRow ugRow = grid.Rows[activeIndex];
 
+            if (_items[activeIndex].Second == null || _snapshot2.GetDescriptor(descriptor.DataPointId) == null)
+            {
+                return;
+            }
+
             var tempDpValue = _snapshot2.GetDataPoint(descriptor.DataPointId).CurrentValue;
             if (tempDpValue == null)
             {
