@@ -361,7 +361,10 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                         sfd.FileName = fileNamePattern;
 
                         if (sfd.ShowDialog() != DialogResult.OK)
+                        {
+                            DialogResult = DialogResult.OK;
                             return;
+                        }
 
                         writeErrorFileName = sfd.FileName;
                     }
