@@ -211,5 +211,59 @@ namespace Parameters.Tests
                 editor.EditValue(descriptor, Value, value);
             }
         }
+
+        // "Create Snapshot" on a controller without data points: the snapshot dialog reports the end.
+        [Fact]
+        public void CreateSnapshotOfAControllerWithoutDataPointsReportsTheEnd()
+        {
+            var tabTests = new ParametersTabTests();
+            using (var container = tabTests.BuildLikeTheProgram())
+            using (var form = new Form())
+            {
+                var environment = Autofac.ResolutionExtensions.Resolve<RENLEZA.Core.Environment.ICTEnvironment>(container);
+                Autofac.ResolutionExtensions.Resolve<ApplicationDataPathSettingsProvider>(container).Model.ApplicationDataPath = _folder;
+                var device = new ParametersTabTests.Device { Data = new SnapshotDataProvider(new XmlSnapshotReader(SnapshotFiles.Write(Path.Combine(_folder, "empty.snapshot"), "1.0"))) };
+                device.Services = new ParametersTabTests.ServiceProvider(Autofac.ResolutionExtensions.Resolve<System.Collections.Generic.IEnumerable<Lazy<RENLEZA.Core.Platform.Devices.IDeviceService>>>(container));
+                device.Services.Init(device);
+                environment.DeviceRegistry.RegisterDevice(device);
+                environment.ChangeActiveDevice("pec1");
+                var ui = (ParametersUI)Autofac.ResolutionExtensions.Resolve<System.Collections.Generic.IEnumerable<RENLEZA.Win.UI.Common.IModuleProvider>>(container)
+                    .Single(m => m.ModuleId == "PecTool/Parameters").GetModule();
+                form.Controls.Add(ui);
+                form.Show();
+                Application.DoEvents();
+                bool started = false, reported = false;
+                var watch = Stopwatch.StartNew();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                    {
+                        var ok = ControllerTabTests.OpenTab.Descendants(open).OfType<Button>().FirstOrDefault(b => b.Name == "btnOk" && b.Enabled);
+                        if (open.GetType().Name == "SnapshotWriterDialog" && ok != null && !started)
+                        {
+                            started = true;
+                            ok.PerformClick();
+                        }
+                        else if (open.GetType().Name == "SnapshotWriterDialog" && watch.Elapsed > TimeSpan.FromSeconds(20))
+                        {
+                            open.DialogResult = DialogResult.Cancel; // it never finished
+                        }
+                        else if (open.GetType().Name.Contains("MessageBox"))
+                        {
+                            reported = true;
+                            Press(open, "OK");
+                        }
+                    }
+                };
+                timer.Start();
+                var tools = (UltraToolbarsManager)typeof(ParametersUI).GetField("parameterTools", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui);
+                typeof(ToolBase).GetMethod("Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tools.Tools["CreateSnapshot"], null);
+                timer.Dispose();
+
+                Assert.True(started);
+                Assert.True(reported);
+            }
+        }
     }
 }

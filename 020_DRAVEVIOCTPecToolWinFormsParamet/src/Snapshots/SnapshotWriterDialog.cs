@@ -135,6 +135,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                 
                 txtFile.Text = dlg.FileName;
                 _selectedToolSnapshotWriterDescriptor = writer;
+                SetTitle();
             }
         }
 
@@ -232,7 +233,10 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
         private void UpdateTimerTick(object sender, EventArgs e)
         {
             if (_unrequestedItems.Count == 0)
+            {
+                HandleProgress();
                 return;
+            }
 
             lock (_syncRoot)
             {
@@ -243,7 +247,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                 bool reqOk = CreateRequests(toRequest);
 
                 if (!reqOk)
-                    _unrequestedItems.AddRange(toRequest);
+                    _unrequestedItems.AddRange(toRequest.Where(d => !_unrequestedItems.Contains(d) && !_requests.Values.Any(r => r.Descriptor == d)).ToList());
             }
         }
 
@@ -316,7 +320,14 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
                 return;
             }
 
-            if (_unrequestedItems.Count == 0 && _requests.Count == 0)
+            int unrequestedCount, pendingCount;
+            lock (_syncRoot)
+            {
+                unrequestedCount = _unrequestedItems.Count;
+                pendingCount = _requests.Count;
+            }
+
+            if (unrequestedCount == 0 && pendingCount == 0)
             {
                 updateTimer.Enabled = false;
                 FinishProcessing();
@@ -324,7 +335,7 @@ namespace DRAVEVIO.CT.PecTool.WinForms.Parameters.Snapshots
             }
             else
             {
-                int itemsToProcess = _unrequestedItems.Count + _requests.Count;
+                int itemsToProcess = unrequestedCount + pendingCount;
                 progressBar.Value = progressBar.Maximum - itemsToProcess;
                 lblRemainingItemsStatus.Text = String.Format(_progressPattern, itemsToProcess);
             }
