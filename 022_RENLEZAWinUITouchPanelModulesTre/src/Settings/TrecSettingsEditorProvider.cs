@@ -114,7 +114,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.Settings
         /// <returns>A UI control instance.</returns>
         public override Control GetSettingsEditor()
         {
-            if (_editor == null || _editor.Disposing)
+            if (_editor == null || _editor.Disposing || _editor.IsDisposed)
             {
                 _editor = new TrecSettingsEditor { Settings = WorkingCopy };
             }
