@@ -1053,6 +1053,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec
             }
             catch
             {
+                Dialogs.ShowError(Resources.Error_ReadTrecLogFailed);
             }
         }
 
@@ -1084,14 +1085,14 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec
                     TransientRecorderCollection recorders = manager.GetRecorders();
                     ITransientRecorder recorder = recorders[logs.LogInformation.RecorderId];
 
-                    // A log without data shows a warning and returns at once, so the remaining
-                    // logs are skipped and InitTrending below is not reached.
+                    // A log without data shows a warning and is skipped; the remaining logs are
+                    // still processed and InitTrending below still runs.
                     if (logs.HasNoData)
                     {
                         string error = Resources.Warning_ReadLogsNoData;
                         error = string.Format(error, recorder.Name);
                         Dialogs.ShowWarning(error);
-                        return;
+                        continue;
                     }
 
                     IDeviceManager deviceManager = AppEnvironment.DeviceRegistry.GetDeviceManager(recorder.ParentDeviceId);

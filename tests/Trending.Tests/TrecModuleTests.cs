@@ -377,5 +377,41 @@ namespace Trending.Tests
             public void GetAndCopyOpcServerFiles() { }
             public void Dispose() { }
         }
+
+        // Read all logs, two chosen of which the second holds no data: its warning is shown, and so is the first log.
+        [Fact]
+        public void OfTwoChosenStoredLogsTheOneWithDataIsShownWhenTheOtherHoldsNone()
+        {
+            var empty = new TrecLogInformation { DeviceId = "pec1", RecorderId = 1, FileId = 4, LogSize = 3, SamplingInterval = 20 };
+            var manager = new Recorders(null, _stored, empty) { Filler = group => { if (group.LogInformation.FileId == _stored.FileId) Fill(group); } };
+            _stored.TriggerTime = _t0.AddMilliseconds(30);
+            var warned = false;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (open == null) return;
+                if (open.GetType().Name == "TrecFileBrowser")
+                {
+                    foreach (ListViewItem item in Descendants(open).OfType<ListView>().Single().Items) item.Selected = true;
+                }
+                else
+                {
+                    warned = true;
+                }
+                open.DialogResult = DialogResult.OK;
+            };
+            ShowTab(manager, module =>
+            {
+                timer.Start();
+                var toolbar = Descendants(module).OfType<ToolStrip>().Single(t => t.Name == "UltraToolbar2");
+                toolbar.Items["ReadAllLogsFromDevice"].PerformClick();
+                for (int i = 0; i < 20; i++, System.Threading.Thread.Sleep(50)) Application.DoEvents();
+                timer.Dispose();
+
+                Assert.True(warned);
+                AssertShown(module, _t0.AddMilliseconds(30));
+            });
+        }
     }
 }
