@@ -320,12 +320,12 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.ViewModels
         {
             this._trecManager.BrowseStoredLogInformation((manager, infos) =>
             {
-                this._logInfos = infos;
-
                 if (this._trecManager.DeviceId != manager.DeviceId)
                 {
                     return;
                 }
+
+                this._logInfos = infos;
 
                 foreach (TrecRecorderInfo recorderInfo in this.Recorders)
                 {
@@ -374,6 +374,12 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.ViewModels
         /// </summary>
         public void DeleteTrecsExecute()
         {
+            if (this._trecManager == null)
+            {
+                return;
+            }
+
+            bool autoReadEnabled = this.AutoReadEnabled;
             this.UpdateButtons(false);
             Action callback = () =>
             {
@@ -387,6 +393,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.ViewModels
                             this.UpdateClearRecorderCanExecute();
                             this.UpdateOkCanExecute();
                             this.DeleteAllEnabled = true;
+                            this.AutoReadEnabled = autoReadEnabled;
                         }
                     }, null);
                 }
