@@ -146,7 +146,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trec.ViewModels
         {
             if (value == this._recorder.AutoRead)
             {
-                throw new ArgumentException(Resources.AutoReadArgumenExceptionMessage, "value");
+                return;
             }
 
             if (this._recorder.AutoRead)
