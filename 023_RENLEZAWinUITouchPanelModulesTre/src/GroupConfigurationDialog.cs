@@ -257,12 +257,12 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
 
             // Assumes one tab per group after the default tab, exactly as InitGroupTabs built
             // them. The configuration in tab i+1 is written to the group returned by
-            // GetByGroupIndex(i).
+            // GetByIndex(i).
             for (int i = 0; i < _userGroups.Count; i++)
             {
                 UltraTab tab = groupTabs.Tabs[i + 1];
                 VirtualGroupConfiguration configuration = (VirtualGroupConfiguration) tab.Tag;
-                VirtualLogGroup group = _userGroups.GetByGroupIndex(i);
+                VirtualLogGroup group = _userGroups.GetByIndex(i);
                 group.Configuration.Update(configuration);
             }
 
