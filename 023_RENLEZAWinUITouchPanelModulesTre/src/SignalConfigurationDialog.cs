@@ -110,7 +110,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
         {
             // Cancel always closes. Otherwise at least one bit must be visible: with three bits
             // all unticked, OK shows the message and the dialog stays open.
-            if (DialogResult == DialogResult.Cancel || _list.Any(bit => bit.Visible)) return;
+            if (DialogResult == DialogResult.Cancel || _list.Any(bit => bit.Visible)) { base.OnClosing(e); return; }
 
             MessageBox.Show(this, Resources.SelectAtLestOneBitToSaveChanges, "Bit selection.");
 
