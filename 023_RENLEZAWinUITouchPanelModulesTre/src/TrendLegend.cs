@@ -269,9 +269,22 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
 
                 // Invoke blocks this pool thread until UpdateLegend has finished on the UI thread.
                 if (_gridHandler != null)
-                    Invoke(new Action<Dictionary<string, IDataPointValueItem>,
-                        Dictionary<string, IDataPointValueItem>>
-                        (UpdateLegend), valueDictionary, value2Dictionary);
+                {
+                    try
+                    {
+                        Invoke(new Action<Dictionary<string, IDataPointValueItem>,
+                            Dictionary<string, IDataPointValueItem>>
+                            (UpdateLegend), valueDictionary, value2Dictionary);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        if (!IsDisposed && IsHandleCreated)
+                            throw;
+                    }
+                }
             });
         }
 
@@ -446,6 +459,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
         {
             // The new setting is the inverse of the current check mark, and
             // ApplyLegendConfiguration then updates both the column and the mark.
+            if (LegendSettings == null)
+                return;
             LegendSettings.ShowGroupName = !showGroupColumnToolStripMenuItem.Checked;
             ApplyLegendConfiguration();
         }
