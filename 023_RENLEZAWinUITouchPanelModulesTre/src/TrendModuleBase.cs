@@ -428,8 +428,11 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
             chartPanel.Controls.Add(Chart);
             Chart.Dock = DockStyle.Fill;
 
+            Chart.ChartWrapper.XAxis.Cursor.SelectedRange.Changed -= OnChartCursorRangeChanged;
             Chart.ChartWrapper.XAxis.Cursor.SelectedRange.Changed += OnChartCursorRangeChanged;
+            Chart.Configuration.VisibleRangeChanged -= OnVisibleChartRangeChanged;
             Chart.Configuration.VisibleRangeChanged += OnVisibleChartRangeChanged;
+            Chart.ChartModeChanged -= ChartChartModeChanged;
             Chart.ChartModeChanged += ChartChartModeChanged;
         }
 
@@ -785,9 +788,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
         }
 
         /// <summary>
-        /// Checked means range measurement and unchecked means a single cursor. Only the
-        /// configuration and the labels change here; the chart cursor's selecting flag follows the
-        /// next time ApplyChartUiConfiguration runs.
+        /// Checked means range measurement and unchecked means a single cursor. The configuration,
+        /// the chart cursor's selecting flag and the labels change here.
         /// </summary>
         private void ToggleCursorMode(StateButtonTool btnToggleCursorMode)
         {
@@ -795,6 +797,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
 
             CursorMode mode = isRange ? CursorMode.Range : CursorMode.Cursor;
             _configuration.CursorMode = mode;
+            Chart.ChartWrapper.XAxis.Cursor.IsSelectingEnabled = isRange;
 
             UpdateCursorModeLabels();
         }
@@ -1196,7 +1199,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
 
             if (settings == null)
             {
-                OptimizeLegend();
+                XLegendSettings legendSettings = trendConfiguration.LegendConfiguration;
+                legendSettings.Orientation = (logInfo.Data == null || logInfo.Data.Count <= 6) ? Orientation.Horizontal : Orientation.Vertical;
             }
         }
 

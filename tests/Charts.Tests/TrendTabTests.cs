@@ -280,5 +280,22 @@ namespace Charts.Tests
                 Assert.Equal(Orientation.Horizontal, tab.Current.LegendConfiguration.Orientation);
             });
         }
+
+        // Time measure pressed: the chart cursor selects a range, and the labels show its start and end.
+        [Fact]
+        public void TimeMeasurePressedMeasuresTheRangeSelectedOnTheChart()
+        {
+            ShowTab(tab =>
+            {
+                tab.Load(Log("first"));
+                tab.TrendingTabs.Tabs[0].Selected = true;
+
+                Tool(tab, "TimeMeasure").PerformClick();
+                var cursor = tab.TrendChart.ChartWrapper.XAxis.Cursor;
+                cursor.IsVisible = true;
+                cursor.SelectedRange.Update(_t0.AddMilliseconds(500), _t0.AddMilliseconds(1500));
+                Assert.Equal(_t0.AddMilliseconds(1500).ToString("HH:mm:ss.fffffff"), Tool(tab, "Stop").Text);
+            });
+        }
     }
 }
