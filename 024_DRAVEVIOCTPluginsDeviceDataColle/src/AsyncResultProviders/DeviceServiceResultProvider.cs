@@ -92,6 +92,7 @@ namespace DRAVEVIO.CT.Plugins.DeviceDataCollection.AsyncResultProviders
 
         private void StartTimeoutCountdown()
         {
+            _timeoutEvent.Reset();
             // Creates and starts a task that will wait on the ManualResetEvent timeout.
             Task.Factory.StartNew(() =>
                 {
