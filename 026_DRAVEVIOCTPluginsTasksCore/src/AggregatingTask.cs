@@ -14,6 +14,7 @@ namespace DRAVEVIO.CT.Plugins.TasksCore
 		private readonly List<ICollectionTask> _subtasks = new List<ICollectionTask>();
 		private readonly string _name;
 		private TaskStatus _state;
+		private readonly object _statusLock = new object();
 
 		public virtual string TextStatus => string.Empty;
 
@@ -86,7 +87,10 @@ namespace DRAVEVIO.CT.Plugins.TasksCore
 		/// </summary>
 		private void HandleTasksStatus()
 		{
-			Status = ComputeCurrentState();
+			lock (_statusLock)
+			{
+				Status = ComputeCurrentState();
+			}
 		}
 
 		protected virtual TaskStatus ComputeCurrentState()
