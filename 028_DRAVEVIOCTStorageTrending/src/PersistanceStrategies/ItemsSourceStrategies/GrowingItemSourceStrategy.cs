@@ -97,6 +97,16 @@ namespace DRAVEVIO.CT.Storage.Trending.PersistanceStrategies.ItemsSourceStrategi
         {
             var closestEarlierIndex = closestLaterIndex - 1;
 
+            if (closestLaterIndex <= 0)
+            {
+                return 0;
+            }
+
+            if (closestLaterIndex >= ItemsSource.Count)
+            {
+                return closestEarlierIndex;
+            }
+
             var diffEarlier = referenceTimestamp.Subtract(
                 ItemsSource[closestEarlierIndex].Timestamp);
 
