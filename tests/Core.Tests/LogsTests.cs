@@ -57,5 +57,27 @@ namespace Core.Tests
             Assert.Equal("1.0", (string)settings.Attribute("version"));
             Assert.NotNull(settings.Element("chart"));
         }
+
+        // Slow trending saves its samples in batches: a full-size batch after one stored sample keeps the latest ones.
+        [Fact]
+        public void RollingSingleFilePersistorKeepsTheLatestOfABatchSavedAfterOneSample()
+        {
+            var descriptor = new DataPointDescriptor(1) { DataType = CTDataType.Double };
+            using (var persistor = PersistorCreator.CreateSingleFilePersistor(descriptor, Path.Combine(_dir, "dp2.bin"), 3))
+            {
+                persistor.SaveValue(new DataPointValueItem(0.0, _t0));
+                persistor.SaveValues(new IDataPointValueItem[]
+                {
+                    new DataPointValueItem(1.0, _t0.AddSeconds(1)),
+                    new DataPointValueItem(2.0, _t0.AddSeconds(2)),
+                    new DataPointValueItem(3.0, _t0.AddSeconds(3))
+                });
+                persistor.Flush();
+
+                Assert.Equal(3, persistor.ValuesCount);
+                var values = persistor.GetValues(new Range<DateTime>(_t0, _t0.AddSeconds(10)));
+                Assert.Equal(new[] { 1.0, 2.0, 3.0 }, values.Select(v => (double)v.Value));
+            }
+        }
     }
 }

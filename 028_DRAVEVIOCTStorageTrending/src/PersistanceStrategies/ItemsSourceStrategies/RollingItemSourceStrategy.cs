@@ -76,7 +76,7 @@ namespace DRAVEVIO.CT.Storage.Trending.PersistanceStrategies.ItemsSourceStrategi
             }
             else
             {
-                numberOfNewItems = EarliestItemIndex < _latestItemIndex
+                numberOfNewItems = EarliestItemIndex <= _latestItemIndex
                                        ? _maxItemSourceSize - (_latestItemIndex + 1)
                                        : _maxItemSourceSize - EarliestItemIndex;
             }
