@@ -79,5 +79,26 @@ namespace Core.Tests
                 Assert.Equal(new[] { 1.0, 2.0, 3.0 }, values.Select(v => (double)v.Value));
             }
         }
+
+        // A saved batch holding one sample older than the stored latest keeps its newer samples.
+        [Fact]
+        public void BatchWithAnOlderSampleKeepsItsNewerSamples()
+        {
+            var descriptor = new DataPointDescriptor(1) { DataType = CTDataType.Double };
+            using (var persistor = PersistorCreator.CreateSingleFilePersistor(descriptor, Path.Combine(_dir, "dp3.bin"), 10))
+            {
+                persistor.SaveValue(new DataPointValueItem(5.0, _t0.AddSeconds(5)));
+                persistor.SaveValues(new IDataPointValueItem[]
+                {
+                    new DataPointValueItem(4.0, _t0.AddSeconds(4)),
+                    new DataPointValueItem(6.0, _t0.AddSeconds(6)),
+                    new DataPointValueItem(7.0, _t0.AddSeconds(7))
+                });
+                persistor.Flush();
+
+                var values = persistor.GetValues(new Range<DateTime>(_t0, _t0.AddSeconds(10)));
+                Assert.Equal(new[] { 5.0, 6.0, 7.0 }, values.Select(v => (double)v.Value));
+            }
+        }
     }
 }

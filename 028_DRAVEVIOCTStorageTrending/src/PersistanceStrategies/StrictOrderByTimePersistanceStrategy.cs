@@ -53,7 +53,7 @@ namespace DRAVEVIO.CT.Storage.Trending.PersistanceStrategies
 
         public void SaveValues(ICollection<IDataPointValueItem> values)
         {
-            _baseStrategy.SaveValues(values.OrderBy(value => value.Timestamp).TakeWhile(IsLatest).ToArray());
+            _baseStrategy.SaveValues(values.OrderBy(value => value.Timestamp).Where(IsLatest).ToArray());
         }
 
         public LogBuffer<IDataPointValueItem> GetValues(DateTime timestamp, int maxBufferSize)
