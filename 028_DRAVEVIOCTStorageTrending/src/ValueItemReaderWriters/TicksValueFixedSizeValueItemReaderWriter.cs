@@ -157,9 +157,19 @@ namespace DRAVEVIO.CT.Storage.Trending.ValueItemReaderWriters
             {
                 var bytes = new byte[itemsCount * ItemSizeInBytes];
 
-                _source.Read(bytes, 0, bytes.Length);
+                var bytesRead = 0;
+                while (bytesRead < bytes.Length)
+                {
+                    var chunk = _source.Read(bytes, bytesRead, bytes.Length - bytesRead);
+                    if (chunk == 0)
+                    {
+                        break;
+                    }
 
-                _currentStream.CurrentStream = new MemoryStream(bytes);
+                    bytesRead += chunk;
+                }
+
+                _currentStream.CurrentStream = new MemoryStream(bytes, 0, bytesRead);
 
                 var readItems = new List<IDataPointValueItem>();
                 for (int itemNumber = 0; itemNumber < itemsCount; itemNumber++)
