@@ -24,6 +24,11 @@ namespace DRAVEVIO.CT.UI.Infobuffer.Common
         /// </summary>
         public void CleanUp()
         {
+            if (_service != null)
+            {
+                _service.LoggedEntriesAvailable -= ServiceLoggedEntriesAvailable;
+                _service = null;
+            }
             _module.Dispose();
         }
 
