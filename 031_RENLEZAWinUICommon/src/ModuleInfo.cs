@@ -149,6 +149,7 @@ namespace RENLEZA.Win.UI.Common
         }
         #endregion
 
+        [XmlIgnore]
         public IModuleProvider ProviderIoC { get; set; }
 
         public ModuleInfo(IApplicationModuleProvider provider, string moduleId)
