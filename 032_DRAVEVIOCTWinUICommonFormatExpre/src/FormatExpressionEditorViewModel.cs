@@ -179,7 +179,7 @@ namespace DRAVEVIO.CT.Win.UI.Common.FormatExpressionEditorControl
                 //otherwise it will break
 
                 Formatter.Value = FormatterType.Custom;
-                CustomFormattingString.Value = "Invalid format string:" + Descriptor.FormattingString;
+                CustomFormattingString.Value = Descriptor.FormattingString;
                 return;
             }
             var formatString = Descriptor.FormattingString.Substring(3, Descriptor.FormattingString.Length - 4);
@@ -210,7 +210,10 @@ namespace DRAVEVIO.CT.Win.UI.Common.FormatExpressionEditorControl
             else if (formatString.StartsWith("N"))
             {
                 Formatter.Value = FormatterType.Decimal;
-                DecimalPlaces.Value = Convert.ToInt32(formatString.Substring(1));
+                if (formatString.Length > 1)
+                {
+                    DecimalPlaces.Value = Convert.ToInt32(formatString.Substring(1));
+                }
             }
                 // If the format string contains "E", it is in Expotential Format.
             else if (formatString.Contains("E"))
@@ -225,6 +228,11 @@ namespace DRAVEVIO.CT.Win.UI.Common.FormatExpressionEditorControl
             {
                 Formatter.Value = FormatterType.Time;
                 TimeFormattingValue.Value = FormatProvider.GetTimeFormatString(formatString);
+                var timeParts = formatString.Split('-');
+                if (timeParts.Length > 1)
+                {
+                    NumericValueTimeFormat.Value = _timeFormats.FirstOrDefault(f => f.Shortcut == timeParts[1]) ?? NumericValueTimeFormat.Value;
+                }
             }
                 // Else, just use it as it.
             else

@@ -28,5 +28,21 @@ namespace Licensing.Tests
             Assert.Equal("{0:0.##E0}", applied);
             Assert.True(closed);
         }
+
+        [Fact]
+        public void Editor_opens_a_plain_decimal_format_and_keeps_the_unit_of_a_time_format()
+        {
+            var plain = new FormatExpressionEditorViewModel("{0:N}", 1.5, CTDataType.Double, s => { }, () => { });
+            Assert.Equal(FormatterType.Decimal, plain.Formatter.Value);
+
+            string applied = null;
+            var editor = new FormatExpressionEditorViewModel("{0:Time-H-hh\\:mm}", 0, CTDataType.Int32, s => applied = s, () => { });
+            Assert.Equal(FormatterType.Time, editor.Formatter.Value);
+            editor.TestValue.Value = "5";
+            Assert.Equal("05:00", editor.FormattedTestValue.Value);
+
+            editor.CommitChangesCommand.Execute(null);
+            Assert.Equal("{0:Time-H-hh\\:mm}", applied);
+        }
     }
 }
