@@ -139,7 +139,7 @@ namespace Taldaza.Plugins.Common.Settings.Xml {
 
             var element = GetDefaultConfiguration();
 
-            this.ReadFromXml(element, UpdateContext.Reset);
+            this.ReadFromXml(element, UpdateContext.InitalLoad);
 
             this.updateStatus = UpdateStatus.Changed;
             this.isDirty = true;
