@@ -64,7 +64,7 @@ namespace DRAVEVIO.PLCRC.Common
 
             if (IsEmpty && otherValue.IsEmpty) return true;
             if ((IsEmpty && !otherValue.IsEmpty) || (!IsEmpty && otherValue.IsEmpty)) return false;
-            if (IsSingle) return values[0].Equals(otherValue.values[0]);
+            if (IsSingle) return otherValue.IsSingle && values[0].Equals(otherValue.values[0]);
 
             return (values[0].Equals(otherValue.values[0])) && (values[1].Equals(otherValue.values[1]));
         }
