@@ -205,7 +205,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 
 		protected override bool IsInputKey(Keys keyData)
 		{
-            if (((keyData & Keys.Alt) == Keys.Alt) && ((keyData & Keys.Down) == Keys.Down))
+            if (((keyData & Keys.Alt) == Keys.Alt) && ((keyData & Keys.KeyCode) == Keys.Down))
             {
 				this.Open();
 				return true;
@@ -314,6 +314,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 		private void ListBoxMouseClick(object sender, MouseEventArgs e)
 		{
 			this.Close();
+			this.SelectIndexChange(this.filterDropDownListBox.SelectedItem as FilterInfo);
 		}
 
 		private void SelectButtonMouseDown(object sender, MouseEventArgs e)
