@@ -247,7 +247,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
     private ListSortDescriptionCollection GetSortDesctriptionCollection()
     {
       List<ListSortDescription> lsdList = new List<ListSortDescription>();
-      foreach (KeyValuePair<DataGridViewColumn, SortOrder> columnSortOrder in _columnSortingModes)
+      foreach (KeyValuePair<DataGridViewColumn, SortOrder> columnSortOrder in _columnSortingModes.OrderBy(x => _columnSortingOrder.ContainsKey(x.Key) ? _columnSortingOrder[x.Key] : int.MaxValue))
       {
         if (columnSortOrder.Value != SortOrder.None)
         {
@@ -294,7 +294,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
     private void BackgroundWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
       int lastFisibalScrollingRowIndex = 0;
-      if ( e.Result is int)
+      if (e.Error == null && e.Result is int)
       {
         lastFisibalScrollingRowIndex = Convert.ToInt32(e.Result);
       }
