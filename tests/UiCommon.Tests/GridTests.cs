@@ -14,6 +14,7 @@ namespace UiCommon.Tests
         public class Row
         {
             public string Name { get; set; }
+            public decimal Value { get; set; }
         }
 
         // The grid's data source: it applies the filter fields the grid sets, through LambdaBuilder.
@@ -77,6 +78,30 @@ namespace UiCommon.Tests
             folder.Collapse();
             Assert.Equal(2, grid.RowCount);
             Assert.Equal("Leaf", grid.GetNodeAtRow(1).Text);
+        }
+
+        [Theory]
+        [InlineData("de-DE", "01.03.2024 | 15.03.2024", "2024-03-15T23:59:59.999")]
+        [InlineData("en-US", "3/1/2024 | 3/15/2024 10:30 PM", "2024-03-15T22:30:59.999")]
+        [InlineData("en-US", "1/2024 | 3/2024", "2024-03-31T23:59:59.999")]
+        public void DateRangeFilterEndsAtTheEnteredUpperBound(string culture, string text, string expectedEnd)
+        {
+            var oldCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+            try
+            {
+                var control = new FilterDateTimeControl();
+                FilterValue range = null;
+                control.FilterValueChanged += (s, e) => range = e.Value;
+
+                control.Filter = new FilterInfo(FilterOperator.Range, text);
+
+                Assert.Equal(DateTime.Parse(expectedEnd, System.Globalization.CultureInfo.InvariantCulture), range[FilterValueIndex.Second]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = oldCulture;
+            }
         }
     }
 }

@@ -85,8 +85,15 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 
             var splitedText = inputString.Split(GetSeparators(), StringSplitOptions.RemoveEmptyEntries);
             var formats = (DateTimeFormatInfo.CurrentInfo.ShortDatePattern + " " + DateTimeFormatInfo.CurrentInfo.ShortTimePattern).Split(GetSeparators(), StringSplitOptions.RemoveEmptyEntries);
+            var dateFormatCount = DateTimeFormatInfo.CurrentInfo.ShortDatePattern.Split(GetSeparators(), StringSplitOptions.RemoveEmptyEntries).Length;
+            if (splitedText.Length < dateFormatCount)
+            {
+                DateTime parsed;
+                var skipped = DateTime.TryParse(inputString, out parsed) && splitedText.Contains(parsed.Year.ToString()) ? "d" : "y";
+                formats = formats.Where(f => !f.Contains(skipped)).ToArray();
+            }
             var maxValue = DateTime.MaxValue;
-            for (int i = 0; i < splitedText.Length && i < formats.Length; i++)
+            foreach (var i in Enumerable.Range(0, Math.Min(splitedText.Length, formats.Length)).OrderBy(k => GetFormatRank(formats[k])))
             {
                 maxValue = SetDateTimeValue(splitedText[i], formats[i], maxValue);
             }
@@ -98,7 +105,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
         private static DateTime SetDateTimeValue(string valueText, string format, DateTime value)
         {
             int intValue;
-            if (!Int32.TryParse(valueText, out intValue))
+            if (!Int32.TryParse(valueText, out intValue) && !format.Contains("t"))
             {
                 return default(DateTime);
             }
@@ -138,7 +145,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
                 second = DateTime.MaxValue.Second;
                 millisecond = DateTime.MaxValue.Millisecond;
             }
-            else if (format.Contains("H"))
+            else if (format.Contains("H") || format.Contains("h"))
             {
                 hour = intValue;
                 minute = DateTime.MaxValue.Minute;
@@ -158,12 +165,26 @@ namespace DRAVEVIO.PLCRC.Common.Forms
             }
             else if (format.Contains("t"))
             {
-                millisecond = intValue;
+                if (string.Equals(valueText, DateTimeFormatInfo.CurrentInfo.PMDesignator, StringComparison.CurrentCultureIgnoreCase) && hour < 12)
+                {
+                    hour += 12;
+                }
+                else if (string.Equals(valueText, DateTimeFormatInfo.CurrentInfo.AMDesignator, StringComparison.CurrentCultureIgnoreCase) && hour == 12)
+                {
+                    hour = 0;
+                }
             }
 
             return new DateTime(year, month, day,
                                 hour, minute, second,
                                 millisecond);
+        }
+
+        private static int GetFormatRank(string format)
+        {
+            var order = new[] { "y", "M", "d", "H", "h", "m", "s", "t" };
+            var index = Array.FindIndex(order, o => format.Contains(o));
+            return index < 0 ? order.Length : index;
         }
 
         private static string[] GetSeparators()
