@@ -103,5 +103,31 @@ namespace UiCommon.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = oldCulture;
             }
         }
+
+        [Fact]
+        public void NumericFilterReadsTheNumberInTheRegionalFormat()
+        {
+            var oldCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            var oldUiCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var grid = new FilteredDataGridView { AutoGenerateColumns = false, AllowUserToAddRows = false };
+                var column = new FilteredNumericBoxDataGridViewColumn { DataPropertyName = "Value" };
+                grid.Columns.Add(column);
+                grid.DataSource = new BindingSource(new FilteredRows(new Row { Name = "A", Value = 1.5m }, new Row { Name = "B", Value = 15m }), null);
+                grid.BindingContext = new BindingContext();
+
+                column.Filter = new FilterInfo(FilterOperator.Equality, "1,5");
+
+                Assert.Equal(new[] { "A" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Row)r.DataBoundItem).Name).ToArray());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = oldCulture;
+                System.Threading.Thread.CurrentThread.CurrentUICulture = oldUiCulture;
+            }
+        }
     }
 }

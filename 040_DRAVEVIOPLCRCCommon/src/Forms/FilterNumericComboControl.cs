@@ -59,8 +59,9 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 		public FilterNumericComboControl(System.Collections.Generic.IEnumerable<FilterInfo> operatorInfos) : base(operatorInfos)
 		{
 		    this.DefaultValue = 0;
+			DecimalPlaces = 4;
             Value = 0;
-			_numberFormatInfo = Thread.CurrentThread.CurrentUICulture.NumberFormat;
+			_numberFormatInfo = Thread.CurrentThread.CurrentCulture.NumberFormat;
 			Convert.ToChar(_numberFormatInfo.NumberDecimalSeparator);
 		}
 
