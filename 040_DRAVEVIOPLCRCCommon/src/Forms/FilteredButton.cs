@@ -40,14 +40,16 @@ namespace DRAVEVIO.PLCRC.Common.Forms
       	protected override void OnMouseLeave(System.EventArgs e)
         {
             base.OnMouseLeave(e);
-            _buttonState.Pop();
+            if (_buttonState.Count > 1)
+                _buttonState.Pop();
             Invalidate();
         }
 
       	protected override void OnMouseUp(MouseEventArgs mevent)
         {
             base.OnMouseUp(mevent);
-            _buttonState.Pop();
+            if (_buttonState.Count > 1)
+                _buttonState.Pop();
             Invalidate();
         }
 
@@ -57,7 +59,10 @@ namespace DRAVEVIO.PLCRC.Common.Forms
             {
                 ComboBoxRenderer.DrawDropDownButton(pevent.Graphics, DisplayRectangle, _buttonState.Peek());
             }
-            ControlPaint.DrawComboButton(pevent.Graphics, DisplayRectangle.X, DisplayRectangle.Y, DisplayRectangle.Width, DisplayRectangle.Height, ConvertState(_buttonState.Peek()));
+            else
+            {
+                ControlPaint.DrawComboButton(pevent.Graphics, DisplayRectangle.X, DisplayRectangle.Y, DisplayRectangle.Width, DisplayRectangle.Height, ConvertState(_buttonState.Peek()));
+            }
         }
 
       	private static ButtonState ConvertState(ComboBoxState peek)
