@@ -105,6 +105,19 @@ namespace UiCommon.Tests
         }
 
         [Fact]
+        public void UpKeyInAnEmptyFilteredGridDoesNotThrow()
+        {
+            var grid = new FilteredDataGridView { AutoGenerateColumns = false, AllowUserToAddRows = false };
+            grid.Columns.Add(new FilteredDataGridTextBoxColumn { DataPropertyName = "Name" });
+            grid.DataSource = new BindingSource(new FilteredRows(), null);
+            grid.BindingContext = new BindingContext();
+            Assert.Null(grid.CurrentCell);
+
+            typeof(FilteredDataGridView).GetMethod("ProcessDataGridViewKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new KeyEventArgs(Keys.Up) });
+        }
+
+        [Fact]
         public void NumericFilterReadsTheNumberInTheRegionalFormat()
         {
             var oldCulture = System.Threading.Thread.CurrentThread.CurrentCulture;

@@ -43,7 +43,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
         private Color AlternateBackgroundColor { get; set; }
         private Color BaseBackgroundColor { get; set; }
 
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool ShowPopupInfo
         {
             get { return _showPopupInfo; }
@@ -67,11 +67,11 @@ namespace DRAVEVIO.PLCRC.Common.Forms
                 var changed = _filtered != value;
                 _filtered = value;
                 FilteredColumns.ForEach(x => x.Filtered = value);
-                if (value)
+                if (changed && value)
                 {
                     ColumnHeadersHeight += GetMaxFilteredInfoColumHeight();
                 }
-                else
+                else if (changed)
                 {
                     ColumnHeadersHeight -= GetMaxFilteredInfoColumHeight();
                 }
@@ -115,8 +115,8 @@ namespace DRAVEVIO.PLCRC.Common.Forms
             get
             {
                 var rows = DisplayedRowCount(false);
-                var lastRow = FirstDisplayedScrollingRowIndex + rows;
-                if (Rows.Count > lastRow)
+                var lastRow = FirstDisplayedScrollingRowIndex + rows - 1;
+                if (lastRow >= 0 && Rows.Count > lastRow)
                     return Rows[lastRow];
 
                 return null;
@@ -169,7 +169,8 @@ namespace DRAVEVIO.PLCRC.Common.Forms
                 return;
 
             columnInfo.FilterChanged -= FilterChanged;
-            UpdateColumnHeaderHeight(columnInfo);
+            if (Filtered && columnInfo.Filtered)
+                ColumnHeadersHeight -= Math.Max(GetMaxFilteredInfoColumHeight(), columnInfo.FilterHeight);
             _columnPainters.RemoveAll(x => x.Column == e.Column);
         }
 
@@ -206,9 +207,11 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 
         public void InvalidateHeaders()
         {
-            var graigs = this.CreateGraphics();
-            _columnPainters.ForEach(x => x.PrePaint(graigs));
-            _columnPainters.ForEach(x => x.PostPaint(graigs));
+            using (var graigs = this.CreateGraphics())
+            {
+                _columnPainters.ForEach(x => x.PrePaint(graigs));
+                _columnPainters.ForEach(x => x.PostPaint(graigs));
+            }
         }
 
         public virtual void Sort()
@@ -312,7 +315,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
             if (keyData != Keys.Up)
                 return false;
 
-            if (CurrentCell.RowIndex == 0)
+            if (CurrentCell != null && CurrentCell.RowIndex == 0)
                 return this.FocusFilteredColumn(GetFilteredColumn, CurrentCell.ColumnIndex);
             return ProcessUpKey(keyData);
         }
@@ -326,9 +329,10 @@ namespace DRAVEVIO.PLCRC.Common.Forms
             if (column == null)
                 return false;
 
-            if (Rows[FirstDisplayedScrollingRowIndex].Cells.Count > column.DisplayIndex)
+            var columnIndex = ((DataGridViewColumn)column).Index;
+            if (FirstDisplayedScrollingRowIndex >= 0 && Rows[FirstDisplayedScrollingRowIndex].Cells.Count > columnIndex)
             {
-                CurrentCell = Rows[FirstDisplayedScrollingRowIndex].Cells[column.DisplayIndex];
+                CurrentCell = Rows[FirstDisplayedScrollingRowIndex].Cells[columnIndex];
                 Focus();
                 return true;
             }
@@ -454,7 +458,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 
         private IFilteredColumnInfo GetFilteredColumn(int columnIndex)
         {
-            return FilteredColumns.FirstOrDefault(x => x.DisplayIndex == columnIndex);
+            return FilteredColumns.FirstOrDefault(x => ((DataGridViewColumn)x).Index == columnIndex);
         }
 
 
