@@ -58,6 +58,7 @@ namespace DRAVEVIO.PLCRC.Common.Forms
             Graphics.FillRectangle (Brushes.WhiteSmoke, rect);
             Graphics.DrawRectangles (blackLine, new[] { rect }); //draw rect and fill
             Graphics.DrawLine (blackLine, rect.X + 1.5f, halfHeight, rect.Right - 1.5f, halfHeight);
+            blackLine.Dispose ();
 
             if (isOpened == false)
             {
