@@ -338,7 +338,8 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 
                 TreeGridViewNode last = i == parents.Count - 1 ? node : parents[i + 1];
                 rowIndex += p.Nodes.TakeWhile(
-                    nd => nd != last).Sum(nd => nd.State != ExpandedState.Collapsed ? 1 + GetRowCount(nd.Nodes) : 1);
+                    nd => nd != last).Sum(nd => nd.State == ExpandedState.Expanded ? 1 + GetRowCount(nd.Nodes)
+                        : nd.State == ExpandedState.Partial ? 1 + nd.CheckedNodes.Count() : 1);
             }
 
             return rowIndex;
