@@ -232,9 +232,9 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 
         private Rectangle SetIconColumn(Rectangle bounds, bool isImageRequired = false)
         {
-            if (Grid.CurrentRow == null)
+            if (RowIndex < 0)
                 return bounds;
-            bool iconColumnTest = Grid.CurrentRow.Cells[ColumnIndex] is DataGridViewImageCell;
+            bool iconColumnTest = Grid.Rows.SharedRow(RowIndex).Cells[ColumnIndex] is DataGridViewImageCell;
             if (!iconColumnTest)
                 // only image columns are adjusted
                 return bounds;
