@@ -105,6 +105,22 @@ namespace UiCommon.Tests
         }
 
         [Fact]
+        public void RemovedChildNodeLeavesTheGrid()
+        {
+            var grid = new TreeGridView();
+            grid.AddColumn("Name", "Name");
+            var folder = grid.Nodes.Add("Folder");
+            folder.Nodes.Add("A");
+            var b = folder.Nodes.Add("B");
+            folder.Expand();
+            Assert.Equal(3, grid.RowCount);
+
+            b.Remove();
+
+            Assert.Equal(2, grid.RowCount);
+        }
+
+        [Fact]
         public void UpKeyInAnEmptyFilteredGridDoesNotThrow()
         {
             var grid = new FilteredDataGridView { AutoGenerateColumns = false, AllowUserToAddRows = false };

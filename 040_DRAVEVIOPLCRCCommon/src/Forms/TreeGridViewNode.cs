@@ -352,11 +352,12 @@ namespace DRAVEVIO.PLCRC.Common.Forms
         {
             if (Parent == null) return;
 
+            TreeGridView grid = Grid;
             Parent.Nodes.Remove(this);
 
-            if (Grid != null)
+            if (grid != null)
             {
-                Grid.RefreshView();
+                grid.RefreshView();
             }
         }
 
