@@ -65,7 +65,13 @@ namespace DRAVEVIO.PLCRC.Common.Forms
         public TreeGridViewNode this[int index]
         {
             get { return Collection[index]; }
-            set { Collection[index] = value; }
+            set
+            {
+                var old = Collection[index];
+                Collection[index] = value;
+                OnNodeRemoved(old);
+                OnNodeInserted(index, value);
+            }
         }
 
         public int IndexOf(TreeGridViewNode item)
