@@ -44,6 +44,8 @@ namespace DRAVEVIO.PLCRC.Common.Forms
             set
             {
                 m_focusOverlayColor = value;
+                if (FocusBrush != null)
+                    FocusBrush.Dispose();
                 FocusBrush = new SolidBrush(value);
             }
         }
@@ -57,6 +59,8 @@ namespace DRAVEVIO.PLCRC.Common.Forms
 
         private void UpdateBorderPen()
         {
+            if (BorderPen != null)
+                BorderPen.Dispose();
             BorderPen = new Pen(BorderColor, BorderWidth);
         }
 
