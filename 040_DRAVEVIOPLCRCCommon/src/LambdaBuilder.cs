@@ -48,7 +48,7 @@ namespace DRAVEVIO.PLCRC.Common
                 myStack.Push(Expression.And(myStack.Pop(), myStack.Pop()));
             }
 
-            var expressionLambda = Expression.Lambda<Func<T, bool>>(myStack.Pop(), parameterExpression);
+            var expressionLambda = Expression.Lambda<Func<T, bool>>(myStack.Count > 0 ? myStack.Pop() : Expression.Constant(true), parameterExpression);
 
             return expressionLambda.Compile();
         }
