@@ -45,7 +45,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
                 {
                     return new Range(LogarithmTickComputation.ComputeDecadeValue(decadeMinimum - 1), valueMaximum); 
                 }
-                else if(linearMaximum > valueMaximum)
+                else
                 {
                     return new Range(valueMinimum, LogarithmTickComputation.ComputeDecadeValue(decadeMaximum + 1));
                 }
