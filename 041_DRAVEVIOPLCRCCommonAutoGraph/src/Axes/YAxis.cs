@@ -372,8 +372,9 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
 
 		protected override Range ComputeAutoRange( double sourceMin, double sourceMax )
 		{
-			var offset = Math.Abs(sourceMax - sourceMin) * 0.05;
-			if(offset == 0) offset = 1;
+			var span = Math.Abs(sourceMax - sourceMin);
+			var offset = span * DataMarginPercentage / 100.0;
+			if(span == 0) offset = 1;
 			return new Range( sourceMin - offset,  sourceMax + offset );
 		}
 
