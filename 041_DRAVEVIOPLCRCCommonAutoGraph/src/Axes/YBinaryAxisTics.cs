@@ -56,7 +56,8 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
 		{
 			if(!curve.NameVisible) return;
 			canvas.IntersectClip(yAxis.Bounds);
-			canvas.DrawString( curve.Name, new StringFormat(), 
+			using( var format = new StringFormat() )
+			canvas.DrawString( curve.Name, format, 
 				s =>
 				{
 					return new PointF(Bounds.Left, Bounds.Top + (Bounds.Height - s.Height)/2);
