@@ -163,5 +163,22 @@ namespace Charts.Tests
                 Assert.Contains(Color.Green.ToArgb(), colors);
             }
         }
+
+        [Fact]
+        public void LogarithmicAxisOfValuesOnOnePowerOfTenSpansADecade()
+        {
+            var control = new NAutoGraph { Dock = DockStyle.None, Size = new Size(800, 400) };
+            var graph = new Graph { XAxis = new DateTimeAxis() };
+            var axis = new YLogarithmAxis();
+            graph.YAxes.Add(axis);
+            control.Graphs.Add(graph);
+            var times = Enumerable.Range(0, 60).Select(i => T0.AddMinutes(i)).ToArray();
+            axis.Curves.Add(new Curve("Level", times, times.Select(t => 10.0).ToArray(), CurveStyles.Line));
+
+            control.GraphContainer.AutoRange(true);
+
+            Assert.Equal(10, axis.Minimum, 6);
+            Assert.Equal(100, axis.Maximum, 6);
+        }
     }
 }

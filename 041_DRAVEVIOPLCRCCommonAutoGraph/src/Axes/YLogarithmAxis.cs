@@ -116,7 +116,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
                         decadeMax);
                 }
                 else if (
-                    linearMaximum > decadeMax)
+                    linearMaximum >= decadeMax)
                 {
                     return new Range(
                         decadeMin,
