@@ -180,5 +180,26 @@ namespace Charts.Tests
             Assert.Equal(10, axis.Minimum, 6);
             Assert.Equal(100, axis.Maximum, 6);
         }
+
+        [Fact]
+        public void InnerDrawingContextLeavesTheOuterPenUsable()
+        {
+            using (var bitmap = new Bitmap(20, 20))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                {
+                    var canvas = new Canvas(graphics);
+                    using (canvas.With.Pen(Color.Red))
+                    {
+                        using (canvas.With.AndFont(SystemFonts.DefaultFont))
+                        {
+                        }
+                        canvas.DrawLine(0, 10, 19, 10);
+                    }
+                }
+
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(10, 10).ToArgb());
+            }
+        }
     }
 }

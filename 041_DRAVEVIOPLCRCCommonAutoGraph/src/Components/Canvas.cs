@@ -351,7 +351,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
             {
                 if (dispose)
                 {
-                    if (o != null)
+                    if (o != null && !ReferenceEquals(o, prev))
                     {
                         o.Dispose();
                     }
