@@ -47,6 +47,10 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 
 		protected override void ClearItems()
 		{
+			foreach(var existing in this)
+			{
+				existing.SetParent(null);
+			}
 			base.ClearItems();
 			if(owner != null)
 			{

@@ -58,6 +58,17 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
 			curve.SetParent(null);
 		}
 
+		protected override void ClearItems()
+		{
+			foreach(var curve in this)
+			{
+				curve.Viewport = null;
+				curve.SetParent(null);
+			}
+			base.ClearItems();
+			graph.Invalidate();
+		}
+
 
 	}
 }
