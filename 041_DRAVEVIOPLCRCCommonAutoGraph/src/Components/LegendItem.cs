@@ -101,7 +101,10 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 				canvas.ResetClip();
 				Rectangle textRectangle = GetTextBounds();
 				string text = GetText(canvas, Name, textRectangle);
-				canvas.DrawString(text, new StringFormat(), textRectangle);
+				using (StringFormat format = new StringFormat())
+				{
+					canvas.DrawString(text, format, textRectangle);
+				}
 			}
 		}
 
@@ -158,6 +161,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 				if (size.IsEmpty)
 				{
 					Size = Size.Empty;
+					return;
 				}
 
 				int width = size.Width;
