@@ -80,7 +80,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Components
 
 				LegendItem nextItem = legendItems[i + 1];
 				Size nextSize = nextItem.Size;
-				if (offsetX + nextSize.Width >= bounds.Width)
+				if (offsetX + nextSize.Width >= bounds.Right)
 				{
 					offsetX = bounds.X + legend.ItemMargin.Left;
 					offsetY += nextSize.Height + legend.ItemMargin.Vertical;
