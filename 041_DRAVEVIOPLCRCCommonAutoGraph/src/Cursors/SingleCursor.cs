@@ -167,7 +167,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Cursors
             base.PrepareComponentsLayout(canvas);
             var viewport = Graph.Viewport;
             int x = viewport.GetXTransformation().ValueToPixel(position);
-            Bounds = new Rectangle(x - 3, viewport.Bounds.Top, LineWidth + 6, viewport.Bounds.Bottom);
+            Bounds = new Rectangle(x - 3, viewport.Bounds.Top, LineWidth + 6, viewport.Bounds.Height);
         }
 
         /// <summary>
