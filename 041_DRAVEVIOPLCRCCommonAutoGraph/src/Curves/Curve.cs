@@ -155,7 +155,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
             }
         }
 
-        [DefaultValue(2)]
+        [DefaultValue(1)]
         [Category("Appearance")]
         public int Size { get; set; }
 
