@@ -41,8 +41,13 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
 		}
 
 		protected override void SetItem(int index, Curve item) {
+			var old = this[index];
 			base.SetItem(index, item);
+			old.Viewport = null;
+			old.SetParent(null);
 			item.SetParent(graph);
+			item.Viewport = graph.Viewport;
+			graph.Invalidate();
 		}
 
 		/// <summary>
