@@ -186,9 +186,13 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
             {
                 // The extremes only need recomputing when the removed point matched one of them,
                 // because a point strictly inside the range leaves them unchanged.
-                if (IsBoundaryPoint(item) && (!this.IsEmpty))
+                if (IsBoundaryPoint(item) || this.IsEmpty)
                 {
                     InicializeAndUpdateDataInfo();
+                }
+                else
+                {
+                    this.UpdateDataInfo();
                 }
                 return true;
             }
@@ -221,7 +225,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
         public void RemoveAt(int index)
         {
             dataPoints.RemoveAt(index);
-            this.UpdateDataInfo();
+            InicializeAndUpdateDataInfo();
         }
 
         public DataPoint this[int index]
@@ -331,6 +335,10 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
 
             // Gives the linear position between idx and idx+1 by X. For example, X[4]=10, X[5]=20
             // and val=12.5 give 4 + 2.5/10 = 4.25.
+            if (this[idx + 1].X == this[idx].X)
+            {
+                return idx;
+            }
             return idx + (val - this[idx].X) / (this[idx + 1].X - this[idx].X);
         }
 
