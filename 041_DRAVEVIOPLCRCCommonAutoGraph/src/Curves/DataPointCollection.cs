@@ -227,7 +227,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
 				return OverlapsAscending(xValue, xValueNext);
 			if (Order == DataPointOrder.Descending)
 				return OverlapsDescending(xValue, xValueNext);
-			return GetPoints().Any(p => p.X >= xValue || p.X <= xValueNext);
+			return GetPoints().Any(p => p.X >= xValue && p.X <= xValueNext);
 		}
 
 		internal Fragment OverlapingFragment(double xValue, double xValueNext)
