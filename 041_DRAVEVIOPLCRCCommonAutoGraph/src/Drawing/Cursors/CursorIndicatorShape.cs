@@ -56,7 +56,18 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Drawing.Cursors
             Point position)
         {
             
-            return this.indicatorShape.IsOver(position);
+            this.indicatorShape.Size = cursor.IndicatorsSize;
+
+            foreach (var indicator in cursor.Indicators.Where(i => !i.DataPoint.IsEmpty))
+            {
+                this.indicatorShape.Position = indicator.ToPoint();
+                if (this.indicatorShape.IsOver(position))
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
     }
 }
