@@ -68,7 +68,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Drawing.Cursors
             canvas.DrawString(value, StringFormat.GenericDefault, s =>
             {
                 var loc = this.StartPoint;
-                return new PointF(loc.X + pixelDistance / 2 - s.Width / 2, StartPoint.Y - s.Height);
+                return new PointF(Math.Min(loc.X, EndPoint.X) + pixelDistance / 2 - s.Width / 2, StartPoint.Y - s.Height);
             });
         }
 
