@@ -34,7 +34,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph
             if (olestamp < 0.0)
                 return DateTime.MinValue;
 
-            if (olestamp >= 315537897600000000)
+            if (olestamp >= 3155378976000000000)
                 return DateTime.MaxValue;
 
             return new DateTime((long)olestamp, DateTimeKind.Unspecified);
