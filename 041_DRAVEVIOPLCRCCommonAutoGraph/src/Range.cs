@@ -16,7 +16,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph
 
     public override bool Equals(object obj)
     {
-      return Equals((Range)obj);
+      return Equals(obj as Range);
     }
 
     public bool Equals(Range other)
