@@ -33,6 +33,9 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.TickMaths
 
     public override IEnumerable<Tick> MinorTick(List<Tick> majorTick, int minorTickCount)
     {
+      if (minorTickCount < 1)
+        yield break;
+
       int i = 1;
       while (i < majorTick.Count)
       {
