@@ -182,6 +182,19 @@ namespace Charts.Tests
         }
 
         [Fact]
+        public void ExponentTickLabelsTellNeighbouringTicksApart()
+        {
+            var axis = new YAxis();
+            axis.SetRange(1000000, 1010000);
+
+            var labels = ComputeMajorTicks(new NumberTickComputation(axis), 400)
+                .Where(t => t.Position >= 1000000 && t.Position <= 1010000).Select(t => t.Label).ToList();
+
+            Assert.True(labels.Count >= 3);
+            Assert.Equal(labels.Count, labels.Distinct().Count());
+        }
+
+        [Fact]
         public void InnerDrawingContextLeavesTheOuterPenUsable()
         {
             using (var bitmap = new Bitmap(20, 20))

@@ -38,7 +38,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.TickMaths
       if (expdig != 0)
       {
         string expdigits = new string('0', expdig);
-        format = "0." + expdigits + "E-0";
+        format = "0." + new string('0', decdig) + "E-" + expdigits;
       }
       else
       {
