@@ -30,7 +30,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Installer.Presenters
                 return;
 
             RENLEZA.Core.Log.CTLog.Instance.Log(args.SelectedPec.Identification, "Download base firmware error");
-            View.ShowError("Download base firmware error", "The release of the controller and the release of the archive must be same for a base firmware download.\\nOnly the revision may differ.");
+            View.ShowError("Download base firmware error", "The release of the controller and the release of the archive must be same for a base firmware download.\nOnly the revision may differ.");
             RENLEZA.Core.Log.CTLog.Instance.Log(args.SelectedPec.Identification, "Download base firmware cancelled.");
             EnableControls();
             args.Invalidate();
