@@ -978,6 +978,8 @@ namespace RENLEZA.Win.UI.AC800PEC
                 return;
             }
 
+            tr.AutoReadBegin -= OnTrecDataTransmissionBegin;
+            tr.AutoReadFinished -= OnTrecDataTransmissionFinished;
             tr.AutoReadBegin += OnTrecDataTransmissionBegin; 
             tr.AutoReadFinished += OnTrecDataTransmissionFinished;
         }
@@ -1037,18 +1039,18 @@ namespace RENLEZA.Win.UI.AC800PEC
         /// </summary>
         private void OnTrecDataTransmissionFinished(ITransientRecorder recorder)
         {
-            Interlocked.Decrement(ref _trecTransmissionCount);
+            int count = Interlocked.Decrement(ref _trecTransmissionCount);
             
-            if (_trecTransmissionCount == 0)
+            if (count == 0)
             {
                 SetAutoreadState(Color.Green);
             }
-            else if(_trecTransmissionCount < 0)
+            else if(count < 0)
             {
                 // A finish without a matching begin, for example one that started before the
                 // subscription, would push the count below zero. It is reset so that later reads
                 // count from zero.
-                _trecTransmissionCount = 0;
+                Interlocked.CompareExchange(ref _trecTransmissionCount, 0, count);
             }
         }
 
