@@ -385,6 +385,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Navigation
                             {
                                 var pecTarget = PECConfigurator.BL.Core.Target.PecTargetFactory.PecTargetFactory.CreateFtpOnlyPecTarget(controller.Identification);
                                 pecTarget.Open();
+                                foundController = (IFtpPecTarget)pecTarget;
                             }
 
                             if (_pecTargetList.Keys.Contains(controller.Identification))
@@ -403,7 +404,10 @@ namespace RENLEZA.Win.UI.AC800PEC.Navigation
                                 break; // iterated archive
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            RENLEZA.Core.Log.CTLog.Instance.Log("Upload of controller: " + controller.Identification + " failed: " + ex.Message);
+                        }
                     }
                 }
 
