@@ -116,5 +116,54 @@ namespace MainProgram.Tests
                 bootstraper.Dispose();
             }
         }
+
+        private class OtherMacFound : IPecScanner, IPecCreator, IPec
+        {
+            public IEnumerable<PecScanResult> ScanForPecs(TimeSpan timeout) { return new PecScanResult[1]; }
+            public IPec CreateFor(PecScanResult scanResult) { return this; }
+            public string Hardware { get { return "PEC800"; } }
+            public string ProtocolVersion { get { return "2.0"; } }
+            public PecNetInterface[] NetInterfaces { get { return new[] { ActiveNetInterface }; } }
+            public PecNetInterface ActiveNetInterface { get { return new PecNetInterface("00:11:22:33:44:77", "127.0.0.1", "255.0.0.0", "0.0.0.0"); } }
+            public void UpdateNetSettings(bool checkIpAddress) { }
+            public void LetBlinkLed() { }
+            public void Reboot() { }
+        }
+
+        // Controllers > Scan controllers: a controller found at an address where another controller (another MAC address)
+        // answers is shown as not reachable when the check ends, instead of being verified for ever
+        [Fact]
+        public void ScannedControllerAnsweredWithAnotherMacIsShownNotReachable()
+        {
+            string flash = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(flash);
+            int soap;
+            var bootstraper = new Bootstraper();
+            using (var standIn = ModuleTabsTests.StartStandIn(flash, out soap)) // MAC address 00:11:22:33:44:55
+            {
+                try
+                {
+                    bootstraper.Init();
+                    var handler = new PecRegistryHandler(bootstraper.Resolve<ICTEnvironment>(), MainPecTargetList.GetInstance(),
+                        bootstraper.Resolve<IOfflineDataProcessing>(), bootstraper.Resolve<OperationRunner>());
+                    var scanner = new OtherMacFound();
+                    using (var form = new ScannedPECForm(handler, scanner, scanner))
+                    {
+                        form.Show();
+                        var rescan = (Button)form.Controls.Find("buttonRescan", true)[0];
+                        ProjectTreeJobTests.Pump(() => rescan.Enabled && rescan.Text == "Rescan", 60);
+                        ProjectTreeJobTests.Pump(() => false, 1);
+                        var grid = (DataGridView)form.Controls.Find("dataGridView1", true)[0];
+                        Assert.Equal("Controller is not reachable by TCP/IP", grid["Status", 0].ToolTipText);
+                    }
+                }
+                finally
+                {
+                    bootstraper.Dispose();
+                    standIn.Kill();
+                    Directory.Delete(flash, true);
+                }
+            }
+        }
     }
 }

@@ -175,6 +175,7 @@ namespace RENLEZA.Win.UI.AC800PEC.PecScanner
       AddStatusAddColumns();
       SetColumnsLook();
 
+      lock (_workerLocker)
       for (var index = 0; index < GridView.Rows.Count; index++)
       {
         GridView[AddText, index].Style = CellStyleReadOnly;
@@ -198,15 +199,25 @@ namespace RENLEZA.Win.UI.AC800PEC.PecScanner
             try
             {
               var pecTarget = PecTargetFactory.CreateFullFtpPecTarget(ipAddress);
-
-              pecTarget.Open();
-              var ipConfig = pecTarget.TargetAccess.GetIpConfig();
-              for (var i = 0; i < ipConfig.IpPortConfig.Length; i++)
+              try
               {
-                if (ipConfig.IpPortConfig[i].MacAddr == macAddress)
+                pecTarget.Open();
+                var ipConfig = pecTarget.TargetAccess.GetIpConfig();
+                for (var i = 0; i < ipConfig.IpPortConfig.Length; i++)
                 {
-                  SetPecReachable(id, ipConfig.IpPortConfig[i].MacAddr.Equals(macAddress));
+                  if (ipConfig.IpPortConfig[i].MacAddr == macAddress)
+                  {
+                    SetPecReachable(id, ipConfig.IpPortConfig[i].MacAddr.Equals(macAddress));
+                  }
                 }
+                if (!ipConfig.IpPortConfig.Any(p => p.MacAddr == macAddress))
+                {
+                  SetPecReachable(id, false);
+                }
+              }
+              finally
+              {
+                pecTarget.Dispose();
               }
             }
             catch
@@ -221,6 +232,7 @@ namespace RENLEZA.Win.UI.AC800PEC.PecScanner
                 var pecTarget = PecTargetFactory.CreateFtpOnlyPecTarget(ipAddress);
 
                 pecTarget.Open();
+                pecTarget.Dispose();
                 SetPecReachable(id, true);
               }
               catch
