@@ -113,6 +113,12 @@ namespace RENLEZA.Win.UI.AC800PEC.PecScanner
 
             var continueTask = _scannTask.ContinueWith(_ => UpdateGui(() =>
                     {
+                        if (_.IsFaulted)
+                        {
+                            _pecList = null;
+                            MessageBox.Show(_.Exception.GetBaseException().Message, Resources.PecScannerException,
+                                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                         _pecScannerdgw.Update(_pecList);
                         if (dataGridView1.Rows.Count == 0) //if there is no pec exists on network yet.
                         {
@@ -322,7 +328,7 @@ namespace RENLEZA.Win.UI.AC800PEC.PecScanner
 
         private void PecDetailsCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (dgPecDetails.Columns[e.ColumnIndex].Name != IpColumnName)
+            if (dgPecDetails.Columns[e.ColumnIndex].Name != IpAddress.Name)
                 return;
 
             e.Cancel = true;
