@@ -144,11 +144,9 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
 
         private void SystemReboot()
         {
-            foreach (var archive in PecTargetList.Archives())
-            {
-                _rebootFormService.ShowRebootForm(archive.RelatedPecs.Values.Select(
+            _rebootFormService.ShowRebootForm(PecTargetList.Archives().SelectMany(archive => archive.RelatedPecs.Values)
+                .GroupBy(relatedPec => relatedPec.Identification).Select(sameController => sameController.First()).Select(
                 combinedPecTarget => (IFtpPecTarget)combinedPecTarget.PecTarget));
-            }
         }
 
         private void SystemBackup()
