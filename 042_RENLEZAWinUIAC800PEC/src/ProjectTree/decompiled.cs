@@ -218,7 +218,7 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
 				{
 					return;
 				}
-				using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open))
+				using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
 					new BatchExecutor(base.RegistryHandler, _lazyDeviceRegistry.Value, fileStream, DialogsService).Execute();
 				}
