@@ -27,7 +27,8 @@ namespace RENLEZA.Win.UI.AC800PEC
                 var xsd = GetSchema();
                                 
                 // read the xml file into an XML textreader
-                XmlTextReader xmlReader = new XmlTextReader(xmlFile);
+                using (XmlTextReader xmlReader = new XmlTextReader(xmlFile))
+                {
 
 				// do not resolve external entities
 				xmlReader.XmlResolver = null;
@@ -52,6 +53,7 @@ namespace RENLEZA.Win.UI.AC800PEC
 
 				// done...
 				reader.Close();               
+                }
 			}
 			catch(Exception ex)
 			{
