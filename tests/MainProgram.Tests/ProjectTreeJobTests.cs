@@ -202,5 +202,28 @@ namespace MainProgram.Tests
             for (var wait = Stopwatch.StartNew(); !condition() && wait.Elapsed < TimeSpan.FromSeconds(seconds); Thread.Sleep(10))
                 Application.DoEvents();
         }
+
+        // Archives of the project file stored beside the program (a relative path) are the program folder's files, also
+        // when the program was started from another folder
+        [Fact]
+        public void RelativeArchivePathIsReadFromTheProgramFolder()
+        {
+            var manager = _bootstraper.Resolve<Taldaza.Plugins.Common.Settings.Xml.ITaldazaConfigurationManager>();
+            var settings = (RENLEZA.Win.UI.AC800PEC.Settings.ZipArchiveSettings)manager.Configurations["CT.Win.UI.AC800PEC.Settings.ZipArchiveSettings"];
+            var archives = settings.ZipArchives;
+            string current = Directory.GetCurrentDirectory();
+            settings.ZipArchives = new System.Collections.Generic.List<RENLEZA.Win.UI.AC800PEC.Settings.ArchivePecRelation> { new RENLEZA.Win.UI.AC800PEC.Settings.ArchivePecRelation("archives/a.zip", new[] { "10.0.0.1" }) };
+            try
+            {
+                Directory.SetCurrentDirectory(Path.GetTempPath());
+                var archive = Assert.Single(new RENLEZA.Win.UI.AC800PEC.Settings.ZipArchiveSettingsProvider(manager).GetArchives());
+                Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "archives", "a.zip"), archive.Identification);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+                settings.ZipArchives = archives;
+            }
+        }
     }
 }

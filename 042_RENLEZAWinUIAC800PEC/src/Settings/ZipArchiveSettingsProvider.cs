@@ -136,7 +136,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Settings
                 string fullPathArchive;
                 try
                 {
-                    fullPathArchive = Path.GetFullPath(archive.ArchiveIdentification);
+                    fullPathArchive = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), archive.ArchiveIdentification));
                 }
                 catch
                 {
@@ -176,7 +176,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Settings
 
                 relativePath = Uri.UnescapeDataString(exeUri.MakeRelativeUri(archiveUri).ToString());
 
-                if (Path.IsPathRooted(relativePath))
+                if (Path.IsPathRooted(relativePath) || relativePath.StartsWith(Uri.UriSchemeFile + Uri.SchemeDelimiter, StringComparison.OrdinalIgnoreCase))
                 {
                     return absolutePath;
                 }
