@@ -138,8 +138,8 @@ namespace RENLEZA.Win.UI.AC800PEC
                 {
                     var progressBar1 = new ProgressBar
                                            {
-                                               Value = progressBarValue,
                                                Maximum = progressBarMaxValue,
+                                               Value = progressBarValue,
                                                Height = Font.Height,
                                                Visible = true
                                            };
@@ -255,6 +255,10 @@ namespace RENLEZA.Win.UI.AC800PEC
             if ((disposing) && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
