@@ -156,10 +156,9 @@ namespace RENLEZA.Win.UI.AC800PEC.SystemDownload
         }
 
         /// <summary>
-        /// Each of the first three dot-separated parts is tested on its own against the same
-        /// position's range [min, max). The first hit returns true. For "5.0.2", parts 5 and 0 fail
-        /// (5 &lt; 5 and 0 &lt; 0 are false), but 2 lies in [2, 3), so it is critical. int.Parse
-        /// throws on a non-numeric part.
+        /// The first three dot-separated parts are compared in order as one version against the
+        /// range [min, max). For "5.0.2", the version lies in [5.0.2, 5.0.3), so it is critical.
+        /// int.Parse throws on a non-numeric part.
         /// </summary>
         private static bool CritiricalRelease(string softwareRelease)
         {
@@ -170,16 +169,22 @@ namespace RENLEZA.Win.UI.AC800PEC.SystemDownload
 
             // The loop stops at the shortest array, so "5.0" tests only two parts and returns
             // false.
+            int compareMin = 0;
+            int compareMax = 0;
             for (int i = 0; i < minCriticalParts.Length && i < maxCriticalParts.Length && i < releaseParts.Length; i++)
             {
                 int part = int.Parse(releaseParts[i]);
-                if (part >= minCriticalParts[i] && part < maxCriticalParts[i])
+                if (compareMin == 0)
                 {
-                    return true;                    
+                    compareMin = part.CompareTo(minCriticalParts[i]);
+                }
+                if (compareMax == 0)
+                {
+                    compareMax = part.CompareTo(maxCriticalParts[i]);
                 }
             }
 
-            return false;
+            return compareMin >= 0 && compareMax < 0;
         }
 
         private void ButtonOkClick(object sender, EventArgs e)
