@@ -124,7 +124,8 @@ namespace RENLEZA.Win.UI.AC800PEC.VirtualController
                 manager.DataProvider.SaveSnapshotToXml(parametersFileName);
                 return true;
             }
-            ShowCreationFailMessage();
+            _dialogsService.ShowError(Resources.BatchDeviceExportingError);
+            RemoveStatus();
             return false;
         }
 
