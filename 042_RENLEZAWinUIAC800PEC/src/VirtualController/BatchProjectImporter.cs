@@ -83,7 +83,7 @@ namespace RENLEZA.Win.UI.AC800PEC.VirtualController
             }
 
             IEnumerable<string> deviceNames;
-            using (var batchProjectFile = new FileStream(dialog.FileName, FileMode.Open))
+            using (var batchProjectFile = new FileStream(dialog.FileName, FileMode.Open, FileAccess.Read))
             {
                 IEnumerable<string> devicesInProject = _reader.Value.GetDevicesNamseFromProject(batchProjectFile);
                 if (devicesInProject == null)
@@ -107,7 +107,7 @@ namespace RENLEZA.Win.UI.AC800PEC.VirtualController
                     return;
                 }
             }
-            using (var batchProjectFile = new FileStream(dialog.FileName, FileMode.Open))
+            using (var batchProjectFile = new FileStream(dialog.FileName, FileMode.Open, FileAccess.Read))
             {
                 if (!_reader.Value.OpenBatchProject(batchProjectFile, _batchProjectDirectoryHelper.Value.CreateTargetDirectory()))
                 {
