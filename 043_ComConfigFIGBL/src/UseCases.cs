@@ -47,7 +47,11 @@ namespace ComConfig.FIG.BL
                 return null;
             }
 
-            return (keyCB.GetValue("CBExtensionPath")).ToString();
+            using (keyCB)
+            {
+                object value = keyCB.GetValue("CBExtensionPath");
+                return value == null ? null : value.ToString();
+            }
         }
 
         private static RegistryKey GetCbRegistryKey(RegistryView registry)
@@ -55,8 +59,10 @@ namespace ComConfig.FIG.BL
             string subKeyName = Properties.Settings.Default.CBExtension_RegKey;
             // An explicit view selects that registry view whatever the process bitness; OpenSubKey
             // returns null for a missing subkey, which drives the fallback above.
-            RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registry);
-            return baseKey.OpenSubKey(subKeyName);
+            using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registry))
+            {
+                return baseKey.OpenSubKey(subKeyName);
+            }
         }
 
         public static string GetXMLWorkingFolder()
@@ -140,27 +146,32 @@ namespace ComConfig.FIG.BL
             // The working folder is made the process-wide current directory before the converter
             // runs, so relative paths it uses resolve there.
             Directory.SetCurrentDirectory(workingDir);
-            // Plain concatenation relies on the source folder path ending in a separator, as the
-            // default setting value does.
-            string dllPath = GetXMLSourceFolder() + figTransformationDll;
-
-            //Call dll to generate the xml files
             try
             {
-                Assembly assembly = Assembly.LoadFrom(dllPath);
-                Type type = assembly.GetType(figNamespaceClass);
-                Object t = assembly.CreateInstance(figNamespaceClass);
-                string[] arguments = new string[1];
-                // Main receives one string array whose single entry is null.
-                type.InvokeMember("Main", BindingFlags.InvokeMethod, null, t, new object[] { arguments });
-            }
-            catch (Exception e)
-            {
-                throw new Exception("Error during the xls to xml conversion", e);
-            }
+                // Plain concatenation relies on the source folder path ending in a separator, as the
+                // default setting value does.
+                string dllPath = GetXMLSourceFolder() + figTransformationDll;
 
-            // Restores the current directory saved before the conversion.
-            Directory.SetCurrentDirectory(currentDir);
+                //Call dll to generate the xml files
+                try
+                {
+                    Assembly assembly = Assembly.LoadFrom(dllPath);
+                    Type type = assembly.GetType(figNamespaceClass);
+                    Object t = assembly.CreateInstance(figNamespaceClass);
+                    string[] arguments = new string[1];
+                    // Main receives one string array whose single entry is null.
+                    type.InvokeMember("Main", BindingFlags.InvokeMethod, null, t, new object[] { arguments });
+                }
+                catch (Exception e)
+                {
+                    throw new Exception("Error during the xls to xml conversion", e);
+                }
+            }
+            finally
+            {
+                // Restores the current directory saved before the conversion.
+                Directory.SetCurrentDirectory(currentDir);
+            }
         }
         #endregion
     }

@@ -97,16 +97,22 @@ namespace ComConfig.SCP.BL
             {
                 return null;
             }                
-            return openedRegKey.GetValue("CBExtensionPath").ToString();
+            using (openedRegKey)
+            {
+                object value = openedRegKey.GetValue("CBExtensionPath");
+                return value == null ? null : value.ToString();
+            }
         }
 
         private static RegistryKey GetCbRegistryKey(RegistryView registry)
         {
             string cbregkey = Properties.Settings.Default.CBExtension_RegKey;
-            RegistryKey localKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registry);
-            // OpenSubKey returns null for a missing key, which GetCBInstallDir treats as no
-            // installation.
-            return localKey.OpenSubKey(cbregkey);
+            using (RegistryKey localKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registry))
+            {
+                // OpenSubKey returns null for a missing key, which GetCBInstallDir treats as no
+                // installation.
+                return localKey.OpenSubKey(cbregkey);
+            }
         }
 
         public static string GetXMLSourceFolder()
@@ -210,22 +216,27 @@ namespace ComConfig.SCP.BL
 			// it is restored below.
 			Directory.SetCurrentDirectory(workingDir);
 
-			string dllPath = UseCases.GetXMLSourceFolder() + serviceControlPanelTransformationDll;
 			try
 			{
-				Assembly asm = Assembly.LoadFrom(dllPath);
-				Type m = asm.GetType(serviceControlPanelNamespaceClass);
-				object o = asm.CreateInstance(serviceControlPanelNamespaceClass);
-				// Main gets a one-element string array whose only entry is null.
-				m.InvokeMember("Main", BindingFlags.InvokeMethod, null, o, new object[] { new string[1] });
+				string dllPath = UseCases.GetXMLSourceFolder() + serviceControlPanelTransformationDll;
+				try
+				{
+					Assembly asm = Assembly.LoadFrom(dllPath);
+					Type m = asm.GetType(serviceControlPanelNamespaceClass);
+					object o = asm.CreateInstance(serviceControlPanelNamespaceClass);
+					// Main gets a one-element string array whose only entry is null.
+					m.InvokeMember("Main", BindingFlags.InvokeMethod, null, o, new object[] { new string[1] });
                
+				}
+				catch (Exception ex)
+				{
+					throw new Exception("Error during the xls to xml conversion", ex);
+				}
 			}
-			catch (Exception ex)
+			finally
 			{
-				throw new Exception("Error during the xls to xml conversion", ex);
+				Directory.SetCurrentDirectory(oldCurrentDir);
 			}
-
-			Directory.SetCurrentDirectory(oldCurrentDir);
 
        	}
 

@@ -76,5 +76,19 @@ namespace Configurator.Tests
                     key.DeleteValue("CBExtensionPath", false);
             }
         }
+
+        // FIG Generate where the extension's registry key holds no folder: the missing installation is reported, and the
+        // program's current directory is the one it had before
+        [Fact]
+        public void FigGenerateWithoutExtensionFolderReportsItAndKeepsTheCurrentDirectory()
+        {
+            string current = Directory.GetCurrentDirectory();
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\DRAVEVIO\\ControlBuilderExtension"))
+                key.DeleteValue("CBExtensionPath", false);
+
+            var error = Assert.Throws<Exception>(() => ComConfig.FIG.BL.UseCases.GenerateXML(_dir));
+            Assert.StartsWith("No Control Builder Extension installation found", error.Message);
+            Assert.Equal(current, Directory.GetCurrentDirectory());
+        }
     }
 }
