@@ -181,7 +181,10 @@ namespace ComConfig.UI
       {
         // The status entry is keyed by the target's address text, so it must match the key used
         // when the entry was added.
-        _statusControl.RemoveEntry(IpAddress.ToString());
+        if (IpAddress != null)
+        {
+          _statusControl.RemoveEntry(IpAddress.ToString());
+        }
         panelSCP.Enabled = true;
         panelFIG.Enabled = true;
         tabControl1.Enabled = true;
@@ -242,7 +245,6 @@ namespace ComConfig.UI
             using (dlg.OpenFile()) 
             {
               comboBox.Add(dlg.FileName);
-              comboBox.HistoryFile.Insert(0, dlg.FileName);
               // Persists the updated list to the history file set in the constructor.
               comboBox.SaveHistory();
             }
