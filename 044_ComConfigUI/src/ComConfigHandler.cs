@@ -69,6 +69,7 @@ namespace ComConfig.UI
                 {
                     var dotNetException = new Exception("Unable to convert XLS to CSV. Either Microsoft Excel is not installed or the file format is not recognized by the current version.", comEx);
                     MyExceptionHandler(dotNetException, "Store sheets of XLS as *csv files");
+                    return;
                 }
                 catch (Exception ex)
                 {
