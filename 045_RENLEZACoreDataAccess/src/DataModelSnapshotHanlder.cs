@@ -27,15 +27,16 @@ namespace RENLEZA.Core.DataAccess
             
             _snapshotReader = new XmlSnapshotReader(snapshotFileName);
             XmlNodeList rootGroupNodes = _snapshotReader.GetRootGroupNodes();
-            if (rootGroupNodes == null)
-                return;
 
             _groupsListHierarchical = new List<IDataPointGroup>();
-            foreach (XmlNode groupNode in rootGroupNodes)
+            if (rootGroupNodes != null)
             {
-                IDataPointGroup dataPointGroup = dataPointGroupFactory();
-                GroupSerializer.ReadGroup(dataPointGroup, groupNode);
-                this._groupsListHierarchical.Add(dataPointGroup);
+                foreach (XmlNode groupNode in rootGroupNodes)
+                {
+                    IDataPointGroup dataPointGroup = dataPointGroupFactory();
+                    GroupSerializer.ReadGroup(dataPointGroup, groupNode);
+                    this._groupsListHierarchical.Add(dataPointGroup);
+                }
             }
 
             _groupsDisctionaryById = _groupsListHierarchical

@@ -137,5 +137,19 @@ namespace DataAccess.Tests
                 foreach (var file in new[] { old, old + ".bak", downgraded }) File.Delete(file);
             }
         }
+
+        [Fact]
+        public void SnapshotWithoutADataModelServesNoDataPointsInsteadOfFailing()
+        {
+            var xml = Path.Combine(_db.Folder, Path.GetRandomFileName());
+            using (var writer = new XmlSnapshotWriter(new DeviceInformationBase(), new FileStream(xml, FileMode.Create), null))
+            {
+                writer.WriteEventModel(new[] { new DeviceEventDescriptor { SourceId = "PEC", QualifiedName = "Supply.Overvoltage", Name = "Supply.Overvoltage" } }, EventDescriptionProvider.Empty);
+            }
+            var model = new DataModelSnapshotHanlder(xml, () => new DataPointGroup());
+            File.Delete(xml);
+            Assert.Empty(model.Tags);
+            Assert.Throws<InvalidDataPointException>(() => model.GetDataPoint(1001));
+        }
     }
 }
