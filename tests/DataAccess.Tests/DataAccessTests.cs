@@ -139,6 +139,19 @@ namespace DataAccess.Tests
         }
 
         [Fact]
+        public void RenamedUserColumnIsRenamedOnTheColumnAndInTheValuesOfTheGroups()
+        {
+            const RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.UserDefinedColumnType groups = RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.UserDefinedColumnType.Group;
+            var provider = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+            provider.RegisterColumn(groups, new RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.StringColumnDescriptor { Name = "Note" });
+
+            provider.ChangeName(groups, "Note", "Remark");
+
+            Assert.Equal("Remark", provider.GetUserDefinedColumns(groups).Single().Name);
+            Assert.Contains("<Name>Remark</Name>", provider.TryGetGroup(102).UserDefinedColumns);
+        }
+
+        [Fact]
         public void SnapshotWithoutADataModelServesNoDataPointsInsteadOfFailing()
         {
             var xml = Path.Combine(_db.Folder, Path.GetRandomFileName());

@@ -952,7 +952,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 
         public void ChangeName(UserDefinedColumnType columnType, string name, string newName)
         {
-            UserColumnDescriptorsContainer.ChangeName();
+            UserColumnDescriptorsContainer.ChangeName(columnType, name, newName);
 
             switch (columnType)
             {

@@ -63,9 +63,14 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Providers
             }
         }
 
-        public void ChangeName()
+        public void ChangeName(UserDefinedColumnType columnType, string name, string newName)
         {
             IsDirty = true;
+            var column = _userDefinedColumns[columnType].SingleOrDefault(col => col.Name == name);
+            if (column != null)
+            {
+                column.Name = newName;
+            }
         }
 
         internal void RegisterColumn(UserDefinedColumnType columnType, ColumnDescriptor newColumnDescriptor)
