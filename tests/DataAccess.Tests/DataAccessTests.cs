@@ -164,5 +164,18 @@ namespace DataAccess.Tests
             Assert.Empty(model.Tags);
             Assert.Throws<InvalidDataPointException>(() => model.GetDataPoint(1001));
         }
+
+        [Fact]
+        public void GroupMovedWithoutOtherChangesIsComparedAsMoved()
+        {
+            var source = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+            var target = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+            source.MoveGroup(source.TryGetGroup(102), null);
+
+            var context = new GroupSyncContext(true, new[] { new CultureInfo("en-US") });
+            new MatcherComparer<IWriteableDataEntityProvider, IDataEntityProvider>(new IDiffer<IWriteableDataEntityProvider, IDataEntityProvider>[] { new DataModelMatcher(), new DataModelComparer(context) }).RunDiffer(target, source);
+
+            Assert.Equal(SyncStatus.Moved, target.TryGetGroup(102).SyncStatus);
+        }
     }
 }

@@ -73,7 +73,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Comparers
 
             if (target != null && source != null && IsEntityMoved(target.ParentGroup, source.ParentGroup))
             {
-                source.SyncStatus = target.SyncStatus = SyncStatus.MovedAndChanged;
+                source.SyncStatus = target.SyncStatus = SyncStatus.Moved;
             }
 
             // Compare the groupSyncStatus, qName and sourceId.
