@@ -373,7 +373,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 			}
 
 			Dictionary<string, SyncUnit> sourceUnits = source.GetUnits().ToDictionary(srcUnit => srcUnit.DefaultName);
-			List<string> ignoreFields = new SyncUnit().Fields.Cast<IEntityField2>().Select(field => field.Name).ToList();
+			List<string> ignoreFields = new UnitLocalizationEntity().Fields.Cast<IEntityField2>().Select(field => field.Name).ToList();
 			ignoreFields.Remove(UnitLocalizationFields.LocalizedName.Name);
 
 			foreach (SyncUnit actualUnit in target.GetUnits())
