@@ -74,7 +74,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Entities
             get
             {
                 var dp = DataPoint as SyncDataPoint;
-                return dp == null ? EditStatus : EditStatus;
+                return dp == null ? EditStatus : (dp.IsDeletedResolved ? EntityEditStatus.DeletedAncestor : EditStatus);
             }
         }
 
