@@ -166,6 +166,22 @@ namespace DataAccess.Tests
         }
 
         [Fact]
+        public void EnumValueMissingFromTheSourceIsDeletedOnTheTargetAndTheSourceKeepsItsValues()
+        {
+            var source = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+            var target = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+            var boost = target.GetEnums().Single(e => e.Name == "SupplyMode").DPEnumeration.AddNew();
+            boost.EnumIndex = 2;
+            boost.Locale = "en-US";
+            boost.EnumName = "Boost";
+
+            new EnumSynchronizer().RunSynchronization(source.GetEnums(), target.GetEnums(), target, new DataPointSyncContext(new[] { new CultureInfo("en-US") }) { SynchronizeEnums = true });
+
+            Assert.Equal(new[] { "Boost" }, target.GetEnums().Single(e => e.Name == "SupplyMode").DPEnumeration.Where(v => v.IsDeleted).Select(v => v.EnumName));
+            Assert.DoesNotContain(source.GetEnums().Single(e => e.Name == "SupplyMode").DPEnumeration, v => v.IsDeleted);
+        }
+
+        [Fact]
         public void GroupMovedWithoutOtherChangesIsComparedAsMoved()
         {
             var source = new CachedSyncDataEntityProvider(_db.DatabaseFile);

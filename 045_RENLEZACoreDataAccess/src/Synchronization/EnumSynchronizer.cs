@@ -50,8 +50,8 @@ namespace RENLEZA.Core.DataAccess.Synchronization
                 {
                     var sourceValues = sourceEnum.DPEnumeration;
                     var sourceValue = sourceValues.SingleOrDefault(p => AreEnumValuesEqual(p, targetValue));
-                    if (sourceValue != null)
-                        sourceValue.IsDeleted = true;
+                    if (sourceValue == null && context.SynchronizationCultures.Any(locale => locale.Name == targetValue.Locale))
+                        targetValue.IsDeleted = true;
                 }
 
 
