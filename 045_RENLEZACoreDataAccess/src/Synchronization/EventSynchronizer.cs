@@ -112,7 +112,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 
             if (target != null)
             {
-                if (target.IsDeleted)
+                if (target.IsDeleted && source != null)
                 {
                     // If the event is in the recyclebin on both of the sync items
                     // get it out of both of the recycle bins.
@@ -123,7 +123,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
                 // synchronized but the source check is not false so we need 
                 // to ignore this if it is new.
                 // If ok Synchronize the changed Properties
-                if (context.SynchronizeChangedProperties || sourceIsNewAndSynchronized)
+                if (source != null && (context.SynchronizeChangedProperties || sourceIsNewAndSynchronized))
                 {
                     SynchronizeEventEntityFields(source, target, context);
 
