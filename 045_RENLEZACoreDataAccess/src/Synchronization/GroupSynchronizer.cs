@@ -168,7 +168,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization
                 }
                 else
                 {
-                    bool sourceIsParent = dataPoint.SyncStatus != SyncStatus.Moved || ReferenceEquals(source, dataPoint.ParentGroup);
+                    bool sourceIsParent = (dataPoint.SyncStatus != SyncStatus.Moved && dataPoint.SyncStatus != SyncStatus.MovedAndChanged) || ReferenceEquals(source, dataPoint.ParentGroup);
                     SyncDataPoint trgt = sourceIsParent ? dataPoint : dataPoint.SyncItem;
                     SyncDataPoint src = sourceIsParent ? dataPoint.SyncItem : dataPoint;
 
