@@ -38,7 +38,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.Colum
         {
             if (other == null)
             {
-                return -1;
+                return 1;
             }
 
             TypedUserDefinedColumnValue<RelatedItems> otherCasted = (TypedUserDefinedColumnValue<RelatedItems>)other;
