@@ -31,13 +31,18 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns
         {
             if (x.Name != y.Name)
             {
-                return -1;
+                return string.CompareOrdinal(x.Name, y.Name);
             }
             if (x.ItemType != y.ItemType)
             {
-                return 1;
+                return CompareValues(x.ItemType, y.ItemType);
             }
             return 0;
+        }
+
+        private static int CompareValues<T>(T a, T b)
+        {
+            return Comparer<T>.Default.Compare(a, b);
         }
         #endregion
 
