@@ -323,8 +323,9 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 				var mergedChildren = new EntityCollection<Entities.SyncDataPoint>( SyncDataPointFactory.Instance );
 				foreach ( var sp in DataPoints )
 					mergedChildren.Add( (Entities.SyncDataPoint) sp );
-				if ( SyncItem == null ) return mergedChildren;
-				foreach ( Entities.SyncDataPoint childDataPoint in SyncItem.DataPoints ) {
+				var syncItem = SyncItem;
+				if ( syncItem == null ) return mergedChildren;
+				foreach ( Entities.SyncDataPoint childDataPoint in syncItem.DataPoints ) {
 					var item = childDataPoint;
 					if ( mergedChildren.SingleOrDefault( syncDataPoint => syncDataPoint.Hash == item.Hash ) == null )
 						mergedChildren.Add( childDataPoint );
