@@ -155,7 +155,8 @@ namespace RENLEZA.Core.DataAccess.Util
 			if (parentGroup != null)
 			{
 				instance.SourceId = parentGroup.SourceId;
-				instance.GroupName = parentGroup.TryGetLocalizedContent(culture).LocalizedName;
+				GroupLocalizationEntity groupLocalization = parentGroup.TryGetLocalizedContent(culture);
+				instance.GroupName = groupLocalization == null ? parentGroup.QualifiedName : groupLocalization.LocalizedName;
 			}
 
 			instance.BitDescriptors = GetBitFieldDescriptors(entity, culture.Name);
