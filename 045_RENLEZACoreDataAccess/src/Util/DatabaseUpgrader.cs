@@ -171,7 +171,10 @@ namespace RENLEZA.Core.DataAccess.Util
 
 		private void GetDatabaseVersion()
 		{
-			CurrentVersion = GetDatabaseVersion(CreateConnection(_fileName));
+			using (var connection = CreateConnection(_fileName))
+			{
+				CurrentVersion = GetDatabaseVersion(connection);
+			}
 		}
 
 		internal static string GetDatabaseVersion(string connectionString)
