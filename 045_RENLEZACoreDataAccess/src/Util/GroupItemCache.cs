@@ -116,8 +116,8 @@ namespace RENLEZA.Core.DataAccess.Util
                 {
                     RemoveItems(groupId);
                 }
-                groupItemCount = groupItemCount + descriptors.Count;
                 cache.Add(groupId, descriptors);
+                groupItemCount = groupItemCount + descriptors.Count;
                 priorityList.Insert(0, groupId);
                 if (groupItemCount > GroupItemCacheSize)
                 {
@@ -164,7 +164,10 @@ namespace RENLEZA.Core.DataAccess.Util
 
         public bool ContainsItems(int groupId)
         {
-            return cache.ContainsKey(groupId);
+            lock (this)
+            {
+                return cache.ContainsKey(groupId);
+            }
         }
         #endregion
         private void RaisePriority(int groupId)
