@@ -108,6 +108,8 @@ namespace RENLEZA.Core.OfflineDataProcessing
                     }
                 }
 
+                taskFinishedEvent.Dispose();
+
                 UpdateStatus(string.Format("Compressing data file: {0}", _targetPathZipFile), Identification);
                 
                 var fastZip = new FastZip();
@@ -145,7 +147,7 @@ namespace RENLEZA.Core.OfflineDataProcessing
                 throw new InvalidOperationException("Output path is in incorrect format");
             }
 
-            if (Directory.Exists(outputPath))
+            if (outputPath.Length == 0 || Directory.Exists(outputPath))
             {
                 return;
             }
