@@ -142,7 +142,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.CIT
                 throw new ArgumentNullException("readRequests");
             }
 
-            if (_disposed)
+            if (_disposed || _worker == null)
             {
                 return false;
             }
@@ -174,7 +174,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.CIT
                 throw new ArgumentNullException("writeRequests");
             }
 
-            if (_disposed)
+            if (_disposed || _worker == null)
             {
                 return false;
             }
@@ -671,7 +671,10 @@ namespace RENLEZA.Devices.AC800Pec.Net.CIT
             {
                 try
                 {
-                    CancelSubscriptions(subscriptionGroup);
+                    ManagedOpcGroup mg = FindOpcGroup(subscriptionGroup);
+                    mg.DataChanged -= OnSubscriptionDataChanged;
+                    _subscriptions.Remove(subscriptionGroup.SubscriptionGroupId);
+                    _deviceManager.OpcManager.OpcClient.RemoveGroup(mg);
                 }
                 catch
                 {
