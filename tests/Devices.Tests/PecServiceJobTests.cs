@@ -235,6 +235,19 @@ namespace Devices.Tests
             }
         }
 
+        // A list kept from an earlier read stays as it was when the versions are read again (050 ComponentInformationProvider).
+        [Fact]
+        public void ComponentVersionsReadEarlierStayWhenReadAgain()
+        {
+            using (var device = new Device(Answer("GetModuleInfo", "<Modules><ModuleInfoBSP><sName>BSP</sName><sDescription>Board</sDescription><sVersion>5.1.1.4</sVersion><iSize>10</iSize><link>0</link></ModuleInfoBSP></Modules>")))
+            {
+                var service = device.Service<IComponentInformationProvider>();
+                var first = service.GetComponentInformation();
+                service.GetComponentInformation();
+                Assert.Equal(new[] { "BSP 5.1.1.4" }, first.Select(v => v.Name + " " + v.Version));
+            }
+        }
+
         private static KeyValuePair<string, string> Answer(string operation, string body)
         {
             return new KeyValuePair<string, string>(operation, "<" + operation + "Response" + Ns + ">" + body + "</" + operation + "Response>");

@@ -59,7 +59,6 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.ComponentInformation
 
         private void UpdateComponentsList(WebReference.PecSoapV1.Modules modules)
         {
-            ComponentInformationList.Clear();
             ComponentInformationList = CopyComponentInformation(modules);
         }
 
