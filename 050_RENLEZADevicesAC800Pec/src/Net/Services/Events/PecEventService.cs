@@ -350,6 +350,8 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                     if (detail.evclass != EventClass.SoapEventClassEvent)
                     {
                         IDeviceEventDescriptor descriptor = _dataProvider.GetEvent("M/S", detail.id.ToString());
+                        if (descriptor == null)
+                            continue;
                         descriptor.DeviceInformation = DeviceInformation;
                         if(_dataProvider.GetType() == typeof(TransientEventDataProvider))
                         {
@@ -451,6 +453,8 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                     // 2.2 event classes default
                     EventPSE detail = deviceEvent;
                     IDeviceEventDescriptor descriptor = _dataProvider.GetEvent("M/S", detail.id.ToString());
+                    if (descriptor == null)
+                        continue;
                     descriptor.DeviceInformation = DeviceInformation;
                     DeviceEvent newDeviceEvent = new DeviceEvent(descriptor, Guid.NewGuid().ToString());
                     DeviceEventCollection oldEvents;
@@ -568,7 +572,10 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                 {
                     filterList |= eventFilter;
                 }
-                return LoggedEvents.Filter(filterList);
+                lock (LoggedEvents.SyncRoot)
+                {
+                    return LoggedEvents.Filter(filterList);
+                }
             }
             lock (LoggedEvents.SyncRoot)
             {
@@ -612,7 +619,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                             {
                                 _opcAeLost = false;
                                 HandleOpcConnectionChange(new DeviceEventArgs(_pecManager.GetDeviceInformation(), "OPC", ConnectionStatus.Connected));
-                                return;
+                                continue;
                             }
                         }
                         else if (deviceEvent.Status == DeviceEventStatus.On)
@@ -827,9 +834,12 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                 DeviceEventCollection collection;
                 try
                 {
-                    collection = LoggedEvents;
+                    lock (LoggedEvents.SyncRoot)
+                    {
+                        collection = LoggedEvents;
 
-                    serializer.Serialize(fileStream, collection);
+                        serializer.Serialize(fileStream, collection);
+                    }
                     collection = GetPendingEvents();
                     serializer.Serialize(fileStream, collection);
                 }
