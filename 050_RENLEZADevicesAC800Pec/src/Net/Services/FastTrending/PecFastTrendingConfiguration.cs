@@ -34,7 +34,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
     /// <param name="other">The <see cref="T:CT.Devices.Services.FastTrending.FastTrendingConfiguration"/> to compare with the current <see cref="T:CT.Devices.Services.FastTrending.FastTrendingConfiguration"/>. </param>
     public override bool Equals(IFastTrendingConfiguration other)
     {
-      return IsEqual((PecFastTrendingConfiguration) other);
+      return other is PecFastTrendingConfiguration && IsEqual((PecFastTrendingConfiguration) other);
     }
 
     public bool IsEqual(PecFastTrendingConfiguration compare)
