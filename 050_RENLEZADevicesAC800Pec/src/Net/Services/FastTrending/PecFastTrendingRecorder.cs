@@ -197,7 +197,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
               _recordedData.Add(newLog);
             }
           }
-          for (int i = logs.Count; i < _recordedData.Count; i++)
+          for (int i = _recordedData.Count - 1; i >= logs.Count; i--)
           {
             RemoveLog(i);
           }
