@@ -65,6 +65,30 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
             _blockLister = new TrendRecBlockLister(_pecManager, _pecSoapTrending);
             _configSetter = new TrendRecConfigSetter(_pecSoapTrending);
 
+            _configSetter.NewTrendRecConfigurationSet += delegate(object sender, NewTrendRecConfigSetEventArgs e)
+            {
+                DoWhenNotDisposed(delegate
+                {
+                    PecFastTrendingRecorder currentRecorder;
+                    lock (Recorders)
+                    {
+                        currentRecorder = (PecFastTrendingRecorder)Recorders[e.Recorder.RecorderId];
+                    }
+
+                    PecFastTrendingConfiguration oldConfiguration;
+                    lock (_hasMoreCurrentConfiguration)
+                    {
+                        _hasMoreCurrentConfiguration[currentRecorder.RecorderId] = true;
+                        oldConfiguration = (PecFastTrendingConfiguration)currentRecorder.GetCurrentConfigurationClone();
+                        currentRecorder.ActualConfiguration = e.Configuration;
+                    }
+
+                    CompareConfigurations(currentRecorder, oldConfiguration, (PecFastTrendingConfiguration)e.Configuration);
+
+                    _settingConfigurationPending = false;
+                });
+            };
+
             if (_pecManager.GetConnectionStatus("M/S") != ConnectionStatus.Undefined)
             {
                 _blockLister.GetInitialTrendRecCollection(GetInitialTrendRecCollectionResponse);
@@ -173,30 +197,6 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
             }
             
             _settingConfigurationPending = true;
-
-            _configSetter.NewTrendRecConfigurationSet += delegate(object sender, NewTrendRecConfigSetEventArgs e)
-            {
-                DoWhenNotDisposed(delegate
-                {
-                    PecFastTrendingRecorder currentRecorder;
-                    lock (Recorders)
-                    {
-                        currentRecorder = (PecFastTrendingRecorder)Recorders[e.Recorder.RecorderId];
-                    }
-
-                    PecFastTrendingConfiguration oldConfiguration;
-                    lock (_hasMoreCurrentConfiguration)
-                    {
-                        _hasMoreCurrentConfiguration[currentRecorder.RecorderId] = true;
-                        oldConfiguration = (PecFastTrendingConfiguration)currentRecorder.GetCurrentConfigurationClone();
-                        currentRecorder.ActualConfiguration = e.Configuration;
-                    }
-
-                    CompareConfigurations(currentRecorder, oldConfiguration, (PecFastTrendingConfiguration)e.Configuration);
-
-                    _settingConfigurationPending = false;
-                });
-            };
 
             lock (Recorders)
             {
@@ -457,6 +457,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
             {
                 _requestFaileCounter = 0;
                 _getInitialTrendRecCollectionCallback = callback;
+                _getTrendRecCollectionCallback = callback;
 
                 _pecSoapTrending.PecSoapConnectionEvent += OnPecSoapConnectionEvent;
                 var getInitialTrendRecCallback = new ListAllTrendingRecorderBlocksAnswerCallbackHandler(delegate(TrendRec[] trendingRecorders)
