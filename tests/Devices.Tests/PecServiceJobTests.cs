@@ -248,6 +248,22 @@ namespace Devices.Tests
             }
         }
 
+        // The info buffer of a device whose address is not set yet reads as it stands, without a controller (050 PecInfobufferService).
+        [Fact]
+        public void InfoBufferOfADeviceWithoutAddressIsReadWithoutController()
+        {
+            var configuration = new PecConfiguration("pec-new", "PEC new") { DeviceAddress = "", OpcDAConnectionString = "" };
+            var services = new PecServiceProvider(new[] { new Lazy<IDeviceService>(() => new RENLEZA.Devices.AC800Pec.Net.Services.Infobuffer.PecInfobufferService()) });
+            using (var manager = new PecManager(configuration, services, new IpAddressProvider()))
+            {
+                var service = manager.ServiceProvider.GetDeviceService<IDeviceInfobufferService>();
+                int read = 0;
+                service.LoggedEntriesAvailable += (s, e) => read++;
+                service.ReadTargetBuffer();
+                Assert.Equal(1, read);
+            }
+        }
+
         private static KeyValuePair<string, string> Answer(string operation, string body)
         {
             return new KeyValuePair<string, string>(operation, "<" + operation + "Response" + Ns + ">" + body + "</" + operation + "Response>");

@@ -44,7 +44,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Infobuffer
         {
             RaiseLoggedEntriesAvailableEvent(new InfobufferEventArgs(LoggedEntries, LastUpdateTime));
 
-            _infobufferReader.ReadInfoBuffer(InfobufferRead);
+            _infobufferReader?.ReadInfoBuffer(InfobufferRead);
         }
 
         private void InfobufferRead(WebReference.PecSoapV1.IBEntry[] entries)
