@@ -40,6 +40,8 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
         
         private readonly ListAllTransientRecorderBlocksAnswerCallbackHandler _listAllCallback;
 
+        private volatile ListAllTransientRecorderBlocksAnswerCallbackHandler _pendingListCallback;
+
         private readonly bool _useSaveMode = true;
         
         /// <summary>
@@ -79,6 +81,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
         {
             _requestFaileCounter = 0;
             _getInitialTrecCollectionCallback = callback;
+            _pendingListCallback = ListInitialTransientRecorderBlocksAnswer;
             _simulinkServiceHandler.StatusChange += OnSimulinkServiceHandlerStatusChange;
             ListAllTransientRecorderBlocksAnswerCallbackHandler mLInitialListAllCallback = ListInitialTransientRecorderBlocksAnswer;
             _simulinkServiceHandler.ListAllTransientRecorderBlocks(mLInitialListAllCallback, _useSaveMode);
@@ -93,6 +96,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
         {
             _requestFaileCounter = 0;
             _getTrecCollectionCallback = callback;
+            _pendingListCallback = _listAllCallback;
             _simulinkServiceHandler.StatusChange += OnSimulinkServiceHandlerStatusChange;
 
             _simulinkServiceHandler.ListAllTransientRecorderBlocks(_listAllCallback, _useSaveMode);
@@ -120,7 +124,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
             }
             else
             {
-                _simulinkServiceHandler.ListAllTransientRecorderBlocks(_listAllCallback, _useSaveMode);
+                _simulinkServiceHandler.ListAllTransientRecorderBlocks(_pendingListCallback, _useSaveMode);
             }
         }
 
