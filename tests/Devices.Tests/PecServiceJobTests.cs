@@ -248,6 +248,30 @@ namespace Devices.Tests
             }
         }
 
+        // A transient recorder's log read on its own names its recorder (050 TrecLogReader), not the record's file number.
+        [Fact]
+        public void TransientLogReadAloneNamesItsRecorder()
+        {
+            using (var device = new Device(Answer("ListTransRecs", "<TransRec><TransRec><StaticConfig><uiRecorderId>2</uiRecorderId><sRecorderName>Faults</sRecorderName>"
+                + "<eRecorderMode>StandardMode</eRecorderMode><uiMaxNumSamples>1000</uiMaxNumSamples><uiMaxNumInputs>8</uiMaxNumInputs><uiDataTypeSize>4</uiDataTypeSize><bWriteToFile>false</bWriteToFile>"
+                + "<uiRecorderSampleTime>1000</uiRecorderSampleTime></StaticConfig><RuntimeInfo><eState>TransRecStateIdle</eState><uiRecordedSamples>0</uiRecordedSamples></RuntimeInfo>"
+                + "<SampleConfig><uiNumSamples>1</uiNumSamples><uiNumDec>1</uiNumDec><uiNumPretrig>0</uiNumPretrig></SampleConfig></TransRec></TransRec>"),
+                Answer("ReadTransRecRam", "<TransRecRecordRam><Header><uiRecorderId>2</uiRecorderId><bIsFile>false</bIsFile><uiFileNumber>0</uiFileNumber><dTriggerTime>1500000000</dTriggerTime>"
+                + "<sRecorderName>Faults</sRecorderName><sApplicationName>app</sApplicationName><sApplicationVersion>1.0.0</sApplicationVersion><sSoftwareRelease>5.1.1.4</sSoftwareRelease>"
+                + "<eDataTypeId>SoapDtSingle</eDataTypeId><uiDataTypeSize>4</uiDataTypeSize><uiSampleTime>1000</uiSampleTime><uiNumInputs>1</uiNumInputs><uiNumSamples>1</uiNumSamples>"
+                + "<uiNumPretrig>0</uiNumPretrig><eRecorderMode>StandardMode</eRecorderMode></Header><SignalConfig><bEnabled>true</bEnabled><uiChannel>0</uiChannel><uiGlobalId>7</uiGlobalId>"
+                + "<sName>Speed</sName><sUnit/><eDataTypeId>SoapDtSingle</eDataTypeId><uiDataTypeSize>4</uiDataTypeSize><bIsPSEData>false</bIsPSEData></SignalConfig>"
+                + "<Samples>" + Convert.ToBase64String(BitConverter.GetBytes(2.5f).Reverse().ToArray()) + "</Samples></TransRecRecordRam>")))
+            {
+                var service = device.Service<ITrecManager>();
+                Assert.Equal(2, service.GetRecorders().Cast<ITransientRecorder>().Single().RecorderId);
+                TrecLogGroup read = null;
+                service.ReadLogs(new TrecLogInformation { RecorderId = 2 }, (status, recorder, logs) => read = logs);
+                device.WaitFor(() => read != null);
+                Assert.Equal(2, read.LogInformation.RecorderId);
+            }
+        }
+
         // The info buffer of a device whose address is not set yet reads as it stands, without a controller (050 PecInfobufferService).
         [Fact]
         public void InfoBufferOfADeviceWithoutAddressIsReadWithoutController()

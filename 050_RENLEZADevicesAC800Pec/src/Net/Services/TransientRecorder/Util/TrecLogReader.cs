@@ -71,9 +71,15 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
         /// <param name="callback">The callback handler for when the asynchronouse read is complete.</param>
         public void ReadLogs(IList<ITrecLogInformation> logInformationList, TrecLogListHandler callback)
         {
-            mTrecLogListHandler = callback;
             var param = new ReadLogsArgs(logInformationList);
-            var thread = new Thread(ReadThread);
+            var thread = new Thread(o =>
+            {
+                lock (AccessLocker)
+                {
+                    mTrecLogListHandler = callback;
+                    ReadThread(o);
+                }
+            });
             thread.Start(param);
         }
 
@@ -104,6 +110,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
 
                 foreach (var trecLogInformation in logInformationList)
                 {
+                    AutoResetEvent.Reset();
                     mSimulinkServiceHandler.StatusChange += OnSimulinkServiceHandlerStatusChange;
 
                     //Set restrictions to StorageMode
@@ -124,6 +131,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
                                                       false);
                     if (ret == false)
                     {
+                        mSimulinkServiceHandler.StatusChange -= OnSimulinkServiceHandlerStatusChange;
                         CTLog.Instance.Log("TrecLogReader: Timeout, no data from SOAP service.");
                     }
 
@@ -248,7 +256,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
             var logInformation = new TrecLogInformation
             {
                 DeviceId = mPecManager.DeviceId,
-                RecorderId = (int) header.uiFileNumber,
+                RecorderId = (int) header.uiRecorderId,
                 SamplingInterval = (int) header.uiSampleTime,
                 LogSize = (int) header.uiNumSamples,
                 TriggerTime = PecDateTimeConverter.PecTimestampToLocalTime(header.dTriggerTime),
@@ -279,6 +287,6 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder.Util
             }
         }
         
-        private static readonly AutoResetEvent AutoResetEvent = new AutoResetEvent(false);
+        private readonly AutoResetEvent AutoResetEvent = new AutoResetEvent(false);
     }
 }
