@@ -50,6 +50,10 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Resp
                     {
                         SubmitDataPointValueItem(results[i], requests[i], timestamp);
                     }
+                    else
+                    {
+                        SubmitError(requests[i]);
+                    }
                 }
             }
             else if (requests.Length > results.Length)
@@ -86,7 +90,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Resp
             {
                 for (var i = 0; i < requests.Length; i++)
                 {
-                    var j = i;
+                    var j = 0;
                     do 
                     {
                         if (requests[i].Descriptor.DataPointId == GetDataPointId(results[j]))
