@@ -49,12 +49,11 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Safe
 
         public virtual bool Process(TRequest[] requests)
         {
+            System.Threading.Interlocked.Increment(ref _pendingRequestsCount);
             SoapThreadingHelper.RunThread(() =>
                 {
                     try
                     {
-                        System.Threading.Interlocked.Increment(ref _pendingRequestsCount);
-
                         var inputs = _inputCreator.CreateInputs(requests);
                         TOutput[] results;
                         var result = SendRequests(SoapConnectionManager.KeepAliveInstance, inputs, out results);
@@ -62,6 +61,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Safe
                         if (results == null)
                         {
                             SoapConnectionManager.ConnectionState = DeviceStatusCode.WriteError;
+                            _responseHandler.HandleErrorResponse(requests);
                             return;
                         }
                         SoapConnectionManager.ConnectionState = DeviceStatusCode.Ok;
