@@ -27,6 +27,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
         private readonly Queue<DPReadRequest>[] _pendingDpReads;
         private readonly Queue<DPWriteRequest>[] _pendingDpWrites;
 
+        private volatile Thread _workerThread;
         private int _connectionErrorCounter;
         private ConnectionStatus _connectionStatus;
         private DeviceStatusCode _deviceStatusCode;
@@ -161,7 +162,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
                 new Thread(
                     () =>
                     {
-                        while (_isConnected)
+                        while (_isConnected && _workerThread == Thread.CurrentThread)
                         {
                             SwitchQueues();
                             try
@@ -185,6 +186,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
                         IsBackground = true
                     };
 
+            _workerThread = dpReadWriteTelegramWorkerThread;
             dpReadWriteTelegramWorkerThread.Start();
 
             _pecSoapGeneralServices = new PecSoapGeneralServices(_pecManager);
@@ -354,7 +356,10 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
                 return false;
             }
 
-            _pendingDpReads[_bufferReadListIndex].Enqueue(readRequest);
+            lock (_synchronizationTag)
+            {
+                _pendingDpReads[_bufferReadListIndex].Enqueue(readRequest);
+            }
             return true;
         }
 
@@ -403,7 +408,10 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink
                 return false;
             }
 
-            _pendingDpWrites[_bufferWriteListIndex].Enqueue(writeRequest);
+            lock (_synchronizationTag)
+            {
+                _pendingDpWrites[_bufferWriteListIndex].Enqueue(writeRequest);
+            }
             return true;
         }
 
