@@ -95,10 +95,11 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                 {
                     return pecSoap.ListTrendRecs();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // Any exception from the SOAP call is swallowed and turned into a null result,
-                    // so callers must check for null.
+                    // Any exception from the SOAP call is passed to the connection error analysis
+                    // and turned into a null result, so callers must check for null.
+                    AnalyzeError(ex);
                     return null;
                 }
             });
