@@ -203,7 +203,7 @@ namespace RENLEZA.Devices.AC800Pec
 
             if (cITReadRequests.Count > 0)
             {
-                result = result && _citDataHandler.ReadDataPointValues(cITReadRequests);
+                result = _citDataHandler.ReadDataPointValues(cITReadRequests) && result;
             }
 
             return result; // Result of all read operations
@@ -265,7 +265,7 @@ namespace RENLEZA.Devices.AC800Pec
 
             if (cITWriteRequests.Count > 0)
             {
-                result = result && _citDataHandler.WriteDataPointValues(cITWriteRequests);
+                result = _citDataHandler.WriteDataPointValues(cITWriteRequests) && result;
             }
 
             return result; // Result of all write operations
