@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using RENLEZA.Core.Platform;
@@ -67,7 +70,39 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.DeviceDiagnostics
             using (var fs = new FileStream(fileName, FileMode.Open))
             {
                 var formatter = new BinaryFormatter();
+                formatter.Binder = new ComponentInformationBinder();
                 ComponentInformationList = (List<ComponentInformationResponse>)formatter.Deserialize(fs);
+            }
+        }
+
+        /// <summary>
+        /// Restricts deserialization to the types reachable from the component information list.
+        /// </summary>
+        private sealed class ComponentInformationBinder : SerializationBinder
+        {
+            private readonly HashSet<Type> allowedTypes = new HashSet<Type>();
+
+            public ComponentInformationBinder()
+            {
+                AddType(typeof(List<ComponentInformationResponse>));
+            }
+
+            private void AddType(Type type)
+            {
+                if (type == null || !allowedTypes.Add(type)) return;
+                if (type.HasElementType) AddType(type.GetElementType());
+                foreach (var argument in type.GetGenericArguments()) AddType(argument);
+                AddType(type.BaseType);
+                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    AddType(field.FieldType);
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !allowedTypes.Contains(type))
+                    throw new SerializationException("Unexpected type in component information data: " + typeName);
+                return type;
             }
         }
         #endregion
