@@ -39,7 +39,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
         /// the same fixed set of providers.
         /// </summary>
         private readonly IList<ISettingsEditorProvider> _editorProviders;
-        private readonly List<ISettingsEditorProvider> _shownEditorProviders = new List<ISettingsEditorProvider>();
+        private readonly HashSet<ISettingsEditorProvider> _shownEditorProviders = new HashSet<ISettingsEditorProvider>();
 
         private IContainer components;
         private SettingsMenu menu;
