@@ -229,6 +229,7 @@ namespace RENLEZA.Devices.Opc.OpcClient.AE
             {
                 OpcEvent clone = (OpcEvent)opcEvent.Clone();
                 shallowCopy.OpcEvent = clone;
+                shallowCopy.OpcCategoryMapping = opcCategoryMapping;
                 if (ConditionData != null)
                 {
                     shallowCopy.ConditionData = new OpcConditionData(clone, conditionData.ConditionState);
