@@ -39,7 +39,15 @@ namespace RENLEZA.Devices.Opc.OpcClient.AE
             try
             {
                 _opcServer.Connect(hostAddress, opcServerAddress); // Connection to OPC server.
+                if (_subscription != null)
+                {
+                    _subscription.DataChanged -= OnOpcEvents;
+                }
                 _subscription = _opcServer.CreateSubscription(true, 2000, 10);
+                if (EventsLoggedInternal != null)
+                {
+                    _subscription.DataChanged += OnOpcEvents;
+                }
                 _isConnected = true;
 
             }
