@@ -105,9 +105,11 @@ namespace RENLEZA.Devices.Opc.OpcClient
             {
                 OpcItemCollection items = group.AddItems(reads.Select(r => new ItemDef(r.Descriptor.QualifiedName, false, r.RequestId)).ToArray());
                 IList<ManagedItemState> states = group.ReadItems(items.ToList(), true);
+                // Only the items with a server handle are read; their states come in their order.
+                int read = 0;
                 for (int i = 0; i < reads.Count; i++)
                 {
-                    _readHandler(reads[i], items[i], states[i]);
+                    _readHandler(reads[i], items[i], items[i].ServerHandle != null ? states[read++] : null);
                 }
                 group.ClearGroup();
             }
@@ -115,9 +117,10 @@ namespace RENLEZA.Devices.Opc.OpcClient
             {
                 OpcItemCollection items = group.AddItems(writes.Select(w => new ItemDef(w.Descriptor.QualifiedName, false, w.RequestId)).ToArray());
                 int[] results = group.WriteItems(items.ToList(), writes.Select(w => w.DataPointValue).ToList());
+                int written = 0;
                 for (int i = 0; i < writes.Count; i++)
                 {
-                    _writeHandler(writes[i], items[i], results[i]);
+                    _writeHandler(writes[i], items[i], items[i].ServerHandle != null ? results[written++] : items[i].Error);
                 }
                 group.ClearGroup();
             }

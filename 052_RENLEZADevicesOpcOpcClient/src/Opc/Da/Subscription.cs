@@ -158,6 +158,7 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc.Da
             IOPCSyncIO syncIO = (IOPCSyncIO)_rawGroup;
             IntPtr ptrErrors;
             int[] serverHandles = (from i in opcItems where i.ServerHandle != null select i.ServerHandle.Value).ToArray(); ;
+            vals = vals.Where((v, idx) => idx >= opcItems.Length || opcItems[idx].ServerHandle != null).ToArray();
             syncIO.Write(serverHandles.Length, serverHandles, vals, out ptrErrors);
             return Interop.GetIntArray(ref ptrErrors, serverHandles.Length, true);
         }
