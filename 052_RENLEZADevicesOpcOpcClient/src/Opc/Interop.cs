@@ -85,6 +85,11 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc
                 catch (Exception)
                 {
                     values[ii] = null;
+
+                    if (deallocate)
+                    {
+                        VariantClear(pos);
+                    }
                 }
 
                 pos = (IntPtr)(pos.ToInt64() + VariantSize);
@@ -420,9 +425,9 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc
 
             while (numElements == 10)
             {
+                IntPtr ptrArray = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(IntPtr)) * 10);
                 try
                 {
-                    IntPtr ptrArray = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(IntPtr)) * 10);
                     enumString.RemoteNext(numElements, ptrArray, out numElements);
                     string[] toAdd = GetUnicodeStrings(ref ptrArray, numElements, true);
                     itemNames.AddRange(toAdd);
@@ -430,6 +435,13 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc
                 catch
                 {
                     numElements = 0;
+                }
+                finally
+                {
+                    if (ptrArray != IntPtr.Zero)
+                    {
+                        Marshal.FreeCoTaskMem(ptrArray);
+                    }
                 }
             }
             return itemNames.ToArray();
