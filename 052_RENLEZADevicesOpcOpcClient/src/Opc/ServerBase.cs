@@ -2,7 +2,7 @@
  * Holds one COM server object of type T for its subclasses. Connect resolves a type for the server
  * address on a host, creates an instance and keeps it until Disconnect releases it and clears the
  * reference. Both steps are logged and guarded by a connected flag, so repeated calls do nothing.
- * Dispose disconnects and logs once, and any further disposal throws.
+ * Dispose disconnects and logs once; any further disposal only logs a warning.
  */
 namespace RENLEZA.Devices.Opc.OpcClient.Opc {
     using System;
@@ -26,8 +26,8 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc {
         public void Dispose() {
             Dispose(true);
 
-            // Keeps the finalizer from running Dispose(false) later, which would throw because
-            // _disposed is already true.
+            // Keeps the finalizer from running Dispose(false) later, which would only log a warning
+            // because _disposed is already true.
             GC.SuppressFinalize(this);
         }
 
@@ -86,7 +86,8 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc {
         protected virtual void Dispose(bool disposing) {
             if (_disposed) {
                 var message = string.Format("OPC Server '{0}' is alredy dispossed", GetHashCode());
-                throw new InvalidOperationException(message);
+                CTLog.Instance.Log(message, TraceEventType.Warning);
+                return;
             }
 
             if (disposing) {

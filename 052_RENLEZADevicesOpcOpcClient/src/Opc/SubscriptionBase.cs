@@ -177,7 +177,8 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc
     {
       if (_disposed) {
         var message = String.Format("OPC Subscription '{0}' is alredy dispossed", Name);
-        throw new InvalidOperationException(message);
+        CTLog.Instance.Log(message, TraceEventType.Warning);
+        return;
       }
       if ( disposing) {
         if (_subscriptionCookie.HasValue) {
