@@ -27,6 +27,8 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.CitLog
         {
             if (combinedPecTarget == null)
                 return;
+            if (!ReferenceEquals(Tag, combinedPecTarget))
+                _log.Text = string.Empty;
             Tag = combinedPecTarget;
             if (!Visible || combinedPecTarget.DeviceManager == null || !(combinedPecTarget.DeviceManager.IsConnected || combinedPecTarget.DeviceManager.IsOfflineController))
                 return;

@@ -71,9 +71,9 @@ namespace Devices.Tests
         }
 
         // CIT log (053): the PEC provider registered by the plugin reads the log by FTP; a controller that can't be
-        // reached still answers with an empty log, which is saved and exported as text.
+        // reached gives no answer (the failure is logged), so the log kept stays empty and is exported as text.
         [Fact]
-        public void CitLogOfUnreachableControllerIsEmptyAndExported()
+        public void CitLogOfUnreachableControllerIsNotAnsweredAndExportsEmpty()
         {
             var builder = new ContainerBuilder();
             builder.RegisterModule(new CitLogPlugin());
@@ -82,11 +82,9 @@ namespace Devices.Tests
                 var provider = container.Resolve<IEnumerable<IDeviceService>>().OfType<ICitLogProvider>().Single();
                 provider.InitService(new FakeDevice("127.0.0.1"));
                 var answered = new ManualResetEvent(false);
-                CitLogResponse response = null;
-                provider.CitLogAvailable += (s, e) => { response = e.Entries; answered.Set(); };
+                provider.CitLogAvailable += (s, e) => answered.Set();
                 provider.ReadCitLogAsync();
-                Assert.True(answered.WaitOne(TimeSpan.FromSeconds(60)));
-                Assert.Equal(string.Empty, response.CitLog);
+                Assert.False(answered.WaitOne(TimeSpan.FromSeconds(10)));
 
                 string csv = Path.Combine(TempFolder(), "cit.csv");
                 provider.WriteCsvData(csv);

@@ -60,6 +60,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.CitLog
                     catch (Exception e)
                     {
                         CTLog.Instance.Log(DeviceId, e);
+                        return;
                     }
 
                 }
