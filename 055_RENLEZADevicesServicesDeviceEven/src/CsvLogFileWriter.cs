@@ -71,6 +71,8 @@ namespace RENLEZA.Devices.Services.DeviceEvents.Logging.Csv
             try
             {
                 string[] candidate = GetLastLogEntry();
+                if (candidate == null)
+                    WriteTitle(writer);
                 // add any events that have occurred after the last log-entry
                 DateTime candidateTimestamp = DateTime.MinValue;
                 try
@@ -82,7 +84,7 @@ namespace RENLEZA.Devices.Services.DeviceEvents.Logging.Csv
                 {
                     // don't add because can't match 
                 }
-                string candidateId = candidate[EventIdColumnIndex];
+                string candidateId = candidate != null ? candidate[EventIdColumnIndex] : null;
 
                 DeviceEventCollection pendingEvents = eventProvider.GetLoggedEvents();
 
@@ -134,19 +136,24 @@ namespace RENLEZA.Devices.Services.DeviceEvents.Logging.Csv
                         string now = FileUtil.RemoveInvalidChars(DateTime.Now.ToString(), "_");
                         backupLogFile = backupLogFile.Insert(backupLogFile.LastIndexOf('.'), now);
 
+                        bool moved = false;
                         try
                         {
                             File.Move(LogFile, backupLogFile);
+                            moved = true;
                         }
                         catch (Exception ex)
                         {
                             CTLog.Instance.Log(ex);
                         }
 
-                        var newStream = new FileStream(LogFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                        var newStream = new FileStream(LogFile, moved ? FileMode.Create : FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
                         writer = new StreamWriter(newStream);
-                        WriteTitle(writer);
-                        writer.WriteLine(candidate);
+                        if (moved)
+                        {
+                            WriteTitle(writer);
+                            writer.WriteLine(candidate);
+                        }
                         writer.Flush();
                     }
                 }
@@ -259,11 +266,18 @@ namespace RENLEZA.Devices.Services.DeviceEvents.Logging.Csv
                 bool newFile = !File.Exists(LogFile);
 
                 // file isn't yet ready for updated - continue using default mechanism
+                try
+                {
+                    if (this.writer != null)
+                        this.writer.Close();
+                }
+                catch { /* ignore */ }
                 var stream = new FileStream(LogFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
-                writer = new StreamWriter(stream);
+                this.writer = new StreamWriter(stream);
 
                 if (newFile)
-                    WriteTitle(writer);
+                    WriteTitle(this.writer);
+                WriteEvent(deviceEvent, this.writer);
             }
         }
 

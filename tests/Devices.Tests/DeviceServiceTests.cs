@@ -51,6 +51,45 @@ namespace Devices.Tests
             Assert.Equal("pec-1;PEC;" + DateTimeUtilFormat(second.Timestamp) + ";Error;ev.2;Name ev.2;Active", lines[2]);
         }
 
+        // A CSV log left empty gets its title and the logged events when the event service starts.
+        [Fact]
+        public void EmptyCsvLogGetsTitleAndLoggedEventsOnStart()
+        {
+            string root = TempFolder();
+            var device = new FakeDevice("pec-1");
+            string file = Path.Combine(root, "Device Events", "Events_pec-1.csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, string.Empty);
+
+            using (var service = new EventService(root, Event(device, "ev.1", new DateTime(2026, 1, 2, 3, 4, 5, 100))))
+                service.InitService(device);
+
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal("ev.1", lines[1].Split(';')[CsvLogFileWriter.EventIdColumnIndex]);
+        }
+
+        // A CSV log past 60000 lines is moved to a backup and started again; the event being written then is kept.
+        [Fact]
+        public void EventWrittenWhenTheCsvLogRollsOverIsKept()
+        {
+            string root = TempFolder();
+            var device = new FakeDevice("pec-1");
+            string file = Path.Combine(root, "Device Events", "Events_pec-1.csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            var t0 = new DateTime(2026, 1, 2, 3, 4, 5);
+            File.WriteAllLines(file, Enumerable.Repeat("pec-1;PEC;" + DateTimeUtilFormat(t0) + ";Error;ev.0;Name ev.0;Active", 60000));
+
+            using (var service = new EventService(root))
+            {
+                service.InitService(device);
+                service.Log(Event(device, "ev.1", t0.AddSeconds(1)), Event(device, "ev.2", t0.AddSeconds(2)));
+            }
+
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(new[] { "ev.1", "ev.2" }, lines.Skip(1).Select(l => l.Split(';')[CsvLogFileWriter.EventIdColumnIndex]));
+        }
+
         // Transient recorder configuration rules (062): sampling interval must be a multiple of the recorder's
         // minimum and not above its maximum; signals of a recorder with fixed signals can't be changed.
         [Fact]
