@@ -58,12 +58,18 @@ namespace RENLEZA.Devices.Services.SlowTrending
         {
             var idStr = index.ToString();
             string pattern = string.Format(CultureInfo.InvariantCulture, "{0}*", idStr);
-            string configurationPath = Directory.GetFiles(path, pattern, SearchOption.TopDirectoryOnly).Single();
+            string configurationPath = Directory.GetFiles(path, pattern, SearchOption.TopDirectoryOnly)
+                .Single(f => IsFileForIndex(Path.GetFileName(f), idStr));
             var logInfo = LogDeserializer.ReadLogGroupInfo(new FileInfo(configurationPath));
             var formatSettings = TrendingUtilServices.TryLoadFormattingSettings(logInfo);
             var deviceInfo = logInfo.DeviceInfo;
 
             return TrendConfiguration.CreateConfiguration(deviceInfo, index, formatSettings, logInfo);
+        }
+
+        private static bool IsFileForIndex(string fileName, string idStr)
+        {
+            return fileName.Length == idStr.Length || !char.IsDigit(fileName[idStr.Length]);
         }
 
         protected void SaveAutorestartConfiguration(TrendConfiguration configuration, string outputDirectory)
