@@ -232,22 +232,17 @@ namespace RENLEZA.Devices.Services.SlowTrending
             }
 
             var dataProvider = device.DataProvider;
-            try
+            if(configuration.Subscriptions != null)
             {
-                if(configuration.Subscriptions != null)
-                {
-                    this.UpdateLogsAndSubscriptions(configuration, dataProvider);
-                }
-                else
-                {
-                    this.CreateLogsAndSubscriptions(configuration, dataProvider);
-                }
+                this.UpdateLogsAndSubscriptions(configuration, dataProvider);
             }
-            finally
+            else
             {
-                configuration.Subscriptions.IsActive = true;
-                configuration.TrendState = TrendState.Recording;
+                this.CreateLogsAndSubscriptions(configuration, dataProvider);
             }
+
+            configuration.Subscriptions.IsActive = true;
+            configuration.TrendState = TrendState.Recording;
         }
 
         private void CreateLogsAndSubscriptions(TrendConfiguration configuration, IDeviceDataProvider dataProvider)
@@ -318,6 +313,7 @@ namespace RENLEZA.Devices.Services.SlowTrending
         private void StopMonitoring()
         {
             this._deviceRegistry.DeviceRegistered -= this.DeviceRegistryDeviceRegistered;
+            this._deviceRegistry.DeviceRemoved -= this.DeviceRegistryDeviceRemoved;
             lock(this._monitoredDevices)
             {
                 foreach(var monitoredDevice in this._monitoredDevices)
@@ -345,7 +341,10 @@ namespace RENLEZA.Devices.Services.SlowTrending
 
         public IDictionary<string, TrendConfigurationCollection> GetConfigurationsForDevices()
         {
-            return new Dictionary<string, TrendConfigurationCollection>(this._configurationsByDeviceId);
+            lock(this._configurationsLock)
+            {
+                return new Dictionary<string, TrendConfigurationCollection>(this._configurationsByDeviceId);
+            }
         }
 
         public void UpdateConfiguration(TrendConfiguration configuration, IList<MonitoredItem> addedItems, IEnumerable<MonitoredItem> removedItems)
@@ -527,6 +526,7 @@ namespace RENLEZA.Devices.Services.SlowTrending
                 });
                 
                 finishedEvent.WaitOne();
+                finishedEvent.Dispose();
                 if(thrownException != null)
                 {
                     throw new InvalidOperationException("Exception while exporting Slow Trending data", thrownException);
