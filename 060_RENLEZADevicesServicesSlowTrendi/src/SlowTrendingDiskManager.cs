@@ -67,8 +67,8 @@ namespace RENLEZA.Devices.Services.SlowTrending
 				// get either the stop or queue modified event
 				int returnValue = WaitHandle.WaitAny(new [] { _stopEvent, _queueModified });
 
-				// if stop event was signalled, stop thread
-				if (returnValue == 0)
+				// if stop event was signalled and nothing is queued, stop thread
+				if (returnValue == 0 && !_queueModified.WaitOne(0))
 					return;
 
 				// queue modified was signalled, process actions

@@ -167,6 +167,32 @@ namespace Devices.Tests
             }
         }
 
+        // Values still queued when the disk manager is stopped are saved before its thread ends.
+        [Fact]
+        public void SlowTrendingValuesQueuedWhenTheDiskManagerStopsAreSaved()
+        {
+            string folder = TempFolder();
+            var descriptor = new DataPointDescriptor(7) { DataType = CTDataType.Double };
+            var manager = new SlowTrendingDiskManager();
+            using (var kept = PersistorCreator.CreateSingleFilePersistor(descriptor, Path.Combine(folder, "kept.bin"), 100))
+            {
+                var stopping = new Thread(manager.Stop);
+                var stopRequested = new ManualResetEvent(false);
+                // while the thread runs this action, a value is queued and Stop is called (it then waits for the thread)
+                manager.PauseWritingForAction(() =>
+                {
+                    manager.RegisterValue(kept, new DataPointValueItem(0.5, new DateTime(2026, 1, 2, 3, 4, 5, DateTimeKind.Utc)));
+                    stopping.Start();
+                    SpinWait.SpinUntil(() => (stopping.ThreadState & ThreadState.WaitSleepJoin) != 0, 5000);
+                    stopRequested.Set();
+                });
+                Assert.True(stopRequested.WaitOne(TimeSpan.FromSeconds(10)));
+                Assert.True(stopping.Join(TimeSpan.FromSeconds(10)));
+
+                Assert.Equal(1, kept.ValuesCount);
+            }
+        }
+
         // Offline data (051): as the offline registry handler (042) does, each offline service of the offline manager
         // reads its file of a saved runtime-data folder (the formats the online services save: resource info 059, software versions); the data comes back as
         // saved and exports as CSV.
