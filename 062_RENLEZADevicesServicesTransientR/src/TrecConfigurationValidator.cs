@@ -20,7 +20,7 @@ namespace RENLEZA.Devices.Services.TransientRecorder
 
         public ValidationResult ValidateLogSize(long newLogSize)
         {
-            if (newLogSize < 0)
+            if (newLogSize <= 0)
             {
                 return new ValidationResult(new[]
                 {
