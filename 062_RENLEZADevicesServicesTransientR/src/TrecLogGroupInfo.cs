@@ -198,7 +198,10 @@ namespace RENLEZA.Devices.Services.TransientRecorder
                 return;
             }
 
-            UpdateProperty(RecorderNameProperty, _recorder.Name);
+            if (_recorder != null)
+            {
+                UpdateProperty(RecorderNameProperty, _recorder.Name);
+            }
             UpdateProperty(SamplingIntervalProperty, logGroup.LogInformation.SamplingInterval);
             var triggerTimeString = DateTimeUtil.SerializeDateTime(logGroup.LogInformation.TriggerTime);
             UpdateProperty(TriggerTimeProperty, triggerTimeString);
