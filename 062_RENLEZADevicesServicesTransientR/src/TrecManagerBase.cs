@@ -24,11 +24,11 @@ namespace RENLEZA.Devices.Services.TransientRecorder
         {
             add
             {
-                _eventTable["OnBegin"] = value;
+                _eventTable["OnBegin"] = (TrecDataTransmissionStateChangeHandler) _eventTable["OnBegin"] + value;
             }
             remove
             {
-                _eventTable["OnBegin"] = null;
+                _eventTable["OnBegin"] = (TrecDataTransmissionStateChangeHandler) _eventTable["OnBegin"] - value;
             }
         }
 
@@ -36,11 +36,11 @@ namespace RENLEZA.Devices.Services.TransientRecorder
         {
             add
             {
-                _eventTable["OnFinish"] = value;
+                _eventTable["OnFinish"] = (TrecDataTransmissionStateChangeHandler) _eventTable["OnFinish"] + value;
             }
             remove
             {
-                _eventTable["OnFinish"] = null;
+                _eventTable["OnFinish"] = (TrecDataTransmissionStateChangeHandler) _eventTable["OnFinish"] - value;
             }
         }
 

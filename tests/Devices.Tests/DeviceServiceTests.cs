@@ -109,6 +109,26 @@ namespace Devices.Tests
             Assert.False(free.RecordedDataPoints.IsReadOnly);
         }
 
+        // Every component subscribed to a recorder manager's auto-read begin and finish is told; unsubscribing one keeps the others.
+        [Fact]
+        public void AllAutoReadSubscribersAreToldAndUnsubscribingOneKeepsTheOthers()
+        {
+            var manager = new TrecManager();
+            var told = new List<string>();
+            TrecDataTransmissionStateChangeHandler first = r => told.Add("first");
+            TrecDataTransmissionStateChangeHandler second = r => told.Add("second");
+            manager.AutoReadBegin += first;
+            manager.AutoReadBegin += second;
+            manager.AutoReadFinished += first;
+            manager.AutoReadFinished += second;
+            manager.AutoReadBegin -= first;
+            manager.AutoReadFinished -= first;
+
+            manager.AutoRead();
+
+            Assert.Equal(new[] { "second", "second" }, told);
+        }
+
         // CIT log (053): the PEC provider registered by the plugin reads the log by FTP; a controller that can't be
         // reached gives no answer (the failure is logged), so the log kept stays empty and is exported as text.
         [Fact]
@@ -282,6 +302,24 @@ namespace Devices.Tests
         {
             public Config(ITransientRecorder recorder, ConfigurationMode mode) : base(recorder, mode) { }
             public override object Clone() { return MemberwiseClone(); }
+        }
+
+        private sealed class TrecManager : TrecManagerBase
+        {
+            public void AutoRead() { RaiseAutoReadBeginEvent(null); RaiseAutoReadFinishedEvent(null); }
+            public override bool IsAutoRestarted { get { return false; } }
+            public override IDataPointGroup GetRecordableItems() { return null; }
+            public override void ReadStoredLogInformation(int recorderId, TrecLogInformationHandler callback) { }
+            public override void BrowseStoredLogInformation(RecorderBrowseHandler callback) { }
+            public override void ReadLogs(ITrecLogInformation logInformation, TrecLogHandler callback) { }
+            public override void ReadLogs(IList<ITrecLogInformation> logInformation, TrecLogListHandler callback) { }
+            public override void StartAutoRead(int recorderId, string parentFolder) { }
+            public override void StopAutoRead(int recorderId) { }
+            public override void SetConfiguration(ITrecConfiguration configuration, TrecConfigurationStatusHandler callback) { }
+            public override void TriggerRecorder(int recorderId) { }
+            public override void ClearRecorder(int recorderId) { }
+            public override void CancelRecorder(int recorderId) { }
+            public override void DeleteTransientRecorders(Action callback) { }
         }
 
         internal sealed class FakeDevice : IDeviceManager
