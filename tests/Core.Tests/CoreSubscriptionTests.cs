@@ -36,6 +36,19 @@ namespace Core.Tests
             }
         }
 
+        [Fact]
+        public void FailedWriteWithoutValueReachesTheCallback()
+        {
+            DataRequestInfo received = null;
+            using (var done = new ManualResetEvent(false))
+            {
+                var request = new DPWriteRequest(new DataPointDescriptor(7), 1, (id, item, info) => { received = info; done.Set(); }, 1.5);
+                request.SubmitValue(null, new DataRequestInfo(request, DataRequestStatus.Failure));
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(10)));
+            }
+            Assert.Equal(DataRequestStatus.Failure, received.Status);
+        }
+
         private class FakeDataProvider : AbstractDataProviderBase
         {
             public FakeDataProvider(IDataPointMetaDataProvider store)

@@ -39,7 +39,7 @@ namespace RENLEZA.Core.Devices.DataAccess
                 return;
             }
             
-            if (item == null)
+            if (item == null && statusInfo == null)
             {
                 throw new ArgumentNullException("item");
             }
