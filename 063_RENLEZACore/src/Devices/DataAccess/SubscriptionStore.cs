@@ -147,7 +147,10 @@ namespace RENLEZA.Core.Devices.DataAccess
       }
       else
       {
-        _subscriptionGroups.Add(group);
+        lock (_groupBuffer)
+        {
+          _subscriptionGroups.Add(group);
+        }
       }
       // suscribe to group events in order to be able to always use the correct
       // informations by querying instead of keeping track of all groups
@@ -168,14 +171,17 @@ namespace RENLEZA.Core.Devices.DataAccess
     /// </remarks>
     private void AddSubscription(ISubscription subscription)
     {
-      if (Subscriptions.ContainsKey(subscription.SubscriptionId))
+      lock (Subscriptions)
       {
-        var msg = CoreExceptions.SubscriptionAlreadyMonitored;
-        msg = String.Format(msg, subscription.SubscriptionId, subscription.MonitoredDataPoint.DataPointId);
-        throw new SubscriptionException(msg);
-      }
+        if (Subscriptions.ContainsKey(subscription.SubscriptionId))
+        {
+          var msg = CoreExceptions.SubscriptionAlreadyMonitored;
+          msg = String.Format(msg, subscription.SubscriptionId, subscription.MonitoredDataPoint.DataPointId);
+          throw new SubscriptionException(msg);
+        }
 
-      Subscriptions[subscription.SubscriptionId] = subscription;
+        Subscriptions[subscription.SubscriptionId] = subscription;
+      }
       lock (SyncRoot)
       {
         if (!_performSubscriptions)
@@ -219,7 +225,10 @@ namespace RENLEZA.Core.Devices.DataAccess
         group.IsActive = false;
         foreach (ISubscription subscription in group)
         {
-          Subscriptions.Remove(subscription.SubscriptionId);
+          lock (Subscriptions)
+          {
+            Subscriptions.Remove(subscription.SubscriptionId);
+          }
         }
         if (_groupBuffer.Count == 0 && _subscriptionGroups.Count == 0)
         {
@@ -243,7 +252,10 @@ namespace RENLEZA.Core.Devices.DataAccess
 
     protected virtual void OnSubscriptionRemoved(ISubscriptionGroup parentGroup, ISubscription subscription)
     {
-      Subscriptions.Remove(subscription.SubscriptionId);
+      lock (Subscriptions)
+      {
+        Subscriptions.Remove(subscription.SubscriptionId);
+      }
     }
 
     protected virtual void OnGroupPriorityChanged(ISubscriptionGroup group, SubscriptionPriority oldPriority)
@@ -287,9 +299,17 @@ namespace RENLEZA.Core.Devices.DataAccess
 
           maxPriorityMultiplyCounter = ++maxPriorityMultiplyCounter%commonPriorityMultiplier;
           userDefinedPriorityMultiplyCounter = ++userDefinedPriorityMultiplyCounter % UserDefinedPriorityMultiply;
-          for (int i = 0; i < _subscriptionGroups.Count; i++)
+          List<ISubscriptionGroup> groups = new List<ISubscriptionGroup>();
+          lock (_groupBuffer)
           {
-            ISubscriptionGroup group = _subscriptionGroups.GetByIndex(i);
+            for (int i = 0; i < _subscriptionGroups.Count; i++)
+            {
+              groups.Add(_subscriptionGroups.GetByIndex(i));
+            }
+          }
+          for (int i = 0; i < groups.Count; i++)
+          {
+            ISubscriptionGroup group = groups[i];
             if (group != null)
             {
               if (group.IsActive)
@@ -382,7 +402,11 @@ namespace RENLEZA.Core.Devices.DataAccess
       DPGroupReadRequest request = new DPGroupReadRequest(wrappedRequest.Descriptor, wrappedRequest.RequestId, (subscriptionId2, item, statusInfo) =>
       {
         ISubscription sub;
-        bool successful = Subscriptions.TryGetValue(subscriptionId2, out sub);
+        bool successful;
+        lock (Subscriptions)
+        {
+          successful = Subscriptions.TryGetValue(subscriptionId2, out sub);
+        }
         //Check whether the subscription has been removed in the meantime.
         if (!successful)
         {
@@ -399,7 +423,11 @@ namespace RENLEZA.Core.Devices.DataAccess
                                      DataRequestInfo statusInfo)
     {
       ISubscription sub;
-      var successful = Subscriptions.TryGetValue(subscriptionId, out sub);
+      bool successful;
+      lock (Subscriptions)
+      {
+        successful = Subscriptions.TryGetValue(subscriptionId, out sub);
+      }
       if (!successful)
       {
         return;
