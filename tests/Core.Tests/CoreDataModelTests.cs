@@ -25,5 +25,25 @@ namespace Core.Tests
             Assert.Equal(2, store.GetChildGroups(1)[2].GroupId);
             Assert.Single(store.GetRootGroups());
         }
+
+        [Fact]
+        public void TagsIncludeGroupsRegisteredAfterTheFirstRead()
+        {
+            var store = new DataModelStore();
+            var drive = new DataPointGroup(1, "drive");
+            var speed = new DataPointDescriptor(10) { Name = "speed" };
+            speed.Tags.Add("motor");
+            drive.DataPointDescriptors.Add(speed);
+            store.RegisterRootGroup(drive);
+            Assert.Equal(new[] { "motor" }, store.Tags);
+
+            var line = new DataPointGroup(2, "line");
+            var tension = new DataPointDescriptor(20) { Name = "tension" };
+            tension.Tags.Add("web");
+            line.DataPointDescriptors.Add(tension);
+            store.RegisterRootGroup(line);
+
+            Assert.Equal(new[] { "motor", "web" }, store.Tags);
+        }
     }
 }

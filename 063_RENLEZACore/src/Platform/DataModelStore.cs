@@ -205,6 +205,11 @@ namespace RENLEZA.Core.Platform
             ProcessCandidates(group);
 
             _rootGroups.Add(group);
+
+            lock (this)
+            {
+                _tags = null;
+            }
         }
 
         /// <summary>
