@@ -87,6 +87,11 @@ namespace RENLEZA.Core.Util
                     {
                         stringBuilder.Insert(0, "0");
                     }
+                    //trim sign extension of negative values to the data type's width
+                    if (longArg < 0 && bitsSupported > 0 && stringBuilder.Length > bitsSupported)
+                    {
+                        stringBuilder.Remove(0, stringBuilder.Length - bitsSupported);
+                    }
                     return stringBuilder.ToString();
             }
             
