@@ -56,6 +56,20 @@ namespace Core.Tests
             }
         }
 
+        [Fact]
+        public void DisposeAfterAFailedWriteClosesTheStream()
+        {
+            var info = new DeviceInformationBase { DeviceId = "pec1", DeviceName = "PEC 1", DeviceManagerId = "ac800pec" };
+            var stream = new MemoryStream();
+            var writer = new XmlSnapshotWriter(info, stream);
+            Assert.ThrowsAny<ArgumentException>(() => writer.Write(new DataPointDescriptor(8), new DataPointValueItem("a\u0001b", DateTime.UtcNow)));
+
+            Assert.ThrowsAny<Exception>(() => writer.Dispose());
+
+            Assert.False(stream.CanWrite);
+            writer.Dispose();
+        }
+
         private class Descriptions : ISerializableDataPointMetaDataProvider
         {
             public string GetDataPointDescription(IDataPointDescriptor dataPointDescriptor)

@@ -90,7 +90,7 @@ namespace RENLEZA.Core.Util.Snapshots
         #region Properties
 
         /// <summary>
-        /// Set only after the root element has been ended and flushed. Write checks it before
+        /// Set after the root element has been ended and flushed, or once Close has run. Write checks it before
         /// writing a value, and Dispose uses it to skip a second close.
         /// </summary>
         internal bool IsClosed { get; private set; }
@@ -416,8 +416,15 @@ namespace RENLEZA.Core.Util.Snapshots
             // InvalidOperationException from the IsClosed check.
             lock (this.writer)
             {
-                this.CloseWithOutClosingStream();
-                this.writer.Close();
+                try
+                {
+                    this.CloseWithOutClosingStream();
+                }
+                finally
+                {
+                    this.IsClosed = true;
+                    this.writer.Close();
+                }
             }
         }
 
