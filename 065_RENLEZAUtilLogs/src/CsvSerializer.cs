@@ -35,6 +35,11 @@ namespace RENLEZA.Util.Logs
                                 {
                                     timestampList[j] = logBuffer[iValue].Timestamp;
                                 }
+                                else
+                                {
+                                    iList[j] = -1;
+                                    timestampList[j] = DateTime.MaxValue;
+                                }
                                 if (timestampList[j] < minTimestamp)
                                 {
                                     minTimestamp = timestampList[j];
@@ -62,17 +67,20 @@ namespace RENLEZA.Util.Logs
                                 {
                                     iList[j] = iValue + 1;
                                 }
-                                if (j < logBuffer.Count - 1)
+                                if (j < groupInfo.LogEntries.Count - 1)
                                 {
                                     rowEnt = rowEnt + ";";
                                 }
                             }
-                            else
+                            else if (j < groupInfo.LogEntries.Count - 1)
                             {
                                 rowEnt = rowEnt + ";";
                             }
                         }
-                        streamWriter.WriteLine(rowEnt);
+                        if (minTimestamp != DateTime.MaxValue)
+                        {
+                            streamWriter.WriteLine(rowEnt);
+                        }
                         backTrace2 = true;
                         for (int j = 0; j < groupInfo.LogEntries.Count; j++)
                         {

@@ -47,6 +47,27 @@ namespace Core.Tests
             return info;
         }
 
+        private LogGroupInfo SaveGroup(params int[] itemCounts)
+        {
+            var group = new LogGroup(7, "pec group");
+            for (int s = 0; s < itemCounts.Length; s++)
+            {
+                var descriptor = new DataPointDescriptor(100 + s) { DataType = CTDataType.Double, Name = "signal" + s, QualifiedName = "pec.signal" + s, Unit = "V" };
+                var log = new DataPointLog(new DataPoint(descriptor), s, false);
+                for (int i = 0; i < itemCounts[s]; i++)
+                {
+                    log.AddItem(new DataPointValueItem(s * 10 + i + 0.5, _t0.AddMilliseconds(i)));
+                }
+                group.Add(log);
+            }
+            var info = new LogGroupInfo(group, new DeviceInformationBase { DeviceName = "pec" });
+            info.Refresh();
+            info.GroupFile = new FileInfo(Path.Combine(_dir, LogGroupInfo.CreateFileName(group.Name)));
+            info.GroupProperties.UpdateOrCreate("sampling-interval", 1000);
+            new LogSerializer().SaveLogGroup(info);
+            return info;
+        }
+
         [Fact]
         public void LogGroupIsWrittenReadBackAndExportedToCsv()
         {
@@ -85,6 +106,34 @@ namespace Core.Tests
             var dat = File.ReadAllLines(Path.Combine(_dir, "export.dat"));
             Assert.Equal(3, dat.Length);
             Assert.Equal("3,2000,32767,32767", dat[2]);
+        }
+
+        [Fact]
+        public void CsvExportOfLogsOfDifferentLengthKeepsEveryValueInItsColumn()
+        {
+            var read = LogDeserializer.ReadLogGroupInfo(SaveGroup(1, 3).GroupFile);
+            LogDeserializer.ReadLogs(read);
+            read.GroupFile = new FileInfo(Path.Combine(_dir, "group.csv"));
+
+            new CsvSerializer().Serialize(read);
+
+            var lines = File.ReadAllLines(read.GroupFile.FullName);
+            Assert.All(lines, line => Assert.Equal(4, line.Split(';').Length));
+            Assert.Equal(new[] { 0.5, 10.5 }, lines[1].Split(';').Skip(2).Select(v => double.Parse(v)));
+        }
+
+        [Fact]
+        public void CsvExportOfAGroupWithAnEmptyLogWritesNoYearOneRow()
+        {
+            var read = LogDeserializer.ReadLogGroupInfo(SaveGroup(0, 2).GroupFile);
+            LogDeserializer.ReadLogs(read);
+            read.GroupFile = new FileInfo(Path.Combine(_dir, "group.csv"));
+
+            new CsvSerializer().Serialize(read);
+
+            var lines = File.ReadAllLines(read.GroupFile.FullName);
+            Assert.Equal(3, lines.Length);
+            Assert.StartsWith(_t0.ToString("dd.MM.yyyy"), lines[1]);
         }
     }
 }

@@ -94,7 +94,7 @@ namespace Trending.Tests
                 var export = tools.OfType<ToolStripSplitButton>().First(i => i.Name == "Export");
                 using (Answer(Save))
                     export.PerformButtonClick();
-                Assert.Equal(new[] { "date;time;speed", "08.07.2026;09:10:11.0000000;0;" }, File.ReadAllLines(Path.Combine(_folder, "Export", "Fast Trending", "run b.csv")).Take(2));
+                Assert.Equal(new[] { "date;time;speed", "08.07.2026;09:10:11.0000000;0" }, File.ReadAllLines(Path.Combine(_folder, "Export", "Fast Trending", "run b.csv")).Take(2));
                 tool("ApplyToSystem").PerformClick();
 
                 Assert.Equal(new[] { 7 }, recorders.Applied.RecordedDataPoints.Select(p => p.MonitoredDataPoint.DataPointId));
