@@ -297,7 +297,7 @@ namespace RENLEZA.Util.Logs
                 var dataArray = groupInfo.Data[entry.Index].GetBufferedItems(groupInfo.GetFirstTimestamp(), count);
                 string name = entry.DataPoint.Name;
                 string unit = entry.DataPoint.Unit;
-                DateTime firstTimestamp = dataArray.Min(d => d.Timestamp);
+                DateTime firstTimestamp = dataArray.Select(d => d.Timestamp).DefaultIfEmpty(groupInfo.GetFirstTimestamp()).Min();
 
                 ser.AddSeries(name, unit, dataArray.Select(d => (object)d.Value).ToArray(), firstTimestamp);
             }

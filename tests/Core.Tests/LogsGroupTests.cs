@@ -135,5 +135,18 @@ namespace Core.Tests
             Assert.Equal(3, lines.Length);
             Assert.StartsWith(_t0.ToString("dd.MM.yyyy"), lines[1]);
         }
+
+        [Fact]
+        public void ValtatraExportOfAGroupWithAnEmptyLogKeepsTheOtherSeries()
+        {
+            var read = LogDeserializer.ReadLogGroupInfo(SaveGroup(0, 2).GroupFile);
+            LogDeserializer.ReadLogs(read);
+
+            new ValtatraSerializerTmp(DataFileType.Ascii, _dir, "export").Serialize(read);
+
+            Assert.Equal("1000,2", File.ReadAllLines(Path.Combine(_dir, "export.cfg"))[6]);
+            var dat = File.ReadAllLines(Path.Combine(_dir, "export.dat"));
+            Assert.Equal("2,1000,99999,32767", dat[1]);
+        }
     }
 }
