@@ -35,7 +35,12 @@ namespace RENLEZA.Util.Logs
         {
             var start = logGroupInfo.GetFirstTimestamp();
             this.MergedGroups.Add(new MergeInfo(this.MergedGroups.Count, logGroupInfo, new TimeSpan(), start));
-            _virtualGroups = logGroupInfo.VirtualGroups;
+            _virtualGroups = new VirtualLogGroupCollection((DefaultConfiguration)logGroupInfo.VirtualGroups.DefaultConfiguration);
+            foreach (var virtualLogGroup in logGroupInfo.VirtualGroups)
+            {
+                _virtualGroups.Add(new VirtualLogGroup(virtualLogGroup.Index, virtualLogGroup.Configuration));
+            }
+            this.AddVirtualGroups(logGroupInfo.VirtualGroups);
         }
 
         /// <summary>

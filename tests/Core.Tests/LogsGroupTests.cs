@@ -5,6 +5,7 @@ using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
 using RENLEZA.Util.Logs;
 using RENLEZA.Util.Logs.LogEntries;
+using RENLEZA.Util.Logs.ScalingGroups;
 using RENLEZA.Util.Valtatra;
 using Xunit;
 
@@ -147,6 +148,23 @@ namespace Core.Tests
             Assert.Equal("1000,2", File.ReadAllLines(Path.Combine(_dir, "export.cfg"))[6]);
             var dat = File.ReadAllLines(Path.Combine(_dir, "export.dat"));
             Assert.Equal("2,1000,99999,32767", dat[1]);
+        }
+
+        [Fact]
+        public void MergingASecondLogLeavesTheFirstLogsGroupsAsTheyWere()
+        {
+            var first = SaveGroup();
+            var second = SaveGroup();
+            foreach (LogEntry entry in first.LogEntries) first.VirtualGroups[0].AddEntry(entry);
+            foreach (LogEntry entry in second.LogEntries) second.VirtualGroups[0].AddEntry(entry);
+            first.VirtualGroups[0].Configuration.Scale = ScaleMode.Logarithmic;
+
+            var merged = new MergeableLogGroupInfo(first);
+            merged.MergeWith(second);
+
+            Assert.Equal(2, first.VirtualGroups[0].LogEntries.Count);
+            Assert.Equal(4, merged.VirtualGroups[0].LogEntries.Count);
+            Assert.Equal(ScaleMode.Logarithmic, merged.VirtualGroups[0].Configuration.Scale);
         }
     }
 }
