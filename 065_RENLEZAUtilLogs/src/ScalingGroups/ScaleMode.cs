@@ -82,6 +82,7 @@ namespace RENLEZA.Util.Logs.ScalingGroups
             }
             set
             {
+                if (_enabled == value) return;
                 _enabled = value;
                 OnEnabledChanged(EventArgs.Empty);
             }
