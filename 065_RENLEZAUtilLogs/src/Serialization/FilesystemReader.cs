@@ -58,8 +58,14 @@ namespace RENLEZA.Util.Logs.Serialization
             while (zipEntry != null)
             {
                 string folderName = Path.GetDirectoryName(zipEntry.Name);
-                var bytes = new Byte[zipEntry.Size];
-                _zipStream.Read(bytes, 0, (int)zipEntry.Size);
+                var entryData = new MemoryStream();
+                var buffer = new Byte[4096];
+                int count;
+                while ((count = _zipStream.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    entryData.Write(buffer, 0, count);
+                }
+                var bytes = entryData.ToArray();
                 if (string.IsNullOrEmpty(folderName))
                 {
                     _files.Add(new File(zipEntry, bytes));
