@@ -166,5 +166,15 @@ namespace Core.Tests
             Assert.Equal(4, merged.VirtualGroups[0].LogEntries.Count);
             Assert.Equal(ScaleMode.Logarithmic, merged.VirtualGroups[0].Configuration.Scale);
         }
+
+        [Fact]
+        public void ClosestMatchAtTheEdgesOfAReadBackLogIsItsFirstOrLastItem()
+        {
+            var read = LogDeserializer.ReadLogGroupInfo(SaveGroup().GroupFile);
+            var logs = LogDeserializer.ReadLogs(read);
+
+            Assert.Equal(10.5, logs[1].GetClosestMatch(_t0.AddSeconds(-1)).Value);
+            Assert.Equal(12.5, logs[1].GetClosestMatch(_t0.AddMilliseconds(2)).Value);
+        }
     }
 }

@@ -89,12 +89,12 @@ namespace RENLEZA.Util.Logs.Serialization
 
 			if (timestamp <= FirstTimestamp)
 			{
-				return null;
+				timestamp = FirstTimestamp;
 			}
 
             if (timestamp >= LastTimestamp)
 			{
-				return null;
+				timestamp = LastTimestamp;
 			}
 
 			LogBuffer<IDataPointValueItem> array = GetBufferedItems(timestamp, 1);
