@@ -31,7 +31,7 @@ namespace RENLEZA.Win.PlugIns.SystemMemory
                 
                 if (g == null)
                 {
-                    break;
+                    continue;
                 }
 
                 g.Priority = priority;
