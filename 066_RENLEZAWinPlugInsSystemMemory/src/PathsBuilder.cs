@@ -36,7 +36,7 @@ namespace RENLEZA.Win.PlugIns.SystemMemory
         {
             var now = DateTime.Now;
             var path = BuildSavePath(now, baseFolder);
-            path = Path.Combine(path, controller);
+            path = Path.Combine(path, FileUtil.RemoveInvalidChars(controller, "."));
 
             string timestamp = now.ToString("yyyy.MM.dd_HH.mm.ss") + "_" + controller + ".zip";
             timestamp = FileUtil.RemoveInvalidChars(timestamp, ".");
