@@ -118,18 +118,19 @@ namespace RENLEZA.Win.PlugIns.SystemMemory.Settings
 
         private void TxtDataPathEditorButtonClick(object sender, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e)
         {
-            var d = new FolderBrowserDialog
+            using (var d = new FolderBrowserDialog
                         {
                             Description = "Select the directory that you want to use as the default data directoy.",
                             ShowNewFolderButton = true,
                             // Default to the My Computer folder.         
                             RootFolder = Environment.SpecialFolder.MyComputer
-                        };
+                        })
+            {
+                if (d.ShowDialog() != DialogResult.OK)
+                    return;
 
-            if (d.ShowDialog() != DialogResult.OK)
-                return;
-
-            txtDataPath.Text = d.SelectedPath;
+                txtDataPath.Text = d.SelectedPath;
+            }
         }
 
         private void UTeTrendingCycleTimeValueChanged(object sender, EventArgs e)
