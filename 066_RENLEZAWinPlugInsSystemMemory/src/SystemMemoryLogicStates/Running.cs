@@ -52,11 +52,11 @@ namespace RENLEZA.Win.PlugIns.SystemMemory.SystemMemoryLogicStates
             if (_trecsCache == null)
                 _trecsCache = _smContext.TrecCacheOwner.Value.Cache;
 
+            _stopEvent.Reset();
+            _stoppedEvent.Reset();
+
             CreateAndStartThread(() =>
                 {
-                    _stopEvent.Reset();
-                    _stoppedEvent.Reset();
-
                     try
                     {
                         if (_stopEvent.WaitOne(TimeSpan.FromMinutes(1)))
@@ -170,13 +170,19 @@ namespace RENLEZA.Win.PlugIns.SystemMemory.SystemMemoryLogicStates
             provider.Init(_smContext.LazyDeviceRegistry);
             provider.CompleteDataReceived += delegate(object sender, CompleteDataReceivedEventArgs e)
                                              {
-                                                 var xmlDocument = e.Entries.ToXmlDocument();
-                                                 xmlDocument.Save(PathsBuilder.BuildDeviceReportingFileName(Settings.SystemMemoryDataPath));
-                                                 finishedEvent.Set();
+                                                 try
+                                                 {
+                                                     var xmlDocument = e.Entries.ToXmlDocument();
+                                                     xmlDocument.Save(PathsBuilder.BuildDeviceReportingFileName(Settings.SystemMemoryDataPath));
+                                                 }
+                                                 finally
+                                                 {
+                                                     finishedEvent.Set();
+                                                 }
                                              };
 
             provider.GetCompleteDataXmlAllPecs(targetList.Select(target => target.Identification));
-            finishedEvent.WaitOne();
+            WaitHandle.WaitAny(new WaitHandle[] { finishedEvent, _stopEvent });
         }
 
 
