@@ -39,6 +39,11 @@ namespace RENLEZA.Win.PlugIns.SystemMemory.TrecCache
         public void Dispose()
         {
             _cache.Dispose();
+            var disposableSerializer = _serializer as IDisposable;
+            if (disposableSerializer != null)
+            {
+                disposableSerializer.Dispose();
+            }
         }
     }
 }
