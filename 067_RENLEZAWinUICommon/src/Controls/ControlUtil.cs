@@ -27,7 +27,8 @@ namespace RENLEZA.Win.UI.Common.Controls
                 {
                     result.Add(foundChild);
                 }
-                else if (recursive)
+
+                if (recursive)
                 {
                     result.AddRange(FindChildControls<T>(control, true));
                 }
