@@ -301,6 +301,7 @@ namespace RENLEZA.Win.UI.Common.Controls
 							_userGroupNode.Nodes.Clear();
 
 							treeControl.Nodes.Remove(_userGroupNode);
+							_userGroupNode = null;
 							return;
 						}
 
@@ -438,7 +439,10 @@ namespace RENLEZA.Win.UI.Common.Controls
 			                     		return;
 			                     	}
 									treeControl.Nodes.Clear();
-									treeControl.Nodes.Insert(0,_userGroupNode);
+									if (_userGroupNode != null)
+									{
+										treeControl.Nodes.Insert(0,_userGroupNode);
+									}
 			                     });
 		}
 
@@ -478,7 +482,7 @@ namespace RENLEZA.Win.UI.Common.Controls
 
 		public IDataPointGroup RemoveNode()
 		{
-			var treeNode = SelectedNode as DecoratedTreeNode<IDataPointGroup>; 
+			var treeNode = treeControl.SelectedNode as DecoratedTreeNode<IDataPointGroup>; 
 			if (treeNode != null)
 			{
 				return treeNode.Item;
@@ -565,14 +569,14 @@ namespace RENLEZA.Win.UI.Common.Controls
 
 		/// <summary>
 		/// The user-groups node is checked first and then every top-level node depth first, so the
-		/// first match in that order wins when ids repeat. Needs _userGroupNode to be in the tree,
-		/// since its Index picks the starting node.
+		/// first match in that order wins when ids repeat. A set _userGroupNode must be in the
+		/// tree, since its Index picks the starting node.
 		/// </summary>
 		private DecoratedTreeNode<IDataPointGroup> TryFindNode(int groupId)
 		{
-			var rootNode = (DecoratedTreeNode<IDataPointGroup>) treeControl.Nodes[_userGroupNode.Index];
+			var rootNode = _userGroupNode == null ? null : (DecoratedTreeNode<IDataPointGroup>) treeControl.Nodes[_userGroupNode.Index];
 			DecoratedTreeNode<IDataPointGroup> selectedNode = null;
-			if (rootNode.Item.GroupId == groupId)
+			if (rootNode != null && rootNode.Item.GroupId == groupId)
 			{
 				return rootNode;
 			}

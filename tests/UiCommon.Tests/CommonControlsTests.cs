@@ -1,0 +1,41 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Autofac;
+using DRAVEVIO.CT.Security.PecTool;
+using RENLEZA.Core.Environment;
+using RENLEZA.Core.Platform;
+using RENLEZA.Framework.Plugins;
+using RENLEZA.Win.UI;
+using RENLEZA.Win.UI.Common;
+using RENLEZA.Win.UI.Common.Controls;
+using RENLEZA.Win.UI.Editors.TouchPanel.EditorControls;
+using RENLEZA.Win.UI.TouchPanel.Controls;
+using Taldaza.Plugins.Common.Settings.Xml;
+using Xunit;
+
+namespace UiCommon.Tests
+{
+    // Common controls of the screens (group tree, text boxes, folder box, tab controls): what the user does with them
+    // keeps working after the tree is rebuilt, the text is edited or a close is cancelled.
+    public class CommonControlsTests
+    {
+        [Fact]
+        public void GroupTreeFindsGroupsAgainAfterTheUserGroupIsRemoved()
+        {
+            var root = new DataPointGroup(1, "Drive");
+            root.ChildGroups.Add(new DataPointGroup(2, "Motor"));
+            using (var tree = new GroupTree())
+            {
+                tree.SetUserGroup(new DataPointGroup(-2, "My groups"));
+                tree.RemoveUserGroup();
+                tree.SetRoot(root, true);
+                tree.SetRoot(root, true);
+
+                tree.SelectNode(2);
+
+                Assert.Equal(2, tree.CurrentGroup.GroupId);
+            }
+        }
+    }
+}
