@@ -369,7 +369,7 @@ namespace RENLEZA.Win.UI.Common.Controls
           Rectangle rect = new Rectangle(lastMouseDownPoint, SystemInformation.DragSize);
           rect.X -= SystemInformation.DragSize.Width / 2;
           rect.Y -= SystemInformation.DragSize.Height / 2;
-          if (rect.Contains(mousePoint))
+          if (!rect.Contains(mousePoint))
           {
             // The drag carries the active row's ListObject, the UltraDataRow, not the row under
             // the pointer; that row is only checked for null.
