@@ -91,8 +91,7 @@ namespace RENLEZA.Win.UI.Common.Controls
             {
                 SelectedNode = curNode.PrevNode;
             }
-
-            if (curLevel != SelectedNode.Level)
+            else if (curLevel == SelectedNode.Level)
             {
                 MovePrevious();
             }
