@@ -78,7 +78,7 @@ namespace RENLEZA.Win.UI.Common
         [Localizable(false), Browsable(true), DefaultValue(typeof(Boolean), "false")]
         public new bool AllowUserToDeleteRows { get { return base.AllowUserToDeleteRows; } set { base.AllowUserToDeleteRows = value; } }
 
-        [Localizable(false), Browsable(true), DefaultValue(typeof(Boolean), "false")]
+        [Localizable(false), Browsable(true), DefaultValue(typeof(Boolean), "true")]
         public new bool AllowUserToOrderColumns { get { return base.AllowUserToOrderColumns; } set { base.AllowUserToOrderColumns = value; } }
 
         [Localizable(false), Browsable(true), DefaultValue(typeof(BorderStyle), "0")]
@@ -96,7 +96,7 @@ namespace RENLEZA.Win.UI.Common
         [Localizable(false), Browsable(true), DefaultValue(typeof(Boolean), "false")]
         public new bool RowHeadersVisible { get { return base.RowHeadersVisible; } set { base.RowHeadersVisible = value; } }
 
-        [Localizable(false), Browsable(true), DefaultValue(typeof(DataGridViewSelectionMode), "false")]
+        [Localizable(false), Browsable(true), DefaultValue(typeof(DataGridViewSelectionMode), "FullRowSelect")]
         public new DataGridViewSelectionMode SelectionMode { get { return base.SelectionMode; } set { base.SelectionMode = value; } }
 
         #endregion
@@ -124,7 +124,8 @@ namespace RENLEZA.Win.UI.Common
                         row.Selected = true;
                         // Moving the current cell makes the restored row the current row as well
                         // as the selected one.
-                        CurrentCell = row.Cells[0];
+                        var firstVisibleColumn = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                        if (firstVisibleColumn != null) CurrentCell = row.Cells[firstVisibleColumn.Index];
                         break;
                     }
                 }
