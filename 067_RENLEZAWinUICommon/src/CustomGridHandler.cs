@@ -151,7 +151,7 @@ namespace RENLEZA.Win.UI.Common
 		{
 			foreach (System.Windows.Forms.DataGridViewRow row in _dataGridView.Rows)
 			{
-				if (row.DataBoundItem.Equals(descriptor))
+				if (row.DataBoundItem != null && row.DataBoundItem.Equals(descriptor))
 				{
 					row.Selected = true;
 				}
