@@ -204,10 +204,10 @@ namespace RENLEZA.Win.UI.Common
         /// <returns>The matching grid row from the search operation.</returns>
         public static UltraGridRow SearchForward(UltraGrid grid, string columnName, KeyEventArgs e)
         {
-            if (e.KeyValue < 65 || e.KeyValue > 123 || e.Control) //A-Z and a-z
+            if (e.KeyCode < Keys.A || e.KeyCode > Keys.Z || e.Control) //A-Z and a-z
                 return null;
 
-            string firstLetter = e.KeyData.ToString();
+            string firstLetter = e.KeyCode.ToString();
             int colIndex = grid.DisplayLayout.Bands[0].Columns[columnName].Index;
             UltraGridRow current = grid.ActiveRow;
             if (current == null)
@@ -252,7 +252,7 @@ namespace RENLEZA.Win.UI.Common
         public static void EnableChangeEvents(UltraGrid grid, bool enabled)
         {
             grid.EventManager.SetEnabled(GridEventIds.BeforeSelectChange, enabled);
-            grid.EventManager.SetEnabled(GridEventIds.AfterSortChange, enabled);
+            grid.EventManager.SetEnabled(GridEventIds.AfterRowActivate, enabled);
             grid.EventManager.SetEnabled(GridEventIds.AfterSelectChange, enabled);
         }
 
