@@ -136,7 +136,7 @@ namespace RENLEZA.Win.UI.Common
             if (HistoryFile == null) return;
 
             string path = System.IO.Path.GetDirectoryName(HistoryFile);
-            if (!Directory.Exists(path))
+            if (!string.IsNullOrEmpty(path) && !Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
             }
@@ -179,6 +179,7 @@ namespace RENLEZA.Win.UI.Common
             //Catch specifically Ctrl-v and shift-ins for paste, and check that the pasted value is a valid IP address.
             if (IsPaste(e) && Clipboard.ContainsText())
             {
+                e.SuppressKeyPress = true;
                 string potentialIp = Clipboard.GetText();
 
                 System.Net.IPAddress address;

@@ -34,5 +34,31 @@ namespace UiCommon.Tests
                 Directory.Delete(Path.GetDirectoryName(file), true);
             }
         }
+
+        [Fact]
+        public void HistoryFileWithoutAFolderIsSaved()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string current = Directory.GetCurrentDirectory();
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Directory.SetCurrentDirectory(folder);
+                using (var box = new HistoryComboBox { Name = "cmbIp", HistoryFile = "IP_history.xml" })
+                {
+                    box.Add("10.0.0.5");
+                    box.SaveHistory();
+                }
+                using (var box = new HistoryComboBox { HistoryFile = "IP_history.xml" })
+                {
+                    Assert.Equal(new[] { "10.0.0.5" }, box.Items.Cast<string>());
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
