@@ -49,7 +49,7 @@ namespace RENLEZA.Win.UI.Common
         /// <summary>
         /// Kept so header visibility can be applied again each time a new list is bound.
         /// </summary>
-        private bool _showColumnHeaders;
+        private bool _showColumnHeaders = true;
 
         private IContainer components;
         private UltraGrid itemGrid;

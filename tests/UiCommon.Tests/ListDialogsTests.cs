@@ -90,5 +90,16 @@ namespace UiCommon.Tests
                 Assert.Equal("torque", shown);
             }
         }
+
+        [Fact]
+        public void ListEditorShowsColumnHeadersByDefault()
+        {
+            using (var editor = new RENLEZA.Win.UI.Common.ListEditor())
+            {
+                editor.Items = Enum.GetNames(typeof(DayOfWeek));
+
+                Assert.True(editor.GridControl.DisplayLayout.Bands[0].ColHeadersVisible);
+            }
+        }
     }
 }
