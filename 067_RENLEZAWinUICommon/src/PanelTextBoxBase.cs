@@ -386,9 +386,9 @@ namespace RENLEZA.Win.UI.Common
             if (disposing)
             {
                 this.Load -= OnLoad;
-                // The base call is made only inside the disposing branch.
-                base.Dispose(true);
             }
+            // The base call is made on both the disposing and the finalizer path.
+            base.Dispose(disposing);
         }
         #endregion Protected Members
 
