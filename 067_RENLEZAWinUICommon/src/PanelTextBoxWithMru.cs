@@ -77,15 +77,19 @@ namespace RENLEZA.Win.UI.Common
         /// <inheritdoc />
         public override Color InvalidContentColor
         {
-            // The colour is kept in the editor's Appearance.ForeColor, which IsValid also writes,
-            // rather than in the base property's storage.
+            // The colour is kept in the base invalidContentColor field, Red by default, and applied
+            // to the editor's Appearance.ForeColor only while content is invalid.
             get
             {
-                return _enhancedTextEditor.Appearance.ForeColor;
+                return invalidContentColor;
             }
             set
             {
-                _enhancedTextEditor.Appearance.ForeColor = value;
+                invalidContentColor = value;
+                if (!isValid)
+                {
+                    _enhancedTextEditor.Appearance.ForeColor = value;
+                }
             }
         }
 

@@ -37,5 +37,18 @@ namespace UiCommon.Tests
                 Assert.Equal(2, tree.CurrentGroup.GroupId);
             }
         }
+
+        [Fact]
+        public void InvalidContentIsShownInTheInvalidColourEachTime()
+        {
+            using (var box = new PanelTextBoxWithMru { InvalidContentColor = Color.Blue })
+            {
+                box.IsValid = false;
+                box.IsValid = true;
+                box.IsValid = false;
+
+                Assert.Equal(Color.Blue, ((EnhancedTextEditor)box.ContentControl).Appearance.ForeColor);
+            }
+        }
     }
 }
