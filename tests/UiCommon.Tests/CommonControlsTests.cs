@@ -50,5 +50,44 @@ namespace UiCommon.Tests
                 Assert.Equal(Color.Blue, ((EnhancedTextEditor)box.ContentControl).Appearance.ForeColor);
             }
         }
+
+        private class ClosingTab : CTUserControl
+        {
+            public bool CleanedUp;
+
+            protected override void CleanUp()
+            {
+                base.CleanUp();
+                CleanedUp = true;
+            }
+        }
+
+        [Fact]
+        public void ACancelledCloseLeavesTheTabWorking()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(new TaldazaConfigurationManager(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName()))).As<ITaldazaConfigurationManager>();
+            builder.RegisterModule(new CtCorePluginsModule());
+            builder.RegisterModule(new UserManagerPlugin());
+            using (var container = builder.Build())
+            {
+                container.Resolve<ICTEnvironment>(); // the program's environment, which the tab wires itself to
+                var tab = new ClosingTab();
+                using (var form = new Form())
+                {
+                    form.Controls.Add(tab);
+                    form.Show();
+                    bool unsavedChanges = true;
+                    form.Closing += (s, e) => e.Cancel = unsavedChanges;
+
+                    form.Close();
+                    Assert.False(tab.CleanedUp);
+
+                    unsavedChanges = false;
+                    form.Close();
+                    Assert.True(tab.CleanedUp);
+                }
+            }
+        }
     }
 }

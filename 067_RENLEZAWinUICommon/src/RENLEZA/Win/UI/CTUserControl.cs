@@ -265,7 +265,7 @@ namespace RENLEZA.Win.UI
             if (this.ParentForm != null)
             {
                 this.myParentForm = this.ParentForm;
-                this.myParentForm.Closing += OnParentFormClosing;
+                this.myParentForm.Closed += OnParentFormClosedInternal;
             }
         }
 
@@ -432,7 +432,13 @@ namespace RENLEZA.Win.UI
         {
         }
 
-        // used internally to handle the ParentForm.Closing event
+        // used internally to handle the ParentForm.Closed event, once the close can no longer be cancelled
+        private void OnParentFormClosedInternal(object sender, EventArgs e)
+        {
+            this.OnParentFormClosing(sender, new CancelEventArgs());
+        }
+
+        // used internally when the parent form has closed
         protected virtual void OnParentFormClosing(object sender, CancelEventArgs e)
         {
             if (!this.cleanUpCalled)
@@ -482,7 +488,7 @@ namespace RENLEZA.Win.UI
 
             if (this.myParentForm != null)
             {
-                this.myParentForm.Closing -= OnParentFormClosing;
+                this.myParentForm.Closed -= OnParentFormClosedInternal;
                 this.myParentForm = null;
             }
 
