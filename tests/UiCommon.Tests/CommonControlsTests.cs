@@ -89,5 +89,21 @@ namespace UiCommon.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ResetClearsAnInvalidFolder()
+        {
+            using (var editor = new FolderBrowserEditor { FolderMustExist = true })
+            {
+                var box = (PanelTextBox)editor.GetType().GetField("txtFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                box.EditorText = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+                Assert.False(editor.IsValid);
+
+                box.TextEditor.PerformEditorButtonClick(box.TextEditor.ButtonsRight[1]);
+
+                Assert.Equal(string.Empty, editor.FolderName);
+                Assert.True(editor.IsValid);
+            }
+        }
     }
 }

@@ -154,7 +154,7 @@ namespace RENLEZA.Win.UI.Editors.TouchPanel.EditorControls {
 
     private void txtFolder_ResetButtonClicked(object sender, Infragistics.Win.UltraWinEditors.EditorButtonEventArgs e) {
       txtFolder.IsValid = ValidatePath();
-      if(txtFolder.IsValid) {
+      if(!string.IsNullOrEmpty(txtFolder.EditorText)) {
         FolderName = string.Empty;
       }
     }
