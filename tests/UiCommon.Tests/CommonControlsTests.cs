@@ -105,5 +105,17 @@ namespace UiCommon.Tests
                 Assert.True(editor.IsValid);
             }
         }
+
+        [Fact]
+        public void InsertedTextLeavesTheCaretAfterIt()
+        {
+            using (var box = new PanelTextBox())
+            {
+                box.InsertText("12");
+                box.InsertText("3");
+
+                Assert.Equal("123", box.EditorText);
+            }
+        }
     }
 }

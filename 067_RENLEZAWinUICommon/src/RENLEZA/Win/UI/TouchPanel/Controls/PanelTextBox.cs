@@ -535,9 +535,9 @@ namespace RENLEZA.Win.UI.TouchPanel.Controls
             }
             set
             {
-                // Values outside the range from 0 to one less than the text length are ignored and
-                // leave the caret where it was; for text "abc", 2 is applied and 3 or -1 are not.
-                if (value >= 0 && value < txtEditor.Text.Length)
+                // Values outside the range from 0 to the text length are ignored and leave the
+                // caret where it was; for text "abc", 3 is applied and 4 or -1 are not.
+                if (value >= 0 && value <= txtEditor.Text.Length)
                 {
                     txtEditor.SelectionStart = value;
                 }
@@ -553,10 +553,10 @@ namespace RENLEZA.Win.UI.TouchPanel.Controls
             }
             set
             {
-                // The new length is applied only when the selection would end before the last
-                // character; for text "abcde" with SelectionStart 2, a length of 2 is applied and
-                // a length of 3 is ignored.
-                if (value + txtEditor.SelectionStart < txtEditor.Text.Length)
+                // The new length is applied only when the selection would end no later than the
+                // end of the text; for text "abcde" with SelectionStart 2, a length of 3 is applied
+                // and a length of 4 is ignored.
+                if (value + txtEditor.SelectionStart <= txtEditor.Text.Length)
                 {
                     txtEditor.SelectionLength = value;
                 }
@@ -626,8 +626,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Controls
             // insert the chars
             txtEditor.Text = str.Insert(txtEditor.SelectionStart, text);
 
-            // Move the cursor past the inserted character.
-            txtEditor.SelectionStart = selectionStart + 1;
+            // Move the cursor past the inserted text.
+            txtEditor.SelectionStart = selectionStart + text.Length;
         }
 
         // Handle a backspace keypress into the text editor.
