@@ -84,6 +84,12 @@ namespace RENLEZA.Win.UI.Common
 
         protected void UpdateRefreshEnabled()
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(UpdateRefreshEnabled));
+                return;
+            }
+
             var shouldBeEnabled = IsRefreshEnabled();
             if (IsTimerEnabled == shouldBeEnabled)
             {
