@@ -48,6 +48,7 @@ namespace RENLEZA.Win.UI.Common.Util
             var decoratedTreeNode = (DecoratedTreeNode<T>) base.Clone();
             decoratedTreeNode.item = item;
             decoratedTreeNode.Key = Key;
+            decoratedTreeNode.IsSeparator = IsSeparator;
             return decoratedTreeNode;
         }
     }
