@@ -110,8 +110,6 @@ namespace RENLEZA.Win.UI.Common.Util
             {
                 int result = (int)_firstShortcut;
                 result = (result*397) ^ (int)_secondShortcut;
-                result = (result * 397) ^ (_toDoAction != null ? _toDoAction.GetHashCode() : 0);
-                result = (result * 397) ^ (_canExecute != null ? _canExecute.GetHashCode() : 0);
                 return result;
             }
         }
