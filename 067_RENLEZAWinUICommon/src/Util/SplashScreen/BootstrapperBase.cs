@@ -100,7 +100,7 @@ namespace RENLEZA.Win.UI.Common.Util.SplashScreen
         {
             if (!this._hasBeenDisposed)
             {
-                throw new InvalidOperationException("Bootstrapper has not been disposed!");
+                CTLog.Instance.Log("Bootstrapper has not been disposed!");
             }
         }
 
