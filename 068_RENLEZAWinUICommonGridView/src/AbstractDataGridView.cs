@@ -144,7 +144,7 @@ namespace RENLEZA.Win.UI.Common.GridView
 
         protected void GridViewDataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            if ((e.Context != (DataGridViewDataErrorContexts.Display | DataGridViewDataErrorContexts.Formatting))
+            if (((e.Context & (DataGridViewDataErrorContexts.Commit | DataGridViewDataErrorContexts.Parsing)) == 0)
                 && (e.Context != DataGridViewDataErrorContexts.CurrentCellChange))
             {
                 return;

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using RENLEZA.Win.UI.Common.GridView;
 using Xunit;
@@ -55,6 +57,45 @@ namespace UiCommon.Tests
             view.DataTable.Rows[0]["Name"] = "pec-4";
             Assert.Equal(new object[] { "pec-4" }, view.Edits);
             Assert.False(view.Update(new string[0]));
+        }
+
+        // A value that fails to format while the grid paints raises no box (it would on every repaint); a value the user
+        // commits that can't be parsed, and a rejected edit (the FPGA files' check), are shown.
+        [Fact]
+        public void OnlyCommitAndParseErrorsShowABox()
+        {
+            var view = new NamesView();
+            view.Update(new[] { "pec-1" });
+            int shown = 0;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Text == "Data Error");
+                if (box != null)
+                {
+                    shown++;
+                    box.Controls.OfType<Button>().First().PerformClick();
+                }
+            };
+            timer.Start();
+            using (var form = new Form())
+            {
+                form.Controls.Add(view.GridView);
+                form.Show();
+                Error(view, DataGridViewDataErrorContexts.Display | DataGridViewDataErrorContexts.Formatting);
+                Assert.Equal(0, shown);
+                Error(view, DataGridViewDataErrorContexts.Parsing | DataGridViewDataErrorContexts.Commit | DataGridViewDataErrorContexts.CurrentCellChange);
+                Assert.Equal(1, shown);
+                Error(view, DataGridViewDataErrorContexts.CurrentCellChange);
+                Assert.Equal(2, shown);
+            }
+            timer.Dispose();
+        }
+
+        private static void Error(NamesView view, DataGridViewDataErrorContexts context)
+        {
+            typeof(AbstractDataGridView<string[]>).GetMethod("GridViewDataError", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(view, new object[] { view.GridView, new DataGridViewDataErrorEventArgs(new FormatException("bad value"), 0, 0, context) });
         }
     }
 }
