@@ -162,6 +162,11 @@ namespace RENLEZA.Win.UI.Modules.Configurator
                 tabPageControllerConfig.Controls.Add((Control)controllerConfigUserControl);
                 ++_numOfStaticTabs;
             }
+            else
+            {
+                // Keeps the counted fixed pages as the leading tabs.
+                tabControl.Tabs.Remove(tabPageControllerConfig.Tab);
+            }
 
             if (_profile.IsStaticTabAvailable(TabPageType.FpgaConfig))
             {

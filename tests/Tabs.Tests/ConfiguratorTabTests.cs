@@ -71,6 +71,29 @@ namespace Tabs.Tests
             }
         }
 
+        // A licence with the FPGA page but without the software configuration page: the FPGA page stays on the tab.
+        [Fact]
+        public void FpgaPageStaysWithoutTheSoftwareConfigurationPage()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new ConfiguratorPlugin());
+            builder.RegisterInstance<IAvailabilitySource>(new Without("PecTool/Configurator/SoftwareConfig"));
+            using (IContainer container = builder.Build())
+            using (var form = new Form())
+            {
+                Control module = Show(container, form, null);
+                var tabs = module.Controls.OfType<UltraTabControl>().Single();
+                Assert.Equal(new[] { "tabPageControllerInfo", "tabPageFpgaConfig" }, tabs.Tabs.Cast<UltraTab>().Select(t => t.Key));
+            }
+        }
+
+        private sealed class Without : IAvailabilitySource
+        {
+            private readonly string _missing;
+            public Without(string missing) { _missing = missing; }
+            public bool IsAvailable(string key) { return key != _missing; }
+        }
+
         // The configurator tab's container as its plug-in registers it, just behind the licence check.
         internal static IContainer Container()
         {
