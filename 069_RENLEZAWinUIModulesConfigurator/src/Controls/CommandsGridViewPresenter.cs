@@ -464,7 +464,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator.Controls
                 return false;
             }
 
-            if (columnIndex != cell.Index || !_gridView["Arg0", rowIndex].Value.Equals((string)"Link"))
+            if (columnIndex != cell.Index || rowIndex < 0 || !_gridView["Arg0", rowIndex].Value.Equals((string)"Link"))
             {
                 return false;
             }
@@ -530,7 +530,8 @@ namespace RENLEZA.Win.UI.Modules.Configurator.Controls
             }
 
             link = link.Replace("0x", string.Empty);
-            return uint.Parse(link, NumberStyles.HexNumber);
+            uint parsed;
+            return uint.TryParse(link, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out parsed) ? (object)parsed : null;
         }
 
         /// <summary>
