@@ -151,8 +151,8 @@ namespace RENLEZA.Win.UI.Modules.Configurator.Controls
         {
             IPAddress ipAddress;
 
-            // the gateway netmask and the ip column need a valid and supported ip format
-            bool requiresIpFormat = (columnName == NetMaskColumn && portConfiguration.IsGateway) || columnName == "ipColumn";
+            // the port netmask and the ip column need a valid and supported ip format
+            bool requiresIpFormat = (columnName == NetMaskColumn && !portConfiguration.IsGateway) || columnName == "ipColumn";
 
             return !requiresIpFormat || IPAddress.TryParse(value.ToString(), out ipAddress);
         }
