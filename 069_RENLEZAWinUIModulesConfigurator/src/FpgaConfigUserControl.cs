@@ -44,7 +44,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator
         private readonly FpgaFilesDataGridView _fpgaRemoteFilesGridView;
 
         /// <summary>
-        /// Shared by add and update; its Tag carries the last chosen full path, which becomes
+        /// Shared by add and update; its Tag carries the folder of the last chosen file, which becomes
         /// InitialDirectory the next time it opens.
         /// </summary>
         private readonly OpenFileDialog _fpgaFileDialog;
@@ -364,8 +364,8 @@ namespace RENLEZA.Win.UI.Modules.Configurator
                 return;
             }
 
-            // Remembering the full path makes the next opening start in the folder of this file.
-            _fpgaFileDialog.Tag = Path.GetFullPath(_fpgaFileDialog.FileName);
+            // Remembering the folder of this file makes the next opening start there.
+            _fpgaFileDialog.Tag = Path.GetDirectoryName(Path.GetFullPath(_fpgaFileDialog.FileName));
 
             var uploadFilePath = _fpgaFileDialog.FileName;
             // Duplicates are checked by file stem against all four extensions, so picking
@@ -414,8 +414,8 @@ namespace RENLEZA.Win.UI.Modules.Configurator
                 // An entry marked FileAction.Remove counts as a duplicate as well, so the pending
                 // removal must be stored before the same name can be added again.
                 var message = fileEntry.FileAction == FileAction.Remove ?
-                    "File selected for deleting.\\nStore configuration before adding new file." :
-                    "File already exists.\\nUse Update button if you would like to download a new version.";
+                    "File selected for deleting.\nStore configuration before adding new file." :
+                    "File already exists.\nUse Update button if you would like to download a new version.";
 
                 ShowError(message);
                 return;
@@ -486,7 +486,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator
                 return;
             }
 
-            _fpgaFileDialog.Tag = Path.GetFullPath(_fpgaFileDialog.FileName);
+            _fpgaFileDialog.Tag = Path.GetDirectoryName(Path.GetFullPath(_fpgaFileDialog.FileName));
             var uploadFilePath = _fpgaFileDialog.FileName;
 
             // The File cell holds a bare name, so the full flash path is rebuilt from the prefix.
