@@ -139,7 +139,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator
                     if (cmd.Arg.Length > 2 && cmd.Arg[2] != null)
                     {
                         ArgInt argInt = cmd.Arg[2].Item as ArgInt;
-                        if (argInt != null)
+                        if (argInt != null && argInt.Value != null)
                             dr["Not rebootable"] = argInt.Value.Value.ToString();
                     }
                 }
@@ -383,6 +383,8 @@ namespace RENLEZA.Win.UI.Modules.Configurator
                 return;
 
             string value = GridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
+            if (value == null)
+                return;
             uint current = uint.Parse(value);
 
             using (var form = new LinkForm(current))
