@@ -63,6 +63,8 @@ namespace RENLEZA.Win.UI.Modules.Configurator.GridView
             if (argIndex < 0 || _command.Arg.Length <= argIndex)
                 throw new ArgumentOutOfRangeException("argIndex");
             Arg argObj = _command.Arg[argIndex];
+            if (argObj.Item == null)
+                return;
             switch (argObj.Item.GetType().Name)
             {
                 case "ArgBool":
