@@ -103,8 +103,8 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics
     }
 
     /// <summary>
-    /// A null target disables all five tools. A non-null target only switches Open against the two
-    /// refresh tools and leaves Save and Export as they were.
+    /// A null target disables all five tools. A non-null target switches Open against the two
+    /// refresh tools and enables Save and Export.
     /// </summary>
     public void ValidateCommandAvailability(ICtCombinedPecTarget combinedPecTarget)
     {
@@ -122,6 +122,8 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics
         ultraToolbarsManager1.Tools[OpenDeviceDiagnosticsKey].SharedProps.Enabled = isOffline;
         ultraToolbarsManager1.Tools[RefreshDeviceDiagnosticsKey].SharedProps.Enabled = !isOffline;
         ultraToolbarsManager1.Tools[RefreshPeriodicallyKey].SharedProps.Enabled = !isOffline;
+        ultraToolbarsManager1.Tools[SaveDeviceDiagnosticsKey].SharedProps.Enabled = true;
+        ultraToolbarsManager1.Tools[ExportDeviceDiagnosticsKey].SharedProps.Enabled = true;
       }
     }
 
