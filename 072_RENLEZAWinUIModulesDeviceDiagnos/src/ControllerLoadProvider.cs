@@ -109,6 +109,11 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.ControllerLoad
 
         public DateTime GetLastUpdateTime()
         {
+            if (_currentPresenter == null)
+            {
+                return DateTime.MinValue;
+            }
+
             return _currentPresenter.LastUpdateTime;
         }
     }
