@@ -213,10 +213,12 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.ResourceInfo
             // for Free.
             Color[] customColors = new Color[] { Color.Red, Color.Green };
             memInfoChart.ColorModel.CustomPalette = customColors;
+            memInfoChart.ColorModel.ModelStyle = ColorModels.CustomLinear;
 
             // Four reds for the occupied flash regions, with green last for the Free row.
             Color[] customColors2 = new Color[] { Color.Red, Color.OrangeRed, Color.Crimson, Color.Firebrick, Color.Green };
             flashInfoChart.ColorModel.CustomPalette = customColors2;
+            flashInfoChart.ColorModel.ModelStyle = ColorModels.CustomLinear;
         }
         #endregion Custom Component
 
@@ -859,6 +861,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.ResourceInfo
             this.flashInfoChart.CompositeChart.ChartAreas.Add(chartArea6);
             this.flashInfoChart.CompositeChart.ChartAreas.Add(chartArea7);
             this.flashInfoChart.CompositeChart.ChartAreas.Add(chartArea8);
+            this.flashInfoChart.Data.UseRowLabelsColumn = true;
             this.flashInfoChart.Effects.Effects.Add(gradientEffect2);
             this.flashInfoChart.Legend.Visible = true;
             this.flashInfoChart.Name = "flashInfoChart";
