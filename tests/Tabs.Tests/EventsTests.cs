@@ -67,6 +67,17 @@ namespace Tabs.Tests
             Assert.DoesNotContain(lines.Take(pendingTitle), l => l.Contains("Still pending"));
         }
 
+        // CSV export of the pending events only (077 BaseExportService): each pending event is written once.
+        [Fact]
+        public void PendingOnlyCsvHoldsEachPendingEventOnce()
+        {
+            var service = new FakeEventService();
+            service.Pending.Add(Event("Still pending", DeviceEventType.Alarm, Stamp));
+            string csv = Path.Combine(Path.GetTempPath(), "events-" + Guid.NewGuid().ToString("N") + ".csv");
+            TestExport.WritePending(csv, service);
+            Assert.Single(File.ReadAllLines(csv), l => l.Contains("Still pending"));
+        }
+
         private static IDeviceEvent Event(string name, DeviceEventType type, DateTime time)
         {
             var descriptor = new DeviceEventDescriptor { Name = name, EventType = type, QualifiedName = name, SourceId = "M/S" };
@@ -79,6 +90,11 @@ namespace Tabs.Tests
             public static void Write(string file, IDeviceEventService service)
             {
                 WriteCsvData(file, new[] { service }, false);
+            }
+
+            public static void WritePending(string file, IDeviceEventService service)
+            {
+                WriteCsvData(file, new[] { service }, true);
             }
 
             protected override string GetSuggestedPath(string suggestedPath) { return suggestedPath; }

@@ -34,10 +34,13 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Services
                     isFirst = false;
                     events = pendingEventsOnly ? service.GetPendingEvents() : service.GetLoggedEvents();
                     CsvLogFileWriter.WriteEvents(events, writer);
-                    writer.WriteLine();
-                    CsvLogFileWriter.WritePendingTitle(writer);
-                    events = service.GetPendingEvents();
-                    CsvLogFileWriter.WriteEvents(events, writer);
+                    if (!pendingEventsOnly)
+                    {
+                        writer.WriteLine();
+                        CsvLogFileWriter.WritePendingTitle(writer);
+                        events = service.GetPendingEvents();
+                        CsvLogFileWriter.WriteEvents(events, writer);
+                    }
                 }
 
             }
