@@ -78,6 +78,19 @@ namespace Tabs.Tests
             Assert.Single(File.ReadAllLines(csv), l => l.Contains("Still pending"));
         }
 
+        // Event log monitor (077 EventLogMonitor) made without an event service, as the events tab makes it before a
+        // device is chosen: a refresh lists no events.
+        [Fact]
+        public void MonitorWithoutAnEventServiceListsNoEvents()
+        {
+            var log = new FakeEventLog();
+            using (var monitor = new EventLogMonitor(log, (IDeviceEventService)null))
+            {
+                monitor.RefreshLog();
+            }
+            Assert.Empty(log.Listed);
+        }
+
         private static IDeviceEvent Event(string name, DeviceEventType type, DateTime time)
         {
             var descriptor = new DeviceEventDescriptor { Name = name, EventType = type, QualifiedName = name, SourceId = "M/S" };

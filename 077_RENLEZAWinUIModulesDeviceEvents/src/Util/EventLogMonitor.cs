@@ -145,7 +145,9 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Util
 
             // The first service's collection is the base, and the others' events are appended to
             // it, so the combined list is not sorted.
-            DeviceEventCollection events = EventServices[0].GetLoggedEvents(GetFiltered);
+            DeviceEventCollection events = EventServices.Count > 0
+                ? EventServices[0].GetLoggedEvents(GetFiltered)
+                : new DeviceEventCollection();
             for (int i = 1; i < EventServices.Count; i++)
             {
                 events.AddRange(EventServices[i].GetLoggedEvents(GetFiltered));
