@@ -222,7 +222,10 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
         protected override void OnAuthenticationStatusChanged(object sender, AuthenticationEventArgs e)
         {
             base.OnAuthenticationStatusChanged(sender, e);
-            _moduleHandler.ValidateCommandAvailability();
+            if (_moduleHandler != null)
+            {
+                _moduleHandler.ValidateCommandAvailability();
+            }
         }
 
         #endregion Init
