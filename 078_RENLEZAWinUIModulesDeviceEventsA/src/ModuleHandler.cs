@@ -132,6 +132,12 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
       }
 
       ActiveDeviceEventService = null;
+
+      if (_timeService != null)
+      {
+        _timeService.TimeAvailable -= ServiceTimeAvailable;
+      }
+
       DisposeLogMonitor();
       ((IDisposable)EventLog).Dispose();
     }
