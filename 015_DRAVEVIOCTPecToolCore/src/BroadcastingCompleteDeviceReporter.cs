@@ -78,7 +78,15 @@ namespace DRAVEVIO.CT.PecTool.Core
 
             _deviceReportingProvider.CompleteDataReceived += DeviceReportingProviderOnCompleteDataReceived;
             // initiate second step: call the underlying plugin to directly get comple data without port scanning.
-            _deviceReportingProvider.GetCompleteDataXmlAllPecs(scanResultIpAddresses.Distinct());
+            try
+            {
+                _deviceReportingProvider.GetCompleteDataXmlAllPecs(scanResultIpAddresses.Distinct());
+            }
+            catch (Exception)
+            {
+                _deviceReportingProvider.CompleteDataReceived -= DeviceReportingProviderOnCompleteDataReceived;
+                throw;
+            }
         }
 
         private void DeviceReportingProviderOnCompleteDataReceived(object sender, CompleteDataReceivedEventArgs e)

@@ -313,7 +313,15 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
             completeDataTree.Nodes.Clear();
             // Same one-shot subscription as the scan: the handler removes itself after rendering.
             _deviceReportingProvider.CompleteDataReceived += DeviceReportingProviderCompleteDataReceived;
-            _deviceReportingProvider.GetCompleteDataXmlAllPecs(_checkedPecs);
+            try
+            {
+                _deviceReportingProvider.GetCompleteDataXmlAllPecs(_checkedPecs);
+            }
+            catch (Exception)
+            {
+                _deviceReportingProvider.CompleteDataReceived -= DeviceReportingProviderCompleteDataReceived;
+                throw;
+            }
         }
 
         /// <summary>
@@ -481,8 +489,9 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
             RenderScanDataXml(_combinedPecTarget.Identification == "Controllers" ? scanResults : GetCachedScanData());
 
             _getScanDataButton.SharedProps.Enabled = true;
-            // Fetching becomes possible again only when the tree's active node has children.
-            if (scanTree.Nodes.Control.ActiveNode.HasNodes)
+            // Fetching becomes possible again only when the tree's active node, or the root when
+            // none is active, has children.
+            if ((scanTree.Nodes.Control.ActiveNode ?? scanTree.Nodes[0]).HasNodes)
             {
                 _getCompleteDataButton.SharedProps.Enabled = true;
             }
