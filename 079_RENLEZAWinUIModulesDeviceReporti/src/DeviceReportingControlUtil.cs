@@ -76,6 +76,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
 			if (xmlWorkAllData == null)
 			{
 				CTLog.Instance.Log("Error in Device Reporting ExportAllData: xmlWorkAllData is null");
+				return null;
 			}
 			else
 			{
