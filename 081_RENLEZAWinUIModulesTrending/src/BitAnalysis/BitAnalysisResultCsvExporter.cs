@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using RENLEZA.Win.UI.Modules.Trending.Properties;
 
@@ -29,12 +30,19 @@ namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis
 
 			foreach (var result in _bitAnalysisResults)
 			{
-				var line = string.Format("{0}, {1}, {2}, {3}", result.LogChannel.Name,
-					result.BitName, result.Change, result.TimeMs);
+				var line = string.Format(CultureInfo.InvariantCulture, "{0}, {1}, {2}, {3}", Quote(result.LogChannel.Name),
+					Quote(result.BitName), result.Change, result.TimeMs);
 				writer.WriteLine(line);
 			}
 
 			writer.Flush();
+		}
+
+		private static string Quote(object value)
+		{
+			var text = Convert.ToString(value, CultureInfo.InvariantCulture);
+			if (text.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0) return text;
+			return "\"" + text.Replace("\"", "\"\"") + "\"";
 		}
 	}
 }
