@@ -55,12 +55,20 @@ namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis
                             LogChannel = _trendingLogChannel
                         };
 
-                    if (currentBits[bit] && !nextBits[bit] && (slope == BitAnalysisSlope.Any || slope == BitAnalysisSlope.Falling))
+                    if (currentBits[bit] && !nextBits[bit])
                     {
+                        if (slope == BitAnalysisSlope.Rising)
+                        {
+                            continue;
+                        }
                         result.Change = BitAnalysisSlope.Falling;
                     }
                     else
                     {
+                        if (slope == BitAnalysisSlope.Falling)
+                        {
+                            continue;
+                        }
                         result.Change = BitAnalysisSlope.Rising;
                     }
 
