@@ -27,6 +27,14 @@ namespace RENLEZA.Win.UI.Modules.Trending
                 {
                     return;
                 }
+                if (_visibleRangeChanged != null)
+                {
+                    foreach (EventHandler rangeHandler in _visibleRangeChanged.GetInvocationList())
+                    {
+                        oldConfiguration.VisibleRangeChanged -= rangeHandler;
+                        value.VisibleRangeChanged += rangeHandler;
+                    }
+                }
                 OnTrendingConfigurationChanged(new TrendingConfigurationChangedEventArgs { OldConfiguration = oldConfiguration, NewConfiguration = value });
             }
         }
@@ -41,14 +49,17 @@ namespace RENLEZA.Win.UI.Modules.Trending
 
         public DateTime MinDisplayedTimestamp { get { return _trendingConfiguration.FirstVisibleTimestamp; } }
         public DateTime MaxDisplayedTimestamp { get { return _trendingConfiguration.LastVisibleTimestamp; } }
+        private EventHandler _visibleRangeChanged;
         public event EventHandler VisibleRangeChanged
         {
             add
             {
+                _visibleRangeChanged += value;
                 _trendingConfiguration.VisibleRangeChanged+= value;
             }
             remove
             {
+                _visibleRangeChanged -= value;
                 _trendingConfiguration.VisibleRangeChanged -= value;
             }
         }

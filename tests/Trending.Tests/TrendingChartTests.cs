@@ -110,5 +110,19 @@ namespace Trending.Tests
             Assert.Equal(new[] { "Logarythmic", "Automatic" }, areas.Select(a => a.Name));
             Assert.All(areas, a => Assert.Equal(3, a.Series.Single().VisibleCount));
         }
+
+        [Fact]
+        public void RangeListenerKeepsHearingTheChartAfterItsConfigurationIsReplaced()
+        {
+            var info = CreateLogs(double.NaN);
+            var chart = new ChartConfiguration();
+            int changes = 0;
+            chart.VisibleRangeChanged += (sender, e) => changes++;
+
+            chart.TrendingConfiguration = TrendConfiguration.CreateConfiguration(info.DeviceInfo, 0, null, info);
+            chart.SetTimeRange(_t0, 2000);
+
+            Assert.Equal(1, changes);
+        }
     }
 }
