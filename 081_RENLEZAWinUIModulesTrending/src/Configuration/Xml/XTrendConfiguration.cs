@@ -35,7 +35,8 @@ namespace RENLEZA.Win.UI.Modules.Trending.Configuration.Xml
         {
             get
             {
-                return new Version(GetAttributeValue<string>(VersionAttributeName, string.Empty));
+                var version = GetAttributeValue<string>(VersionAttributeName, string.Empty);
+                return string.IsNullOrEmpty(version) ? new Version() : new Version(version);
             }
             set
             {
