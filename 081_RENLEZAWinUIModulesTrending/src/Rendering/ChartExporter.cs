@@ -39,8 +39,10 @@ namespace RENLEZA.Win.UI.Modules.Trending.Rendering
 
                 var generator = new ChartImageGenerator();
 
-                var chartImage = generator.CreateChartExportImage(stream, _data, makeWhiteBackground);
-                chartImage.Save(fileName);
+                using (var chartImage = generator.CreateChartExportImage(stream, _data, makeWhiteBackground))
+                {
+                    chartImage.Save(fileName);
+                }
             }
         }
 
