@@ -124,5 +124,22 @@ namespace Trending.Tests
 
             Assert.Equal(1, changes);
         }
+
+        [Fact]
+        public void BooleanGroupDrawsALogWithAMissingValue()
+        {
+            var info = CreateLogs(double.NaN);
+            ((DataPointLog)info.Data[0]).AddItem(new DataPointValueItem(double.NaN, _t0.AddMilliseconds(1500)));
+            info.Refresh();
+            var group = info.VirtualGroups.GetByGroupIndex(0);
+            group.Configuration.Scale = ScaleMode.Boolean;
+            group.AddEntry(info.LogEntries[0]);
+
+            var chart = Show(info, ChartMode.Groups);
+
+            var area = chart.ChartWrapper.ChartAreas.First();
+            Assert.Equal("Stacked Y-Axis", area.Name);
+            Assert.Equal(4, area.Series.Single().VisibleCount);
+        }
     }
 }

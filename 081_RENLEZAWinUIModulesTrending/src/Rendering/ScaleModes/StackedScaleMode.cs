@@ -56,7 +56,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.Rendering.ScaleModes
             public StackedValuesProvider(IDataPointValueItemsProvider baseProvider) : base(baseProvider) { }
             public override ICollection<IDataPointValueItem> GetValues(RENLEZA.Core.Util.IRange<System.DateTime> range)
             {
-                return BaseProvider.GetValues(range).Select(value => new DataPointValueItem((System.Convert.ToInt64(value.Value) == 0) ? 0 : 1, value.Timestamp)).Cast<IDataPointValueItem>().ToList();
+                return BaseProvider.GetValues(range).Select(value => new DataPointValueItem(!(System.Math.Abs(System.Convert.ToDouble(value.Value)) > 0.5) ? 0 : 1, value.Timestamp)).Cast<IDataPointValueItem>().ToList();
             }
         }
     }
