@@ -33,7 +33,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
         /// </summary>
         private double _fullRange;
         /// <summary>
-        /// Trend state seen by the last DetermineFullDateRange call; while it is ChartFreezed, the
+        /// Trend state seen by the last DetermineFullDateRange call; while it is Freeze, the
         /// cached timestamps are not reread.
         /// </summary>
         private TrendState _oldTrendState;
@@ -109,9 +109,13 @@ namespace RENLEZA.Win.UI.Modules.Trending
         {
             if (ShowScrollBar)
             {
-                // Undefined is not ChartFreezed, so the next DetermineFullDateRange call always
-                // rereads the first and last timestamps for this render.
-                _oldTrendState = TrendState.Undefined;
+                // Undefined is not Freeze, so unless the chart is frozen the next
+                // DetermineFullDateRange call rereads the first and last timestamps for this render.
+                if (this.Configuration.TrendingConfiguration.TrendState != TrendState.Freeze)
+                {
+                    _oldTrendState = TrendState.Undefined;
+                }
+
                 DetermineFullDateRange();
                 RecalculateScrollBar();
             }
