@@ -423,7 +423,7 @@ namespace RENLEZA.Win.UI.Modules.Trending
 				var newMinTime = Configuration.MinDisplayedTimestamp.AddMilliseconds(moveAmount);
 				SetTimeRange(newMinTime, nextH, true);
 			}
-			return VRange > minVRange;
+			return Configuration.VisibleRange > minVRange;
 		}
 
 		public virtual bool ZoomOut()
