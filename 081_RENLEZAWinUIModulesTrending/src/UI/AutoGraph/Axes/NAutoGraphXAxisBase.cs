@@ -127,6 +127,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes
         internal void Clear()
         {
             _areaWrapers.ForEach(x => x.XAxisRangeChanged -= ParentAreaXAxisRangeChanged);
+            _areaWrapers.Clear();
             _cursorWraper.Clear();
         }
     }
