@@ -50,9 +50,8 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.ChartModifiers
 
         protected override void CreateOriginalState()
         {
-            // Only the first curve across all areas decides whether markers were shown originally.
-            var valuesCurve = Chart.ChartAreas.SelectMany(area => area.Series).First();
-            bool wasShown = valuesCurve.Descriptor.ShowMarkers;
+            // Each curve records its default marker style only if it showed markers originally.
+            bool wasShown = this.MarkersAreShownOriginally;
             this.OriginalState  = new MarkersState();
             if (!wasShown)
             {
@@ -61,7 +60,10 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.ChartModifiers
 
             foreach (var curve in Chart.ChartAreasInternal.SelectMany(area => area.SeriesInternal))
             {
-                this.OriginalState.MarkerStylesByCurveName[curve.Descriptor.Name] = curve.DefaultMarkerStyle;
+                if (curve.Descriptor.ShowMarkers)
+                {
+                    this.OriginalState.MarkerStylesByCurveName[curve.Descriptor.Name] = curve.DefaultMarkerStyle;
+                }
             }
         }
 
