@@ -20,7 +20,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Labels
 
         protected override void DoLayout(ICanvas measure, DataPointLabel dataPointLabel)
         {
-            if(!_initialized)
+            if(!_initialized && dataPointLabel.Viewport.Bounds.Height > 0 && dataPointLabel.Viewport.Bounds.Width > 0)
             {
                 _bounds = dataPointLabel.Viewport.Bounds;
                 _initialized = true;
