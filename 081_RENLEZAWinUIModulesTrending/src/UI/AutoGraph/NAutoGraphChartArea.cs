@@ -315,7 +315,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph {
 
                 var curver = CreateTrigerMark(marker);
                 if(curver == null) {
-                    return;
+                    continue;
                 }
                 _markersMapper.Add(marker, curver);
                 yAxis.Curves.Add(curver);
