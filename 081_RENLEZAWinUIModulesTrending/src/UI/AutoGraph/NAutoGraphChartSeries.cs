@@ -156,6 +156,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph
         public void Clear()
         {
             _curve.Points.Clear();
+            OnCountChanged();
         }
 
         public void Move(YAxis yAxis)
@@ -301,12 +302,14 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph
                     if(value)
                     {
                         _curve.Styles.Remove(_line);
-                        _curve.Styles.Add(_stepLine);
+                        if(!_curve.Styles.Contains(_stepLine))
+                            _curve.Styles.Add(_stepLine);
                     }
                     else
                     {
                         _curve.Styles.Remove(_stepLine);
-                        _curve.Styles.Add(_line);
+                        if(!_curve.Styles.Contains(_line))
+                            _curve.Styles.Add(_line);
                     }
 
                     _curve.Size = value == true ? 2 : 1;
