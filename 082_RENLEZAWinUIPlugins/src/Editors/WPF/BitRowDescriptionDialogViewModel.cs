@@ -43,8 +43,10 @@ namespace RENLEZA.Win.UI.Plugins.Editors.WPF
 
         private void InfoExe()
         {
-            var process = new Process { StartInfo = new ProcessStartInfo(_externalDescription) };
-            process.Start();
+            using (var process = new Process { StartInfo = new ProcessStartInfo(_externalDescription) })
+            {
+                process.Start();
+            }
         }
         private void OkExe()
         {
