@@ -21,8 +21,14 @@ namespace RENLEZA.Win.UI.Plugins.Editors.WPF
         {
             NumericEditorMode mode = EditorType;
             EditorType = NumericEditorMode.Binary;
-            EditorValue = value;
-            EditorType = mode;
+            try
+            {
+                EditorValue = value;
+            }
+            finally
+            {
+                EditorType = mode;
+            }
         }
         #endregion
 
