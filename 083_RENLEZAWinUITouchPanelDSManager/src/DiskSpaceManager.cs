@@ -136,13 +136,13 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager
                 throw new InvalidOperationException("Failed to start DSM. Settings module is missing.");
             }
 
-            _lowLevel = _settingsProvider.Model.MinimumDiskFreeSpacePercentage;
-
             var modules = _lazyLoggingModules.Select(module => module.Value);
             foreach (var module in modules)
             {
                 Subscribe(Path.Combine(_appEnvironmentSettings.GetAppDataFolder(), module.GetLogDirectory())); // Calls CalculateMinValue() method
             }
+
+            _lowLevel = _settingsProvider.Model.MinimumDiskFreeSpacePercentage;
         }
 
         /// <summary>
@@ -218,6 +218,10 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager
                             bytesToFree -= fileLength;
                         }
                         catch (IOException e)
+                        {
+                            CTLog.Instance.Log(e);
+                        }
+                        catch (UnauthorizedAccessException e)
                         {
                             CTLog.Instance.Log(e);
                         }
@@ -299,6 +303,10 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager
                 {
                     CTLog.Instance.Log(e);
                 }
+                catch (UnauthorizedAccessException e)
+                {
+                    CTLog.Instance.Log(e);
+                }
             }
 
             try
@@ -306,6 +314,10 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager
                 dirInfo.Delete();
             }
             catch (IOException e)
+            {
+                CTLog.Instance.Log(e);
+            }
+            catch (UnauthorizedAccessException e)
             {
                 CTLog.Instance.Log(e);
             }
