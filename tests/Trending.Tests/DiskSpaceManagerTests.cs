@@ -2,7 +2,10 @@ using System;
 using System.IO;
 using System.Reflection;
 using RENLEZA.Core.Common.DSManager;
+using RENLEZA.Core.Platform;
+using RENLEZA.Core.Util;
 using RENLEZA.Framework.Plugins.Environment;
+using RENLEZA.Win.UI.Plugins.Editors;
 using RENLEZA.Win.UI.TouchPanel.DSManager;
 using RENLEZA.Win.UI.TouchPanel.DSManager.Settings;
 using Xunit;
@@ -50,6 +53,30 @@ namespace Trending.Tests
         {
             var logs = RunOnce(false, 100);
             Assert.Equal(3, Directory.GetFileSystemEntries(logs, "*", SearchOption.AllDirectories).Length);
+        }
+
+        // The settings page takes a limit typed with a zero decimal part, which its check accepts, on OK.
+        [Fact]
+        public void LowLimitTypedWithAZeroDecimalPartIsTakenOver()
+        {
+            var settings = new DiskSpaceManagerSettingsProvider().Model;
+            using (SlowTrendingTests.BuildLikeTheProgram(Path.Combine(Path.GetTempPath(), "dsm-" + Guid.NewGuid().ToString("N")))) // the environment the editor (a CTUserControl) works in
+            using (var editor = new DiskSpaceManagerSettingsEditor(new NoEditors()) { Settings = settings })
+            {
+                editor.Controls.Find("txtLowLimit", true)[0].Text = "50" + LocalizationUtil.GetNumberFormat(TargetLocale.UI).NumberDecimalSeparator + "0";
+                Assert.True(editor.IsValid);
+
+                editor.UpdateSettings();
+            }
+            Assert.Equal(50, settings.MinimumDiskFreeSpacePercentage);
+        }
+
+        private sealed class NoEditors : IEditorProvider
+        {
+            public INumericEditorDialog GetNumericEditorDialog(CTDataType dataType) { throw new NotSupportedException(); }
+            public ITextEditorDialog GetTextEditorDialog() { throw new NotSupportedException(); }
+            public IListEditorDialog GetListEditorDialog() { throw new NotSupportedException(); }
+            public IExportLogsDialog GetExportLogsDialog(string targetFile, string description) { throw new NotSupportedException(); }
         }
     }
 }

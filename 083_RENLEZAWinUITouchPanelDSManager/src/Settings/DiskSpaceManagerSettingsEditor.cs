@@ -76,7 +76,7 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager.Settings
         {
             // int.Parse throws on text that is not an integer, which is the case where IsValid
             // would be false.
-            _settings.MinimumDiskFreeSpacePercentage = int.Parse(txtLowLimit.Text);
+            _settings.MinimumDiskFreeSpacePercentage = int.Parse(txtLowLimit.Text, System.Globalization.NumberStyles.Any, LocalizationUtil.GetNumberFormat(TargetLocale.UI));
             _settings.Enabled = runningCheckBox.Checked;
         }
 
