@@ -75,6 +75,32 @@ namespace Modules.Tests
             }
         }
 
+        // A recorder that keeps every second sample: the model file from the device holds its minimum sampling interval.
+        [Fact]
+        public void TransientRecorderModelFileKeepsTheMinimumSamplingIntervalOfADecimatingRecorder()
+        {
+            using (var device = new RunningDevice(new BatchWithRecorderService(), BatchManagerId, (c, folder) =>
+                   {
+                       string file = WriteRecorderModel(folder);
+                       File.WriteAllText(file, File.ReadAllText(file).Replace("NumDec=\"1\"", "NumDec=\"2\""));
+                       c.SetPropertyValue("TransientRecordersModelFile", file);
+                   }))
+            {
+                var connected = new ManualResetEvent(false);
+                device.Manager.StatusChange += (s, e) => { if (e.StatusCode == DeviceStatusCode.Ok) connected.Set(); };
+                device.Manager.Connect();
+                Assert.True(connected.WaitOne(20000));
+                var model = new MemoryStream();
+                new TransientRecorderModelFileCreator().Create(device.Manager, model);
+
+                TransientRecorderConfigurations configurations;
+                Assert.True(new TrecsConfigurationDeserializer().Deserialize(new MemoryStream(model.ToArray()), out configurations));
+                var configuration = configurations.Configurations.Single();
+                Assert.Equal(2u, configuration.NumDec);
+                Assert.Equal(1000u, configuration.MinSamplingInterval);
+            }
+        }
+
         // The batch device with the PEC recorder service, registered as the AC 800PEC controller plugin does.
         internal sealed class BatchWithRecorderService : Autofac.Module
         {

@@ -27,7 +27,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Model.Converters
                     ConfigurationMode = recorder.ConfigurationMode,
                     MaxMonitoredDataPoints = (uint) recorder.MaxMonitoredDataPoints,
                     MaxNumberOfSamples = (uint) recorder.MaxNumberOfSamples,
-                    MinSamplingInterval = (uint) trecDevConfiguration.SamplingInterval,
+                    MinSamplingInterval = (uint) minSamplingInterval,
                     LogSize = (uint) trecDevConfiguration.LogSize,
                     PreTriggerItemCount = (uint) trecDevConfiguration.PreTriggerItemCount
                 };
