@@ -94,6 +94,10 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
             _task = Task.Factory.StartNew(RunOperation);
             _task = _task.ContinueWith(task =>
                                     {
+                                        if (task.IsFaulted)
+                                        {
+                                            CTLog.Instance.Log(task.Exception);
+                                        }
                                         task.Dispose();
                                         executionFinished.Invoke();
                                     }, scheduler);
@@ -121,6 +125,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
                     dataProvider = null;
                 }
 
+                try
+                {
                 IDeviceServiceProvider provider = device.ServiceProvider;
 
                 if (!provider.ProvidesService<ITrecManager>())
@@ -148,9 +154,13 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
                     }
                 }
                 commandNode.IsCorrect.Value = commandNode.ConfigNodes.All(p => p.IsCorrect.Value) && String.IsNullOrEmpty(commandNode.Message.Value);
+                }
+                finally
+                {
                 if (isManagerCreated)
                 {
                     device.Dispose();
+                }
                 }
             }
         }
