@@ -62,6 +62,17 @@ namespace Modules.Tests
             }
         }
 
+        // A batch device without the transient recorder service is listed by the generator, with no recorders.
+        [Fact]
+        public void GeneratorListsABatchDeviceWithoutARecorderService()
+        {
+            using (var device = new RunningDevice(new BatchVirtualDeviceModule(), "SoapContractManager_Batch_Device", (c, folder) => c.SetPropertyValue("TransientRecordersModelFile", BatchTests.WriteRecorderModel(folder))))
+            using (var generator = new BatchGeneratorViewModel(Registry(device)))
+            {
+                Assert.Empty(generator.Nodes.Single().TransientRecorderNodes);
+            }
+        }
+
         private static RunningDevice ConnectedDevice()
         {
             var device = new RunningDevice(new BatchTests.BatchWithRecorderService(), "SoapContractManager_Batch_Device", (c, folder) => c.SetPropertyValue("TransientRecordersModelFile", BatchTests.WriteRecorderModel(folder)));

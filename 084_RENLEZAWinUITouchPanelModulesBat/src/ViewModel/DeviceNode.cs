@@ -37,7 +37,11 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.ViewModel
 
             _deviceManager = deviceManager;
 
-            ITrecManager trecManager = _deviceManager.ServiceProvider.GetDeviceService<ITrecManager>();
+            ITrecManager trecManager = _deviceManager.ServiceProvider.TryGetDeviceService<ITrecManager>();
+            if (trecManager == null)
+            {
+                return;
+            }
             foreach (ITransientRecorder recorder in trecManager.GetRecorders())
             {
                 _transientRecorderNodes.Add(new TransientRecorderNode(recorder));
