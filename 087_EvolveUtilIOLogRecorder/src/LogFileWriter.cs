@@ -16,6 +16,7 @@ namespace Evolve.Util.IO.LogRecorder
         private TextWriter _writer;
         private int _bufferThreshold;
         private LogWriterState _writerState = LogWriterState.Stopped;
+        private volatile Thread _runnerThread;
         private readonly int _minInterval;
         readonly System.Collections.Queue _buffer = System.Collections.Queue.Synchronized(new System.Collections.Queue());
 
@@ -101,6 +102,7 @@ namespace Evolve.Util.IO.LogRecorder
             thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
             thread.IsBackground = true;
             thread.Priority = ThreadPriority.BelowNormal;
+            _runnerThread = thread;
             thread.Start();
         }
 
@@ -112,7 +114,7 @@ namespace Evolve.Util.IO.LogRecorder
             try
             {
                 //Continue serialization until stopped
-                while (true)
+                while (Thread.CurrentThread == _runnerThread)
                 {
                     //If the size threshold is exceeded, serialize objects.
                     if (_buffer.Count >= this._bufferThreshold)
@@ -129,7 +131,7 @@ namespace Evolve.Util.IO.LogRecorder
                             }
                             else if (WriterState == LogWriterState.Paused)
                             {
-                                Thread.Sleep(this.MinInterval);
+                                Monitor.Wait(_monitor, this.MinInterval);
                             }
                         }
                     }
@@ -146,10 +148,10 @@ namespace Evolve.Util.IO.LogRecorder
             }
             finally
             {
-                //After the main loop finishes, the writer is flushed and closed unless already stopped.
+                //After the main loop finishes, the writer is flushed and closed unless already stopped or this runner was replaced.
                 try
                 {
-                    if (WriterState != LogWriterState.Stopped)
+                    if (WriterState != LogWriterState.Stopped && Thread.CurrentThread == _runnerThread)
                     {
                         this._writer.Flush();
                         this._writer.Close();
