@@ -123,7 +123,7 @@ namespace Evolve.Util.IO.LogRecorder {
                         T i_high = this[index];
                         T selectedItem = this._itemHandler.GetMatchingItem(referenceItem, i_low, i_high);
 
-                        if (Object.ReferenceEquals(selectedItem, i_low))
+                        if (EqualityComparer<T>.Default.Equals(selectedItem, i_low))
                             index--;
                     }
                 }

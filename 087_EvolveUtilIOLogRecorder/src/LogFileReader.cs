@@ -331,7 +331,7 @@ namespace Evolve.Util.IO.LogRecorder {
                         T lastValue = (T)lastItem;
                         T relevantItem = itemHandler.GetMatchingItem(referenceItem, lastValue, item);
 
-                        if (Object.ReferenceEquals(relevantItem, lastValue)) // the predecessor matches the reference
+                        if (EqualityComparer<T>.Default.Equals(relevantItem, lastValue)) // the predecessor matches the reference
                             items.Insert(items.Count - 1, (T)lastItem);
                     }
 
@@ -361,7 +361,7 @@ namespace Evolve.Util.IO.LogRecorder {
                         T lastValue = (T)lastItem;
                         T relevantItem = itemHandler.GetMatchingItem(referenceItem, lastValue, item);
 
-                        if (Object.ReferenceEquals(relevantItem, lastValue)) // the predecessor matches the reference
+                        if (EqualityComparer<T>.Default.Equals(relevantItem, lastValue)) // the predecessor matches the reference
                             items.Insert(items.Count - 1, (T)lastItem);
                     }
 

@@ -212,10 +212,28 @@ namespace Evolve.Util.IO.LogRecorder
 
                 // Shrinking the limit deletes the oldest files first, from index 0, until the
                 // count fits; for example 5 files with a new value of 3 removes the first two.
+                int previousCount = _logFiles.Count;
                 while (_logFiles.Count > value)
                 {
                     _logFiles[0].LogFile.Delete();
                     _logFiles.RemoveAt(0);
+                }
+
+                if (_logFiles.Count < previousCount)
+                {
+                    _logWriter.Flush();
+                    if (_logFiles.Count == 1)
+                    {
+                        _bufferTail = new List<TItem>(_bufferHead);
+                    }
+                    else
+                    {
+                        LogBuffer<TItem> tailItems = LogFileReader.ReadFile(_logFiles[0].LogFile, ItemHandler);
+                        tailItems.Sort();
+                        _bufferTail = tailItems;
+                    }
+
+                    _firstItem = _logFiles[0].FirstItem;
                 }
 
                 // Stored after trimming, so ExchangeLogFile compares later file counts with the
@@ -463,11 +481,17 @@ namespace Evolve.Util.IO.LogRecorder
                     // and sorted, because RemovePreceedingItems runs a binary search over the
                     // tail; First then moves to that file's first item, since the evicted items
                     // are gone.
+                    _logWriter.Flush();
                     LogBuffer<TItem> fileItems = LogFileReader.ReadFile(_logFiles[0].LogFile, ItemHandler);
                     fileItems.Sort();
 
                     _firstItem = _logFiles[0].FirstItem;
                     _bufferTail = fileItems;
+                }
+                else
+                {
+                    _firstItem = initialItem;
+                    _bufferTail = new List<TItem>(_configuration.MaxFileItems);
                 }
             }
 
@@ -763,10 +787,10 @@ namespace Evolve.Util.IO.LogRecorder
                 {
                     T predecessor = items[index - 1];
                     T selected = handler.GetMatchingItem(referenceItem, predecessor, items[index]);
-                    // Only the predecessor instance itself counts as a choice of it, and then it
-                    // is kept. With [10, 20, 30] and reference 25, index is 2; if 20 is chosen the
+                    // Only a selection equal to the predecessor counts as a choice of it, and then
+                    // it is kept. With [10, 20, 30] and reference 25, index is 2; if 20 is chosen the
                     // result is [20, 30], otherwise [30].
-                    if (ReferenceEquals(predecessor, selected))
+                    if (EqualityComparer<T>.Default.Equals(predecessor, selected))
                     {
                         index--;
                     }
