@@ -67,7 +67,7 @@ namespace Evolve.Util.IO.LogRecorder
             get { return _maxFileItems; }
             set
             {
-                if (_maxFileItems < 20)
+                if (value < 20)
                 {
                     throw new ArgumentOutOfRangeException("value");
                 }
@@ -80,7 +80,7 @@ namespace Evolve.Util.IO.LogRecorder
             get { return _maxRollingFiles; }
             set
             {
-                if (_maxRollingFiles < 1)
+                if (value < 1)
                 {
                     throw new ArgumentOutOfRangeException("value");
                 }
