@@ -72,6 +72,7 @@ namespace RENLEZA.Win.UI.AC800PEC
 
         CTLog.Instance.Log(destinationIp + " " + archivePath, exception.Message);
         System.Console.WriteLine(exception.Message);
+        System.Environment.ExitCode = 1;
       }
     }
   }

@@ -53,6 +53,7 @@ namespace RENLEZA.Win.UI.AC800PEC
       {
         System.Console.WriteLine(exception.Message);
         CTLog.Instance.Log(exception.Message);
+        System.Environment.ExitCode = 1;
       }
     }
 

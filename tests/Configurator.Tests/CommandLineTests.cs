@@ -42,5 +42,22 @@ namespace Configurator.Tests
             Assert.Contains("not available", output);
             Assert.False(File.Exists(zip));
         }
+
+        [Fact]
+        public void UnreachableControllerEndsWithAFailingExitCode()
+        {
+            var zip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".zip");
+            Environment.ExitCode = 0;
+            try
+            {
+                Run("-backup", "127.0.0.3", zip);
+
+                Assert.Equal(1, Environment.ExitCode);
+            }
+            finally
+            {
+                Environment.ExitCode = 0;
+            }
+        }
     }
 }
