@@ -27,18 +27,23 @@ namespace FlashUtility.BL.UseCases
 				PecTargetAccess.CreateDirectory(FlashUtilityConstants.CitDirPecRunImg);
 
 			var fileSystem = new FileSystemAccess(GetPcConfDownloadDirectory());
-			fileSystem.Open();
-
-			var fileNames = Directory.GetFiles(FlashUtilityHelper.GetCompactFlashSubDir(FlashUtilityConstants.CitDirPcConfImg));
-
-			var usePec10 = CompressedDownload();
-
-			foreach (var fileName in fileNames)
+			try
 			{
-				fileSystem.CopyFileToTarget(fileName, Path.GetFileName(fileName), usePec10, true);
-			}
+				fileSystem.Open();
 
-			fileSystem.Dispose();
+				var fileNames = Directory.GetFiles(FlashUtilityHelper.GetCompactFlashSubDir(FlashUtilityConstants.CitDirPcConfImg));
+
+				var usePec10 = CompressedDownload();
+
+				foreach (var fileName in fileNames)
+				{
+					fileSystem.CopyFileToTarget(fileName, Path.GetFileName(fileName), usePec10, true);
+				}
+			}
+			finally
+			{
+				fileSystem.Dispose();
+			}
 
 			PreDownloadSpaceCheck();
 		}
