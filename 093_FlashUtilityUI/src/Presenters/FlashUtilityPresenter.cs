@@ -79,7 +79,7 @@ namespace FlashUtility.UI.Presenters
         {
             bool enabled = CanBeEnabled;
 
-            if (enabled) StatusControl.RemoveEntry(CombinedPecTarget.ToString());
+            if (enabled) StatusControl.RemoveEntry(CombinedPecTarget.Identification);
 
             ExecuteIfViewAvailable(() =>
             {
