@@ -21,6 +21,7 @@ namespace FlashUtility.UI.Presenters
 
         protected override void UpdateEnabled()
         {
+            if (View == null) return;
             bool enabled = CanBeEnabled;
 
             View.DownloadAppButtonEnabled = enabled;

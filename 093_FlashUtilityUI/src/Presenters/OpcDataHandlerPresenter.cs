@@ -48,6 +48,7 @@ namespace FlashUtility.UI.Presenters
 
         protected override void UpdateEnabled()
         {
+            if (View == null) return;
             bool canBeEnabled = CanBeEnabled;
             View.IsBrowseButtonEnabled = canBeEnabled;
             View.IsControlBuilderProjectPathEnabled = canBeEnabled;
