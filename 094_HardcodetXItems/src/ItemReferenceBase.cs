@@ -43,9 +43,10 @@ namespace Hardcodet.XItems
                     UpdatePersistently(value);
 
                     //detach event handler from current target
-                    if (WeakTargetReference.Target != null)
+                    object currentTarget = WeakTargetReference.Target;
+                    if (currentTarget != null)
                     {
-                        TargetItem.Removed -= OnItemMarkedAsRemoved;
+                        ((T) currentTarget).Removed -= OnItemMarkedAsRemoved;
                     }
                     //update target
                     WeakTargetReference.Target = value;
@@ -117,6 +118,11 @@ namespace Hardcodet.XItems
         {
             if (disposing)
             {
+                object currentTarget = targetItem.Target;
+                if (currentTarget != null)
+                {
+                    ((T) currentTarget).Removed -= OnItemMarkedAsRemoved;
+                }
                 targetItem.Target = null;
                 ReferenceChangeAction = null;
             }
