@@ -61,7 +61,7 @@ namespace Hardcodet.XItems
         protected IItemReference<T> TryFindReference(T item)
         {
             if (item == null) return null;
-            var reference = Items.FirstOrDefault(itemRef => itemRef.TargetItem.ItemId == item.ItemId);
+            var reference = Items.FirstOrDefault(itemRef => itemRef.TargetItem != null && itemRef.TargetItem.ItemId == item.ItemId);
             return reference;
         }
 
@@ -113,7 +113,7 @@ namespace Hardcodet.XItems
             var references = new IItemReference<T>[array.Length];
             CopyTo(references, arrayIndex);
 
-            for (int i = 0; i < references.Length; i++)
+            for (int i = arrayIndex; i < arrayIndex + Count; i++)
             {
                 array[i] = (references[i] != null) ? references[i].TargetItem : default(T);
             }
