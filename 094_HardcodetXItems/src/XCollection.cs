@@ -81,7 +81,7 @@ namespace Hardcodet.XItems
             var elementFilter = settings.InitializationFilter;
 
             var sourceElements = (elementFilter == null)
-                                     ? ParentElement.Elements()
+                                     ? ParentElement.Elements().ToArray()
                                      : ParentElement.Elements().Where(elementFilter).ToArray();
 
             //enumerating Elements() twice may yield different results (objects added while enumerating are returned iteratively)
@@ -136,7 +136,7 @@ namespace Hardcodet.XItems
         {
             base.OnCollectionChanged(e);
 
-            if (e.OldItems != null)
+            if (e.OldItems != null && e.Action != NotifyCollectionChangedAction.Move)
             {
                 foreach (T item in e.OldItems)
                 {

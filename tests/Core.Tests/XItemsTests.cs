@@ -48,5 +48,19 @@ namespace Core.Tests
             Assert.Equal(2, parent.Elements().Count());
             Assert.Equal(DayOfWeek.Sunday, new Signal(parent.Elements().Last()).Day);
         }
+
+        [Fact]
+        public void CollectionOfCopiedElementsBuildsOneItemPerElement()
+        {
+            var parent = XElement.Parse("<signals><signal max='1' /><signal max='2' /></signals>");
+            int built = 0;
+            var signals = new XCollection<Signal>(parent, e =>
+            {
+                if (++built > 2) throw new InvalidOperationException("built again from an appended copy");
+                return new Signal(new XElement(e));
+            });
+
+            Assert.Equal(2, signals.Count);
+        }
     }
 }
