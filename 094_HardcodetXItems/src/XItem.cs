@@ -4,8 +4,9 @@
  * throws ObjectDisposedException. The protected setters write the XML and then raise
  * PropertyChanged for the property name they are given, while the public setters write without
  * notifying. GetReference finds or appends a named child element and hands it to
- * XReferenceBuilder, then attaches the caller's change action to the result. Disposal sets the
- * flag, which itself raises a change notification, and then drops the element.
+ * XReferenceBuilder, then attaches the caller's change action to the result. Dispose sets the
+ * flag, which itself raises a change notification (the finalizer sets it silently), and then
+ * drops the element.
  */
 using System;
 using System.ComponentModel;
@@ -314,7 +315,7 @@ namespace Hardcodet.XItems
         ~XItem()
         {
             // Runs only when Dispose was never called, because Dispose suppresses finalization;
-            // this class's Dispose(bool) does not distinguish the false case from the true one.
+            // in the false case this class's Dispose(bool) sets the flag without notifying.
             Dispose(false);
         }
 
@@ -338,9 +339,10 @@ namespace Hardcodet.XItems
         /// not dispose references that are disposable).</param>
         protected virtual void Dispose(bool disposing)
         {
-            // The flag is set first, so the IsDisposed notification goes out before the field is
-            // cleared; clearing it afterwards drops this item's hold on the wrapped XML.
-            IsDisposed = true;
+            // The flag is set first, so when disposing the IsDisposed notification goes out before
+            // the field is cleared; clearing it afterwards drops this item's hold on the wrapped XML.
+            if (disposing) IsDisposed = true;
+            else isDisposed = true;
             Element = null;
         }
 
