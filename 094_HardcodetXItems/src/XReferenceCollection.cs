@@ -53,7 +53,7 @@ namespace Hardcodet.XItems
                 {
                     //remove dead reference elements (unless they're "reserved" elements
                     //(elements created by the API user)
-                    if (string.IsNullOrEmpty(xReference.Element.Value))
+                    if (!string.IsNullOrEmpty(xReference.Element.Value))
                     {
                         //note that we're removing invalid reference elements
                         //here - but we don't want trigger a Remove call on other objects
@@ -90,7 +90,7 @@ namespace Hardcodet.XItems
         {
             base.OnCollectionChanged(e);
 
-            if (e.OldItems != null)
+            if (e.OldItems != null && e.Action != NotifyCollectionChangedAction.Move)
             {
                 foreach (XReference<T> oldItem in e.OldItems)
                 {
