@@ -35,6 +35,7 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
                 PecTarget.UpdateAndRebootIo((int)_linkMask);
     
                 // Poll the update status up to 100 times, every 5 seconds, until it becomes success
+                var bSucceeded = false;
                 for (var i = 0; i < 100; ++i)
                 {
                     Thread.Sleep(5000);
@@ -69,9 +70,15 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
                         if (bDone)
                         {
                             // The final status is "success" so we are done
+                            bSucceeded = true;
                             break;
                         }
                     }
+                }
+
+                if (!bSucceeded)
+                {
+                    throw new TimeoutException("IO update and reboot did not complete successfully");
                 }
             }
             catch (Exception exception)
