@@ -399,6 +399,11 @@ namespace PECConfigurator.BL.TargetConfiguration
         /// <param name="command"></param>
         protected void UninstallCommandPropertyChangedEventHandler(Command command)
         {
+            if (command.Routine != null)
+            {
+                command.Routine.PropertyChanged -= PropertyChangedEvent;
+            }
+
             if (command.Arg != null)
             {
                 foreach (var arg in command.Arg)
