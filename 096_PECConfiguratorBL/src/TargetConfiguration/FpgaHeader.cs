@@ -127,12 +127,12 @@ namespace PECConfigurator.BL.TargetConfiguration
                     XmlNode descriptionNode = descriptorXmlDocument.DocumentElement.SelectSingleNode("D");
                     if (descriptionNode != null)
                     {
-                        description = descriptionNode.InnerXml;
+                        description = descriptionNode.InnerText;
                     }
                     descriptionNode = descriptorXmlDocument.DocumentElement.SelectSingleNode("V");
                     if (descriptionNode != null)
                     {
-                        version = descriptionNode.InnerXml;
+                        version = descriptionNode.InnerText;
                     }
                     descriptionNode = descriptorXmlDocument.DocumentElement.SelectSingleNode("DTS");
                     if (descriptionNode != null)
@@ -142,7 +142,7 @@ namespace PECConfigurator.BL.TargetConfiguration
                         int i = 0;
                         foreach (XmlNode deviceTypeNode in deviceTypeNodes)
                         {
-                            deviceTypes[i] = deviceTypeNode.InnerXml;
+                            deviceTypes[i] = deviceTypeNode.InnerText;
                             i++;
                         }
                     }
