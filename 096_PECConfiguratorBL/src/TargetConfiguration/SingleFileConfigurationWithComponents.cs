@@ -53,6 +53,7 @@ namespace PECConfigurator.BL.TargetConfiguration
             {
                 CTLog.Instance.Log(_identification, "Read file " + _configFile.Filename);
                 _configFile.Read();
+                ((IConfigFile)_configFile).ConfigFileChanged -= ConfigFileChanged;
                 ((IConfigFile)_configFile).ConfigFileChanged += ConfigFileChanged;
             }
             catch (Exception ex)
