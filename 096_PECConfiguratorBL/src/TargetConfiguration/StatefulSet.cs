@@ -56,8 +56,9 @@ namespace PECConfigurator.BL.TargetConfiguration
         
         private void PerformCheck()
         {
-            HasChanged = !_originalItems.SetEquals(_items);
-            OnChanged();
+            var hasChanged = !_originalItems.SetEquals(_items);
+            if (_hasChanged != hasChanged) HasChanged = hasChanged;
+            else OnChanged();
         }
 
         #region Implementation of IEnumerable
