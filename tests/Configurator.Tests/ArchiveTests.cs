@@ -98,5 +98,22 @@ namespace Configurator.Tests
                 Assert.False(archive.CheckIntegrity());
             }
         }
+
+        [Fact]
+        public void CommandWithoutItsFirstArgumentIsLoaded()
+        {
+            var files = ArchiveBuilder.Pec800Files();
+            files["flash/sys/config/SoftwareConfig.xml"] = ArchiveBuilder.SoftwareConfig.Replace("Arg0=\"80\" ", "");
+
+            using (var archive = PecTargetFactory.CreateZipPecTarget(ArchiveBuilder.Write(_dir, "noarg0.zip", files)))
+            {
+                archive.Open();
+                archive.ReadConfig();
+                Assert.Null(archive.Configuration.ErrorMessage);
+                var acInit = archive.Configuration.Commands.Single(c => c.Routine.Value == "AC_Init");
+                Assert.Equal(90, ((ArgInt)acInit.Arg[1].Item).Value.Value);
+            }
+        }
+
     }
 }

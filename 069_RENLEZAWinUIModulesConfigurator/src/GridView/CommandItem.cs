@@ -51,7 +51,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator.GridView
             if (_command.Arg.Length <= argIndex)
                 return "";
             Arg argObj = _command.Arg[argIndex];
-            if (argObj.Item == null)
+            if (argObj == null || argObj.Item == null)
                 return "";
             string descr = (argObj.Descr != null && argObj.Descr.Value != null) ? argObj.Descr.Value : "";
             descr += (argObj.Unit != null && argObj.Unit.Value != null) ? string.Format(" [{0}]", argObj.Unit.Value) : "";
@@ -63,7 +63,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator.GridView
             if (argIndex < 0 || _command.Arg.Length <= argIndex)
                 throw new ArgumentOutOfRangeException("argIndex");
             Arg argObj = _command.Arg[argIndex];
-            if (argObj.Item == null)
+            if (argObj == null || argObj.Item == null)
                 return;
             switch (argObj.Item.GetType().Name)
             {
@@ -104,7 +104,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator.GridView
             if (_command.Arg.Length <= argIndex)
                 return "";
             Arg argObj = _command.Arg[argIndex];
-            if (argObj.Item == null)
+            if (argObj == null || argObj.Item == null)
                 return "";
             return ConfigFileElementsHelper.GetStringArg(argObj.Item);
         }

@@ -162,18 +162,18 @@ namespace PECConfigurator.BL.TargetConfigurationElements.ConfigFileElementsV1 {
 					if (source.Routine != null) messageText += " Routine: " + source.Routine;
 					if (source.Arg0 != null) messageText += ". First Argument: " + source.Arg0;
 				}
-				Exception exception = new Exception(messageText, ex.InnerException);
+				Exception exception = new Exception(messageText, ex);
 				throw exception;
 			}
 		}
 
 		private static int GetNumArgs(ConfigurationCommandsCommand command) {
 			var numArgs = 0;
-			if (command.Arg0 != null) numArgs++;
-			if (command.Arg1 != null) numArgs++;
-			if (command.Arg2 != null) numArgs++;
-			if (command.Arg3 != null) numArgs++;
-			if (command.Arg4 != null) numArgs++;
+			if (command.Arg0 != null) numArgs = 1;
+			if (command.Arg1 != null) numArgs = 2;
+			if (command.Arg2 != null) numArgs = 3;
+			if (command.Arg3 != null) numArgs = 4;
+			if (command.Arg4 != null) numArgs = 5;
 			return numArgs;
 		}
 
