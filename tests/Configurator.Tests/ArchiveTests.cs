@@ -115,5 +115,19 @@ namespace Configurator.Tests
             }
         }
 
+        [Fact]
+        public void SoftwareConfigurationWithoutComponentsIsLoaded()
+        {
+            var files = ArchiveBuilder.Pec800Files();
+            var config = ArchiveBuilder.SoftwareConfig;
+            files["flash/sys/config/SoftwareConfig.xml"] = config.Remove(config.IndexOf("  <Components>"), config.IndexOf("  <Commands>") - config.IndexOf("  <Components>"));
+
+            using (var archive = PecTargetFactory.CreateZipPecTarget(ArchiveBuilder.Write(_dir, "nocomponents.zip", files)))
+            {
+                archive.Open();
+                archive.ReadConfig();
+                Assert.Contains(archive.Configuration.Commands, c => c.Routine.Value == "AC_Init");
+            }
+        }
     }
 }

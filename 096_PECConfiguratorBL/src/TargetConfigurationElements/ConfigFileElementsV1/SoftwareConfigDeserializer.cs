@@ -70,7 +70,10 @@ namespace PECConfigurator.BL.TargetConfigurationElements.ConfigFileElementsV1
 			}
 
 			var versionComparer = new PecReleaseVersionComparer();
-			if (versionComparer.Compare(targetAccess.Release, "5.1.1.4") >= 0)
+			if (versionComparer.Compare(targetAccess.Release, "5.1.1.4") >= 0 &&
+				config != null &&
+				config.Components != null &&
+				config.Components.Component != null)
 			{
 				// MBV now less flexible; always installed => add the component,
 				// even if not executed in the list of commands.
@@ -408,7 +411,7 @@ namespace PECConfigurator.BL.TargetConfigurationElements.ConfigFileElementsV1
 					}
 					if (source.Arg1 != null)
 					{
-						var baudrate = ConfigFileElementsHelper.CreateArgEnum(source.Arg1, "9600", "19200", "38400", "57400", "115200");
+						var baudrate = ConfigFileElementsHelper.CreateArgEnum(source.Arg1, "9600", "19200", "38400", "57600", "115200");
 						dest.Arg[1] = ConfigFileElementsHelper.CreateArg("Baudrate", null, baudrate);
 					}
 					return;
