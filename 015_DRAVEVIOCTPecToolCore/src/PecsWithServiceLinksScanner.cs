@@ -93,6 +93,10 @@ namespace DRAVEVIO.CT.PecTool.Core
                         {
                             foreach (PecScanResult serviceLink in serviceLinks)
                             {
+                                if (serviceLink.ActiveNetInterface == null)
+                                {
+                                    continue;
+                                }
                                 string ipAddress = serviceLink.ActiveNetInterface.IpAddress;
                                 pecListCollection.Add(ipAddress);
                                 IDeviceManager targetManager = CreateManager(ipAddress);

@@ -89,7 +89,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceReporting
 			var additionalControls = _pecTargetList.OnlineControllers()
 				.Where(pec => pec.PecTarget.OnlineStatus == PECConfigurator.BL.Core.Target.OnlineStatus.Online)
 				.Where(pec => pec.DeviceManager.IsConnected)
-				.Where(pec => baseResults.All(sr => sr.ActiveNetInterface.IpAddress != pec.DeviceManager.DeviceId))
+				.Where(pec => baseResults.All(sr => sr.ActiveNetInterface == null || sr.ActiveNetInterface.IpAddress != pec.DeviceManager.DeviceId))
 				.Select(c=>CreateResultWithIpAddressOnly(c.DeviceManager.DeviceId));
 			return baseResults.Union(additionalControls);
 		}

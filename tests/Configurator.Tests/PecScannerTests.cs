@@ -100,5 +100,35 @@ namespace Configurator.Tests
                 Assert.Equal("127.0.0.1", result.IpAddress);
             }
         }
+
+        [Fact]
+        public void ReplyWithoutNetInterfacesIsStillFound()
+        {
+            using (var controller = new UdpClient(new IPEndPoint(IPAddress.Any, 5002)))
+            {
+                var answering = new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            var sender = new IPEndPoint(IPAddress.Any, 0);
+                            var request = Encoding.ASCII.GetString(controller.Receive(ref sender));
+                            if (!request.Contains("V=2.0 DEST=ALL CMD=CALLFORINFO")) continue;
+                            var answer = Encoding.ASCII.GetBytes("DRAVEVIO V=2.0 CMD=INFO HW=PEC800");
+                            controller.Send(answer, answer.Length, sender);
+                        }
+                    }
+                    catch (ObjectDisposedException) { }
+                    catch (SocketException) { }
+                }) { IsBackground = true };
+                answering.Start();
+
+                var pec = Assert.Single(new PecScanner(new LoopbackInterfaces()).ScanForPecs(TimeSpan.FromSeconds(1)));
+
+                Assert.Equal("PEC800", pec.Hardware);
+                Assert.Null(pec.ActiveNetInterface);
+            }
+        }
     }
 }

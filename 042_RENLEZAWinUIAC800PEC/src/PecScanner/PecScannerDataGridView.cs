@@ -99,6 +99,8 @@ namespace RENLEZA.Win.UI.AC800PEC.PecScanner
 
     private void AddRow(IPec pec, int index)
     {
+      if (pec.ActiveNetInterface == null)
+        return;
       DataRow row = NewRowDataTable();
       IPAddress value;
       IPAddress.TryParse(pec.ActiveNetInterface.IpAddress, out value);

@@ -66,7 +66,7 @@ namespace PECConfigurator.PecScanner.BL
             var netInterface = netInterfaces.Where(p => p != null).FirstOrDefault(netInterface1 => _netAccess.IpExists(netInterface1.IpAddress));
             if (netInterface == null)
             {
-                netInterface = netInterfaces.First(p => p != null);
+                netInterface = netInterfaces.FirstOrDefault(p => p != null);
             }
 
             return netInterface;
