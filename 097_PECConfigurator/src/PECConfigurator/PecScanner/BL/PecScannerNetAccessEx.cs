@@ -15,6 +15,10 @@ namespace PECConfigurator.PecScanner.BL
             try
             {
                 var timeout = TimeSpan.FromMilliseconds(1000);
+                var probe = new PecScannerSocketCreator().CreateSocket(ipAddress);
+                if (probe == null)
+                    return false;
+                probe.SenderSocket.Close();
                 ScanNetworkOnInterface("V=1.0 DEST=ALL CMD=CALLFORINFO", timeout, ipAddress, new PecScannerSocketCreator());
                 ScanNetworkOnInterface("V=2.0 DEST=ALL CMD=CALLFORINFO", timeout, ipAddress, new PecScannerSocketCreator());
             }
