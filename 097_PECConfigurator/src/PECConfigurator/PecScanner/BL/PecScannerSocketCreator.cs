@@ -20,6 +20,7 @@ namespace PECConfigurator.PecScanner.BL
                 var message = string.Format("Failed to bind to the following network adapter: {0}",
                                                 address);
                 CTLog.Instance.Log(message, ex, TraceEventType.Warning);
+                senderSocket.Close();
                 // this network interface probably does not support SSDC,
                 // so just return
                 return null;
