@@ -9,7 +9,7 @@ namespace LansaLin.DA.PeldaTra
         {
             try
             {
-                if (!Directory.Exists(Path.GetDirectoryName(to)))
+                if (!string.IsNullOrEmpty(Path.GetDirectoryName(to)) && !Directory.Exists(Path.GetDirectoryName(to)))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(to));
                 }
@@ -37,6 +37,10 @@ namespace LansaLin.DA.PeldaTra
             catch (FileNotFoundException ex)
             {
                 throw new TargetAccessException.TargetFileNotAvailableException("Could not find " + from, ex);
+            }
+            catch (TargetAccessException.TargetException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
