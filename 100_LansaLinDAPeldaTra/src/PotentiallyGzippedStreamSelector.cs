@@ -43,11 +43,11 @@ namespace LansaLin.DA.PeldaTra
             try
             {
                 var readBuffer = new byte[1];
-                gzippedStream.Read(readBuffer, 0, 1);
+                var bytesRead = gzippedStream.Read(readBuffer, 0, 1);
                 if (bufferedBytes.Count > 0)
                 {
                     _isRawStreamGzipped = true;
-                    _decompressedStream = new MergedReadingStream(readBuffer, gzippedStream);
+                    _decompressedStream = new MergedReadingStream(bytesRead > 0 ? readBuffer : new byte[0], gzippedStream);
                 }
             }
             catch

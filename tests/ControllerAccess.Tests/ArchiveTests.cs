@@ -117,6 +117,21 @@ namespace ControllerAccess.Tests
         }
 
         [Fact]
+        public void EmptyGzippedFileReadsBackEmpty()
+        {
+            var target = new FileSystemAccess(_dir);
+            Directory.CreateDirectory(Path.Combine(_dir, "flash/sys/config"));
+            File.WriteAllBytes(Path.Combine(_dir, "flash/sys/config/empty.txt"), new byte[] { 0x1f, 0x8b, 8, 0, 0, 0, 0, 0, 0, 3, 3, 0, 0, 0, 0, 0, 0, 0, 0, 0 }); // gzip of nothing
+
+            bool gzipped;
+            using (var reader = new StreamReader(target.GetStreamForReading("flash/sys/config/empty.txt", out gzipped)))
+            {
+                Assert.Equal("", reader.ReadToEnd());
+            }
+            Assert.True(gzipped);
+        }
+
+        [Fact]
         public void ReleasesAreOrderedNumberByNumber()
         {
             var comparer = new PecReleaseVersionComparer();
