@@ -57,7 +57,7 @@ namespace LansaLin.DA.PeldaTra
 
         public void CreateTextFile(string path, string content, bool gzipped)
         {
-            using (var ms = new MemoryStream(Encoding.ASCII.GetBytes(content)))
+            using (var ms = new MemoryStream(new UTF8Encoding(false).GetBytes(content)))
             {
                 _targetAccess.CopyFileToTarget(ms, path, gzipped, true);
             }
