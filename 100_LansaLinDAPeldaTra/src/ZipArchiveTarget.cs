@@ -236,6 +236,10 @@ namespace LansaLin.DA.PeldaTra
             {                
                 foreach (ZipEntry zipEntry in zipfile)
                 { 
+                    if (zipEntryInputStream != null)
+                    {
+                        zipEntryInputStream.Close();
+                    }
                     zipEntryInputStream = zipfile.GetInputStream(zipEntry);
 
                     string directoryName = Path.GetDirectoryName(zipEntry.Name);
