@@ -97,6 +97,7 @@ namespace LansaLin.DA.ObriRo
             }
             catch (WebException e)
             {
+                response = response ?? e.Response as FtpWebResponse;
                 if (response != null)
                 {
                     response.Close();
@@ -128,7 +129,7 @@ namespace LansaLin.DA.ObriRo
         {
             try
             {
-                ExecuteFtpReadRequestStream("DELE", file);
+                ExecuteFtpReadRequestStream("DELE", file).Close();
             }
             catch (TargetFileNotAvailableException)
             {
@@ -221,7 +222,7 @@ namespace LansaLin.DA.ObriRo
                 }
                 finally
                 {
-                    CloseResponse(response, e);
+                    CloseResponse(response ?? e.Response, e);
                 }
             }
             catch (Exception e)
@@ -293,10 +294,12 @@ namespace LansaLin.DA.ObriRo
         {
             try
             {
-                Ping ping = new Ping();
-                PingReply reply = ping.Send(_targetIpAddress, _pingTimeout);
+                using (Ping ping = new Ping())
+                {
+                    PingReply reply = ping.Send(_targetIpAddress, _pingTimeout);
 
-                return reply != null && (reply.Status == IPStatus.Success);
+                    return reply != null && (reply.Status == IPStatus.Success);
+                }
             }
             catch (Exception)
             {
