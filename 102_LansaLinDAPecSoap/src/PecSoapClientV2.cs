@@ -35,8 +35,9 @@ namespace LansaLin.DA.PecSoap
 
         /// <summary>
         /// Starts the asynchronous FPGA call and waits on its handle for up to 70 000 ms (70 *
-        /// 1000). It then calls EndFPGAProgram, which delivers the result or the call's exception,
-        /// so that WrapException can map it.
+        /// 1000). If the wait runs out, a TimeoutException is raised; otherwise it calls
+        /// EndFPGAProgram, which delivers the result or the call's exception, so that WrapException
+        /// can map it.
         /// </summary>
         public override void ProgramFpga(string fileName)
         {
@@ -44,7 +45,10 @@ namespace LansaLin.DA.PecSoap
                               {
                                   var asyncResponse = SoapClient.BeginFPGAProgram(fileName, null, null);
                                   int timeout_ms = 70 * 1000;
-                                  asyncResponse.AsyncWaitHandle.WaitOne(timeout_ms);
+                                  if (!asyncResponse.AsyncWaitHandle.WaitOne(timeout_ms))
+                                  {
+                                      throw new System.TimeoutException("FPGA programming did not complete within " + timeout_ms + " ms.");
+                                  }
                                   SoapClient.EndFPGAProgram(asyncResponse);
                               });
         }
