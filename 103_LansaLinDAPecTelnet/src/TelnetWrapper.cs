@@ -88,9 +88,13 @@ namespace LansaLin.DA.PecTelnet {
         internal void Disconnect() {
             // Runs before Close so the tr command still has an open connection; SendCommand
             // silently skips it if the link has already dropped.
-            ResumeLogTask();
-            _telnetClient.Close();
-            _telnetClient.Dispose();
+            try {
+                ResumeLogTask();
+            }
+            finally {
+                _telnetClient.Close();
+                _telnetClient.Dispose();
+            }
             Thread.Sleep(500); // Wait for a while to ensure a proper client connect
         }
 
@@ -419,16 +423,19 @@ namespace LansaLin.DA.PecTelnet {
                             exceptionMsg += "\nTry download again or check the archive file.";
                             throw new Exception(exceptionMsg);
                         }
-                        if (stopTasks)
-                        {
-                            SendControlCommands(ResumeCommandType);
-                        }
                     }
                     catch (System.IO.IOException ex)
                     {
                         // IOException is rewrapped as a plain Exception with its message; other
                         // exceptions pass through, and Disconnect still runs.
                         throw new Exception("Telnet error: \n" + ex.Message + "\n");
+                    }
+                    finally
+                    {
+                        if (stopTasks)
+                        {
+                            SendControlCommands(ResumeCommandType);
+                        }
                     }
                 });
         }

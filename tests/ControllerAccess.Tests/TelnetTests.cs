@@ -71,5 +71,22 @@ namespace ControllerAccess.Tests
             await shell;
             Assert.Contains("Return code is: 2", exception.Message);
         }
+
+        [Fact]
+        public async Task StoppedTasksAreResumedWhenTheImageReplacementFails()
+        {
+            Task shell = ServeShell(line =>
+            {
+                if (!line.StartsWith("replaceVxImage")) return "value = 0 = 0x0";
+                System.Threading.Thread.Sleep(500); // the image replacement answers after its screen is cleared
+                return "value = -1 = 0xffffffff";
+            });
+
+            Assert.ThrowsAny<Exception>(() => new FtpPecTarget("127.0.0.1", "", "", true).ReplaceVxImage(true));
+
+            await shell;
+            Assert.Contains("tr(\"tIB_Save\")", _received);
+            Assert.Contains("tr(\"SLWT\")", _received);
+        }
     }
 }
