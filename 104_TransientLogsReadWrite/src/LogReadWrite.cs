@@ -81,7 +81,7 @@ namespace TransientLogsReadWrite
                     dataPointLog.LogIndex = logStructure.signalInfo[s].logIndex;
 
                     // Calculate where log should start
-                    TimeSpan pretrigInterval = new TimeSpan(logStructure.logHeader.numPretrig * logStructure.logHeader.dataSampleTime * 10);
+                    TimeSpan pretrigInterval = new TimeSpan((long)logStructure.logHeader.numPretrig * logStructure.logHeader.dataSampleTime * 10);
                     DateTime startTime = logStructure.logHeader.triggerTime.triggerTime.Subtract(pretrigInterval);
                     DateTime currentTime = startTime;
                     TimeSpan timeStep = new TimeSpan(logStructure.logHeader.dataSampleTime * 10);
@@ -359,7 +359,9 @@ namespace TransientLogsReadWrite
 
                 string valueString = ConvertDoubleToValue(dataPoint.Descriptor.DataType, this.paramStructure.paramSignalInfos[i].value);
 
-                object value = SerializationUtil.ConvertFromString(valueString, dataPoint.Descriptor.DataType);
+                object value = (dataPoint.Descriptor.DataType == CTDataType.String || dataPoint.Descriptor.DataType == CTDataType.DateTime)
+                    ? dataPoint.CurrentValue.Value
+                    : SerializationUtil.ConvertFromString(valueString, dataPoint.Descriptor.DataType);
 
                 // Update the item's corresponding datapoint
                 DPWriteRequest writeRequest = new DPWriteRequest(dataPoint.Descriptor, dataPoint.Descriptor.DataPointId, null, value);
