@@ -93,7 +93,10 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC
         protected override void UpdateEditorUi()
         {
             if (_editor != null)
+            {
                 _editor.Settings = WorkingCopy;
+                _editor.SoapSettings = SoapWorkingCopy;
+            }
         }
 
         protected override void InitComponents()

@@ -43,6 +43,31 @@ namespace Tabs.Tests
             }
         }
 
+        // The same after the page's settings were reset (Reset renews the working copies): the ticked event type is
+        // taken over on OK.
+        [Fact]
+        public void EventTypeFilterTickedAfterAResetIsTakenOverOnOk()
+        {
+            var settings = new EventServiceSettingsProvider();
+            var soapSettings = new EventServiceSoapSettingsProvider();
+            var manager = new TaldazaConfigurationManager(Path.Combine(TabJobsTests.TempFolder(), "settings.xml"));
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(manager).As<ITaldazaConfigurationManager>();
+            builder.RegisterModule(new CtCorePluginsModule());
+            builder.RegisterModule(new UserManagerPlugin());
+            using (builder.Build())
+            using (var provider = new ServiceSettingsProvider(manager, new NoEditors(), settings, soapSettings))
+            {
+                var editor = provider.GetSettingsEditor();
+                provider.Reset();
+                ((UltraCheckEditor)editor.Controls.Find("cbInfo", true).Single()).Checked = true;
+
+                provider.UpdateSettings();
+
+                Assert.Equal(new[] { DeviceEventType.Information }, soapSettings.Model.EventFilters.ToArray());
+            }
+        }
+
         private sealed class NoEditors : IEditorProvider
         {
             public INumericEditorDialog GetNumericEditorDialog(CTDataType dataType) { throw new NotSupportedException(); }
