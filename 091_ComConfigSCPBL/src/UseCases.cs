@@ -164,6 +164,8 @@ namespace ComConfig.SCP.BL
 
 			Application excelApp = new ApplicationClass();            
 
+			try
+			{
             // The third argument opens the workbook read-only, so the spreadsheet file itself is
             // never changed.
             Workbook wb = excelApp.Workbooks.Open(xlsFileName, 0, true, 5,
@@ -187,11 +189,15 @@ namespace ComConfig.SCP.BL
 			// The workbook is closed without saving before Excel quits.
 			wb.Close(false, null, null);
 			excelApp.Workbooks.Close();
+			}
+			finally
+			{
 			excelApp.Quit();				
 
 			excelApp = null;
 
 			System.Threading.Thread.CurrentThread.CurrentCulture = oldCi;
+			}
 		}
 
 		public static void GenerateXML(string workingDir) 
@@ -325,8 +331,14 @@ namespace ComConfig.SCP.BL
 
 			// With a null encoding XmlTextWriter writes UTF-8.
 			XmlTextWriter writer = new XmlTextWriter(hardwareDescriptionFile, null);
-			xslHWD.Transform(xmlHWD, null, writer);
-			writer.Close();
+			try
+			{
+				xslHWD.Transform(xmlHWD, null, writer);
+			}
+			finally
+			{
+				writer.Close();
+			}
 
             string installFolder = GetCBInstallDir();
             if (installFolder == null)
@@ -363,16 +375,27 @@ namespace ComConfig.SCP.BL
 
             FileInfo fileInfo = new FileInfo(localXMLFile);
 
-            // Free flash space is read over the open connection before any upload.
-            long availableSize = myFtpTarget.GetDiscInfo().FreeSize;
+            long availableSize;
+            long fileLength;
+            try
+            {
+                // Free flash space is read over the open connection before any upload.
+                availableSize = myFtpTarget.GetDiscInfo().FreeSize;
+                fileLength = fileInfo.Length;
+            }
+            catch (Exception)
+            {
+                myFtpTarget.Dispose();
+                throw;
+            }
 
             // The file must be smaller than the free space minus the reserve; with the 524288-byte
             // reserve and 2097152 bytes free, the limit is 1572864 bytes and a file of exactly
             // that size is refused because of >=.
-            if (fileInfo.Length >= (availableSize - reservedFlashSpace))
+            if (fileLength >= (availableSize - reservedFlashSpace))
             {
                 Exception exception = new Exception("Not enough free space on flash.");
-                string stringInfo = "XML file:  " + fileInfo.Length / 1024 + " KB" + "\n"
+                string stringInfo = "XML file:  " + fileLength / 1024 + " KB" + "\n"
                                     + "Reserved flash space:  " + reservedFlashSpace / 1024 + " KB" + "\n"
                                     + "Free flash space:  " + availableSize / 1024 + " KB";
                 // The KB figures use integer division, so each value is rounded down; callers can
@@ -418,9 +441,15 @@ namespace ComConfig.SCP.BL
             }
 
             // The connection is opened, then used only to send the reboot, then disposed.
-            myFtpTarget.Reboot();
+            try
+            {
+                myFtpTarget.Reboot();
+            }
+            finally
+            {
 
-            myFtpTarget.Dispose();
+                myFtpTarget.Dispose();
+            }
         }
 
         /// <summary>
@@ -457,7 +486,15 @@ namespace ComConfig.SCP.BL
             // Credentials come from the settings; the connection is opened before it is returned,
             // so the caller owns it and must dispose it.
             FtpPecTarget myFtpTarget = new FtpPecTarget(ipAddress.ToString(), Properties.Settings.Default.ftpusername, Properties.Settings.Default.ftppassword, false);
-            myFtpTarget.Open();
+            try
+            {
+                myFtpTarget.Open();
+            }
+            catch (Exception)
+            {
+                myFtpTarget.Dispose();
+                throw;
+            }
             return myFtpTarget;
         }
 	}
