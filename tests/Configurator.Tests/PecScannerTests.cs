@@ -33,23 +33,7 @@ namespace Configurator.Tests
         {
             using (var controller = new UdpClient(new IPEndPoint(IPAddress.Any, 5002)))
             {
-                var answering = new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            var sender = new IPEndPoint(IPAddress.Any, 0);
-                            var request = Encoding.ASCII.GetString(controller.Receive(ref sender));
-                            if (!request.Contains("V=2.0 DEST=ALL CMD=CALLFORINFO")) continue;
-                            var answer = Encoding.ASCII.GetBytes("DRAVEVIO V=2.0 CMD=INFO HW=PEC800 MAC1=00:11:22:33:44:55 IP1=127.0.0.1 NM1=255.0.0.0 GW=127.0.0.254");
-                            controller.Send(answer, answer.Length, sender);
-                        }
-                    }
-                    catch (ObjectDisposedException) { }
-                    catch (SocketException) { }
-                }) { IsBackground = true };
-                answering.Start();
+                AnswerCallForInfo(controller, "DRAVEVIO V=2.0 CMD=INFO HW=PEC800 MAC1=00:11:22:33:44:55 IP1=127.0.0.1 NM1=255.0.0.0 GW=127.0.0.254");
 
                 var pecs = new PecScanner(new LoopbackInterfaces()).ScanForPecs(TimeSpan.FromSeconds(1)).ToList();
 
@@ -106,29 +90,35 @@ namespace Configurator.Tests
         {
             using (var controller = new UdpClient(new IPEndPoint(IPAddress.Any, 5002)))
             {
-                var answering = new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            var sender = new IPEndPoint(IPAddress.Any, 0);
-                            var request = Encoding.ASCII.GetString(controller.Receive(ref sender));
-                            if (!request.Contains("V=2.0 DEST=ALL CMD=CALLFORINFO")) continue;
-                            var answer = Encoding.ASCII.GetBytes("DRAVEVIO V=2.0 CMD=INFO HW=PEC800");
-                            controller.Send(answer, answer.Length, sender);
-                        }
-                    }
-                    catch (ObjectDisposedException) { }
-                    catch (SocketException) { }
-                }) { IsBackground = true };
-                answering.Start();
+                AnswerCallForInfo(controller, "DRAVEVIO V=2.0 CMD=INFO HW=PEC800");
 
                 var pec = Assert.Single(new PecScanner(new LoopbackInterfaces()).ScanForPecs(TimeSpan.FromSeconds(1)));
 
                 Assert.Equal("PEC800", pec.Hardware);
                 Assert.Null(pec.ActiveNetInterface);
             }
+        }
+
+        // The controller's side of the scan: answers each V=2.0 CALLFORINFO with the given reply until the socket closes.
+        private static void AnswerCallForInfo(UdpClient controller, string reply)
+        {
+            var answering = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var sender = new IPEndPoint(IPAddress.Any, 0);
+                        var request = Encoding.ASCII.GetString(controller.Receive(ref sender));
+                        if (!request.Contains("V=2.0 DEST=ALL CMD=CALLFORINFO")) continue;
+                        var answer = Encoding.ASCII.GetBytes(reply);
+                        controller.Send(answer, answer.Length, sender);
+                    }
+                }
+                catch (ObjectDisposedException) { }
+                catch (SocketException) { }
+            }) { IsBackground = true };
+            answering.Start();
         }
     }
 }

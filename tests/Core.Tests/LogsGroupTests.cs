@@ -29,23 +29,7 @@ namespace Core.Tests
 
         private LogGroupInfo SaveGroup()
         {
-            var group = new LogGroup(7, "pec group");
-            for (int s = 0; s < 2; s++)
-            {
-                var descriptor = new DataPointDescriptor(100 + s) { DataType = CTDataType.Double, Name = "signal" + s, QualifiedName = "pec.signal" + s, Unit = "V" };
-                var log = new DataPointLog(new DataPoint(descriptor), s, false);
-                for (int i = 0; i < 3; i++)
-                {
-                    log.AddItem(new DataPointValueItem(s * 10 + i + 0.5, _t0.AddMilliseconds(i)));
-                }
-                group.Add(log);
-            }
-            var info = new LogGroupInfo(group, new DeviceInformationBase { DeviceName = "pec" });
-            info.Refresh();
-            info.GroupFile = new FileInfo(Path.Combine(_dir, LogGroupInfo.CreateFileName(group.Name)));
-            info.GroupProperties.UpdateOrCreate("sampling-interval", 1000);
-            new LogSerializer().SaveLogGroup(info);
-            return info;
+            return SaveGroup(3, 3);
         }
 
         private LogGroupInfo SaveGroup(params int[] itemCounts)

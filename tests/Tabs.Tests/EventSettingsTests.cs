@@ -26,11 +26,7 @@ namespace Tabs.Tests
             var settings = new EventServiceSettingsProvider();
             var soapSettings = new EventServiceSoapSettingsProvider();
             var manager = new TaldazaConfigurationManager(Path.Combine(TabJobsTests.TempFolder(), "settings.xml"));
-            var builder = new ContainerBuilder(); // the application environment the editor (a CTUserControl) works in
-            builder.RegisterInstance(manager).As<ITaldazaConfigurationManager>();
-            builder.RegisterModule(new CtCorePluginsModule());
-            builder.RegisterModule(new UserManagerPlugin());
-            using (builder.Build())
+            using (EditorEnvironment(manager))
             using (var provider = new ServiceSettingsProvider(manager, new NoEditors(), settings, soapSettings))
             {
                 var editor = provider.GetSettingsEditor();
@@ -51,11 +47,7 @@ namespace Tabs.Tests
             var settings = new EventServiceSettingsProvider();
             var soapSettings = new EventServiceSoapSettingsProvider();
             var manager = new TaldazaConfigurationManager(Path.Combine(TabJobsTests.TempFolder(), "settings.xml"));
-            var builder = new ContainerBuilder();
-            builder.RegisterInstance(manager).As<ITaldazaConfigurationManager>();
-            builder.RegisterModule(new CtCorePluginsModule());
-            builder.RegisterModule(new UserManagerPlugin());
-            using (builder.Build())
+            using (EditorEnvironment(manager))
             using (var provider = new ServiceSettingsProvider(manager, new NoEditors(), settings, soapSettings))
             {
                 var editor = provider.GetSettingsEditor();
@@ -66,6 +58,16 @@ namespace Tabs.Tests
 
                 Assert.Equal(new[] { DeviceEventType.Information }, soapSettings.Model.EventFilters.ToArray());
             }
+        }
+
+        // The application environment the editor (a CTUserControl) works in.
+        private static IContainer EditorEnvironment(TaldazaConfigurationManager manager)
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(manager).As<ITaldazaConfigurationManager>();
+            builder.RegisterModule(new CtCorePluginsModule());
+            builder.RegisterModule(new UserManagerPlugin());
+            return builder.Build();
         }
 
         private sealed class NoEditors : IEditorProvider
