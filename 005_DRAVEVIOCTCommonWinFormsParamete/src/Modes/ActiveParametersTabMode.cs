@@ -17,6 +17,7 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
         private const int LoadParametersListDelayInMiliseconds = 300;
 
         private readonly object _loadParametersListLock = new object();
+        private int _lastDelayedAction;
         private readonly IDataPointGroupMonitor _dataPointMonitor = new ParametersListDataPointMonitor();
         private readonly bool _isSnapshotMode;
 
@@ -275,11 +276,17 @@ namespace DRAVEVIO.CT.Common.WinForms.Parameters.Modes
 
         private void RunDelayedAction(Action delayedAction)
         {
+            int action = Interlocked.Increment(ref _lastDelayedAction);
             System.Threading.ThreadPool.QueueUserWorkItem(state =>
             {
                 try
                 {
                     Monitor.Enter(_loadParametersListLock);
+                    if (action != _lastDelayedAction)
+                    {
+                        // a newer action was queued
+                        return;
+                    }
                     Monitor.PulseAll(_loadParametersListLock);
                     if (Monitor.Wait(_loadParametersListLock, LoadParametersListDelayInMiliseconds))
                     {
