@@ -29,7 +29,7 @@ namespace UiCommon.Tests
             Directory.CreateDirectory(plugins);
             // The plug-in is not beside the program: only the scan of the configured folder can find it.
             string configuration = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Name;
-            string plugin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "090_RENLEZADeviceIdentificationPECTo", "bin", configuration, "RENLEZA.Device.Identification.PECTool.dll");
+            string plugin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "RENLEZA.Device.Identification.PECTool", "bin", configuration, "RENLEZA.Device.Identification.PECTool.dll");
             File.Copy(plugin, Path.Combine(plugins, "RENLEZA.Device.Identification.PECTool.dll"), true);
             try
             {
