@@ -19,7 +19,7 @@ using Xunit;
 
 namespace MainProgram.Tests
 {
-    // Issue 35: Controller > Create batch project adds a virtual device that the registry handler's update connects;
+    // Controller > Create batch project adds a virtual device that the registry handler's update connects;
     // it lists the controller's signals, and its model files are in the saved settings for the next start.
     [Collection("CTEnvironmentPlugin.Instance")] // one program environment at a time
     public class BatchProjectJobTests

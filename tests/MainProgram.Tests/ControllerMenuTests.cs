@@ -14,7 +14,7 @@ using Xunit;
 
 namespace MainProgram.Tests
 {
-    // Issue 34: the controller node's menu and File > Exit, in the main window of the program's start.
+    // The controller node's menu and File > Exit, in the main window of the program's start.
     [Collection("CTEnvironmentPlugin.Instance")] // one program environment at a time
     public class ControllerMenuTests
     {

@@ -24,7 +24,7 @@ using Xunit;
 
 namespace MainProgram.Tests
 {
-    // Issue 19: the main window built from the program's container just behind the licence check, with the controller
+    // The main window built from the program's container just behind the licence check, with the controller
     // stand-in added (as the project file holds it), online and selected: the module tabs get the panel the layout gives
     // them, each paints without an error, and the Parameters tab lists the controller's signals.
     [Collection("CTEnvironmentPlugin.Instance")] // one program environment at a time

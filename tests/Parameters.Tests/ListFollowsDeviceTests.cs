@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Parameters.Tests
 {
-    // Issue 35: the Parameters list follows the active device: a device chosen before it is connected (its tree still empty)
+    // The Parameters list follows the active device: a device chosen before it is connected (its tree still empty)
     // shows none of the rows of the device shown before (a folder row of it, opened, failed for want of a group in the tree).
     public class ListFollowsDeviceTests
     {

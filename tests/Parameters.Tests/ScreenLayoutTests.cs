@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Parameters.Tests
 {
-    // The Parameters screens as the user reaches them, laid out from their .resx (issue 22): every control sized and
+    // The Parameters screens as the user reaches them, laid out from their .resx: every control sized and
     // inside its parent, none on another, tools, buttons and columns labelled.
     public class ScreenLayoutTests
     {

@@ -21,7 +21,7 @@ using Xunit;
 
 namespace Tabs.Tests
 {
-    // Issue 21: the Configurator tab (069) and the Device Diagnostics tab (070) with its Controller load (072), Resource info
+    // The Configurator tab (069) and the Device Diagnostics tab (070) with its Controller load (072), Resource info
     // (073) and Time (076) sub-tabs, shown for an online controller (the stand-in) at a main window's size, lay out from their
     // .resx: every control sized and inside its parent, no member names as texts, and their jobs run through those controls.
     // The toolbars manager sizes its dock areas.

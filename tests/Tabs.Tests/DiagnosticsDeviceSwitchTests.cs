@@ -12,7 +12,7 @@ using Xunit;
 namespace Tabs.Tests
 {
     // Device Diagnostics (070) switched from the online controller to a new offline controller (051) without runtime data
-    // and back: each sub-tab, shown at the switch or later, shows the selected device's own data (issue 36).
+    // and back: each sub-tab, shown at the switch or later, shows the selected device's own data.
     public class DiagnosticsDeviceSwitchTests : IClassFixture<DiagnosticsSubTabsTests.Node>
     {
         private readonly DiagnosticsSubTabsTests.Node _node;

@@ -14,7 +14,7 @@ using Xunit;
 namespace Trending.Tests
 {
     // Export runtime data (046) of a controller whose recorder holds a log, imported into an offline controller (051): its
-    // Transient Recorder tab (022) charts the log around the recorder's trigger time, with the recorder's name (issue 36).
+    // Transient Recorder tab (022) charts the log around the recorder's trigger time, with the recorder's name.
     [Collection("CTEnvironmentPlugin.Instance")]
     public class TrecExportedLogTests
     {

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace UiCommon.Tests
 {
-    // Shared dialogs and the common controls they are made of, laid out from their .resx (issue 22): every control sized
+    // Shared dialogs and the common controls they are made of, laid out from their .resx: every control sized
     // and inside its parent, none on another, buttons, labels and columns labelled.
     public class ScreenLayoutTests
     {
