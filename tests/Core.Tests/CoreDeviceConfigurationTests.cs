@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J4: a device configuration written to XML and read back keeps its identity and typed settings.
+    // A device configuration written to XML and read back keeps its identity and typed settings.
     public class CoreDeviceConfigurationTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J1: a line logged through CTLog lands in the log file the program's "View > Log file" opens.
+    // A line logged through CTLog lands in the log file the program's "View > Log file" opens.
     public class CoreLogTests
     {
         [Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J6: a snapshot written by XmlSnapshotWriter reads back through XmlSnapshotReader.
+    // A snapshot written by XmlSnapshotWriter reads back through XmlSnapshotReader.
     public class CoreSnapshotTests
     {
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J2: values the device returns for a subscribed data point reach the data point's subscribers.
+    // Values the device returns for a subscribed data point reach the data point's subscribers.
     public class CoreSubscriptionTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J20: the address a user types for a controller becomes the URI its SOAP client calls.
+    // The address a user types for a controller becomes the URI its SOAP client calls.
     public class DeviceAddressTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using TaskStatus = DRAVEVIO.CT.Plugins.TasksCore.TaskStatus;
 
 namespace Core.Tests
 {
-    // J29: collection tasks (synchronous, asynchronous, aggregated) run to their end status and hand over results.
+    // Collection tasks (synchronous, asynchronous, aggregated) run to their end status and hand over results.
     public class FrameworkTasksTests
     {
         [Fact]

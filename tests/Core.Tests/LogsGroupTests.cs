@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J9-J11: a log group saved as a .logs index with one .log file per channel, read back and exported.
+    // A log group saved as a .logs index with one .log file per channel, read back and exported.
     public class LogsGroupTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "logs-" + Guid.NewGuid().ToString("N"));

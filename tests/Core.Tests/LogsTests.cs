@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J9-J14, J23-J25: trend samples and log groups on disk.
+    // Trend samples and log groups on disk.
     public class LogsTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "logs-" + Guid.NewGuid().ToString("N"));

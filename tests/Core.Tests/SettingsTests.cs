@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J15-J17: settings sections stored in taldaza-configuration.xml, exported to and imported from a file.
+    // Settings sections stored in taldaza-configuration.xml, exported to and imported from a file.
     public class SettingsTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-    // J18: objects over XML elements kept in step with their parent element.
+    // Objects over XML elements kept in step with their parent element.
     public class XItemsTests
     {
         private class Signal : XItem
