@@ -106,14 +106,14 @@ namespace Infragistics.Win.UltraWinChart
             var table = DataSource as DataTable ?? (DataSource as DataView)?.ToTable();
             if (table != null)
             {
-                var num = new List<DataColumn>();
-                foreach (DataColumn c in table.Columns) if (c.DataType != typeof(string)) num.Add(c);
-                foreach (var c in num) _series.Add(c.Caption);
+                var numeric = new List<DataColumn>();
+                foreach (DataColumn c in table.Columns) if (c.DataType != typeof(string)) numeric.Add(c);
+                foreach (var c in numeric) _series.Add(c.Caption);
                 foreach (DataRow r in table.Rows)
                 {
                     _rows.Add(Data.UseRowLabelsColumn && table.Columns.Count > 0 ? Convert.ToString(r[0]) : "");
-                    var v = new double[num.Count];
-                    for (int i = 0; i < num.Count; i++) v[i] = r[num[i]] is DBNull ? 0 : Convert.ToDouble(r[num[i]]);
+                    var v = new double[numeric.Count];
+                    for (int i = 0; i < numeric.Count; i++) v[i] = r[numeric[i]] is DBNull ? 0 : Convert.ToDouble(r[numeric[i]]);
                     _values.Add(v);
                 }
             }
