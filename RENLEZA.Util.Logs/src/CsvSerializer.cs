@@ -21,8 +21,8 @@ namespace RENLEZA.Util.Logs
             using(StreamWriter streamWriter = file.CreateText())
             {
                 WriteTitle(streamWriter, logArray, groupInfo);
-                bool backTrace2 = false;
-                while (!backTrace2)
+                bool allEntriesWritten = false;
+                while (!allEntriesWritten)
                 {
                         DateTime minTimestamp = DateTime.MaxValue; 
                         for (int j = 0; j < groupInfo.LogEntries.Count; j++)
@@ -81,10 +81,10 @@ namespace RENLEZA.Util.Logs
                         {
                             streamWriter.WriteLine(rowEnt);
                         }
-                        backTrace2 = true;
+                        allEntriesWritten = true;
                         for (int j = 0; j < groupInfo.LogEntries.Count; j++)
                         {
-                            backTrace2 = (backTrace2 && iList[j] == -1);
+                            allEntriesWritten = (allEntriesWritten && iList[j] == -1);
                         }
                 }
                 streamWriter.Close();

@@ -100,9 +100,9 @@ namespace RENLEZA.Util.Logs
             ReadCustomProperties(doc, groupInfo);
 
             XmlNodeList logList = groupNode.SelectNodes("//log");
-            foreach (XmlElement node2 in logList)
+            foreach (XmlElement logElement in logList)
             {
-                groupInfo.LogEntries.Add(LogDeserializer.ReadLogEntry(node2, groupFile.Directory));
+                groupInfo.LogEntries.Add(LogDeserializer.ReadLogEntry(logElement, groupFile.Directory));
             }
 
             XmlNode scalingGroupNode = doc.SelectSingleNode("//virtual-groups");

@@ -399,20 +399,20 @@ namespace RENLEZA.Core.Devices.DataAccess
         return;
       }
       DPReadRequest wrappedRequest = parentGroup.CreateReadRequest(subscription, HandleInvalidResult);
-      DPGroupReadRequest request = new DPGroupReadRequest(wrappedRequest.Descriptor, wrappedRequest.RequestId, (subscriptionId2, item, statusInfo) =>
+      DPGroupReadRequest request = new DPGroupReadRequest(wrappedRequest.Descriptor, wrappedRequest.RequestId, (subscriptionId, item, statusInfo) =>
       {
         ISubscription sub;
         bool successful;
         lock (Subscriptions)
         {
-          successful = Subscriptions.TryGetValue(subscriptionId2, out sub);
+          successful = Subscriptions.TryGetValue(subscriptionId, out sub);
         }
         //Check whether the subscription has been removed in the meantime.
         if (!successful)
         {
           return;
         }
-        wrappedRequest.Callback(subscriptionId2, item, statusInfo);
+        wrappedRequest.Callback(subscriptionId, item, statusInfo);
       });
       requests.Add(request);
     }
