@@ -110,7 +110,7 @@ namespace TransientLogsReadWrite
 
                 logGroupInfo.DeviceInfo = deviceInformationBase;
 
-                CTProperty groupProperty = (CTProperty)logGroupInfo.GroupProperties["recorder-name"];
+                CTProperty groupProperty = logGroupInfo.GroupProperties["recorder-name"];
                 groupProperty.Value = logStructure.logHeader.blockName;
 
                 string shortDatePattern = DateTimeUtil.GetShortDatePattern(TargetLocale.Invariant);
@@ -118,10 +118,10 @@ namespace TransientLogsReadWrite
                 string pattern = string.Format("{0} {1}", shortDatePattern, shortTimePattern);
                 string triggerTimeString = DateTimeUtil.FormatTimestamp(logStructure.logHeader.triggerTime.triggerTime, pattern, TargetLocale.Invariant);
 
-                groupProperty = (CTProperty)logGroupInfo.GroupProperties["trigger-time"];
+                groupProperty = logGroupInfo.GroupProperties["trigger-time"];
                 groupProperty.Value = triggerTimeString;
 
-                groupProperty = (CTProperty)logGroupInfo.GroupProperties["sampling-interval"];
+                groupProperty = logGroupInfo.GroupProperties["sampling-interval"];
                 groupProperty.Value = logStructure.logHeader.dataSampleTime;
 
                 LogSerializer logSerializer = new LogSerializer();

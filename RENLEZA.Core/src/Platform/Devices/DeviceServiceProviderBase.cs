@@ -75,7 +75,7 @@ namespace RENLEZA.Core.Platform.Devices
                 throw new DeviceServiceException(message);
             }
 
-            var initedService = (IDeviceService)services[0];
+            var initedService = services[0];
             InitService(initedService);
 
             return services[0];
