@@ -68,7 +68,7 @@ namespace Evolve.Util.IO.LogRecorder {
                     return items;
                 }
 
-                ReadItemsFromStream<T>((IList<T>)items, reader, itemHandler, maxBufferSize - items.Count); // start from the end of the list when filling...
+                ReadItemsFromStream<T>(items, reader, itemHandler, maxBufferSize - items.Count); // start from the end of the list when filling...
 
                 reader.Close();
                 return items;
@@ -100,7 +100,7 @@ namespace Evolve.Util.IO.LogRecorder {
                     return items;
                 }
 
-                ReadItemsFromStream<T>((IList<T>)items, reader, itemHandler, maxBufferSize - items.Count, offset); // start from the end of the list when filling...
+                ReadItemsFromStream<T>(items, reader, itemHandler, maxBufferSize - items.Count, offset); // start from the end of the list when filling...
 
                 reader.Close();
                 return items;

@@ -299,7 +299,7 @@ namespace RENLEZA.Util.Logs
                 string unit = entry.DataPoint.Unit;
                 DateTime firstTimestamp = dataArray.Select(d => d.Timestamp).DefaultIfEmpty(groupInfo.GetFirstTimestamp()).Min();
 
-                ser.AddSeries(name, unit, dataArray.Select(d => (object)d.Value).ToArray(), firstTimestamp);
+                ser.AddSeries(name, unit, dataArray.Select(d => d.Value).ToArray(), firstTimestamp);
             }
             ser.Write(_targetFolder, _fileNameWithoutExtension);
         }

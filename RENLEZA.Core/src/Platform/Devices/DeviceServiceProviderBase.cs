@@ -62,7 +62,7 @@ namespace RENLEZA.Core.Platform.Devices
             }
 
             IList<T> services = _deviceServices.Where(IsOfSpecifiedType<T>)
-                .Select(lazyService => (IDeviceService)lazyService.Value)
+                .Select(lazyService => lazyService.Value)
                 .Cast<T>()
                 .ToList();
 
