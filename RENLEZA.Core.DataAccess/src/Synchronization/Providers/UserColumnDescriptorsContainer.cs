@@ -81,9 +81,9 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Providers
 
         public void DeserializeColumns(IEnumerable<UserDefinedColumnsEntity> columns)
         {
-            _userDefinedColumns[UserDefinedColumnType.Group] = ColumnsDeserialize(columns.SingleOrDefault(col => col.Id == 0));
-            _userDefinedColumns[UserDefinedColumnType.DataPoint] = ColumnsDeserialize(columns.SingleOrDefault(col => col.Id == 1));
-            _userDefinedColumns[UserDefinedColumnType.Event] = ColumnsDeserialize(columns.SingleOrDefault(col => col.Id == 2));
+            _userDefinedColumns[UserDefinedColumnType.Group] = ColumnsDeserialize(columns.SingleOrDefault(col => col.Id == (int)UserDefinedColumnType.Group));
+            _userDefinedColumns[UserDefinedColumnType.DataPoint] = ColumnsDeserialize(columns.SingleOrDefault(col => col.Id == (int)UserDefinedColumnType.DataPoint));
+            _userDefinedColumns[UserDefinedColumnType.Event] = ColumnsDeserialize(columns.SingleOrDefault(col => col.Id == (int)UserDefinedColumnType.Event));
         }
 
         private static List<ColumnDescriptor> ColumnsDeserialize(UserDefinedColumnsEntity userDefinedColumnEntity)
