@@ -49,17 +49,17 @@ namespace DRAVEVIO.CT.Devices.Virtual.BatchDevice.Configuration
             {
                 throw new ArgumentNullException("input");
             }
-            var staStaticTransRecConfig = input.StaticConfig;
-            var configurationMode = ConvertConfigurationMode(staStaticTransRecConfig);
+            var staticConfig = input.StaticConfig;
+            var configurationMode = ConvertConfigurationMode(staticConfig);
             var sampleConfiguration = input.SampleConfig;
             var configuration = new TransientRecorderConfiguration(input.StaticConfig.uiMaxNumInputs)
                                     {
-                                        RecorderId = staStaticTransRecConfig.uiRecorderId, 
-                                        DisplayName = staStaticTransRecConfig.sRecorderName, 
+                                        RecorderId = staticConfig.uiRecorderId, 
+                                        DisplayName = staticConfig.sRecorderName, 
                                         NumDec = sampleConfiguration.uiNumDec,
-                                        WriteToFile = staStaticTransRecConfig.bWriteToFile,
-                                        MaxNumberOfSamples = staStaticTransRecConfig.uiMaxNumSamples,
-                                        MinSamplingInterval = staStaticTransRecConfig.uiRecorderSampleTime,
+                                        WriteToFile = staticConfig.bWriteToFile,
+                                        MaxNumberOfSamples = staticConfig.uiMaxNumSamples,
+                                        MinSamplingInterval = staticConfig.uiRecorderSampleTime,
                                         PreTriggerItemCount = sampleConfiguration.uiNumPretrig,
                                         LogSize = sampleConfiguration.uiNumSamples,
                                         ConfigurationMode = configurationMode

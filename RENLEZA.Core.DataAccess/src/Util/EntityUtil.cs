@@ -57,8 +57,8 @@ namespace RENLEZA.Core.DataAccess.Util
             else
                 group_loc.Sorter.Add(DataPointLocalizationFields.Locale.Ascending());
 
-            IPrefetchPathElement2 cache_loc = DataPointEntity.PrefetchPathEnum;
-            dataPoints.SubPath.Add(cache_loc).SubPath.Add(EnumEntity.PrefetchPathDPEnumeration);
+            IPrefetchPathElement2 enums = DataPointEntity.PrefetchPathEnum;
+            dataPoints.SubPath.Add(enums).SubPath.Add(EnumEntity.PrefetchPathDPEnumeration);
 
             IPrefetchPathElement2 bits = DataPointEntity.PrefetchPathDpBitFields;
             bits.SubPath.Add(DpBitFieldEntity.PrefetchPathRoles);
