@@ -69,8 +69,8 @@ namespace DRAVEVIO.CT.Devices.Virtual.SnapshotDevice.Configuration
             return new TransRecSampleConfig
             {
                 uiNumDec = config.uiRecorderSampleTime / config.uiMaxNumSamples,
-                uiNumPretrig = 1000,
-                uiNumSamples = 2000
+                uiNumPretrig = PreTriggerCount,
+                uiNumSamples = DefaultSamplesSize
             };
         }
     }
