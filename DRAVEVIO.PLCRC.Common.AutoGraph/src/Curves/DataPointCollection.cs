@@ -1,404 +1,456 @@
+/*
+ * Wraps a list of DataPoint values as both a generic and a non-generic list for one plotted curve.
+ * After each change it rebuilds a MinMaxTree and a DataPointCollectionDivider over the whole list,
+ * then recomputes the cached X and Y extremes from them. A lookup by horizontal position goes
+ * through IndexAt, which uses the divider's fragments and the cached X range.
+ * FindNearestAtPosition then turns the fractional indices IndexAt returns into an actual point.
+ * Dump and Load write and read the points in a binary form.
+ */
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using DRAVEVIO.PLCRC.Common.AutoGraph;
-using DRAVEVIO.PLCRC.Common.AutoGraph.Axes;
+using System.ComponentModel;
+using System.IO;
 
 namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
 {
+    public class DataPointCollection :
+        IList<DataPoint>, IList, ICollection
+    {
+        /// <summary>
+        /// Other code in the assembly can reach this list directly, and changes made that way skip
+        /// the rebuild of the helpers and of the cached extremes.
+        /// </summary>
+        internal List<DataPoint> dataPoints = new List<DataPoint>();
+        private DataPointCollectionDivider dataHelper;
+        /// <summary>
+        /// Both helpers are rebuilt from scratch by UpdateDataInfo on every change. Adding points
+        /// one at a time rebuilds them once per point, while AddRange rebuilds them once.
+        /// </summary>
+        private MinMaxTree minMaxTree;
 
-	internal class DataPointCollectionDivider
-	{
+        public DataPointCollection()
+        {
+            InitializeDataInfo();
+        }
 
-		private readonly List<Fragment> fragments = new List<Fragment>();
-		private readonly DataPointCollection pointsCollection;
+        [Browsable(false)]
+        public bool IsEmpty
+        {
+            get { return this.Count == 0; }
+        }
 
-		internal DataPointCollectionDivider(DataPointCollection points)
-		{
-			pointsCollection = points;
-			fragments.Add(new Fragment(pointsCollection, 0, pointsCollection.Count - 1, DataPointOrder.NotMonotonic));
-			ExcludeNans();
-			DivideMonotonic();
-		}
+        /// <summary>
+        /// All four extremes are NaN in a new collection and after Clear, until points are added.
+        /// </summary>
+        [Browsable(false)]
+        public double XMax { get; private set; }
 
-		private void DivideMonotonic()
-		{
-			for (var ii = 0; ii < fragments.Count; ii++)
-			{
-				var fragment = fragments[ii];
-				var direction = fragment.Order;
-				var prev = pointsCollection[fragment.StartIndex];
-				for (var jj = fragment.StartIndex + 1; jj <= fragment.EndIndex; jj++)
-				{
-					var curr = pointsCollection[jj];
-					if (MonotonicBroken(ref direction, curr, prev))
-					{
-						fragments.RemoveAt(ii);
-						fragments.Insert(ii, fragment.Right(jj));
-						fragments.Insert(ii, fragment.Left(jj - 1, direction));
-						break;
-					}
-					prev = curr;
-				}
-				fragment.Order = direction;
-			}
-			fragments.RemoveAll(f => f.StartIndex > f.EndIndex);
-		}
+        [Browsable(false)]
+        public double XMin { get; private set; }
 
-		private static bool MonotonicBroken(ref DataPointOrder direction, DataPoint curr, DataPoint prev)
-		{
-			var broke = false;
-			switch (direction)
-			{
-				case DataPointOrder.NotMonotonic:
-					if (curr.X > prev.X)
-						direction = DataPointOrder.Ascending;
-					else if (curr.X < prev.X)
-						direction = DataPointOrder.Descending;
-					break;
-				case DataPointOrder.Ascending:
-					if (curr.X < prev.X)
-						broke = true;
-					break;
-				case DataPointOrder.Descending:
-					if (curr.X > prev.X)
-						broke = true;
-					break;
-			}
-			return broke;
-		}
+        [Browsable(false)]
+        public double YMax { get; private set; }
 
-		private void ExcludeNans()
-		{
-			for (var ii = 0; ii < fragments.Count; ii++)
-			{
-				var fragment = fragments[ii];
-				for (var jj = fragment.StartIndex; jj <= fragment.EndIndex; jj++)
-				{
-					if (pointsCollection[jj].YIsNan)
-					{
-						fragments.RemoveAt(ii);
-						fragments.Insert(ii, fragment.Right(jj + 1));
-						fragments.Insert(ii, fragment.Left(jj - 1));
-						break;
-					}
-				}
-			}
-			fragments.RemoveAll(f => f.StartIndex > f.EndIndex);
-		}
+        [Browsable(false)]
+        public double YMin { get; private set; }
 
-		public IEnumerable<Fragment> GetFragments(int startIndex, int endIndex)
-		{
-			return from f in fragments
-						 where f.EndIndex >= startIndex && f.StartIndex <= endIndex
-						 select f;
-		}
+        /// <summary>
+        /// Afterwards both collections share one point list and the same helper objects. The
+        /// extremes are copied, so each instance refreshes its own values only when that instance
+        /// itself is changed.
+        /// </summary>
+        public void Attach(DataPointCollection other)
+        {
+            this.dataPoints = other.dataPoints;
+            this.minMaxTree = other.minMaxTree;
+            this.dataHelper = other.dataHelper;
+            this.XMin = other.XMin;
+            this.XMax = other.XMax;
+            this.YMin = other.YMin;
+            this.YMax = other.YMax;
+        }
 
-		public IEnumerable<Fragment> OverlapingFragments(double xValue, double xValueNext)
-		{
-			return from fragment in fragments
-						 where fragment.Overlaps(xValue, xValueNext)
-						 select fragment.OverlapingFragment(xValue, xValueNext);
-		}
-	}
+        #region ICollection Members
 
-	/// <summary>
-	/// Fragment of data points.
-	/// </summary>
-	[System.Diagnostics.DebuggerDisplay("Fragment {StartIndex} - {EndIndex} {Order}")]
-	public class Fragment
-	{
-		private readonly DataPointCollection datapointCollection;
-		private readonly List<DataPoint> rawPoints;
+        void ICollection.CopyTo(Array array, int index)
+        {
+            ((ICollection)dataPoints).CopyTo(array, index);
+        }
 
-		internal DataPointOrder Order { get; set; }
+        [Browsable(false)]
+        Object ICollection.SyncRoot
+        {
+            get { return ((ICollection)dataPoints).SyncRoot; }
+        }
 
-		/// <summary>
-		/// Gets the index of the start.
-		/// </summary>
-		/// <value>The index of the start.</value>
-		public int StartIndex { get; private set; }
+        [Browsable(false)]
+        bool ICollection.IsSynchronized
+        {
+            get { return ((ICollection)dataPoints).IsSynchronized; }
+        }
 
-		/// <summary>
-		/// Gets the index of the end.
-		/// </summary>
-		/// <value>The index of the end.</value>
-		public int EndIndex { get; private set; }
+        int IList.Add(object value)
+        {
+            var result = ((IList)dataPoints).Add(value);
+            this.UpdateDataInfo();
+            return result;
+        }
 
-		internal Fragment(int startIndex, int endIndex, DataPointOrder order) : this(null, startIndex, endIndex, order) { }
-		internal Fragment(DataPointCollection points, int startIndex, int endIndex) : this(points, startIndex, endIndex, DataPointOrder.NotMonotonic) { }
-		internal Fragment(DataPointCollection points, int startIndex, int endIndex, DataPointOrder order)
-		{
-			datapointCollection = points;
-			if (points != null)
-				rawPoints = points.dataPoints;
-			StartIndex = startIndex;
-			EndIndex = endIndex;
-			Order = order;
-		}
+        bool IList.Contains(object value)
+        {
+            return ((IList)this.dataPoints).Contains(value);
+        }
 
-		/// <summary>
-		/// Gets the count of the datapoints in the fragment.
-		/// </summary>
-		/// <value>The count.</value>
-		public int Count {
-			get { return EndIndex - StartIndex + 1; }
-		}
+        int IList.IndexOf(object value)
+        {
+            return ((IList)this.dataPoints).IndexOf(value);
+        }
 
-		/// <summary>
-		/// Gets a value indicating whether data points are contained in this instance.
-		/// </summary>
-		/// <value>
-		/// 	<c>true</c> if contains data; otherwise, <c>false</c>.
-		/// </value>
-		public bool ContainsData {
-			get { return Count > 0; }
-		}
+        void IList.Insert(int index, object value)
+        {
+            ((IList)dataPoints).Insert(index, value);
+            this.UpdateDataInfo();
+        }
 
-		/// <summary>
-		/// Gets the datapoints of the fragment.
-		/// </summary>
-		/// <returns></returns>
-		public IEnumerable<DataPoint> GetPoints()
-		{
-			for (var ii = StartIndex; ii <= EndIndex; ii++)
-				yield return rawPoints[ii];
-		}
+        void IList.Remove(object value)
+        {
+            ((IList)dataPoints).Remove(value);
+            // Unlike Remove(DataPoint), this always resets and recomputes the extremes.
+            InicializeAndUpdateDataInfo();
+        }
 
-		/// <summary>
-		/// Gets the first DataPoint of the fragment.
-		/// </summary>
-		/// <returns></returns>
-		public DataPoint GetFirst()
-		{
-			return rawPoints[StartIndex];
-		}
+        [Browsable(false)]
+        Object IList.this[int index]
+        {
+            get { return ((IList)dataPoints)[index]; }
+            set
+            {
+                ((IList)dataPoints)[index] = value;
+                this.UpdateDataInfo();
+            }
+        }
 
-		/// <summary>
-		/// Gets the last DataPoint of the fragment.
-		/// </summary>
-		/// <returns></returns>
-		public DataPoint GetLast()
-		{
-			return rawPoints[EndIndex];
-		}
+        [Browsable(false)]
+        bool IList.IsFixedSize
+        {
+            get { return ((IList)dataPoints).IsFixedSize; }
+        }
 
-		internal Fragment Right(int startIndex)
-		{
-			return new Fragment(datapointCollection, startIndex, EndIndex, Order);
-		}
+        #endregion
 
-		internal Fragment Left(int endIndex)
-		{
-			return Left(endIndex, Order);
-		}
+        #region IEnumerable Members
 
-		internal Fragment Left(int endIndex, DataPointOrder order)
-		{
-			return new Fragment(datapointCollection, StartIndex, endIndex, order);
-		}
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
 
-		/// <summary>
-		/// Divides the Fragment into smaller fragments. Fragment dimensions are determined by 
-		/// delegate that takes X value of the fragments lower boundary and returns step size.
-		/// </summary>
-		/// <param name="xStepAt"></param>
-		public IEnumerable<Fragment> Divide(Func<double, double> xStepAt)
-		{
-			var xRef = GetFirst().X;
-			var ascending = (Order == DataPointOrder.Ascending);
-			var start = StartIndex;
-			while (start < EndIndex)
-			{
-				if (ascending)
-					xRef += xStepAt(xRef);
-				else
-					xRef -= xStepAt(xRef);
-				var end = QFindEnd(xRef, start);
-				yield return new Fragment(datapointCollection, start, end, Order);
-				start = end;
-			}
-		}
+        #endregion
 
-		internal bool Overlaps(double xValue, double xValueNext)
-		{
-			if (Order == DataPointOrder.Ascending)
-				return OverlapsAscending(xValue, xValueNext);
-			if (Order == DataPointOrder.Descending)
-				return OverlapsDescending(xValue, xValueNext);
-			return GetPoints().Any(p => p.X >= xValue && p.X <= xValueNext);
-		}
+        #region IList<DataPoint> Members
 
-		internal Fragment OverlapingFragment(double xValue, double xValueNext)
-		{
-			if (Order == DataPointOrder.NotMonotonic)
-				return this;
-			var first = Math.Min(xValue, xValueNext);
-			var next = Math.Max(xValue, xValueNext);
-			if (Order == DataPointOrder.Descending)
-			{
-				var swap = first;
-				first = next;
-				next = swap;
-			}
-			var start = QFindStart(first);
-			var end = QFindEnd(next, start);
-			return new Fragment(datapointCollection, start, end, Order);
-		}
+        public IEnumerator<DataPoint> GetEnumerator()
+        {
+            // List<T> has a struct enumerator, and the cast boxes it so it can be returned as the
+            // interface.
+            return (IEnumerator<DataPoint>)this.dataPoints.GetEnumerator();
+        }
 
-		/// <summary>
-		/// Calculates the min and max extend value.
-		/// </summary>
-		/// <param name="minExtendValue">The min extend value.</param>
-		/// <param name="maxExtendValue">The max extend value.</param>
-		public void CalculateExtendValues(out double minExtendValue, out double maxExtendValue)
-		{
-			var mm = datapointCollection.GetMinMax(this);
-			minExtendValue = mm.Minimum;
-			maxExtendValue = mm.Maximum;
-		}
+        public void Add(DataPoint item)
+        {
+            dataPoints.Add(item);
+            this.UpdateDataInfo();
+        }
 
-		private int QFindStart(double xRef)
-		{
-			var start = StartIndex;
-			var end = EndIndex;
-			QFind(xRef, ref start, ref end);
-			return start;
-		}
+        public void Clear()
+        {
+            this.dataPoints.Clear();
+            this.InitializeDataInfo();
+        }
 
-		private int QFindEnd(double xRef, int start)
-		{
-			var end = EndIndex;
-			QFind(xRef, ref start, ref end);
-			return end;
-		}
+        public bool Contains(DataPoint item)
+        {
+            return dataPoints.Contains(item);
+        }
 
-		private void QFind(double xRef, ref int startIndex, ref int endIndex)
-		{
-			var ascending = Order == DataPointOrder.Ascending;
-			while ((endIndex - startIndex) > 1)
-			{
-				int compareIndex = startIndex + (endIndex - startIndex) / 2;
-				if (ascending)
-				{
-					if (xRef <= rawPoints[compareIndex].X)
-						endIndex = compareIndex;
-					else
-						startIndex = compareIndex;
-				}
-				else
-				{
-					if (xRef >= rawPoints[compareIndex].X)
-						endIndex = compareIndex;
-					else
-						startIndex = compareIndex;
-				}
-			}
-		}
+        public void CopyTo(DataPoint[] array, int arrayIndex)
+        {
+            dataPoints.CopyTo(array, arrayIndex);
+        }
 
-		private bool OverlapsAscending(double xValue, double xValueNext)
-		{
-			var first = Math.Max(rawPoints[StartIndex].X, xValue);
-			var next = Math.Min(rawPoints[EndIndex].X, xValueNext);
-			return first <= next;
-		}
+        public bool Remove(DataPoint item)
+        {
+            if (dataPoints.Remove(item))
+            {
+                // The extremes only need recomputing when the removed point matched one of them,
+                // because a point strictly inside the range leaves them unchanged.
+                if (IsBoundaryPoint(item) || this.IsEmpty)
+                {
+                    InicializeAndUpdateDataInfo();
+                }
+                else
+                {
+                    this.UpdateDataInfo();
+                }
+                return true;
+            }
+            return false;
+        }
 
-		private bool OverlapsDescending(double xValue, double xValueNext)
-		{
-			var first = Math.Max(rawPoints[EndIndex].X, xValue);
-			var next = Math.Min(rawPoints[StartIndex].X, xValueNext);
-			return first <= next;
-		}
+        [Browsable(false)]
+        public int Count
+        {
+            get { return dataPoints.Count; }
+        }
 
-	}
+        [Browsable(false)]
+        public bool IsReadOnly
+        {
+            get { return false; }
+        }
 
-	[System.Diagnostics.DebuggerDisplay("{Minimum} - {Maximum}")]
-	internal struct MinMax
-	{
-		public readonly double Minimum;
-		public readonly double Maximum;
+        public int IndexOf(DataPoint item)
+        {
+            return dataPoints.IndexOf(item);
+        }
 
-		public MinMax(double value)
-		{
-			Maximum = Minimum = value;
-		}
+        public void Insert(int index, DataPoint item)
+        {
+            dataPoints.Insert(index, item);
+            this.UpdateDataInfo();
+        }
 
-		public MinMax(double value1, double value2)
-		{
-			if (value1 < value2)
-			{
-				Minimum = value1;
-				Maximum = value2;
-			}
-			else
-			{
-				Minimum = value2;
-				Maximum = value1;
-			}
-		}
+        public void RemoveAt(int index)
+        {
+            dataPoints.RemoveAt(index);
+            InicializeAndUpdateDataInfo();
+        }
 
-		public MinMax(MinMax left, MinMax right)
-		{
-			Maximum = (left.Maximum > right.Maximum || double.IsNaN(right.Maximum)) ? left.Maximum : right.Maximum;
-			Minimum = (left.Minimum < right.Minimum || double.IsNaN(right.Minimum)) ? left.Minimum : right.Minimum;
-		}
+        public DataPoint this[int index]
+        {
+            get { return dataPoints[index]; }
+            set
+            {
+                dataPoints[index] = value;
+                this.UpdateDataInfo();
+            }
+        }
 
-		public override string ToString()
-		{
-			return Minimum + " " + Maximum;
-		}
-	}
+        public void AddRange(double[] x, double[] y)
+        {
+            if (x.Length != y.Length) throw new ArgumentException("Lenght of x array should be equal to y", "x,y");
+            // Pairs the arrays by index, so x[i] goes with y[i].
+            AddRange(x.Select((t, i) => new DataPoint(t, y[i])));
+        }
 
-	internal class MinMaxTree
-	{
-		private readonly DataPointCollection m_data;
-		private readonly MinMax[][] m_dataIndexes;
+        public void AddRange(DateTime[] x, double[] y)
+        {
+            if (x.Length != y.Length) throw new ArgumentException("Lenght of x array should be equal to y", "x,y");
+            AddRange(x.Select((t, i) => new DataPoint(t, y[i])));
 
-		public MinMaxTree(DataPointCollection data)
-		{
-			m_data = data;
-			m_dataIndexes = Initialize();
-		}
+        }
+        public void AddRange(IEnumerable<DataPoint> points)
+        {
+            // An empty sequence returns early and leaves the helpers and the extremes untouched.
+            if (!points.Any())
+            {
+                return;
+            }
+            this.dataPoints.AddRange(points);
+            this.UpdateDataInfo();
+        }        
 
-		private MinMax[][] Initialize()
-		{
-			var yArr = m_data.ToArray();
-			var m = new MinMax[yArr.Length];
-			for (var ii = 0; ii < yArr.Length; ii++)
-				m[ii] = new MinMax(yArr[ii].Y);
-			var result = new List<MinMax[]>((int)Math.Log(yArr.Length, 2) + 1);
-			while (m.Length > 1)
-			{
-				var sDiv = m.Length / 2;
-				var sMod = m.Length % 2;
-				var newM = new MinMax[sDiv + sMod];
-				for (var ii = 0; ii < sDiv; ii++)
-					newM[ii] = new MinMax(m[2 * ii], m[2 * ii + 1]);
-				if (sMod == 1)
-					newM[sDiv] = new MinMax(m[2 * sDiv], m[2 * sDiv]);
-				result.Add(newM);
-				m = newM;
-			}
-			return result.ToArray();
-		}
+        public DataPoint[] ToArray()
+        {
+            return dataPoints.ToArray();
+        }
 
-		public MinMax GetMinMax(int start, int end)
-		{
-			var minStart = new MinMax(m_data[start].Y);
-			var maxEnd = new MinMax(m_data[end].Y);
-			int ii = 0;
-			while (end - start >= 2)
-			{
-				var arr = m_dataIndexes[ii];
-				start = start / 2 + start % 2;
-				end = (end - 1) / 2;
-				minStart = new MinMax(minStart, arr[start]);
-				maxEnd = new MinMax(maxEnd, arr[end]);
-				ii++;
-			}
-			return new MinMax(minStart, maxEnd);
-		}
-	}
+        #endregion
 
+        internal DataPoint FindNearestAtXPosition(double xValue)
+        {
+            return FindNearestAtPosition(xValue);
+        }
+
+        internal static double DistanceToInteger(double x)
+        {
+            // Gives how far x lies from its nearest whole number. For example, 2.3 gives 0.3, and
+            // 2.5 rounds to 2 and gives 0.5.
+            var y = Math.Round(x, MidpointRounding.ToEven);
+            var ret = Math.Min(Math.Abs(x - y), Math.Abs(y - x));
+            return ret;
+        }
+
+        internal DataPoint FindNearestAtPosition(double value)
+        {
+            // Each candidate from IndexAt is a fractional index, and the one closest to a whole
+            // index is taken. For example, candidates 3.4 and 7.9 give distances 0.4 and 0.1, so
+            // 7.9 wins, rounds to 8, and this[8] is returned.
+            var order = this.IndexAt(value).OrderBy(DistanceToInteger);
+            if (! order.Any())
+            {
+                // With no crossing found, because the collection is empty or the value lies
+                // outside XMin..XMax, the default DataPoint is returned.
+                return default(DataPoint);
+            }
+
+            var index = order.First();
+            index = Math.Round(index, MidpointRounding.ToEven);
+            return this[(int)index];
+        }
+
+        internal IEnumerable<double> IndexAt(double x)
+        {
+            // Values outside the cached X range yield nothing, so the fragment walk runs only for
+            // positions the curve spans.
+            if (this.Count == 0 || !Beetween(x, this.XMin, this.XMax, 0)) yield break;
+            foreach (var d in this.GetFragments(x, x))
+            {
+                var point = d.GetPoints().First();
+                // Walks each consecutive pair of points in the fragment, starting from the first
+                // point GetPoints returns. Beetween accepts the two X values in either order, so a
+                // curve running backwards in X still yields a crossing, and one value can yield
+                // several indices.
+                for (var i = d.StartIndex + 1; i <= d.EndIndex; i++)
+                {
+                    var current = this[i];
+
+                    if (Beetween(x, point.X, current.X, 0))
+                    {
+                        yield return this.InterpolateIndex(x, i - 1);
+                    }
+                    point = current;
+                }
+            }
+        }
+
+        private double InterpolateIndex(double val, int idx)
+        {
+            if (idx == this.Count - 1)
+            {
+                return val;
+            }
+
+            // Gives the linear position between idx and idx+1 by X. For example, X[4]=10, X[5]=20
+            // and val=12.5 give 4 + 2.5/10 = 4.25.
+            if (this[idx + 1].X == this[idx].X)
+            {
+                return idx;
+            }
+            return idx + (val - this[idx].X) / (this[idx + 1].X - this[idx].X);
+        }
+
+        internal MinMax GetMinMax(Fragment bounds)
+        {
+            // Reads the Y range over the fragment's inclusive index span from the tree built by
+            // the last UpdateDataInfo.
+            return this.minMaxTree.GetMinMax(bounds.StartIndex, bounds.EndIndex);
+        }
+
+        internal IEnumerable<Fragment> GetFragments(double minimum, double maximum)
+        {
+            return this.dataHelper.OverlapingFragments(minimum, maximum);
+        }       
+
+        private void InitializeDataInfo()
+        {
+            this.XMin = Double.NaN;
+            this.XMax = Double.NaN;
+            this.YMin = Double.NaN;
+            this.YMax = Double.NaN;
+        }
+
+        /// <summary>
+        /// Compares for exact equality against the cached extremes, and a point matching any one of
+        /// the four counts.
+        /// </summary>
+        private bool IsBoundaryPoint(DataPoint dataPoint)
+        {
+            return dataPoint.X == XMin || dataPoint.X == XMax
+                || dataPoint.Y == YMin || dataPoint.Y == YMax;
+        }
+
+        private void InicializeAndUpdateDataInfo()
+        {
+            this.InitializeDataInfo();
+            this.UpdateDataInfo();
+        }
+
+        /// <summary>
+        /// When the list is empty, this returns after rebuilding the helpers and leaves the
+        /// extremes as they were. Callers that need NaN therefore call InitializeDataInfo first.
+        /// </summary>
+        private void UpdateDataInfo()
+        {
+            this.minMaxTree = new MinMaxTree(this);
+            this.dataHelper = new DataPointCollectionDivider(this);
+
+            if (this.Count == 0)
+            {
+                return;
+            }
+
+            var minMax = this.minMaxTree.GetMinMax(0, this.Count - 1);
+            YMin = minMax.Minimum;
+            YMax = minMax.Maximum;
+            // The X extremes come only from the first and last point of each fragment found over
+            // the full double range.
+            var yBoundaries = this.GetFragments(Double.MinValue, Double.MaxValue)
+                .SelectMany(f => new[] { f.GetFirst(), f.GetLast() }).ToArray();
+
+            if (yBoundaries.Any())
+            {
+                XMin = yBoundaries.Min(p => p.X);
+                XMax = yBoundaries.Max(p => p.X);
+            }
+        }
+
+        private static bool Beetween(double x, double xlo, double xhi, double margin)
+        {
+            // An inclusive test that works with the bounds in either order, with margin widening
+            // both ends. For example, x=5 with bounds 10 and 0 is true.
+            return (xhi + margin >= x && x >= xlo - margin) ||
+                   (xlo + margin >= x && x >= xhi - margin);
+        }
+
+        public void Dump(string fileName)
+        {
+            using (var stream = File.Open(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+            using (var writer = new BinaryWriter(stream))
+            {
+                // The layout is an Int32 count, then X and Y as doubles for each point in list
+                // order, and Load reads the same layout.
+                writer.Write(this.dataPoints.Count);
+                foreach (var point in this.dataPoints)
+                {
+                    writer.Write(point.X);
+                    writer.Write(point.Y);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the points as a new list without touching this collection, so the result must be
+        /// passed to AddRange to show it. A file shorter than its count makes BinaryReader throw
+        /// EndOfStreamException.
+        /// </summary>
+        public IEnumerable<DataPoint> Load(string fileName)
+        {
+            using (var stream = File.Open(fileName, FileMode.Open, FileAccess.Read))
+            using (var reader = new BinaryReader(stream))
+            {
+                var count = reader.ReadInt32();
+                var points = new List<DataPoint>();
+                for (var i = 0; i < count; i++)
+                {
+                    var x = reader.ReadDouble();
+                    var y = reader.ReadDouble();
+                    points.Add(new DataPoint(x, y));
+                }
+                return points;
+            }
+        }
+    }
 }
