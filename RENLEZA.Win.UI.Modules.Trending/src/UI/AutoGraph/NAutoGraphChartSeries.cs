@@ -70,9 +70,9 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph
             get { return _isVisible; }
             set
             {
-                var flag = _isVisible != value;
+                var changed = _isVisible != value;
                 _isVisible = value;
-                if(!flag)
+                if(!changed)
                     return;
                 OnVisiblityChanged();
             }

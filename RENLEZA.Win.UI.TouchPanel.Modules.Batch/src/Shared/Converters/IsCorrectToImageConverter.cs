@@ -13,9 +13,9 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Shared.Converters
                 throw new ArgumentException("Value should be null");
             }
 
-            var val = (bool)value;
+            var isCorrect = (bool)value;
 
-            if (!val)
+            if (!isCorrect)
             {
                 return "../Shared/Icons/Error.png";
             }

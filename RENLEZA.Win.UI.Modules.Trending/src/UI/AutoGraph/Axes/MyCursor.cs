@@ -49,9 +49,9 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes
         public event EventHandler<PositionChangedEventArgs> PositionChanged;
         private void OnPositionChanged()
         {
-            var temp = PositionChanged;
-            if (temp != null)
-                temp(this, new PositionChangedEventArgs() { Position = this.Position });
+            var handler = PositionChanged;
+            if (handler != null)
+                handler(this, new PositionChangedEventArgs() { Position = this.Position });
         }
 
         public MySingleCursor(SingleCursor cursor) : base(cursor)
