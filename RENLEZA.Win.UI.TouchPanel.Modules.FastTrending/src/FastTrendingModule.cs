@@ -651,16 +651,16 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
 
       if (!deviceManager.IsConnected)
       {
-        string msg2 = string.Format(Resource1.CantApplySettingsDeviceNotConnected, TrendConfiguration.DeviceId);
-        Dialogs.ShowWarning(this, msg2);
+        string msg = string.Format(Resource1.CantApplySettingsDeviceNotConnected, TrendConfiguration.DeviceId);
+        Dialogs.ShowWarning(this, msg);
         return;
       }
 
       IFastTrendingRecorderManager recordingManager = deviceManager.ServiceProvider.TryGetDeviceService<IFastTrendingRecorderManager>();
       if (recordingManager == null)
       {
-        string msg2 = string.Format(Resource1.CantApplySettingsNoFastTrendingService, TrendConfiguration.DeviceId);
-        Dialogs.ShowWarning(this, msg2);
+        string msg = string.Format(Resource1.CantApplySettingsNoFastTrendingService, TrendConfiguration.DeviceId);
+        Dialogs.ShowWarning(this, msg);
         return;
       }
 
@@ -670,8 +670,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
       IFastTrendingRecorder deviceRecorder = deviceRecorders.SingleOrDefault(r => r.Name == recorderName);
       if (deviceRecorder == null)
       {
-        string msg2 = string.Format(Resource1.CantApplySettingsDeviceNoRecorder, TrendConfiguration.DeviceId, recorderName);
-        Dialogs.ShowWarning(this, msg2);
+        string msg = string.Format(Resource1.CantApplySettingsDeviceNoRecorder, TrendConfiguration.DeviceId, recorderName);
+        Dialogs.ShowWarning(this, msg);
         return;
       }
       // Only the three intervals stored with the recording override the clone; every other setting
