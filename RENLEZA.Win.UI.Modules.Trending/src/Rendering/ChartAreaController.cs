@@ -81,10 +81,10 @@ namespace RENLEZA.Win.UI.Modules.Trending.Rendering
     private void LabelControllerLabelRemoved(object sender, LabelEventArgs e)
     {
       var annotations = _configuration.TrendingConfiguration.Annotations;
-      var toRemove = annotations.ChartModesAnnotations.Where(it => it.Mode == _configuration.TrendingConfiguration.ChartMode).SingleOrDefault();
-      if (toRemove != null)
+      var chartModeAnnotations = annotations.ChartModesAnnotations.Where(it => it.Mode == _configuration.TrendingConfiguration.ChartMode).SingleOrDefault();
+      if (chartModeAnnotations != null)
       {
-        foreach (var area in toRemove.AreaAnnotations)
+        foreach (var area in chartModeAnnotations.AreaAnnotations)
         {
           var areaLabels = area.Annotations;
           Func<Annotation, bool> isRemovedArea = an => an.Id == e.Annontation.Id;
@@ -95,11 +95,11 @@ namespace RENLEZA.Win.UI.Modules.Trending.Rendering
         }
       }
       var currentScaleMode = GetCurrentScaleMode();
-      var toRemove2 = annotations.ScaleModesAnnotations
+      var scaleModeAnnotations = annotations.ScaleModesAnnotations
                                  .Where(sc => sc.ScaleMode == currentScaleMode)
                                  .FirstOrDefault();
-      if (toRemove2 == null) return;
-      foreach (var signal in toRemove2.SignalAnnotations)
+      if (scaleModeAnnotations == null) return;
+      foreach (var signal in scaleModeAnnotations.SignalAnnotations)
       {
         var signalLabels = signal.Annotations;
         Func<Annotation, bool> isRemovedSignal = an => an.Id == e.Annontation.Id;
