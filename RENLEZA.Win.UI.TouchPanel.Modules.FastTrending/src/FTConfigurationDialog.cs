@@ -105,7 +105,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.FastTrending
             else if (sender == txtRefreshInterval)
             {
                 ((Control)sender).EditNumber(new PecToolEditorProvider(), Core.Platform.CTDataType.UInt32, TargetLocale.UI,
-                    (double)_minRefreshInterval, (double)_maxRefreshInterval);
+                    _minRefreshInterval, _maxRefreshInterval);
             }
         }
 

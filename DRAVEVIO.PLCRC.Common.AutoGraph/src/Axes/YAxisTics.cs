@@ -63,7 +63,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Axes
 		internal override bool CanDrawTick( Tick tick )
 		{
 			double iVal = m_axis.GetScale( m_axis.Bounds ).ValueToPixel( tick.Position );
-			if ( (double)m_axis.Bounds.Bottom < iVal || iVal < m_axis.Bounds.Top )
+			if ( m_axis.Bounds.Bottom < iVal || iVal < m_axis.Bounds.Top )
 			{
 				return false;
 			}

@@ -137,7 +137,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes.Cursors {
         private long ComputeCursorInterval() {
             double selectionInMs;
 
-            var selection = (double)_axisRange.LengthInMilliseconds();
+            var selection = _axisRange.LengthInMilliseconds();
 
             if(selection > 10000) {
                 selectionInMs = 100;
