@@ -45,8 +45,7 @@ namespace DRAVEVIO.CT.UI.Infobuffer.Common
         {
             get
             {
-                string text = string.Format("0x{0:X}", _infobufferEntry.Code >> 16);
-                return text;
+                return string.Format("0x{0:X}", _infobufferEntry.Code >> 16);
             }
         }
 
@@ -54,8 +53,7 @@ namespace DRAVEVIO.CT.UI.Infobuffer.Common
         {
             get
             {
-                string text = string.Format("0x{0:X}", _infobufferEntry.Code & ((1 << 16) - 1));
-                return text;
+                return string.Format("0x{0:X}", _infobufferEntry.Code & ((1 << 16) - 1));
             }
         }
 

@@ -45,8 +45,7 @@ namespace DRAVEVIO.CT.UI.Infobuffer.Common
         {
             get
             {
-                var selected = (FormatedInfoBufferEntry)formatedInfoBufferEntryBindingSource.Current;
-                return selected;
+                return (FormatedInfoBufferEntry)formatedInfoBufferEntryBindingSource.Current;
             }
         }
 

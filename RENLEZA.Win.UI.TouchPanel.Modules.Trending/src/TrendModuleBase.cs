@@ -1078,8 +1078,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Trending
             {
                 sourceId = DeviceManager.DeviceId;
             }
-            var key = GetSelectedTabCacheId(sourceId);
-            return key;
+            return GetSelectedTabCacheId(sourceId);
         }
 
         [Obsolete("Uzywane tylko w Fast")]

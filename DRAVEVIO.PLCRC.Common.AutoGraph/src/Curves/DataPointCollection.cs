@@ -279,8 +279,7 @@ namespace DRAVEVIO.PLCRC.Common.AutoGraph.Curves
             // Gives how far x lies from its nearest whole number. For example, 2.3 gives 0.3, and
             // 2.5 rounds to 2 and gives 0.5.
             var y = Math.Round(x, MidpointRounding.ToEven);
-            var ret = Math.Min(Math.Abs(x - y), Math.Abs(y - x));
-            return ret;
+            return Math.Min(Math.Abs(x - y), Math.Abs(y - x));
         }
 
         internal DataPoint FindNearestAtPosition(double value)

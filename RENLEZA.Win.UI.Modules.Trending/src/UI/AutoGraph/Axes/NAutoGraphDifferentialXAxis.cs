@@ -46,8 +46,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes
 
                 public override ITicksComputation CreateTickComputation(DRAVEVIO.PLCRC.Common.AutoGraph.Axes.Axis axis)
                 {
-                var comp = new RefNumberTickComputation(axis, _tickLimits);
-                    return comp;
+                    return new RefNumberTickComputation(axis, _tickLimits);
                 }
 
                 private class RefNumberTickComputation : NumberTickComputation
