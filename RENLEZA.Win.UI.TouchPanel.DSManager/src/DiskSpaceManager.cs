@@ -185,8 +185,8 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager
                         case FileInfo fi:
                             files.Add(fi);
                             break;
-                        case DirectoryInfo fi:
-                            files.AddRange(fi.GetFileSystemInfos());
+                        case DirectoryInfo di:
+                            files.AddRange(di.GetFileSystemInfos());
                             break;
                     }
                 }
@@ -227,8 +227,8 @@ namespace RENLEZA.Win.UI.TouchPanel.DSManager
                         }
                         break;
                     }
-                    case DirectoryInfo fi:
-                        bytesToFree -= RemoveDirectory(fi);
+                    case DirectoryInfo di:
+                        bytesToFree -= RemoveDirectory(di);
                         break;
                 }
             }
