@@ -27,14 +27,14 @@ namespace DRAVEVIO.CT.UI.Infobuffer.Common
                 suggestedPath = saveFileDialog.FileName;
             }
 
-            using (var upgradeDialog = new CTProgressDialog())
+            using (var progressDialog = new CTProgressDialog())
             {
-                upgradeDialog.ProgressMessage = Resources.Status_CsvExportProgress;
-                upgradeDialog.WorkerThreadStarted += (e, i) =>
+                progressDialog.ProgressMessage = Resources.Status_CsvExportProgress;
+                progressDialog.WorkerThreadStarted += (e, i) =>
                 {
                     CSVWriter.WriteCsvData(suggestedPath, service);
                 };
-                upgradeDialog.RunWorkerThread();
+                progressDialog.RunWorkerThread();
             }
 
             return suggestedPath;
