@@ -813,8 +813,8 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.SlowTrending
 
         private void SetButtonEnabled(string key, bool enabled)
         {
-            var ob = (ButtonTool)trendToolbarManager.Tools[key];
-            ob.SharedProps.Enabled = enabled;
+            var button = (ButtonTool)trendToolbarManager.Tools[key];
+            button.SharedProps.Enabled = enabled;
         }
 
         #endregion Helper methods
