@@ -113,8 +113,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
                     row.Appearance.ResetBackColor();
                     return;
                 case DeviceEventStatus.Active:
-                    var resolved = deviceEvent.Acknowledgement;
-                    if (resolved == Acknowledgement.Required)
+                    if (deviceEvent.Acknowledgement == Acknowledgement.Required)
                     {
                         if (cell != null)
                             cell.Value = Properties.Resources.Unresolved;
@@ -126,8 +125,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.Event_Log
                     row.Appearance.ResetBackColor();
                     return;
                 case DeviceEventStatus.Inactive:
-                    var resolved2 = deviceEvent.Acknowledgement;
-                    if (resolved2 == Acknowledgement.Required)
+                    if (deviceEvent.Acknowledgement == Acknowledgement.Required)
                     {
                         if (cell != null)
                             cell.Value = Properties.Resources.Unresolved;
