@@ -122,12 +122,12 @@ namespace RENLEZA.Win.UI.Modules.Configurator
                 // Fill in data
                 if (cmd.Arg != null && cmd.Arg.Length > 0)
                 {
-                    ArgString argString1;
+                    ArgString argString;
                     if (cmd.Arg[0] != null)
                     {
-                        argString1 = cmd.Arg[0].Item as ArgString;
-                        if (argString1 != null && argString1.Value != null && argString1.Value.Value != null)
-                            dr["File"] = Path.GetFileName(argString1.Value.Value);
+                        argString = cmd.Arg[0].Item as ArgString;
+                        if (argString != null && argString.Value != null && argString.Value.Value != null)
+                            dr["File"] = Path.GetFileName(argString.Value.Value);
                     }
 
                     if (cmd.Arg.Length > 1 && cmd.Arg[1] != null)

@@ -78,7 +78,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator.Controls
             {
                 portConfigurations.AddRange(
                     config.IpPortConfig.Select(
-                        config1 => new PortConfiguration(Resources.Port, config1)));
+                        portConfig => new PortConfiguration(Resources.Port, portConfig)));
             }
 
             portConfigurations.Add(new PortConfiguration(Resources.DefaultGateway, config.IpGatewayConfig));
