@@ -291,8 +291,8 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree
 			}
 		}));
 
-		public OfflineTargetNodeHandler(IOfflineCombinedPecTarget combinedPecTarget, ICommand removeCommand, AppEnvironmentSettingsProvider appEnvironment, IDialogsService deviceService)
-			: base(combinedPecTarget, deviceService)
+		public OfflineTargetNodeHandler(IOfflineCombinedPecTarget combinedPecTarget, ICommand removeCommand, AppEnvironmentSettingsProvider appEnvironment, IDialogsService dialogsService)
+			: base(combinedPecTarget, dialogsService)
 		{
 			if (removeCommand == null)
 			{

@@ -11,8 +11,8 @@ namespace RENLEZA.Win.UI.AC800PEC.ProjectTree.VirtualProjectTree
     {
         private readonly ICommand _removeCommand;
 
-        public VirtualTargetNodeHandler(IVirtualCombinedPecTarget combinedPecTarget, ICommand removeCommand, IDialogsService deviceService)
-            : base(combinedPecTarget, deviceService)
+        public VirtualTargetNodeHandler(IVirtualCombinedPecTarget combinedPecTarget, ICommand removeCommand, IDialogsService dialogsService)
+            : base(combinedPecTarget, dialogsService)
         {
             if (removeCommand == null)
                 throw new System.ArgumentNullException("removeCommand");
