@@ -50,8 +50,7 @@ namespace RENLEZA.Win.UI.AC800PEC.RegistryHandlers
 	    protected override IOnlineCombinedPecTarget Create(IDeviceManager deviceManager)
 	    {
 	        IPecTarget pecTarget = PecTargetFactory.CreateFullFtpPecTarget(deviceManager.DeviceId);
-	        OnlineCombinedPecTarget combinedPecTarget = new OnlineCombinedPecTarget(OfflineDataProcessing, pecTarget, deviceManager, Environment, _operationRunner);
-		    return combinedPecTarget;
+		    return new OnlineCombinedPecTarget(OfflineDataProcessing, pecTarget, deviceManager, Environment, _operationRunner);
 	    }
 
         #endregion

@@ -156,8 +156,7 @@ namespace RENLEZA.Win.UI.AC800PEC.Settings
         public static IArchiveCombinedPecTarget CreateArchive(string path, IEnumerable<string> pecsList)
         {
             IPecTarget archivePecTarget = PecTargetFactory.CreateZipPecTarget(path, false);
-            var archiveCombinedPecTarget = new ArchiveCombinedPecTarget(archivePecTarget, pecsList);
-            return archiveCombinedPecTarget;
+            return new ArchiveCombinedPecTarget(archivePecTarget, pecsList);
         }
 
         /// <summary>

@@ -131,8 +131,7 @@ namespace RENLEZA.Win.UI.Plugins.Editors.WPF
         {
             get
             {
-                var value = FormattedCurrentValue();
-                return value;
+                return FormattedCurrentValue();
             }
 
             set
