@@ -25,14 +25,14 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.Common
         /// <returns>The SaveFileDialog object created.</returns>
         private static SaveFileDialog CreateSaveDialog(string suggestedPath, string defaultExt, string filter)
         {
-            var saveFileDialog1 = new SaveFileDialog();
-            saveFileDialog1.RestoreDirectory = true;
-            saveFileDialog1.DefaultExt = defaultExt;
-            saveFileDialog1.Filter = filter;
-            saveFileDialog1.InitialDirectory = Path.GetDirectoryName(suggestedPath);
-            saveFileDialog1.FileName = Path.GetFileName(suggestedPath);
+            var saveFileDialog = new SaveFileDialog();
+            saveFileDialog.RestoreDirectory = true;
+            saveFileDialog.DefaultExt = defaultExt;
+            saveFileDialog.Filter = filter;
+            saveFileDialog.InitialDirectory = Path.GetDirectoryName(suggestedPath);
+            saveFileDialog.FileName = Path.GetFileName(suggestedPath);
 
-            return saveFileDialog1;
+            return saveFileDialog;
         }
 
 
