@@ -338,9 +338,9 @@ namespace RENLEZA.Win.UI.Modules.Configurator.Controls
 
                         case "ArgBool":
                             {
-                                DataGridViewCheckBoxCell combobox = new DataGridViewCheckBoxCell();
+                                DataGridViewCheckBoxCell checkBox = new DataGridViewCheckBoxCell();
 
-                                row.Cells["Value" + c] = combobox;
+                                row.Cells["Value" + c] = checkBox;
                                 break;
                             }
 
