@@ -80,8 +80,7 @@ namespace PECConfigurator.BL.TargetConfigurationElements
 
         public static ArgBool CreateArgBool(string value)
         {
-            bool temp = bool.Parse(value);
-            return CreateArgBool(temp);
+            return CreateArgBool(bool.Parse(value));
         }
 
         public static ArgInt CreateArgInt(string value, int min, int max)

@@ -145,8 +145,7 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
          checkers.AddRange(CreateCheckers());
 
          IChecker checksRunner = new ChecksRunner(checkers);
-         var result = checksRunner.Check();
-         return result;
+         return checksRunner.Check();
       }
 
       private static bool HasToBeValidatedAfterDownload(string fileToCheck)

@@ -14,22 +14,19 @@ namespace PECConfigurator.BL.TargetConfigurationElements.ConfigCanFileElementsV1
 				ArgEnumeration baudrate = null;
 				if (targetAccess.ControllerType == "PEC80")
 				{
-					ushort temp = source.Baudrate;
-					baudrate = ConfigFileElementsHelper.CreateArgEnum(temp.ToString(), "100",
+					baudrate = ConfigFileElementsHelper.CreateArgEnum(source.Baudrate.ToString(), "100",
 						"125", "250", "500", "800",
 						"1000");
 				}
 				else
 				{
-                    ushort temp=source.Baudrate;
-					baudrate = ConfigFileElementsHelper.CreateArgEnum(temp.ToString(), "10", "20", "50", "100",
+					baudrate = ConfigFileElementsHelper.CreateArgEnum(source.Baudrate.ToString(), "10", "20", "50", "100",
 						"125", "250", "500", "1000");
 				}
 				dest.Commands.Command[0].Arg[0] = ConfigFileElementsHelper.CreateArg("Baudrate", "KBaud", baudrate);
 
 				dest.Commands.Command[1] = ConfigFileElementsHelper.CreateCommand(null, "Node address", "CAN", 1);
-				ushort temp2 = source.Nodeaddress;
-				var address = ConfigFileElementsHelper.CreateArgInt(temp2.ToString(),
+				var address = ConfigFileElementsHelper.CreateArgInt(source.Nodeaddress.ToString(),
 					0, 127);
 				dest.Commands.Command[1].Arg[0] = ConfigFileElementsHelper.CreateArg("Address", null, address);
 
