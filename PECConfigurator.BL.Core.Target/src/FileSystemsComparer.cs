@@ -12,8 +12,8 @@ namespace PECConfigurator.BL.Core.Target
             var compareData = new CompareData
                 {
                     ItemToCompare = "Filesystem",
-                    ArchiveValue = ((object) archiveFileSystem).ToString(),
-                    TargetValue = ((object) pecFileSystem).ToString(),
+                    ArchiveValue = archiveFileSystem.ToString(),
+                    TargetValue = pecFileSystem.ToString(),
                     EqualArchive = archiveFileSystem == pecFileSystem
                 };
             return compareData;

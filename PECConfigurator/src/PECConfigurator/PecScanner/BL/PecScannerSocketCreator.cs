@@ -28,7 +28,7 @@ namespace PECConfigurator.PecScanner.BL
 
 
             // This enables sending a packet to 255.255.255.255
-            senderSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, (int) 1);
+            senderSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
 
             var destinationEndpoint = new IPEndPoint(IPAddress.Broadcast, 5002);
             return new PecScannerBroadcastSocketData {SenderSocket = senderSocket, DestinationEndpoint = destinationEndpoint};
