@@ -9,7 +9,7 @@ namespace PECConfigurator.PecScanner.BL
     {
         public PecScannerBroadcastSocketData CreateSocket(IPAddress address)
         {
-            var senderSocketEndpoint = new IPEndPoint(address, 5003);
+            var senderSocketEndpoint = new IPEndPoint(address, PecScannerProtocol.PORT_LISTEN);
             var senderSocket = new Socket(senderSocketEndpoint.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
             try
             {
@@ -30,7 +30,7 @@ namespace PECConfigurator.PecScanner.BL
             // This enables sending a packet to 255.255.255.255
             senderSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
 
-            var destinationEndpoint = new IPEndPoint(IPAddress.Broadcast, 5002);
+            var destinationEndpoint = new IPEndPoint(IPAddress.Broadcast, PecScannerProtocol.PORT_TARGET);
             return new PecScannerBroadcastSocketData {SenderSocket = senderSocket, DestinationEndpoint = destinationEndpoint};
         }
     }
