@@ -156,8 +156,8 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally
 
                 if (selectedControllerType == null)
                 {
-                    var temp = PecTargetFactory.PecTargetFactory.CreateFtpOnlyPecTarget(Source.Identification);
-                    selectedControllerType = temp.TargetAccess.GetControllerType();
+                    var ftpOnlyTarget = PecTargetFactory.PecTargetFactory.CreateFtpOnlyPecTarget(Source.Identification);
+                    selectedControllerType = ftpOnlyTarget.TargetAccess.GetControllerType();
                 }
 
                 return selectedControllerType;

@@ -76,8 +76,8 @@ namespace PECConfigurator.BL.Core.Target.PecTargetReally.Download
             var pecControllerType = PecTarget.TargetAccess.ControllerType;
             if (pecControllerType == null)
             {
-                var temp = PecTargetFactory.PecTargetFactory.CreateFtpOnlyPecTarget(PecTarget.Identification);
-                pecControllerType = temp.TargetAccess.GetControllerType();
+                var ftpOnlyTarget = PecTargetFactory.PecTargetFactory.CreateFtpOnlyPecTarget(PecTarget.Identification);
+                pecControllerType = ftpOnlyTarget.TargetAccess.GetControllerType();
             }
 
             if (selectedArchiveControllerType == null)

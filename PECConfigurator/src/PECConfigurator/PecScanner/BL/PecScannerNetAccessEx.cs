@@ -76,13 +76,13 @@ namespace PECConfigurator.PecScanner.BL
                     int numBytesReceived;
                     while ((numBytesReceived = scanData.SenderSocket.Receive(buf)) > 0)
                     {
-                        var result1 = Encoding.ASCII.GetString(buf, 0, numBytesReceived);
+                        var answer = Encoding.ASCII.GetString(buf, 0, numBytesReceived);
 
-                        if (result1.StartsWith("DRAVEVIO ") && result1.IndexOf("CMD=INFO") != -1)
+                        if (answer.StartsWith("DRAVEVIO ") && answer.IndexOf("CMD=INFO") != -1)
                         {
-                            if (!result.Contains(result1))
+                            if (!result.Contains(answer))
                             {
-                                result.Add(result1);
+                                result.Add(answer);
                             }
                         }
                     }
