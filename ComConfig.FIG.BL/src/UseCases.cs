@@ -157,10 +157,10 @@ namespace ComConfig.FIG.BL
                 {
                     Assembly assembly = Assembly.LoadFrom(dllPath);
                     Type type = assembly.GetType(figNamespaceClass);
-                    Object t = assembly.CreateInstance(figNamespaceClass);
+                    Object instance = assembly.CreateInstance(figNamespaceClass);
                     string[] arguments = new string[1];
                     // Main receives one string array whose single entry is null.
-                    type.InvokeMember("Main", BindingFlags.InvokeMethod, null, t, new object[] { arguments });
+                    type.InvokeMember("Main", BindingFlags.InvokeMethod, null, instance, new object[] { arguments });
                 }
                 catch (Exception e)
                 {

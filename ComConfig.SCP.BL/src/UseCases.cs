@@ -228,10 +228,10 @@ namespace ComConfig.SCP.BL
 				try
 				{
 					Assembly asm = Assembly.LoadFrom(dllPath);
-					Type m = asm.GetType(serviceControlPanelNamespaceClass);
-					object o = asm.CreateInstance(serviceControlPanelNamespaceClass);
+					Type type = asm.GetType(serviceControlPanelNamespaceClass);
+					object instance = asm.CreateInstance(serviceControlPanelNamespaceClass);
 					// Main gets a one-element string array whose only entry is null.
-					m.InvokeMember("Main", BindingFlags.InvokeMethod, null, o, new object[] { new string[1] });
+					type.InvokeMember("Main", BindingFlags.InvokeMethod, null, instance, new object[] { new string[1] });
                
 				}
 				catch (Exception ex)
