@@ -58,12 +58,12 @@ namespace ComConfig.UI
                     return;
                 }
 
-                string lFIGConfigFile = FileNameSource.SelectedItem.ToString();
+                string lConfigFile = FileNameSource.SelectedItem.ToString();
 
                 try
                 {
                     UpdateStatus("Store sheets of XLS as *csv files");
-                    SCP.BL.UseCases.StoreXLSasCSV(lFIGConfigFile, xmlWorkingFolder);
+                    SCP.BL.UseCases.StoreXLSasCSV(lConfigFile, xmlWorkingFolder);
                 }
                 catch (System.Runtime.InteropServices.COMException comEx)
                 {
@@ -89,7 +89,7 @@ namespace ComConfig.UI
                 }
 
                 //Get Destination XML file
-                string lSCPConfData = xmlWorkingFolder + XmlFilename;
+                string lConfData = xmlWorkingFolder + XmlFilename;
 
                 //Get Source XML Schema Directory
                 string xmlSourceDirectory = GetXmlSourceDirectory();
@@ -99,7 +99,7 @@ namespace ComConfig.UI
                 try
                 {
                     UpdateStatus(string.Format("Checking validity of {0} configuration file", Id));
-                    SCP.BL.UseCases.ValidateXMLDoc(lSCPConfData, lXmlSchema);
+                    SCP.BL.UseCases.ValidateXMLDoc(lConfData, lXmlSchema);
                 }
                 catch (Exception ex)
                 {
@@ -108,13 +108,13 @@ namespace ComConfig.UI
                 }
 
                 //XSl tranformation for HWD file generation
-                string lFolderSource = xmlSourceDirectory + HwdXslFilename;
-                int index = lFIGConfigFile.LastIndexOf(Path.DirectorySeparatorChar);
-                string lHwdFileStorage = lFIGConfigFile.Substring(0, index + 1) + HwdFilename;
+                string lHwdXslFile = xmlSourceDirectory + HwdXslFilename;
+                int index = lConfigFile.LastIndexOf(Path.DirectorySeparatorChar);
+                string lHwdFileStorage = lConfigFile.Substring(0, index + 1) + HwdFilename;
                 try
                 {
                     UpdateStatus("Generating HWD file");
-                    SCP.BL.UseCases.GenerateHWD(lSCPConfData, lFolderSource, lHwdFileStorage);
+                    SCP.BL.UseCases.GenerateHWD(lConfData, lHwdXslFile, lHwdFileStorage);
                 }
                 catch (Exception ex)
                 {
