@@ -260,7 +260,7 @@ namespace DRAVEVIO.CT.PecTool.Core
                 }
 
                 // Check if device is already under downloading. The user can force the download even if it should not be possible
-                // due to the fact that the mechnism is not released after downloading because of a telnet connection loss (PE-752).
+                // due to the fact that the mechnism is not released after downloading because of a telnet connection loss.
                 if (downloadService.IsDownloadInProgress())
                 {
                     CTLog.Instance.Log(selectedPec.Identification, "A download is already running on the target.\nIt might be possible that the previous download crashed.");
