@@ -122,8 +122,8 @@ namespace DRAVEVIO.CT.PecTool.Core
             IFtpPecTarget pecTarget;
             try
             {
-                ICombinedPecTarget pecIdentification = _pecTargetList[pecIp];
-                pecTarget = (IFtpPecTarget)pecIdentification.PecTarget;
+                ICombinedPecTarget combinedPecTarget = _pecTargetList[pecIp];
+                pecTarget = (IFtpPecTarget)combinedPecTarget.PecTarget;
             }
             catch
             {

@@ -339,9 +339,9 @@ namespace DRAVEVIO.CT.PecTool.Core.SystemDownload
             SystemDownloadActive = false;
         }
 
-        private static bool IsServiceLinkSlave(string ipAddress)
+        private static bool IsServiceLinkSlave(string controllerRole)
         {
-            return ipAddress == "0";
+            return controllerRole == "0";
         }
 
         private void HandleRebootUpdate(string ipAddress)
