@@ -40,7 +40,7 @@ namespace DRAVEVIO.CT.PecTool.Core
             var results = new List<ScanResult>();
             var controllersAlreadyIncludedInXmlDocument = new List<string>();   //this is needed because soap requests can run more than one times for single device which leads to insertion of device twice to same XML document
             var pecListCollection = new List<string>();
-            EventHandler<ScanDataEventArgs> result = (sender, e) =>
+            EventHandler<ScanDataEventArgs> scanSucceededHandler = (sender, e) =>
             {
                 string id = ((IDeviceService) sender).DeviceId;
                 lock (resultsLock)
@@ -114,8 +114,8 @@ namespace DRAVEVIO.CT.PecTool.Core
                                 catch (ArgumentException)
                                 {
                                 }
-                                deviceReportingService.ScanSucceeded -= result;
-                                deviceReportingService.ScanSucceeded += result;
+                                deviceReportingService.ScanSucceeded -= scanSucceededHandler;
+                                deviceReportingService.ScanSucceeded += scanSucceededHandler;
                                 deviceReportingService.Scan();
                             }
                         }
@@ -127,7 +127,7 @@ namespace DRAVEVIO.CT.PecTool.Core
                 foreach (var reportingService in reportingServices)
                 {
                     IDeviceReportingService service = reportingService.Value;
-                    service.ScanSucceeded -= result;
+                    service.ScanSucceeded -= scanSucceededHandler;
                     lock (resultsLock)
                     {
                         if(pecListCollection.Contains(reportingService.Key) && !controllersAlreadyIncludedInXmlDocument.Contains(reportingService.Key))
@@ -144,7 +144,7 @@ namespace DRAVEVIO.CT.PecTool.Core
                     IDeviceReportingService service = reportingService.Value;
                     if(service != null)
                     {
-                        service.ScanSucceeded -= result;
+                        service.ScanSucceeded -= scanSucceededHandler;
                     }
                 }
                 foreach (var manager in managers)
