@@ -90,8 +90,8 @@ namespace DRAVEVIO.CT.PecTool.Core
         
         private void RaiseCompareEvent(string archiveName, string controllerIpAddress, CompareEventType eventType)
         {
-            var eventArgs = CompareEvent;
-            if (eventArgs != null) eventArgs(archiveName, controllerIpAddress, eventType);
+            var handler = CompareEvent;
+            if (handler != null) handler(archiveName, controllerIpAddress, eventType);
         }
 
         public IEnumerable<CompareData> Compare(IZipPecTarget selectedArchive, IFtpPecTarget selectedPec )
