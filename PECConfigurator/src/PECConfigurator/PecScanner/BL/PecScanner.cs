@@ -59,7 +59,7 @@ namespace PECConfigurator.PecScanner.BL
             var pecsWithId = pecsFound.Where(p => !string.IsNullOrWhiteSpace(p.Id)).ToArray();
             foreach (var pecScanResult in pecsWithId)
                 pecsFound.Remove(pecScanResult);
-            var mergedPecs = MergePecs3(pecsWithId);
+            var mergedPecs = MergePecs(pecsWithId);
             RemoveDuplicatedAnswers(pecsFound, mergedPecs);
             pecsFound.AddRange(mergedPecs);
             return RemoveDuplicates(pecsFound);
@@ -112,7 +112,7 @@ namespace PECConfigurator.PecScanner.BL
         /// slot 0 and another with only slot 1 yield one result with both. Version and hardware
         /// come from the first reply in the group.
         /// </summary>
-        private static PecScanResult[] MergePecs3(IEnumerable<PecScanResult> pecsWithIds)
+        private static PecScanResult[] MergePecs(IEnumerable<PecScanResult> pecsWithIds)
         {
             var mergedPecs = pecsWithIds.GroupBy(p => p.Id).Select(p =>
                                                                        {
