@@ -9,7 +9,7 @@ namespace LansaLin.DA.PeldaTra.StreamComparers
         public void Compare(Stream first, Stream second)
         {
             const int bufferSize = 4096;
-            const int number = 8;
+            const int blockSize = 8;
 
             var buffer1 = new byte[bufferSize];
             var buffer2 = new byte[bufferSize];
@@ -28,11 +28,11 @@ namespace LansaLin.DA.PeldaTra.StreamComparers
                     break;
                 }
 
-                var bufferSizeOver64by64 = (int)Math.Ceiling(size1/(double)number);
+                var blockCount = (int)Math.Ceiling(size1/(double)blockSize);
 
-                for (int i = 0; i < bufferSizeOver64by64; i ++)
+                for (int i = 0; i < blockCount; i ++)
                 {
-                    if (BitConverter.ToInt64(buffer1, i*number) != BitConverter.ToInt64(buffer2, i*number))
+                    if (BitConverter.ToInt64(buffer1, i*blockSize) != BitConverter.ToInt64(buffer2, i*blockSize))
                     {
                         throw new TargetInternalException("Streams differ");
                     }
