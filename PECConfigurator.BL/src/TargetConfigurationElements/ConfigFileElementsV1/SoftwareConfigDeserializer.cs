@@ -97,21 +97,21 @@ namespace PECConfigurator.BL.TargetConfigurationElements.ConfigFileElementsV1
 			// driver for each CAN controller. The control file still has
 			// the entry for the SP800-Linux_2/SP800-Linux_3 (sys_psd_can).
 			// Modify the application to match the driver possibilities.
-			var list2 = new List<ConfigurationComponentsComponent>(
+			var components = new List<ConfigurationComponentsComponent>(
 				config.Components.Component);
-			var can = list2.Find(c => c.Name == "CAN");
-			list2.Remove(can);
-			AddComponentIfNotExists(list2, "CAN1", "CANOpen driver 1", config, "CAN1PSE_Init");
-			AddComponentIfNotExists(list2, "CAN2", "CANOpen driver 2", config, "CAN2PSE_Init");
+			var can = components.Find(c => c.Name == "CAN");
+			components.Remove(can);
+			AddComponentIfNotExists(components, "CAN1", "CANOpen driver 1", config, "CAN1PSE_Init");
+			AddComponentIfNotExists(components, "CAN2", "CANOpen driver 2", config, "CAN2PSE_Init");
 
-			AddComponentIfNotExists(list2, "SOAPPSE", "SOAP PSE driver", config, "SOAPPSE_Init");
+			AddComponentIfNotExists(components, "SOAPPSE", "SOAP PSE driver", config, "SOAPPSE_Init");
 
 			if (targetAccess.ControllerType == "PEC80")
 			{
-				AddComponentIfNotExists(list2, "BI", "Bender Interface", config, "BI_Init");
+				AddComponentIfNotExists(components, "BI", "Bender Interface", config, "BI_Init");
 			}
 
-			config.Components.Component = list2.ToArray();
+			config.Components.Component = components.ToArray();
 		}
 
 		protected override bool ShouldBeHidden(string componentName)
