@@ -63,7 +63,7 @@ namespace PECConfigurator.PecScanner.BL
 
         public PecNetInterface GetActiveNetInterface(PecNetInterface[] netInterfaces)
         {
-            var netInterface = netInterfaces.Where(p => p != null).FirstOrDefault(netInterface1 => _netAccess.IpExists(netInterface1.IpAddress));
+            var netInterface = netInterfaces.Where(p => p != null).FirstOrDefault(candidate => _netAccess.IpExists(candidate.IpAddress));
             if (netInterface == null)
             {
                 netInterface = netInterfaces.FirstOrDefault(p => p != null);
