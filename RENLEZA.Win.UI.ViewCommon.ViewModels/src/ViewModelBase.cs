@@ -25,11 +25,11 @@ namespace RENLEZA.Win.UI.ViewCommon.ViewModels
                 do
                 {
                     eventHandler = propertyChangedHandler;
-                    var value2 = (PropertyChangedEventHandler)Delegate.Combine(eventHandler, value);
+                    var combinedHandler = (PropertyChangedEventHandler)Delegate.Combine(eventHandler, value);
                     // The new list is swapped in only if the field still holds the list it was
                     // built from; if another thread changed it meanwhile, CompareExchange returns
                     // that newer list and the loop retries with it.
-                    propertyChangedHandler = Interlocked.CompareExchange(ref this._propertyChangedHandler, value2, eventHandler);
+                    propertyChangedHandler = Interlocked.CompareExchange(ref this._propertyChangedHandler, combinedHandler, eventHandler);
                 } while (eventHandler != propertyChangedHandler);
             }
             remove
@@ -39,8 +39,8 @@ namespace RENLEZA.Win.UI.ViewCommon.ViewModels
                 do
                 {
                     eventHandler = propertyChangedHandler;
-                    var value2 = (PropertyChangedEventHandler)Delegate.Remove(eventHandler, value);
-                    propertyChangedHandler = Interlocked.CompareExchange(ref this._propertyChangedHandler, value2, eventHandler);
+                    var reducedHandler = (PropertyChangedEventHandler)Delegate.Remove(eventHandler, value);
+                    propertyChangedHandler = Interlocked.CompareExchange(ref this._propertyChangedHandler, reducedHandler, eventHandler);
                 } while (eventHandler != propertyChangedHandler);
             }
         }
