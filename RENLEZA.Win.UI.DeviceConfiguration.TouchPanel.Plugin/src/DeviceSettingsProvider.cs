@@ -130,8 +130,7 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
 
             _view.SaveConfiguration();
 
-            var result = base.UpdateSettings();
-            return result;
+            return base.UpdateSettings();
         }
 
         /// <summary>

@@ -60,9 +60,7 @@ namespace DRAVEVIO.CT.Common.UI.Settings.NewWave
         #region Implementation of ISettingsEditorProvider --------------------------------------
 	    private void CreateWorkingCopy()
 	    {
-	        TSection section = _section;
-	        TSettings model = section.Model;
-	        WorkingCopy = (TSettings) model.Clone();
+	        WorkingCopy = (TSettings) _section.Model.Clone();
 	    }
 
 	    public void Reset()
@@ -72,8 +70,7 @@ namespace DRAVEVIO.CT.Common.UI.Settings.NewWave
 
 	    public void ResetToDefault()
 	    {
-	        TSection section = _section;
-	        WorkingCopy = section.CreateDefaultSettings();
+	        WorkingCopy = _section.CreateDefaultSettings();
 	    }
 
 	    public bool IsEditorValid()
@@ -83,8 +80,7 @@ namespace DRAVEVIO.CT.Common.UI.Settings.NewWave
 
 	    public System.Collections.Generic.IList<Taldaza.Plugins.Common.Settings.Xml.ITaldazaConfiguration> UpdateSettings()
 	    {
-	        var section = _section;
-	        section.Model = WorkingCopy;
+	        _section.Model = WorkingCopy;
 	        CreateWorkingCopy();
 	        var list = new System.Collections.Generic.List<Taldaza.Plugins.Common.Settings.Xml.ITaldazaConfiguration>();
 	        list.Add(_section);

@@ -37,8 +37,7 @@ namespace DRAVEVIO.CT.Common.UI.Settings.NewWave
 	    {
 	        base.DisposeManagedResources();
 
-	        var control = UiControlInternal;
-	        control.Dispose();
+	        UiControlInternal.Dispose();
 	    }
         #endregion
     }
