@@ -141,12 +141,12 @@ namespace RENLEZA.Win.UI.TouchPanel.Settings
                 return;
             }
             // A category node has no Tag, so clicking it leaves the current editor in place.
-            var node = (ISettingsEditorProvider)e.Node.Tag;
-            if (node == null)
+            var provider = (ISettingsEditorProvider)e.Node.Tag;
+            if (provider == null)
                 return;
-            var evt = new SettingsEditorEventArgs(node);
+            var evt = new SettingsEditorEventArgs(provider);
             EditorRequested(this, evt);
-            shownProvider = node;
+            shownProvider = provider;
         }
 
         #endregion
