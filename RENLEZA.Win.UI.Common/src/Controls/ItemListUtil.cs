@@ -39,10 +39,10 @@ namespace RENLEZA.Win.UI.Common.Controls
 
             if (groupIndex != null)
             {
-                int num = groupIndex.Value;
+                int index = groupIndex.Value;
                 foreach (UltraListViewItem item in rows)
                 {
-                    item.Group = listView.Groups[num];
+                    item.Group = listView.Groups[index];
                 }
             }
             return rows;
@@ -62,10 +62,10 @@ namespace RENLEZA.Win.UI.Common.Controls
 
             if (groupIndex != null)
             {
-                int num = groupIndex.Value;
+                int index = groupIndex.Value;
                 foreach (UltraListViewItem item in rows)
                 {
-                    item.Group = listView.Groups[num];
+                    item.Group = listView.Groups[index];
                 }
             }
             return rows;
