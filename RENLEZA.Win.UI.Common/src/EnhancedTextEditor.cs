@@ -246,7 +246,7 @@ namespace RENLEZA.Win.UI.Common
         {
             // The data value and the display text are the same string, and long entries are cut at
             // a word boundary with an ellipsis.
-            var item = new ValueListItem((object)value, value);
+            var item = new ValueListItem(value, value);
             item.Appearance.TextTrimming = TextTrimming.EllipsisWord;
             return item;
         }
