@@ -732,9 +732,9 @@ namespace RENLEZA.Win.UI.Common.Controls
 			if (!(treeControl.Nodes.Contains(treeControl.SelectedNode)))
 			{
 				var removedNode = (DecoratedTreeNode<IDataPointGroup>) treeControl.SelectedNode;
-				IDataPointGroup removegGroup = removedNode.Item;
+				IDataPointGroup removedGroup = removedNode.Item;
 				removedNode.Parent.Nodes.Remove(removedNode);
-				return removegGroup;
+				return removedGroup;
 			}
 			return null;
 		}
@@ -1101,12 +1101,12 @@ namespace RENLEZA.Win.UI.Common.Controls
 		{
 			Rectangle rect = node.Bounds;
 			double topOffset = rect.Height*TopNodeBorderOffset + rect.Y;
-			double bottomOfffset = rect.Height*BottomNodeBorderOffset + rect.Y;
+			double bottomOffset = rect.Height*BottomNodeBorderOffset + rect.Y;
 			if (cursorPos.Y < topOffset)
 			{
 				return DropLinePositionEnum.AboveNode;
 			}
-			if (cursorPos.Y > bottomOfffset)
+			if (cursorPos.Y > bottomOffset)
 			{
 				return DropLinePositionEnum.BelowNode;
 			}
@@ -1246,10 +1246,10 @@ namespace RENLEZA.Win.UI.Common.Controls
 									IUserGroupsEditor editor, int destinationIndex)
 		{
 			editor.MoveGroup(targetParent.Item, group.Item, destinationIndex);
-			TreeNode oldPaffrent = group.Parent;
+			TreeNode oldParent = group.Parent;
 			treeControl.SelectedNode = null;
-			oldPaffrent.Nodes.Remove(group);
-			targetParent.Nodes.Insert(ReferenceEquals(oldPaffrent, targetParent.Parent) ? 0 : oldPaffrent.Index, group);
+			oldParent.Nodes.Remove(group);
+			targetParent.Nodes.Insert(ReferenceEquals(oldParent, targetParent.Parent) ? 0 : oldParent.Index, group);
 			targetParent.Expand();
 			treeControl.SelectedNode = group;
 			group.Key = group.Item.GroupId.ToString(System.Globalization.CultureInfo.InvariantCulture);
