@@ -62,7 +62,7 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
       chkAutoConnect.Checked = configuration.ConnectAtStartup;
 
       propertyList.BindProperties(configuration.DeviceSettings);
-      ((PropertyList)propertyList).ItemHandler.ItemSelected += this.OnItemSelected;
+      propertyList.ItemHandler.ItemSelected += this.OnItemSelected;
     }
 
     /// <summary>
@@ -71,7 +71,7 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
     /// </summary>
     private void OnItemSelected(CTProperty item, int listIndex)
     {
-      ((PropertyList)propertyList).ReadOnly = typeof(Enum).IsAssignableFrom(item.PropertyType);
+      propertyList.ReadOnly = typeof(Enum).IsAssignableFrom(item.PropertyType);
     }
 
     private void OnTextChanged(object sender, EventArgs e)

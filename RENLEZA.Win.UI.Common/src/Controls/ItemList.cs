@@ -204,7 +204,7 @@ namespace RENLEZA.Win.UI.Common.Controls
     void ItemGridAfterRowActivate(object sender, EventArgs e)
     {
       // The cast has no null check, so it relies on a row being active when this event fires.
-      UltraGridRow activeRow = (UltraGridRow)itemGrid.ActiveRow;
+      UltraGridRow activeRow = itemGrid.ActiveRow;
       UltraDataRow dataRow = (UltraDataRow)activeRow.ListObject;
       IDataPointGroup group = dataRow.Tag as IDataPointGroup;
       if (group != null)
@@ -228,7 +228,7 @@ namespace RENLEZA.Win.UI.Common.Controls
     void ItemGridDoubleClickRow(object sender, DoubleClickRowEventArgs e)
     {
       // Same dispatch as ItemGridAfterRowActivate, but it raises the double-click events.
-      UltraGridRow activeRow = (UltraGridRow)itemGrid.ActiveRow;
+      UltraGridRow activeRow = itemGrid.ActiveRow;
       UltraDataRow dataRow = (UltraDataRow)activeRow.ListObject;
       IDataPointGroup group = dataRow.Tag as IDataPointGroup;
       if (group != null)
