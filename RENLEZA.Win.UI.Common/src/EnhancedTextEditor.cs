@@ -143,8 +143,7 @@ namespace RENLEZA.Win.UI.Common
 
         private ButtonDisplayStyle ConvertBoolToDisplayStyle(bool value)
         {
-            var result = (value) ? ButtonDisplayStyle.Always : ButtonDisplayStyle.Never;
-            return result;
+            return (value) ? ButtonDisplayStyle.Always : ButtonDisplayStyle.Never;
         }
 
         [Browsable(false)]

@@ -298,8 +298,7 @@ namespace RENLEZA.Win.UI.Common
             Infragistics.Win.UIElement element = grid.DisplayLayout.UIElement.ElementFromPoint(location);
             if (element != null)
             {
-                var gridRow = (UltraGridRow)element.GetContext(typeof(UltraGridRow));
-                return gridRow;
+                return (UltraGridRow)element.GetContext(typeof(UltraGridRow));
             }
             return null;
         }
