@@ -101,11 +101,11 @@ namespace RENLEZA.Win.UI.Common
                 //get all entries under the wanted combobox
                 for (int comboBoxIndex = 0, k = 0; k < nodeList.Item(comboBoxIndex).ChildNodes.Count; k++)
                 {
-                    string test = nodeList.Item(comboBoxIndex).ChildNodes.Item(k).InnerText;
+                    string entry = nodeList.Item(comboBoxIndex).ChildNodes.Item(k).InnerText;
 
-                    if (!Items.Contains(test))
+                    if (!Items.Contains(entry))
                     {
-                        Items.Add(test);
+                        Items.Add(entry);
                     }
                 }
 

@@ -68,20 +68,20 @@ namespace RENLEZA.Win.UI.Common.Util.SplashScreen
 
                 if (File.Exists(Path.Combine(directoryPath, "SplashScreen.config")))
                 {
-                    var split = File.ReadAllLines(Path.Combine(directoryPath, "SplashScreen.config"));
-                    for (int i = 0; i < split.Length; i++)
+                    var lines = File.ReadAllLines(Path.Combine(directoryPath, "SplashScreen.config"));
+                    for (int i = 0; i < lines.Length; i++)
                     {
                         if (i == 0)
                         {
-                            this._firstLine = split[i];
+                            this._firstLine = lines[i];
                         }
                         if (i == 1)
                         {
-                            this._secondLine = split[i];
+                            this._secondLine = lines[i];
                         }
                         if (i == 2)
                         {
-                            this.Copyright = split[i];
+                            this.Copyright = lines[i];
                         }
                         
                     }
