@@ -36,8 +36,8 @@ namespace RENLEZA.Win.UI.Common
         {
             try
             {
-                var deviceHelper = (IDeviceManager) e.Argument;
-                deviceHelper.Connect();
+                var manager = (IDeviceManager) e.Argument;
+                manager.Connect();
             }
             catch (System.Exception ex)
             {

@@ -72,8 +72,8 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
             int currentIndex = this.deviceList.ItemHandler.ActiveItemIndex;
 
             // Update the grid
-            IList<IDeviceManager> configurations = this.AppEnvironment.DeviceRegistry.GetRegisteredDevices();
-            this.deviceList.Items = configurations;
+            IList<IDeviceManager> devices = this.AppEnvironment.DeviceRegistry.GetRegisteredDevices();
+            this.deviceList.Items = devices;
             
             // FireInitializeRow makes OnInitializeRow recompute the computed cells of every row,
             // and the next line reapplies the sort to the new data.
@@ -242,11 +242,11 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
             this.deviceList.DeviceGrid.InitializeRow += this.OnInitializeRow;
 
             // Update the info grid
-            IList<IDeviceManager> configurations = this.AppEnvironment.DeviceRegistry.GetRegisteredDevices();
-            this.deviceList.Items = configurations;
+            IList<IDeviceManager> devices = this.AppEnvironment.DeviceRegistry.GetRegisteredDevices();
+            this.deviceList.Items = devices;
 
             // An empty registry leaves no row selected.
-            if (configurations.Count > 0)
+            if (devices.Count > 0)
             {
                 this.ItemHandler.SelectIndex(0);
             }

@@ -85,8 +85,8 @@ namespace RENLEZA.Win.UI.DeviceConfiguration.TouchPanel
       // can only keep the result false.
       bool validData = !string.IsNullOrEmpty(txtDeviceId.Text) && !string.IsNullOrEmpty(txtDeviceName.Text);
 
-      IList<IDeviceManager> manager = _registry.GetRegisteredDevices();
-      foreach (IDeviceManager mgr in manager)
+      IList<IDeviceManager> managers = _registry.GetRegisteredDevices();
+      foreach (IDeviceManager mgr in managers)
       {
         // Outside initial configuration, the entry whose identifier equals the stored one is
         // skipped, so the device may keep its own values. For example, when editing A named Panel
