@@ -25,7 +25,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
     /// Provides threading where needed.
     /// Handles state changes of pec connection states.
     /// </summary>
-    public abstract partial class PecSoapBase
+    public abstract class PecSoapBase
     {
         /// <summary>
         /// Event that informs listeners about pec connection state changes.
