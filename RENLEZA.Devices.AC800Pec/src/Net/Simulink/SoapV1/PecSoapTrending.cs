@@ -501,11 +501,11 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                                 while (sampleNumber < recorderData.Samples.Length)
                                 {
                                     byte[] samples = new byte[EntrySize];
-                                    for (int i = 0; i < 8; i++)
+                                    for (int i = 0; i < EntrySize; i++)
                                     {
                                         // All 8 bytes of the slot are reversed, the same way as
                                         // the timestamp, to decode a double.
-                                        samples[i] = recorderData.Samples[sampleNumber + (7 - i)];
+                                        samples[i] = recorderData.Samples[sampleNumber + (EntrySize - 1 - i)];
                                     }
                                     double sample = BitConverter.ToDouble(samples, 0);
                                     byte[] timestamp = new byte[EntrySize];
