@@ -40,8 +40,7 @@ namespace RENLEZA.Devices.Opc.OpcClient.AE
       get
       {
         OpcEventConditionState state = EventConditionState;
-        var result = ( state & OpcEventConditionState.Enabled ) == OpcEventConditionState.Enabled;
-        return result;
+        return ( state & OpcEventConditionState.Enabled ) == OpcEventConditionState.Enabled;
       }
     }
 
@@ -54,8 +53,7 @@ namespace RENLEZA.Devices.Opc.OpcClient.AE
       get
       {
         OpcEventConditionState state = EventConditionState;
-        var result = ( state & OpcEventConditionState.Active ) == OpcEventConditionState.Active;
-        return result;
+        return ( state & OpcEventConditionState.Active ) == OpcEventConditionState.Active;
       }
     }
 
@@ -68,8 +66,7 @@ namespace RENLEZA.Devices.Opc.OpcClient.AE
       get
       {
         OpcEventConditionState state = EventConditionState;
-        var result = ( state & OpcEventConditionState.Acknowledged ) == OpcEventConditionState.Acknowledged;
-        return result;
+        return ( state & OpcEventConditionState.Acknowledged ) == OpcEventConditionState.Acknowledged;
       }
     }
 

@@ -228,8 +228,7 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc.Da
             IntPtr errors, results;
             _rawGroup.ValidateItems(items.Length, items, 0, out results, out errors);
             int[] ierrors = Interop.GetIntArray(ref errors, defs.Length, true);
-            ItemResult[] ret = Interop.GetItemResults(ref results, defs.Length, true, ierrors);
-            return ret;
+            return Interop.GetItemResults(ref results, defs.Length, true, ierrors);
         }
         #endregion Wrappers around unmanaged functions
     }

@@ -59,8 +59,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                     {
                         try
                         {
-                            var answer = pecSoap.ListTransRecs();
-                            return answer;
+                            return pecSoap.ListTransRecs();
                         }
                         catch (Exception)
                         {

@@ -93,8 +93,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.Util
 
         private static bool IsClientError(String message)
         {
-            var isClientError = message.Contains("[SOAP Client error]");
-            return isClientError;
+            return message.Contains("[SOAP Client error]");
         }
 
         private static ErrorCode GetErrorCode(XmlNode detailNode)
