@@ -61,7 +61,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                         {
                             // A null list counts as a plugin failure, and the callback is not
                             // invoked in that case.
-                            if ((object)e.Result == null)
+                            if (e.Result == null)
                             {
                                 OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
                             }
@@ -149,7 +149,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                             // reports PluginFailure.
                             OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
                         }
-                        else if ((object)e.Result == null)
+                        else if (e.Result == null)
                         {
                             callbackHandler?.Invoke(null, null, null);
                             OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
@@ -650,7 +650,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
 
                     // As in the event-driven variant, a null list reports PluginFailure and does
                     // not call the callback.
-                    if ((object)list == null)
+                    if (list == null)
                     {
                         OnPecSoapConnectionStateChanged(DeviceStatusCode.WriteError);
                     }
@@ -682,7 +682,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SoapV1
                     // A blocking read of one buffer of the given recorder.
                     var recorderData = AsyncKeepAliveSoapInstance.ReadTrendRec(request.RecorderId, request.BufferNumber);
 
-                    if ((object)recorderData == null)
+                    if (recorderData == null)
                     {
                         // A null record gives the callback nulls before PluginFailure is reported,
                         // the same order as in the event-driven path.
