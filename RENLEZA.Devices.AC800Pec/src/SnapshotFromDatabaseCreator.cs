@@ -40,7 +40,6 @@ namespace RENLEZA.Devices.AC800Pec
 
 
             DataPointEntityHandler handler = null;
-            var culture1 = culture;
             var tries = 0;
 
             do
@@ -67,14 +66,14 @@ namespace RENLEZA.Devices.AC800Pec
                 
 
             // Check if the user has changed the locale in registry editor, because this is not allowed. Bug 6894
-            var compatibleCulture = handler.GetCompatibleCulture(culture1);
-            if (!compatibleCulture.Equals(culture1))
+            var compatibleCulture = handler.GetCompatibleCulture(culture);
+            if (!compatibleCulture.Equals(culture))
             {
                 if (compatibleCulture.Name != "zh-CHS")
                 {
                     var message =
                     "Configured application culture '{0}' is not supported by the CT database at '{1}' for device '{2}'. Falling back to compatible culture '{3}'";
-                    message = string.Format(message, culture1.EnglishName, databaseFile, deviceId, compatibleCulture.EnglishName);
+                    message = string.Format(message, culture.EnglishName, databaseFile, deviceId, compatibleCulture.EnglishName);
                     CTLog.Instance.Log(message, TraceEventType.Verbose);
                 }
             }

@@ -268,8 +268,7 @@ namespace RENLEZA.Devices.Services.SlowTrending
         {
             foreach(LogEntry item in configuration.LogInfo.LogEntries)
             {
-                LogEntry item1 = item;
-                var existingLog = configuration.LogInfo.Data.FirstOrDefault(dpLog => dpLog.LoggedDataPoint.DataPointId == item1.DataPoint.DataPointId);
+                var existingLog = configuration.LogInfo.Data.FirstOrDefault(dpLog => dpLog.LoggedDataPoint.DataPointId == item.DataPoint.DataPointId);
                 if(existingLog != null)
                 {
                     continue;

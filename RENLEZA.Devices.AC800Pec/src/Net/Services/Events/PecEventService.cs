@@ -127,8 +127,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
             _simulinkEventReader = new PecSoapEventBuffer(_pecManager);
             _lastEventIndex = 0;
             _newReceived = true;
-            ThreadStart ts2 = AutoReadSimulinkEventsThread;
-            Thread t2 = new Thread(ts2)
+            Thread t2 = new Thread(AutoReadSimulinkEventsThread)
             {
                 CurrentCulture = Thread.CurrentThread.CurrentCulture,
                 CurrentUICulture = Thread.CurrentThread.CurrentUICulture,
