@@ -62,15 +62,15 @@ namespace LansaLin.DA.PecSoap
                 var ipConf = SoapClient.GetIPConfig(out ipGw);
                 // Builds one IpPortConfig per port, in reply order, with Port cast to int; an
                 // empty reply gives an empty array.
-                var ipConfig1 = new IpConfiguration.IpPortConfig[ipConf.Length];
+                var ipPortConfigs = new IpConfiguration.IpPortConfig[ipConf.Length];
                 for (int i = 0; i < ipConf.Length; i++)
                 {
-                    ipConfig1[i] = new IpConfiguration.IpPortConfig((int) ipConf[i].Port, ipConf[i].IpAddr, ipConf[i].Netmask, ipConf[i].MacAddr);
+                    ipPortConfigs[i] = new IpConfiguration.IpPortConfig((int) ipConf[i].Port, ipConf[i].IpAddr, ipConf[i].Netmask, ipConf[i].MacAddr);
                 }
                 // Only the address is taken from the gateway reply; a null gateway reply ends as
                 // TargetInternalException through the wrapper.
                 var ipGatewayConfig = new IpConfiguration.IpGatewayConfig(ipGw.IpAddr);
-                ipConfig = new IpConfiguration.IpConfig(ipConfig1, ipGatewayConfig);
+                ipConfig = new IpConfiguration.IpConfig(ipPortConfigs, ipGatewayConfig);
             });
             return ipConfig;
         }

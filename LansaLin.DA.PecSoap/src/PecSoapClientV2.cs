@@ -64,13 +64,13 @@ namespace LansaLin.DA.PecSoap
             {
                 IPGatewayConfig ipGw;
                 var ipConf = SoapClient.GetIPConfig(out ipGw);
-                var ipConfig1 = new IpPortConfig[ipConf.Length];
+                var ipPortConfigs = new IpPortConfig[ipConf.Length];
                 for (int i = 0; i < ipConf.Length; i++)
                 {
-                    ipConfig1[i] = new IpPortConfig((int) ipConf[i].Port, ipConf[i].IpAddr, ipConf[i].Netmask, ipConf[i].MacAddr);
+                    ipPortConfigs[i] = new IpPortConfig((int) ipConf[i].Port, ipConf[i].IpAddr, ipConf[i].Netmask, ipConf[i].MacAddr);
                 }
                 var ipGatewayConfig = new IpGatewayConfig(ipGw.IpAddr);
-                ipConfig = new IpConfig(ipConfig1, ipGatewayConfig);
+                ipConfig = new IpConfig(ipPortConfigs, ipGatewayConfig);
             });
             return ipConfig;
         }

@@ -127,7 +127,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
             _simulinkEventReader = new PecSoapEventBuffer(_pecManager);
             _lastEventIndex = 0;
             _newReceived = true;
-            Thread t2 = new Thread(AutoReadSimulinkEventsThread)
+            Thread autoReadThread = new Thread(AutoReadSimulinkEventsThread)
             {
                 CurrentCulture = Thread.CurrentThread.CurrentCulture,
                 CurrentUICulture = Thread.CurrentThread.CurrentUICulture,
@@ -135,7 +135,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.Events
                 Priority = ThreadPriority.Normal,
                 IsBackground = true,
             };
-            t2.Start(); 
+            autoReadThread.Start(); 
             InitOpc();
         }
         
