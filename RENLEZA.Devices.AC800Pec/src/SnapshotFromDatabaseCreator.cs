@@ -65,7 +65,7 @@ namespace RENLEZA.Devices.AC800Pec
             } while (handler == null);
                 
 
-            // Check if the user has changed the locale in registry editor, because this is not allowed. Bug 6894
+            // Check if the user has changed the locale in registry editor, because this is not allowed.
             var compatibleCulture = handler.GetCompatibleCulture(culture);
             if (!compatibleCulture.Equals(culture))
             {
