@@ -120,10 +120,10 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc.Da
                 throw new InvalidOperationException(message);
             }
 
-            ManagedItemState[] test;
+            ManagedItemState[] readStates;
             try
             {
-                test = SyncGroup.Read(fromDevice, new[] { item[0] });
+                readStates = SyncGroup.Read(fromDevice, new[] { item[0] });
             }
             finally
             {
@@ -131,12 +131,12 @@ namespace RENLEZA.Devices.Opc.OpcClient.Opc.Da
                 SyncGroup.RemoveItems(new[] { item[0] });
             }
 
-            if (test[0].IsError)
+            if (readStates[0].IsError)
             {
-                var ex = OpcRcw.Utils.CreateComException(test[0].Error, "Failed to read item: {0} in group: {1} on server: {2}:{3}.", itemId, SyncGroup.Name, _hostAddress, _opcServerAddress);
+                var ex = OpcRcw.Utils.CreateComException(readStates[0].Error, "Failed to read item: {0} in group: {1} on server: {2}:{3}.", itemId, SyncGroup.Name, _hostAddress, _opcServerAddress);
                 throw ex;
             }
-            return test[0].Value;
+            return readStates[0].Value;
         }
 
         /// <summary>
