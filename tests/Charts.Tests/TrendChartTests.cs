@@ -35,7 +35,7 @@ namespace Charts.Tests
             var chart = new TrendingChart((IEditorProvider)null) { Size = new Size(600, 400) };
             var configuration = TrendConfiguration.CreateConfiguration(info.DeviceInfo, 0, null, info);
             configuration.ChartMode = mode;
-            configuration.GetOrCreateSignalConfiguration((LogEntry)info.LogEntries[1], true).DisplayedName = "Speed";
+            configuration.GetOrCreateSignalConfiguration(info.LogEntries[1], true).DisplayedName = "Speed";
             chart.Configuration.TrendingConfiguration = configuration;
             chart.SetTimeRange(_t0, 2000, false);
             chart.SetLogs(info);

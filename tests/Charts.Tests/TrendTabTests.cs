@@ -233,7 +233,7 @@ namespace Charts.Tests
 
                 ((ToolStripMenuItem)typeof(TrendLegend).GetField("configureSignalToolStripMenuItem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(legend)).PerformClick();
 
-                Assert.Equal("Motor speed", tab.Current.GetOrCreateSignalConfiguration((RENLEZA.Util.Logs.LogEntries.LogEntry)tab.LogInfo.LogEntries[0], false).DisplayedName);
+                Assert.Equal("Motor speed", tab.Current.GetOrCreateSignalConfiguration(tab.LogInfo.LogEntries[0], false).DisplayedName);
             });
         }
 

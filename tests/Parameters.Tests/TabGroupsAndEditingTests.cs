@@ -101,7 +101,7 @@ namespace Parameters.Tests
                 Assert.Equal("3.5", tab.WaitForValue("3.5"));
                 Assert.Equal(2.5, editor.Shown);
 
-                var undo = (ToolBase)tab.Tool("UndoEdit");
+                var undo = tab.Tool("UndoEdit");
                 Answer(form => Press(form, "Yes"), () => typeof(ToolBase).GetMethod("Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(undo, null));
                 Assert.Equal("1.5", tab.WaitForValue("1.5"));
             }

@@ -58,7 +58,7 @@ namespace Tabs.Tests
                         Assert.Equal("127.0.0.1/255.0.0.0", port.Ip + "/" + port.Netmask);
                         Assert.Equal(new[] { "SOAP Server" }, Rows<CommandItem>(module, "generalGrid").Select(c => c.Description));
                         Assert.Contains("CIT", Rows<ComponentConfiguration>(module, "_componentsGrid").Select(c => c.ComponentName));
-                        var tabs = (UltraTabControl)module.Controls.OfType<UltraTabControl>().Single();
+                        var tabs = module.Controls.OfType<UltraTabControl>().Single();
                         Assert.Contains(tabs.Tabs.Cast<UltraTab>(), t => t.Text == "CIT");
                         string error = null; // store asks the tab to validate its pages first
                         Assert.True(((IConfigViewProvider)module).ValidateConfigView(pec, ref error));

@@ -42,7 +42,7 @@ namespace Tabs.Tests
             Assert.Contains("boot ok", File.ReadAllText(csv));
 
             var offline = new PecOfflineProvider();
-            using (var manager = (IDeviceManager)offline.CreateManager(offline.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+            using (var manager = offline.CreateManager(offline.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
             using (FileDialogs.Answer(bin))
             {
                 // the sub-tab as the host runs it on an offline controller node

@@ -35,7 +35,7 @@ namespace Tabs.Tests
 
             var offline = new PecOfflineProvider();
             var host = (IPecTargetSink<ICombinedPecTarget>)((Form)DiagnosticsSubTabsTests.Node.Field(_node, "_form")).Controls[0];
-            using (var manager = (IDeviceManager)offline.CreateManager(offline.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+            using (var manager = offline.CreateManager(offline.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
             using (FileDialogs.Answer(bin))
             {
                 host.UpdateView(new DiagnosticsSubTabsTests.OnlineNode(manager));

@@ -28,7 +28,7 @@ namespace Tabs.Tests
                 ICTEnvironment environment = container.Resolve<ICTEnvironment>();
                 var offlineProvider = new PecOfflineProvider();
                 using (PecManager manager = EventsOnlineTests.Online(environment, port))
-                using (var offline = (IDeviceManager)offlineProvider.CreateManager(offlineProvider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+                using (var offline = offlineProvider.CreateManager(offlineProvider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
                 {
                     environment.DeviceRegistry.RegisterDevice(offline);
 

@@ -34,7 +34,7 @@ namespace Tabs.Tests
                     tab.Dock = DockStyle.Fill;
                     form.Controls.Add(tab);
                     form.Show();
-                    var log = (InfobufferLog)tab.Controls.OfType<InfobufferLog>().Single();
+                    var log = tab.Controls.OfType<InfobufferLog>().Single();
                     EventsOnlineTests.Pump(() => Entries(log).Count == 1);
                     Assert.Equal("Controller started", ((FormatedInfoBufferEntry)Entries(log)[0]).Message);
 
@@ -42,7 +42,7 @@ namespace Tabs.Tests
                     string bin = System.IO.Path.Combine(TabJobsTests.TempFolder(), "Infobuffer.bin");
                     manager.ServiceProvider.GetDeviceService<IDeviceInfobufferService>().Serialize(bin);
                     var offline = new PecOfflineProvider();
-                    using (var offlineManager = (IDeviceManager)offline.CreateManager(offline.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+                    using (var offlineManager = offline.CreateManager(offline.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
                     {
                         var offlineService = offlineManager.ServiceProvider.GetDeviceService<IDeviceInfobufferService>();
                         offlineService.Deserialize(bin);

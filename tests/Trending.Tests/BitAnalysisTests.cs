@@ -24,7 +24,7 @@ namespace Trending.Tests
             group.Add(log);
             var info = new LogGroupInfo(group, new DeviceInformationBase { DeviceName = "pec", DeviceId = "7" });
             info.Refresh();
-            var channel = new TrendingLogChannel((LogEntry)info.LogEntries[0], info) { Configuration = new BitAnalysisConfiguration { Mask = 1, Slope = BitAnalysisSlope.Rising } };
+            var channel = new TrendingLogChannel(info.LogEntries[0], info) { Configuration = new BitAnalysisConfiguration { Mask = 1, Slope = BitAnalysisSlope.Rising } };
 
             var results = new TrendingLogChannelAnalyzer(channel).Analyze().ToList();
 

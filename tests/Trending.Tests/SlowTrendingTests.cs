@@ -192,7 +192,7 @@ namespace Trending.Tests
 
             var provider = new PecOfflineProvider();
             using (var container = BuildLikeTheProgram(_folder))
-            using (var manager = (IDeviceManager)provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+            using (var manager = provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
             using (var form = new Form())
             {
                 var module = ShowTab(container, manager, form);

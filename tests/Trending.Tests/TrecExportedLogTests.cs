@@ -38,7 +38,7 @@ namespace Trending.Tests
             new FastZip().ExtractZip(zip, Path.Combine(folder, "runtime"), null);
 
             var provider = new PecOfflineProvider();
-            using (var offline = (IDeviceManager)provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+            using (var offline = provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
                 TrecModuleTests.ShowTab(folder, offline, module =>
                 {
                     Assert.True(((IOfflineDeviceService)offline.ServiceProvider.GetDeviceService<ITrecManager>()).LoadRuntimeData(Path.Combine(folder, "runtime")));

@@ -58,7 +58,7 @@ namespace Trending.Tests
             saved.GroupFile = new FileInfo(Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "runtime", "Transient Recorder", "log")).FullName, LogGroupInfo.CreateFileName("log")));
             new LogSerializer().SaveLogGroup(saved);
             var provider = new PecOfflineProvider();
-            using (var manager = (IDeviceManager)provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+            using (var manager = provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
                 ShowTab(_folder, manager, module =>
                 {
                     Assert.True(((IOfflineDeviceService)manager.ServiceProvider.GetDeviceService<ITrecManager>()).LoadRuntimeData(Path.Combine(_folder, "runtime")));
@@ -72,7 +72,7 @@ namespace Trending.Tests
         public void RuntimeDataWithoutRecorderLogLoadsWithoutError()
         {
             var provider = new PecOfflineProvider();
-            using (var manager = (IDeviceManager)provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+            using (var manager = provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
                 ShowTab(_folder, manager, module =>
                 {
                     Assert.True(((IOfflineDeviceService)manager.ServiceProvider.GetDeviceService<ITrecManager>()).LoadRuntimeData(Path.Combine(_folder, "runtime")));

@@ -97,7 +97,7 @@ namespace Trending.Tests
         {
             var provider = new PecOfflineProvider();
             using (var container = SlowTrendingTests.BuildLikeTheProgram(_folder))
-            using (var manager = (IDeviceManager)provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
+            using (var manager = provider.CreateManager(provider.GetDefaultConfiguration(PecOfflineManager.ManagerId)))
             using (var form = new Form())
             {
                 var environment = container.Resolve<ICTEnvironment>();

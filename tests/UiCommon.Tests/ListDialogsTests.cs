@@ -44,7 +44,7 @@ namespace UiCommon.Tests
                 {
                     var grid = (DataGridView)((List)dialog.ListEditor).GridControl;
                     grid.CurrentCell = grid.Rows[2].Cells[0]; // the user's click on the third row
-                    ((IButtonControl)form.AcceptButton).PerformClick();
+                    form.AcceptButton.PerformClick();
                 });
 
                 DialogResult result = dialog.ShowEditor();
@@ -81,7 +81,7 @@ namespace UiCommon.Tests
                         shown = form.Text;
                         form.Close();
                     },
-                    form => ((IButtonControl)form.AcceptButton).PerformClick());
+                    form => form.AcceptButton.PerformClick());
 
                 DialogResult result = dialog.ShowDialog();
                 timer.Dispose();

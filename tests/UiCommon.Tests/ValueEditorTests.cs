@@ -25,13 +25,13 @@ namespace UiCommon.Tests
                 {
                     seen.Add(dialog.Editor.Value.ToString());
                     ((NumericEditor)dialog.Editor).Text = "120";
-                    ((IButtonControl)dialog.AcceptButton).PerformClick();
+                    dialog.AcceptButton.PerformClick();
                 },
                 dialog =>
                 {
                     seen.Add(((NumericEditor)dialog.Editor).Error);
                     ((NumericEditor)dialog.Editor).Text = "99";
-                    ((IButtonControl)dialog.AcceptButton).PerformClick();
+                    dialog.AcceptButton.PerformClick();
                 }
             });
             var timer = new Timer { Interval = 100 };
@@ -67,7 +67,7 @@ namespace UiCommon.Tests
                 {
                     shown = dialog.EditedText;
                     dialog.EditedText = "Pump 2";
-                    ((IButtonControl)dialog.AcceptButton).PerformClick();
+                    dialog.AcceptButton.PerformClick();
                 }
             };
             timer.Start();
