@@ -464,7 +464,7 @@ namespace RENLEZA.Win.UI.Modules.Configurator.Controls
                 return false;
             }
 
-            if (columnIndex != cell.Index || rowIndex < 0 || !_gridView["Arg0", rowIndex].Value.Equals((string)"Link"))
+            if (columnIndex != cell.Index || rowIndex < 0 || !_gridView["Arg0", rowIndex].Value.Equals("Link"))
             {
                 return false;
             }
