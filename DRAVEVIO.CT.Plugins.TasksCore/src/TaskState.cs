@@ -78,6 +78,14 @@ namespace DRAVEVIO.CT.Plugins.TasksCore
 				_status = status;
 				TextStatus = textStatus;
 			}
+
+			public override void Run()
+			{
+			}
+
+			public override void Stop()
+			{
+			}
 		}
 	}
 }

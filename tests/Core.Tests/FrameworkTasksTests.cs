@@ -50,6 +50,17 @@ namespace Core.Tests
             Assert.Equal("Timeout elapsed", task.TextStatus);
         }
 
+        [Fact]
+        public void StopAfterTheEndKeepsTheTaskFinished()
+        {
+            var task = new SynchronousTask<string>("sync", new Operation(() => "read-log"), new ListConsumer());
+            task.Run();
+
+            task.Stop();
+
+            Assert.Equal(TaskStatus.Finished, task.Status);
+        }
+
         private sealed class Operation : SynchronousOperation<string>
         {
             private readonly Func<string> _execute;
