@@ -1,15 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Autofac;
 using DRAVEVIO.CT.Security.PecTool;
+using DRAVEVIO.CT.Win.UI.Editors.PecTool;
 using Infragistics.Win.UltraWinEditors;
 using RENLEZA.Framework.Plugins;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.DeviceEvents;
 using RENLEZA.Devices.AC800Pec.Net.Services.Events;
+using RENLEZA.Win.UI.Editors.TouchPanel;
 using RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC;
 using RENLEZA.Win.UI.Plugins.Editors;
+using RENLEZA.Win.UI.TouchPanel.Controls;
 using Taldaza.Plugins.Common.Settings.Xml;
 using Xunit;
 
@@ -57,6 +62,39 @@ namespace Tabs.Tests
                 provider.UpdateSettings();
 
                 Assert.Equal(new[] { DeviceEventType.Information }, soapSettings.Model.EventFilters.ToArray());
+            }
+        }
+
+        // Without a connected device the resolve command's data point id is typed in the number editor: an id above the
+        // ids' range is refused there, and the id typed next is taken over on OK.
+        [Fact]
+        public void ResolveCommandIdAboveTheIdRangeIsRefusedInTheNumberEditor()
+        {
+            var settings = new EventServiceSettingsProvider();
+            var soapSettings = new EventServiceSoapSettingsProvider();
+            var manager = new TaldazaConfigurationManager(Path.Combine(TabJobsTests.TempFolder(), "settings.xml"));
+            using (EditorEnvironment(manager))
+            using (var provider = new ServiceSettingsProvider(manager, new PecToolEditorProvider(), settings, soapSettings))
+            {
+                var box = (PanelTextBox)provider.GetSettingsEditor().Controls.Find("txtResolveCommand", true).Single();
+                var ids = new Queue<string>(new[] { "3000000000", "42" });
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<NumericEditorDialog>().FirstOrDefault();
+                    if (dialog != null && ids.Count > 0)
+                    {
+                        ((NumericEditor)dialog.Editor).Text = ids.Dequeue();
+                        dialog.AcceptButton.PerformClick();
+                    }
+                };
+                timer.Start();
+                box.TextEditor.PerformEditorButtonClick(box.TextEditor.ButtonsRight["ShowEditor"]);
+                timer.Dispose();
+
+                provider.UpdateSettings();
+
+                Assert.Equal(42, settings.Model.ResolveEventsCommand);
             }
         }
 

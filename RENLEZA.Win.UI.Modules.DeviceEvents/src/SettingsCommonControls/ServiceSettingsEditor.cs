@@ -246,7 +246,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsCommonControls
 		{
 			if (ProcessedDevice == null || !ProcessedDevice.IsConnected)
 			{
-				DialogResult res = txtResolveCommand.EditNumber(_editorProvider, CTDataType.UInt32);
+				DialogResult res = txtResolveCommand.EditNumber(_editorProvider, CTDataType.UInt32, TargetLocale.UI, 0d, int.MaxValue);
 				if (res != DialogResult.OK)
 					return;
 
