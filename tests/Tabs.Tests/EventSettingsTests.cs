@@ -13,6 +13,7 @@ using RENLEZA.Core.Platform.DeviceEvents;
 using RENLEZA.Devices.AC800Pec.Net.Services.Events;
 using RENLEZA.Win.UI.Editors.TouchPanel;
 using RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC;
+using RENLEZA.Win.UI.Modules.DeviceEvents.AC800PEC.Settings;
 using RENLEZA.Win.UI.Plugins.Editors;
 using RENLEZA.Win.UI.TouchPanel.Controls;
 using Taldaza.Plugins.Common.Settings.Xml;
@@ -98,6 +99,26 @@ namespace Tabs.Tests
             }
         }
 
+        // Event overrides (the settings page's overrides editor): Add opens the override editor on a blank override, and
+        // when that editor is cancelled nothing is added.
+        [Fact]
+        public void CancelledAddOfAnEventOverrideAddsNothing()
+        {
+            var overrides = new QualifiedItemCollection<IDeviceEventDescriptorEx>();
+            using (EditorEnvironment(new TaldazaConfigurationManager(Path.Combine(TabJobsTests.TempFolder(), "settings.xml"))))
+            using (var editor = (Form)new EventsEditorProvider().GetEventOverridesEditor(overrides))
+            {
+                editor.Show();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) => { foreach (var open in Application.OpenForms.OfType<EventPropertyEditor>().ToList()) open.CancelButton.PerformClick(); };
+                timer.Start();
+                editor.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+                timer.Dispose();
+
+                Assert.Empty(overrides);
+            }
+        }
+
         // The application environment the editor (a CTUserControl) works in.
         private static IContainer EditorEnvironment(TaldazaConfigurationManager manager)
         {
@@ -105,6 +126,7 @@ namespace Tabs.Tests
             builder.RegisterInstance(manager).As<ITaldazaConfigurationManager>();
             builder.RegisterModule(new CtCorePluginsModule());
             builder.RegisterModule(new UserManagerPlugin());
+            builder.RegisterModule(new EditorsPlugin());
             return builder.Build();
         }
 

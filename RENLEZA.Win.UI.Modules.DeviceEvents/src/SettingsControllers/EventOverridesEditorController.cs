@@ -67,7 +67,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsControllers
         {
             var newItem = new DeviceEventDescriptorEx { SourceId = SourceEventType };
             EditEvent(newItem);
-            if (!_events.Contains(newItem.QualifiedId))
+            if (newItem.QualifiedName != null && !_events.Contains(newItem.QualifiedId))
             {
                 _events.Add(newItem);
                 BindData();
