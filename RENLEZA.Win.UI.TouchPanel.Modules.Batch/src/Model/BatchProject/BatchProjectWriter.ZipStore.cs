@@ -37,6 +37,7 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Model.BatchProject
                 writer.WriteStartElement(BatchProjectDefinitions.ROOT_TAG);
                 writer.WriteEndElement();
                 writer.WriteEndDocument();
+                writer.Flush();
                 content = stringWriter.ToString();
             }
             _rootInitialInfo = Encoding.UTF8.GetBytes(content);
