@@ -74,9 +74,10 @@ namespace RENLEZA.Win.UI.Plugins.Editors.WPF
 
         private void GenerateBitFields(IDataPointDescritorViewModel dataPointDescriptor, IUserManager userManager)
         {
-            var bitArray = new BitArrayBitField(32);
+            var dataType = dataPointDescriptor.DataPointDescriptor.DataType;
+            var bitArray = new BitArrayBitField(dataType == CTDataType.Int64 || dataType == CTDataType.UInt64 ? 64 : 32);
             var dataPointBitFieldController = new DataPointBitFieldController(dataPointDescriptor.DataPointDescriptor, bitArray, userManager);
-            bitArray.Value = Convert.ToInt32(dataPointDescriptor.Value);
+            bitArray.Value = dataType == CTDataType.UInt64 ? unchecked((long)Convert.ToUInt64(dataPointDescriptor.Value)) : Convert.ToInt64(dataPointDescriptor.Value);
             var source = dataPointBitFieldController.GetAvailableBits()
                 .Select(bitRow => new BitFieldRowViewModel(bitRow, BitFieldRowValueChanged, _detailsDialogOpener))
                 .ToList();

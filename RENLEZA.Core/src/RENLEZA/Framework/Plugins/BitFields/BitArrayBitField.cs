@@ -14,13 +14,13 @@ namespace RENLEZA.Framework.Plugins.BitFields
             _bits = new BitArray(length);
         }
 
-        public int Value
+        public long Value
         {
             set
             {
                 for (var i = 0; i < _bits.Length; i++)
                 {
-                    _bits[i] = i < 32 && (value & (1 << i)) != 0;
+                    _bits[i] = i < 64 && (value & (1L << i)) != 0;
                 }
             }
         }
