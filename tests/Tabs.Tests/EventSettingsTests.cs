@@ -66,6 +66,27 @@ namespace Tabs.Tests
             }
         }
 
+        // Undo (Reset) discards an event type ticked on the page: its box is cleared again, as OK no longer takes it over.
+        [Fact]
+        public void UndoClearsTheEventTypeFilterTickedBefore()
+        {
+            var settings = new EventServiceSettingsProvider();
+            var soapSettings = new EventServiceSoapSettingsProvider();
+            var manager = new TaldazaConfigurationManager(Path.Combine(TabJobsTests.TempFolder(), "settings.xml"));
+            using (EditorEnvironment(manager))
+            using (var provider = new ServiceSettingsProvider(manager, new NoEditors(), settings, soapSettings))
+            {
+                var info = (UltraCheckEditor)provider.GetSettingsEditor().Controls.Find("cbInfo", true).Single();
+                info.Checked = true;
+                provider.Reset();
+
+                provider.UpdateSettings();
+
+                Assert.False(info.Checked);
+                Assert.Empty(soapSettings.Model.EventFilters);
+            }
+        }
+
         // Without a connected device the resolve command's data point id is typed in the number editor: an id above the
         // ids' range is refused there, and the id typed next is taken over on OK.
         [Fact]

@@ -328,25 +328,18 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsCommonControls
 		}
 
 		/// <summary>
-		/// Only ever checks boxes, never clears them. A type missing from the list therefore leaves
-		/// a box that is already checked still checked.
+		/// Checks the box of each event type in the list and clears the others.
 		/// </summary>
 		private void ShowFilterSettings()
 		{
 			List<DeviceEventType> filters = _soapSettings.EventFilters;
 
-			if (filters.Contains(DeviceEventType.Information))
-				cbInfo.Checked = true;
-			if (filters.Contains(DeviceEventType.Warning))
-				cbWarning.Checked = true;
-			if (filters.Contains(DeviceEventType.Alarm))
-				cbAlarm.Checked = true;
-			if (filters.Contains(DeviceEventType.Error))
-				cbError.Checked = true;
-			if (filters.Contains(DeviceEventType.Critical))
-				cbCritical.Checked = true;
-			if (filters.Contains(DeviceEventType.Reset))
-				cbReset.Checked = true;
+			cbInfo.Checked = filters.Contains(DeviceEventType.Information);
+			cbWarning.Checked = filters.Contains(DeviceEventType.Warning);
+			cbAlarm.Checked = filters.Contains(DeviceEventType.Alarm);
+			cbError.Checked = filters.Contains(DeviceEventType.Error);
+			cbCritical.Checked = filters.Contains(DeviceEventType.Critical);
+			cbReset.Checked = filters.Contains(DeviceEventType.Reset);
 		}
 
 
