@@ -140,6 +140,52 @@ namespace Tabs.Tests
             }
         }
 
+        // An override whose event id was edited is found by its new id: Remove then takes it out.
+        [Fact]
+        public void OverrideWithAnEditedEventIdCanBeRemoved()
+        {
+            var overrides = new QualifiedItemCollection<IDeviceEventDescriptorEx> { new DeviceEventDescriptorEx { QualifiedName = "1" } };
+            EditFirstOverride(overrides, "2", DialogResult.Yes, "Remove");
+
+            Assert.Empty(overrides);
+        }
+
+        // An override edited to the event id of another one, when the user does not replace that one, keeps its own id.
+        [Fact]
+        public void OverrideEditedToAnotherOnesEventIdKeepsItsIdWhenNotReplacing()
+        {
+            var overrides = new QualifiedItemCollection<IDeviceEventDescriptorEx> { new DeviceEventDescriptorEx { QualifiedName = "1" }, new DeviceEventDescriptorEx { QualifiedName = "2" } };
+            EditFirstOverride(overrides, "2", DialogResult.No, null);
+
+            Assert.Equal(new[] { "1", "2" }, overrides.Select(o => o.QualifiedName));
+        }
+
+        // Opens the overrides editor, edits the first override's event id (answering the replace question), then clicks the
+        // editor's button named.
+        private static void EditFirstOverride(QualifiedItemCollection<IDeviceEventDescriptorEx> overrides, string eventId, DialogResult replace, string thenClick)
+        {
+            using (EditorEnvironment(new TaldazaConfigurationManager(Path.Combine(TabJobsTests.TempFolder(), "settings.xml"))))
+            using (var editor = (Form)new EventsEditorProvider().GetEventOverridesEditor(overrides))
+            {
+                editor.Show();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f != editor).ToList())
+                    {
+                        var item = open as EventPropertyEditor;
+                        if (item == null) open.DialogResult = replace;
+                        else if (item.QualifiedNameText != eventId) { item.Controls.OfType<TextBox>().Single(t => t.Text == item.QualifiedNameText).Text = eventId; item.DialogResult = DialogResult.OK; }
+                    }
+                };
+                timer.Start();
+                var buttons = editor.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().ToList();
+                buttons.Single(b => b.Text == "Edit").PerformClick();
+                if (thenClick != null) buttons.Single(b => b.Text == thenClick).PerformClick();
+                timer.Dispose();
+            }
+        }
+
         // The application environment the editor (a CTUserControl) works in.
         private static IContainer EditorEnvironment(TaldazaConfigurationManager manager)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using RENLEZA.Core.Platform.DeviceEvents;
 using RENLEZA.Win.UI.Common;
@@ -58,6 +59,9 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsControllers
             }
             EditEvent(srcItem);
             var srcItemNew = _gridHandler.ActiveItem;
+            var events = _events.ToList();
+            _events.Clear();
+            _events.AddRange(events);
 
             BindData();
             _gridHandler.Select(srcItemNew);
@@ -123,6 +127,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceEvents.SettingsControllers
                 var res = Dialogs.ShowYesNo(_overridesEditorUI as Form, msg, MessageBoxIcon.Exclamation);
                 if (res == DialogResult.No)
                 {
+                    descriptor.QualifiedName = sourceId;
                     return;
                 }
                 _events.Remove(descriptor.QualifiedId);
