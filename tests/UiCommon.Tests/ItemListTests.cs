@@ -1,4 +1,5 @@
 using System;
+using Evolve.Security.Users;
 using RENLEZA.Core.Platform;
 using RENLEZA.Win.UI.Common.Controls;
 using Xunit;
@@ -9,7 +10,7 @@ using Xunit;
 namespace UiCommon.Tests
 {
     // Data-point lists (browser dialog, trend item browser): each listed data point is one row, found again by its id
-    // to show its value and to be checked; an id that is not listed is refused.
+    // to show its value (to a user who may view it) and to be checked; an id that is not listed is refused.
     public class ItemListTests
     {
         [Fact]
@@ -26,6 +27,33 @@ namespace UiCommon.Tests
             Assert.Equal(1500, list.Items.GetDisplayedValue(7).Value);
             Assert.Null(list.Items.GetDisplayedValue(8));
             Assert.Throws<InvalidDataPointException>(() => list.Items.InvertCheckedState(new DataPointDescriptor(99), true));
+        }
+
+        [Fact]
+        public void ValueIsShownOnlyToAUserWhoMayViewIt()
+        {
+            var speed = new DataPointDescriptor(7) { Name = "speed", DataType = CTDataType.Int32 };
+            var torque = new DataPointDescriptor(8) { Name = "torque", DataType = CTDataType.Int32, Roles = new[] { "Parameters: View Parameter Values Level 2" } };
+            var list = new ItemList();
+            ItemGridUtil.CurrentUser = new UserWithoutViewRoles(); // as the browser dialog sets it before listing
+
+            list.Items.ListDataPoints(new[] { speed, torque }, true);
+            list.Items.SetDataPointValue(speed, new DataPointValueItem(1500, DateTime.Now));
+            list.Items.SetDataPointValue(torque, new DataPointValueItem(80, DateTime.Now));
+
+            Assert.Equal("1500", list.GridControl.Rows[0].Cells["Value"].Text);
+            Assert.Equal("", list.GridControl.Rows[1].Cells["Value"].Text);
+        }
+
+        // A signed-in user who holds no viewing level.
+        private sealed class UserWithoutViewRoles : IUserManager
+        {
+            public event EventHandler<AuthenticationEventArgs> AuthenticationStatusChanged { add { } remove { } }
+
+            public bool IsAdminOrInRole(string roleName)
+            {
+                return !roleName.StartsWith("Parameters: View Parameter Values");
+            }
         }
     }
 }

@@ -184,17 +184,20 @@ namespace RENLEZA.Win.UI.Common.Controls
 
         public static void DisplayValue(UltraDataRow row, IDataPointDescriptor descriptor, IDataPointValueItem valueItem)
         {
-            switch (descriptor.DataType)
+            if (_accessAssessor == null || _accessAssessor.CanAccess(descriptor))
             {
-                case CTDataType.Single:
-                case CTDataType.Double:
-                    row[ValueColumn] = descriptor.FormatValue(valueItem, TargetLocale.UI,
-                                                              _singleDoubleFormat);
-                    break;
+                switch (descriptor.DataType)
+                {
+                    case CTDataType.Single:
+                    case CTDataType.Double:
+                        row[ValueColumn] = descriptor.FormatValue(valueItem, TargetLocale.UI,
+                                                                  _singleDoubleFormat);
+                        break;
 
-                default:
-                    row[ValueColumn] = descriptor.FormatValue(valueItem, TargetLocale.UI);
-                    break;
+                    default:
+                        row[ValueColumn] = descriptor.FormatValue(valueItem, TargetLocale.UI);
+                        break;
+                }
             }
 
             var dp = (IDataPoint) row.Tag;
