@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Autofac;
 using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinToolbars;
 using RENLEZA.Framework.Plugins.Environment;
 using RENLEZA.Framework.Plugins.Licensing;
 using RENLEZA.Win.UI.Common;
@@ -33,6 +35,24 @@ namespace Tabs.Tests
                 var host = (Control)container.Resolve<IEnumerable<IModuleProvider>>().Single(p => p.ModuleId == "PecTool/DeviceDiagnostics").GetModule();
                 var tabs = Find<UltraTabControl>(host).Tabs.Cast<UltraTab>().Select(t => t.Key);
                 Assert.Equal(new[] { "Time", "SWVersions", "TerminalOutput" }, tabs);
+            }
+        }
+
+        // Save and Export on a sub-tab before any controller node was shown: there is nothing to save, and nothing happens.
+        [Fact]
+        public void SaveAndExportWithoutAControllerDoNothing()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new SwVersionsPlugin());
+            builder.RegisterModule(new DeviceDiagnosticsHostPlugin());
+            builder.RegisterInstance(new AppEnvironmentSettingsProvider(new ApplicationDataPathSettingsProvider()));
+            builder.RegisterInstance<IAvailabilitySource>(new Licence(null));
+            using (var container = builder.Build())
+            {
+                var host = (Control)container.Resolve<IEnumerable<IModuleProvider>>().Single(p => p.ModuleId == "PecTool/DeviceDiagnostics").GetModule();
+                var toolbars = (UltraToolbarsManager)DiagnosticsSubTabsTests.Node.Field(host, "ultraToolbarsManager1");
+                foreach (var key in new[] { "SaveDeviceDiagnostics", "ExportDeviceDiagnostics" })
+                    typeof(ToolBase).GetMethod("Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toolbars.Tools[key], null);
             }
         }
 

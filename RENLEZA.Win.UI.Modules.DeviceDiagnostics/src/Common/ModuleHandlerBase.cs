@@ -89,6 +89,11 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.Common
         public void Save()
         {
             UpdateCombinedPecTarget();
+            if (_combinedPecTarget == null)
+            {
+                return;
+            }
+
             var formattedDatestring =
                 DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
             var fileName = string.Format(DefaultFilename, formattedDatestring);
@@ -116,7 +121,7 @@ namespace RENLEZA.Win.UI.Modules.DeviceDiagnostics.Common
                 DateTimeUtil.FormatDateTimeString(DateTime.Now, TargetLocale.Invariant);
             var fileName = string.Format(DefaultCsvFilename, formattedDatestring);
 
-            IDeviceManager deviceManager = combinedPecTarget.DeviceManager;
+            IDeviceManager deviceManager = combinedPecTarget == null ? null : combinedPecTarget.DeviceManager;
             if (deviceManager == null)
             {
                 return;
