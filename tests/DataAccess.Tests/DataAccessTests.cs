@@ -182,6 +182,17 @@ namespace DataAccess.Tests
         }
 
         [Fact]
+        public void IdenticalEventsAreNotComparedAsChanged()
+        {
+            var source = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+            var target = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+
+            new MatcherComparer<IWriteableEventEntityProvider, IEventEntityProvider>(new IDiffer<IWriteableEventEntityProvider, IEventEntityProvider>[] { new EventModelMatcher(), new EventModelComparer(new EventSyncContext(new[] { new CultureInfo("en-US") }, false)) }).RunDiffer(target, source);
+
+            Assert.NotEqual(SyncStatus.Changed, target.GetEvents().Single().SyncStatus);
+        }
+
+        [Fact]
         public void GroupMovedWithoutOtherChangesIsComparedAsMoved()
         {
             var source = new CachedSyncDataEntityProvider(_db.DatabaseFile);

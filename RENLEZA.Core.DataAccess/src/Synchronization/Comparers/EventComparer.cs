@@ -60,7 +60,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Comparers
 
             }
 
-            var sameColumnData = CheckColumns(source, target);
+            var sameColumnData = !CheckColumns(source, target);
             if (sameColumnData)
                 return;
 
