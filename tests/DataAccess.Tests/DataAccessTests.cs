@@ -193,6 +193,18 @@ namespace DataAccess.Tests
         }
 
         [Fact]
+        public void IdenticalDataPointsAreComparedAsSynced()
+        {
+            var source = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+            var target = new CachedSyncDataEntityProvider(_db.DatabaseFile);
+
+            var context = new GroupSyncContext(true, new[] { new CultureInfo("en-US") });
+            new MatcherComparer<IWriteableDataEntityProvider, IDataEntityProvider>(new IDiffer<IWriteableDataEntityProvider, IDataEntityProvider>[] { new DataModelMatcher(), new DataModelComparer(context) }).RunDiffer(target, source);
+
+            Assert.All(target.TryGetGroup(102).SyncDataPoints, point => Assert.Equal(SyncStatus.Synced, point.SyncStatus));
+        }
+
+        [Fact]
         public void GroupMovedWithoutOtherChangesIsComparedAsMoved()
         {
             var source = new CachedSyncDataEntityProvider(_db.DatabaseFile);

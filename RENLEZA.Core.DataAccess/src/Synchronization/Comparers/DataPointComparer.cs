@@ -145,7 +145,7 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Comparers
 
             if (targetPoint.SyncStatus != SyncStatus.Moved)
             {
-                targetPoint.SyncStatus = sourcePoint.SyncStatus = SyncStatus.Changed;
+                targetPoint.SyncStatus = sourcePoint.SyncStatus = SyncStatus.Synced;
             }
         }
 
