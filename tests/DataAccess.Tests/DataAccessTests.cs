@@ -1,11 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using RENLEZA.Core.DataAccess;
 using RENLEZA.Core.DataAccess.Synchronization;
 using RENLEZA.Core.DataAccess.Synchronization.Comparers;
 using RENLEZA.Core.DataAccess.Synchronization.Contex;
+using RENLEZA.Core.DataAccess.Synchronization.Entities;
+using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns;
+using RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.ColumnValues;
 using RENLEZA.Core.DataAccess.Util;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.DeviceEvents;
@@ -202,6 +207,21 @@ namespace DataAccess.Tests
             new MatcherComparer<IWriteableDataEntityProvider, IDataEntityProvider>(new IDiffer<IWriteableDataEntityProvider, IDataEntityProvider>[] { new DataModelMatcher(), new DataModelComparer(context) }).RunDiffer(target, source);
 
             Assert.All(target.TryGetGroup(102).SyncDataPoints, point => Assert.Equal(SyncStatus.Synced, point.SyncStatus));
+        }
+
+        [Fact]
+        public void RelatedSignalsSetAsANewListAreStoredWithTheEditsOfThatList()
+        {
+            var xml = new StringWriter();
+            new XmlSerializer(typeof(List<UserDefinedColumnValue>)).Serialize(xml, new List<UserDefinedColumnValue> { new RelatedSignalsColumnValue() });
+            string stored = xml.ToString();
+            var editor = new ColumnValueEditor(value => stored = value, () => stored);
+            var signals = new RelatedItems();
+
+            editor.Columns.Single().SetValue(signals);
+            signals.Signals.Add(new RelatedItem("Drive.Supply.Voltage", RelatedItemType.DataPoint));
+
+            Assert.Contains("Drive.Supply.Voltage", stored);
         }
 
         [Fact]

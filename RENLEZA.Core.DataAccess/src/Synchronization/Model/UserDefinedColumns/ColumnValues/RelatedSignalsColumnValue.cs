@@ -9,9 +9,12 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.Colum
     [XmlType("RelatedSignalsValue")]
     public class RelatedSignalsColumnValue : TypedUserDefinedColumnValue<RelatedItems>
     {
+        private RelatedItems _signals;
+
         public RelatedSignalsColumnValue()
         {
             Descriptor = new RelatedSignalsColumnDescriptor();
+            base.ValueChanged += ValueReplaced;
             Value = new RelatedItems();
         }
 
@@ -19,19 +22,33 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.Colum
         {
             add
             {
-                if (Value != null)
-                {
-                    Value.SignalsChanged += value;
-                }
+                base.ValueChanged += value;
             }
 
             remove
             {
-                if (Value != null)
-                {
-                    Value.SignalsChanged -= value;
-                }
+                base.ValueChanged -= value;
             }
+        }
+
+        private void ValueReplaced(object sender, System.EventArgs e)
+        {
+            if (_signals != null)
+            {
+                _signals.SignalsChanged -= SignalsChanged;
+            }
+
+            _signals = Value;
+
+            if (_signals != null)
+            {
+                _signals.SignalsChanged += SignalsChanged;
+            }
+        }
+
+        private void SignalsChanged(object sender, System.EventArgs e)
+        {
+            OnValueChanged();
         }
 
         public override int CompareTo(IUserDefinedColumnValue other)
