@@ -162,7 +162,8 @@ namespace RENLEZA.Core.DataAccess.Synchronization
 
 			if(targetEnum == null)
 			{
-				targetEnum = new EnumEntity();
+				targetEnum = new EnumEntity { Name = sourceEnum.Name };
+				targetProvider.RegisterEnum(targetEnum);
 				target.Enum = targetEnum;
 			}
 
