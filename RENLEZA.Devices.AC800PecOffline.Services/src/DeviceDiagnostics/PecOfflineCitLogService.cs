@@ -47,7 +47,7 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.DeviceDiagnostics
         {
             using (var fs = new FileStream(fileName, FileMode.Open))
             {
-                CitLogResponse = (CitLogResponse)new BinaryFormatter().Deserialize(fs);
+                CitLogResponse = (CitLogResponse)new BinaryFormatter { Binder = new OfflineDataBinder() }.Deserialize(fs);
             }
         }
 

@@ -44,7 +44,7 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.DeviceDiagnostics
         {
             using (var fs = new FileStream(fileName, FileMode.Open))
             {
-                var formatter = new BinaryFormatter();
+                var formatter = new BinaryFormatter { Binder = new OfflineDataBinder() };
                 ResourceInfo = (ResourceInfo)formatter.Deserialize(fs);
             }
         }

@@ -203,7 +203,7 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.Events
             FileStream fs = new FileStream(fileName, FileMode.Open);
             try
             {
-                BinaryFormatter formatter = new BinaryFormatter();
+                BinaryFormatter formatter = new BinaryFormatter { Binder = new OfflineDataBinder() };
                 DeviceEventCollection events = (DeviceEventCollection)formatter.Deserialize(fs);
                 lock (LoggedEvents.SyncRoot)
                 {

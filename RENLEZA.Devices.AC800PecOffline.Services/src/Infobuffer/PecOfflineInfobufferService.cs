@@ -89,7 +89,7 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.Infobuffer
         {
             using (var fs = new FileStream(fileName, FileMode.Open))
             {
-                var formatter = new BinaryFormatter();
+                var formatter = new BinaryFormatter { Binder = new OfflineDataBinder() };
                 var infobufferItems = (DeviceInfobufferEntryCollection)formatter.Deserialize(fs);
                 lock (LoggedEntries.SyncRoot)
                 {
