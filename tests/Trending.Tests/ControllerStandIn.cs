@@ -38,6 +38,19 @@ namespace Trending.Tests
             }
         }
 
+        // Configures the transient recorder as another program would: samples of one sample time, 100 before the trigger.
+        public void SetTransientRecorderSamples(int recorderId, int samples)
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                client.UploadData("http://127.0.0.1:" + SoapPort + "/", Encoding.UTF8.GetBytes(
+                    "<?xml version=\"1.0\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><ConfigureTransRecCfg xmlns=\"urn:pecv1-webservices\">"
+                    + "<uiRecorderId>" + recorderId + "</uiRecorderId><ConfigCfg><SampleConfig><uiNumSamples>" + samples + "</uiNumSamples><uiNumDec>1</uiNumDec><uiNumPretrig>100</uiNumPretrig></SampleConfig></ConfigCfg>"
+                    + "</ConfigureTransRecCfg></soap:Body></soap:Envelope>"));
+            }
+        }
+
         public void Dispose()
         {
             if (!_process.HasExited) _process.Kill();

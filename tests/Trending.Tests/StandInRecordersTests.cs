@@ -77,9 +77,23 @@ namespace Trending.Tests
             });
         }
 
+        // A transient recorder configured on the controller by another program is read back by the service's cyclic
+        // read, also where the service was made before the device connected.
+        [Fact]
+        public void TransientRecorderConfiguredOutsideTheProgramIsReadBackWhenTheServiceWasMadeBeforeConnecting()
+        {
+            ITrecManager trec = null;
+            Connected((controller, manager) =>
+            {
+                var recorder = trec.GetRecorders().Cast<ITransientRecorder>().First();
+                controller.SetTransientRecorderSamples(recorder.RecorderId, 400);
+                WaitFor(() => recorder.GetCurrentConfigurationClone().LogSize == 400);
+            }, manager => trec = manager.ServiceProvider.GetDeviceServices<IDeviceService>().OfType<ITrecManager>().Single());
+        }
+
         // The stand-in as it starts, over a flash whose signals file holds signal 7 at 1.5 and signal 8, and a PEC device
-        // made by the registered factory, connected to it.
-        private void Connected(Action<ControllerStandIn, PecManager> act)
+        // made by the registered factory, connected to it (after beforeConnect, where given, had the device).
+        private void Connected(Action<ControllerStandIn, PecManager> act, Action<PecManager> beforeConnect = null)
         {
             var builder = new ContainerBuilder();
             builder.RegisterModule(new CtCorePluginsModule());
@@ -98,6 +112,7 @@ namespace Trending.Tests
                 configuration.SoapPort = controller.SoapPort;
                 using (var manager = (PecManager)factory.CreateManager(configuration))
                 {
+                    if (beforeConnect != null) beforeConnect(manager);
                     manager.Connect();
                     WaitFor(() => manager.IsInitialized);
                     act(controller, manager);

@@ -79,14 +79,14 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.TransientRecorder
 
             PecSoapExceptionCheck.PecSoapExceptionEvent += OnPecSoapExceptionEvent;
 
+            _getConfigCallback = new GetTrecCollectionCallbackHandler(GetCyclicTrecConfigurationsResponse);
+            _listMultipleLogsCallback = new TrecMultipleLogInformationHandler(ListMultipleLogsResponse);
+
             if (_pecManager.GetConnectionStatus("M/S") == ConnectionStatus.Undefined)
                 return;
 
             var initialRecDelegate = new GetTrecCollectionCallbackHandler(GetInitialTrecCollectionResponse);
             _blockLister.GetInitialTrecCollection(initialRecDelegate);
-
-            _getConfigCallback = new GetTrecCollectionCallbackHandler(GetCyclicTrecConfigurationsResponse);
-            _listMultipleLogsCallback = new TrecMultipleLogInformationHandler(ListMultipleLogsResponse);
 
             StartAutoReadThread();
 		}
