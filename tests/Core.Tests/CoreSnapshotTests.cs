@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using System.Xml.Serialization;
 using RENLEZA.Core.Platform;
 using RENLEZA.Core.Platform.Devices;
+using RENLEZA.Core.Platform.Util;
 using RENLEZA.Core.Util.Snapshots;
 using Xunit;
 
@@ -54,6 +56,20 @@ namespace Core.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        // A data point written as a DetailedDataPointDescriptor reads back through the XmlSerializer.
+        [Fact]
+        public void DetailedDescriptorReadsBackWhatWasWritten()
+        {
+            var serializer = new XmlSerializer(typeof(DetailedDataPointDescriptor));
+            var text = new StringWriter();
+            serializer.Serialize(text, new DetailedDataPointDescriptor(new DataPointDescriptor(7) { Name = "speed", Unit = "rpm" }, new Descriptions()));
+
+            var read = (DetailedDataPointDescriptor)serializer.Deserialize(new StringReader(text.ToString()));
+            Assert.Equal(7, read.DataPointId);
+            Assert.Equal("speed", read.Name);
+            Assert.Equal("rpm", read.Unit);
         }
 
         [Fact]

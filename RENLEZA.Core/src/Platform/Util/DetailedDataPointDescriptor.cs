@@ -25,7 +25,7 @@ namespace RENLEZA.Core.Platform.Util
         /// <summary>
         /// Initializes a new instance of the <see cref="DetailedDataPointDescriptor"/> class.
         /// </summary>
-        public DetailedDataPointDescriptor() { }
+        public DetailedDataPointDescriptor() { _dataPointDescriptor = new DataPointDescriptor(); }
 
         /// <summary>
         /// Constructs the descriptor from an underlying data point descriptor 
