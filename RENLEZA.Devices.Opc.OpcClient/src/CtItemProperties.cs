@@ -59,9 +59,9 @@ namespace RENLEZA.Devices.Opc.OpcClient
         case 1:
           return DPAccess.ReadOnly;
         case 2:
-          return DPAccess.ReadWrite;
-        case 3:
           return DPAccess.Write;
+        case 3:
+          return DPAccess.ReadWrite;
       }
       return DPAccess.None;
     }
