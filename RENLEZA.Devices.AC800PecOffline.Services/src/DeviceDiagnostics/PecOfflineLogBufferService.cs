@@ -1,7 +1,4 @@
-using System;
 using System.IO;
-using System.Linq;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using RENLEZA.Core.Platform;
@@ -53,7 +50,7 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.DeviceDiagnostics
         {
             using (var fs = new FileStream(fileName, FileMode.Open))
             {
-                var formatter = new BinaryFormatter { Binder = new LogBufferBinder() };
+                var formatter = new BinaryFormatter { Binder = new OfflineDataBinder() };
                 LogBufferResponse = (LogBufferResponse)formatter.Deserialize(fs);
             }
         }
@@ -81,33 +78,5 @@ namespace RENLEZA.Devices.AC800PecOffline.Services.DeviceDiagnostics
             return true;
         }
         #endregion
-
-        /// <summary>
-        /// Limits the types that may be created while reading an offline log file.
-        /// </summary>
-        private sealed class LogBufferBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                var type = Type.GetType(typeName + ", " + assemblyName);
-                if (type == null || !IsAllowed(type))
-                    throw new SerializationException("Unexpected type in log buffer file: " + typeName);
-                return type;
-            }
-
-            private static bool IsAllowed(Type type)
-            {
-                if (type.IsArray)
-                    return IsAllowed(type.GetElementType());
-                if (type.IsGenericType && !type.GetGenericArguments().All(IsAllowed))
-                    return false;
-                var ns = type.Namespace ?? string.Empty;
-                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
-                    || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(DateTimeOffset) || type == typeof(Guid)
-                    || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Nullable<>))
-                    || ns == "System.Collections.Generic" || ns == "System.Collections.ObjectModel"
-                    || ns.StartsWith("RENLEZA.", StringComparison.Ordinal);
-            }
-        }
     }
 }
