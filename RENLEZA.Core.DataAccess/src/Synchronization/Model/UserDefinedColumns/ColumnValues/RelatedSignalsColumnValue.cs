@@ -14,21 +14,8 @@ namespace RENLEZA.Core.DataAccess.Synchronization.Model.UserDefinedColumns.Colum
         public RelatedSignalsColumnValue()
         {
             Descriptor = new RelatedSignalsColumnDescriptor();
-            base.ValueChanged += ValueReplaced;
+            ValueChanged += ValueReplaced;
             Value = new RelatedItems();
-        }
-
-        public override event System.EventHandler ValueChanged
-        {
-            add
-            {
-                base.ValueChanged += value;
-            }
-
-            remove
-            {
-                base.ValueChanged -= value;
-            }
         }
 
         private void ValueReplaced(object sender, System.EventArgs e)
