@@ -112,6 +112,16 @@ namespace Tabs.Tests
             public readonly string Flash = TabJobsTests.TempFolder();
             private readonly int _port = EventsOnlineTests.FreePorts();
 
+            /// <summary>
+            /// The UI thread's exceptions are handled, as Program.Main handles them: unhandled, Mono ends every open form on one
+            /// (Application.Exit). xunit may dispose this fixture on another thread than the one that made its form; the form
+            /// then keeps its window, and its emptied tab control throws when that window is painted later.
+            /// </summary>
+            static Node()
+            {
+                Application.ThreadException += (s, e) => { };
+            }
+
             public Node()
             {
                 Directory.CreateDirectory(Path.Combine(Flash, "project", "ContrIT"));
