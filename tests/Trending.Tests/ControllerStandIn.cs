@@ -29,25 +29,26 @@ namespace Trending.Tests
 
         public void SetSignal(double value)
         {
-            using (var client = new WebClient())
-            {
-                client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
-                client.UploadData("http://127.0.0.1:" + SoapPort + "/", Encoding.UTF8.GetBytes(
-                    "<?xml version=\"1.0\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><SetSignalValues xmlns=\"urn:pecv1-webservices\">"
-                    + "<SigBaseInfo><uiGlobalId>7</uiGlobalId><dValue>" + value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "</dValue><eType>SoapDtDouble</eType></SigBaseInfo></SetSignalValues></soap:Body></soap:Envelope>"));
-            }
+            Call("<SetSignalValues xmlns=\"urn:pecv1-webservices\">"
+                 + "<SigBaseInfo><uiGlobalId>7</uiGlobalId><dValue>" + value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "</dValue><eType>SoapDtDouble</eType></SigBaseInfo></SetSignalValues>");
         }
 
         // Configures the transient recorder as another program would: samples of one sample time, 100 before the trigger.
         public void SetTransientRecorderSamples(int recorderId, int samples)
         {
+            Call("<ConfigureTransRecCfg xmlns=\"urn:pecv1-webservices\">"
+                 + "<uiRecorderId>" + recorderId + "</uiRecorderId><ConfigCfg><SampleConfig><uiNumSamples>" + samples + "</uiNumSamples><uiNumDec>1</uiNumDec><uiNumPretrig>100</uiNumPretrig></SampleConfig></ConfigCfg>"
+                 + "</ConfigureTransRecCfg>");
+        }
+
+        // Sends one SOAP request with the given body to the stand-in.
+        private void Call(string body)
+        {
             using (var client = new WebClient())
             {
                 client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
                 client.UploadData("http://127.0.0.1:" + SoapPort + "/", Encoding.UTF8.GetBytes(
-                    "<?xml version=\"1.0\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><ConfigureTransRecCfg xmlns=\"urn:pecv1-webservices\">"
-                    + "<uiRecorderId>" + recorderId + "</uiRecorderId><ConfigCfg><SampleConfig><uiNumSamples>" + samples + "</uiNumSamples><uiNumDec>1</uiNumDec><uiNumPretrig>100</uiNumPretrig></SampleConfig></ConfigCfg>"
-                    + "</ConfigureTransRecCfg></soap:Body></soap:Envelope>"));
+                    "<?xml version=\"1.0\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + body + "</soap:Body></soap:Envelope>"));
             }
         }
 
