@@ -13,7 +13,7 @@ namespace Trending.Tests
     public class BitAnalysisTests
     {
         [Fact]
-        public void RisingSlopeReportsOnlyRisingEdges()
+        public void RisingSlopeReportsOnlyRisingEdgesAndTheirTimes()
         {
             var t0 = new DateTime(2026, 1, 2, 3, 4, 5);
             var group = new LogGroup(1, "bits");
@@ -29,6 +29,7 @@ namespace Trending.Tests
             var results = new TrendingLogChannelAnalyzer(channel).Analyze().ToList();
 
             Assert.Equal(new[] { BitAnalysisSlope.Rising, BitAnalysisSlope.Rising }, results.Select(r => r.Change).ToArray());
+            Assert.Equal(new[] { 100.0, 300.0 }, results.Select(r => r.TimeMs).ToArray()); // ms from the log's first sample to the sample that shows the change
         }
     }
 }

@@ -51,7 +51,7 @@ namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis
                     var result = new BitAnalysisResult
                         {
                             BitNumber = bit,
-                            TimeMs = i,
+                            TimeMs = (items[i + 1].Timestamp - items[0].Timestamp).TotalMilliseconds,
                             LogChannel = _trendingLogChannel
                         };
 
