@@ -1,7 +1,7 @@
 /*
  * Wraps a scrollable trending chart around a differential x axis and exposes that axis's reference
  * date as a write-only property. The protected constructor takes the chart's own x axis as that
- * differential axis.
+ * differential axis; the public one builds a chart on a new differential axis.
  */
 using RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph;
 using RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes;
@@ -23,9 +23,8 @@ namespace RENLEZA.Win.UI.Modules.Trending
             }
         }
 
-        public DifferentialTrendingChart(IEditorProvider editorProvider) : base(editorProvider)
+        public DifferentialTrendingChart(IEditorProvider editorProvider) : this(new NAutoGraphChart(new NAutoGraphDifferentialXAxis(), editorProvider))
         {
-            InitializeComponent();
         }
 
         protected DifferentialTrendingChart(NAutoGraphChart chart) : base(chart)

@@ -9,6 +9,7 @@ using RENLEZA.Util.Logs.ScalingGroups;
 using RENLEZA.Win.UI.Modules.Trending;
 using RENLEZA.Win.UI.Modules.Trending.Rendering;
 using RENLEZA.Win.UI.Modules.Trending.UI;
+using RENLEZA.Win.UI.Modules.Trending.UI.AutoGraph.Axes;
 using RENLEZA.Win.UI.Plugins.Editors;
 using Xunit;
 
@@ -81,6 +82,16 @@ namespace Trending.Tests
                 var longestColumn = Enumerable.Range(0, image.Width).Max(x => Enumerable.Range(0, image.Height).Count(y => image.GetPixel(x, y).ToArgb() == mark));
                 Assert.True(longestColumn > image.Height / 2, "trigger line height " + longestColumn);
             }
+        }
+
+        // A differential chart made with the public constructor measures its time axis from the reference date given.
+        [Fact]
+        public void DifferentialChartTakesAReferenceDate()
+        {
+            var chart = new DifferentialTrendingChart((IEditorProvider)null);
+            chart.ReferenceDate = _t0;
+
+            Assert.IsType<NAutoGraphDifferentialXAxis>(chart.ChartWrapper.XAxis);
         }
 
         private static Bitmap Export(TrendingChart chart, IChartExportSettings settings)
