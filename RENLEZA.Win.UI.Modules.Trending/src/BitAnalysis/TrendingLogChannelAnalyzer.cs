@@ -30,8 +30,8 @@ namespace RENLEZA.Win.UI.Modules.Trending.BitAnalysis
 
             for (var i = 0; i < items.Count - 1; i++)
             {
-                var current = Convert.ToInt32(items[i].Value) & mask;
-                var next = Convert.ToInt32(items[i + 1].Value) & mask;
+                var current = (int)Convert.ToInt64(items[i].Value) & mask;
+                var next = (int)Convert.ToInt64(items[i + 1].Value) & mask;
 
                 if ((current ^ next) == 0)
                 {
