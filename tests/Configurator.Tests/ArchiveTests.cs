@@ -68,6 +68,29 @@ namespace Configurator.Tests
         }
 
         [Fact]
+        public void FeatureListReplacedByOneOfTheSameNameIsWrittenBack()
+        {
+            var zip = ArchiveBuilder.Write(_dir, "featurelist.zip", ArchiveBuilder.Pec800Files());
+            const string replacement = "<FeatureList><Application Name=\"Demo2\" Version=\"2.0\" /><Contact Email=\"a@b.c\" />" +
+                                       "<Feature FeatureMap=\"1\" ProductCode=\"42\" Text=\"Trend\" /></FeatureList>";
+
+            using (var archive = PecTargetFactory.CreateZipPecTarget(zip))
+            {
+                archive.Open();
+                archive.ReadConfig();
+                archive.Configuration.FeatureListsConfiguration.AddFeatureList(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(replacement)), "Demo_FeatureList.xml");
+                archive.WriteConfig();
+            }
+
+            using (var reopened = PecTargetFactory.CreateZipPecTarget(zip))
+            {
+                reopened.Open();
+                reopened.ReadConfig();
+                Assert.Equal("Demo2", reopened.Configuration.FeatureListsConfiguration.Descriptors.Single().List.Name);
+            }
+        }
+
+        [Fact]
         public void ArchiveOfTheProjectIsUnzippedOnItsFirstStatusRead()
         {
             // the project's archive nodes are never opened by their callers: the status updater's read opens them

@@ -72,7 +72,7 @@ namespace PECConfigurator.BL.TargetConfiguration.FeatureLists
             {
                 _featureListAccessor.Write(descriptor);
             }
-            foreach (var descriptor in _descriptors.Removed)
+            foreach (var descriptor in _descriptors.Removed.Where(removed => _descriptors.Added.All(added => added.Name != removed.Name)))
             {
                 _featureListAccessor.Delete(descriptor);
             }
