@@ -110,6 +110,7 @@ namespace PECConfigurator.BL.TargetConfiguration {
 		}
 
 		public void Read() {
+			ClearAllMessages();
 			_fpgaConfiguration = _fpgaConfigurationProvider.TryGetConfiguration(this) ?? new FpgaConfigurationNullObject();
 			_softwareConfiguration = _softwareConfigurationProvider.TryGetConfiguration(this);
 			if (_softwareConfiguration == null) throw new TargetInternalException(@"SoftwareConfig is absent!");
@@ -117,7 +118,6 @@ namespace PECConfigurator.BL.TargetConfiguration {
 				var subconfig = provider.TryGetConfiguration(this);
 				if (subconfig != null) _otherConfigurations.Add(subconfig);
 			}
-			ClearAllMessages();
 			DoForAllConfigs(configuration => configuration.Changed += SubConfigurationChanged);
 			DoForAllConfigs(configuration => configuration.Read());
 			Validate(false);
