@@ -290,7 +290,7 @@ namespace DRAVEVIO.CT.Win.UI.Common.FormatExpressionEditorControl
                     }
                 case FormatterType.Hexadecimal:
                     {
-                        expression = "X" + Descriptor.DataType.LengthInBits();
+                        expression = "X" + Descriptor.DataType.LengthInBits() / 4;
                         break;
                     }
                 case FormatterType.Time:

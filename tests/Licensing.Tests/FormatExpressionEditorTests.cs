@@ -44,5 +44,18 @@ namespace Licensing.Tests
             editor.CommitChangesCommand.Execute(null);
             Assert.Equal("{0:Time-H-hh\\:mm}", applied);
         }
+
+        [Fact]
+        public void Editor_pads_a_hexadecimal_format_to_the_values_hex_digits()
+        {
+            string applied = null;
+            var editor = new FormatExpressionEditorViewModel("{0:N}", 0, CTDataType.UInt32, s => applied = s, () => { });
+            editor.Formatter.Value = FormatterType.Hexadecimal;
+            editor.TestValue.Value = "255";
+            Assert.Equal("000000FF", editor.FormattedTestValue.Value);
+
+            editor.CommitChangesCommand.Execute(null);
+            Assert.Equal("{0:X8}", applied);
+        }
     }
 }
