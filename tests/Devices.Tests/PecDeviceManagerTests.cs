@@ -147,6 +147,35 @@ namespace Devices.Tests
             }
         }
 
+        // Read and written asynchronously (outside the production environment), an answer without signal data fails the
+        // requests and reports a write error.
+        [Fact]
+        public void AnswerWithoutSignalDataFailsTheAsyncRequestsAndReportsAWriteError()
+        {
+            int port = FreePort();
+            using (PecSubscriptionTests.Serve(port, new Dictionary<string, string>
+            {
+                { "GetSignalValuesShort", "<GetSignalValuesShortResponse xmlns=\"urn:pecv1-webservices\"><dTimestamp>1500000000</dTimestamp></GetSignalValuesShortResponse>" },
+                { "SetSignalValues", "<SetSignalValuesResponse xmlns=\"urn:pecv1-webservices\"><dTimestamp>1500000000</dTimestamp></SetSignalValuesResponse>" }
+            }))
+            using (var manager = CreateManager(port))
+            {
+                var signals = new PecSoapSignals(manager);
+                var states = new List<DeviceStatusCode>();
+                signals.PecSoapConnectionEvent += (s, e) => { lock (states) states.Add(e.StatusCode); };
+                var results = new List<DataRequestStatus>();
+                var done = new CountdownEvent(2);
+                DataPointRequestHandler callback = (id, item, info) => { lock (results) results.Add(info.Status); done.Signal(); };
+
+                signals.GetSignalValuesShort(new[] { new DPReadRequest(Descriptor(7, CTDataType.Int16), 7, callback) }, false);
+                signals.SetSignalValues(new[] { new DPWriteRequest(Descriptor(8, CTDataType.Int16), 8, callback, (short)5) }, false);
+
+                Assert.True(done.Wait(20000));
+                Assert.Equal(2, results.Count(r => r == DataRequestStatus.InternalException));
+                Assert.Equal(2, states.Count(c => c == DeviceStatusCode.WriteError));
+            }
+        }
+
         [Fact]
         public void ControllerFaultOnReadFailsTheRequestAndReportsTheFaultCodes()
         {

@@ -20,10 +20,6 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Asyn
 
         public AsyncRequestResult(double timestamp, T[] outputs)
         {
-            if (outputs == null)
-            {
-                throw new ArgumentNullException("outputs");
-            }
             _timestamp = timestamp;
             _outputs = outputs;
         }

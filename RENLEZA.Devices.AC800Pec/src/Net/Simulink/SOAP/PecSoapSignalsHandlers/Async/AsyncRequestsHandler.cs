@@ -54,6 +54,7 @@ namespace RENLEZA.Devices.AC800Pec.Net.Simulink.SOAP.PecSoapSignalsHandlers.Asyn
                     if (outputs == null)
                     {
                         SoapConnectionManager.ConnectionState = DeviceStatusCode.WriteError;
+                        _responseHandler.HandleErrorResponse(requests);
                         return;
                     }
                     else
