@@ -77,6 +77,30 @@ namespace Trending.Tests
             });
         }
 
+        // Both fast-trend recorders configured before the controller answers the first: each status handler hears of its own
+        // recorder.
+        [Fact]
+        public void FastTrendRecordersConfiguredTogetherEachReportToTheirOwnHandler()
+        {
+            Connected((controller, manager) =>
+            {
+                var trend = manager.ServiceProvider.GetDeviceServices<IDeviceService>().OfType<IFastTrendingRecorderManager>().Single();
+                var recorders = trend.GetRecorders().Cast<IFastTrendingRecorder>().Take(2).ToArray();
+                var heard = new RENLEZA.Devices.Services.FastTrending.ConfigurationRequestResult[2];
+                for (var i = 0; i < 2; i++)
+                {
+                    var configuration = recorders[i].GetCurrentConfigurationClone();
+                    configuration.RecordedDataPoints.Add(new ListedDataPoint(0, manager.DataProvider.GetDescriptor(7 + i)));
+                    var index = i;
+                    trend.SetConfiguration(configuration, result => heard[index] = result);
+                }
+                WaitFor(() => heard[0] != null && heard[1] != null);
+
+                Assert.Equal(recorders.Select(r => r.RecorderId), heard.Select(h => h.Recorder.RecorderId));
+                Assert.All(heard, h => Assert.Equal(DataRequestStatus.Success, h.Status));
+            });
+        }
+
         // A transient recorder configured on the controller by another program is read back by the service's cyclic
         // read, also where the service was made before the device connected.
         [Fact]

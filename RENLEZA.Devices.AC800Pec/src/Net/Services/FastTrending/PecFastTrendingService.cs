@@ -593,10 +593,6 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
         private class TrendRecConfigSetter
         {
             private readonly PecSoapTrending _pecSoapTrending;
-            private PecFastTrendingRecorder _recorder;
-            private IFastTrendingConfiguration _configuration;
-            private FastTrendingConfigurationStatusHandler _configStatusHandler;
-            private readonly ConfigureTrendingRecorderAnswerCallbackHandler _configCallback;
 
             /// <summary>
             /// Called when a new trend recorder configuration is set.
@@ -606,7 +602,6 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
             public TrendRecConfigSetter(PecSoapTrending pecSoapTrending)
             {
                 _pecSoapTrending = pecSoapTrending;
-                _configCallback = SetConfigurationResponse;
             }
 
             public void SetConfiguration(PecFastTrendingRecorder recorder, FastTrendingConfiguration configuration, FastTrendingConfigurationStatusHandler callback)
@@ -621,11 +616,11 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
                     throw new ArgumentNullException("configuration");
                 }
 
-                _recorder = recorder;
-                _configuration = configuration;
-                _configStatusHandler = callback;
-
-                _pecSoapTrending.PecSoapConnectionEvent += OnPecSoapConnectionEvent;
+                // Each request keeps its own recorder, configuration and status handler, so that requests
+                // set before an earlier one is answered are each reported for their own recorder.
+                EventHandler<SoapEventArgs> onConnectionEvent = null;
+                onConnectionEvent = (sender, e) => OnPecSoapConnectionEvent(onConnectionEvent, recorder, callback, e);
+                _pecSoapTrending.PecSoapConnectionEvent += onConnectionEvent;
 
                 var trendRecConfig = new TrendRecConfig
                 {
@@ -638,7 +633,8 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
                 };
 
 
-                _pecSoapTrending.ConfigureTrendingRecorder((uint)recorder.RecorderId, trendRecConfig, _configCallback);
+                _pecSoapTrending.ConfigureTrendingRecorder((uint)recorder.RecorderId, trendRecConfig,
+                    configOk => SetConfigurationResponse(onConnectionEvent, recorder, configuration, callback, configOk));
             }
 
             /// <summary>
@@ -671,16 +667,16 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
                 return signalArray;
             }
 
-            private void OnPecSoapConnectionEvent(object sender, SoapEventArgs e)
+            private void OnPecSoapConnectionEvent(EventHandler<SoapEventArgs> onConnectionEvent, PecFastTrendingRecorder recorder, FastTrendingConfigurationStatusHandler callback, SoapEventArgs e)
             {
-                _pecSoapTrending.PecSoapConnectionEvent -= OnPecSoapConnectionEvent;
+                _pecSoapTrending.PecSoapConnectionEvent -= onConnectionEvent;
 
-                if (e.StatusCode == DeviceStatusCode.Ok || _configStatusHandler == null)
+                if (e.StatusCode == DeviceStatusCode.Ok || callback == null)
                 {
                     return;
                 }
 
-                Signal(DataRequestStatus.Failure);
+                Signal(recorder, callback, DataRequestStatus.Failure);
             }
 
             private void OnNewTrendRecConfigurationSet(NewTrendRecConfigSetEventArgs e)
@@ -692,26 +688,26 @@ namespace RENLEZA.Devices.AC800Pec.Net.Services.FastTrending
                 }
             }
 
-            private void SetConfigurationResponse(bool configOk)
+            private void SetConfigurationResponse(EventHandler<SoapEventArgs> onConnectionEvent, PecFastTrendingRecorder recorder, IFastTrendingConfiguration configuration, FastTrendingConfigurationStatusHandler callback, bool configOk)
             {
-                _pecSoapTrending.PecSoapConnectionEvent -= OnPecSoapConnectionEvent;
+                _pecSoapTrending.PecSoapConnectionEvent -= onConnectionEvent;
 
                 if (configOk)
                 {
-                    OnNewTrendRecConfigurationSet(new NewTrendRecConfigSetEventArgs { Recorder = _recorder, Configuration = _configuration });
+                    OnNewTrendRecConfigurationSet(new NewTrendRecConfigSetEventArgs { Recorder = recorder, Configuration = configuration });
                 }
 
-                if (_configStatusHandler == null)
+                if (callback == null)
                 {
                     return;
                 }
 
-                Signal(configOk ? DataRequestStatus.Success : DataRequestStatus.Failure);
+                Signal(recorder, callback, configOk ? DataRequestStatus.Success : DataRequestStatus.Failure);
             }
 
-            private void Signal(DataRequestStatus status)
+            private static void Signal(PecFastTrendingRecorder recorder, FastTrendingConfigurationStatusHandler callback, DataRequestStatus status)
             {
-                _configStatusHandler(new ConfigurationRequestResult(_recorder, status));
+                callback(new ConfigurationRequestResult(recorder, status));
             }
         }
 
