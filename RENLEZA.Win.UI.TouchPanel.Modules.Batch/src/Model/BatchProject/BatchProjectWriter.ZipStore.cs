@@ -179,13 +179,13 @@ namespace RENLEZA.Win.UI.TouchPanel.Modules.Batch.Model.BatchProject
                 throw new ArgumentNullException("entryGroup");
             }
 
-            var contentBuilder = new StringBuilder();
-            using (var writer = XmlWriter.Create(new StringWriter(contentBuilder)))
+            var contentWriter = new Utf8StringWriter();
+            using (var writer = XmlWriter.Create(contentWriter))
             {
                 WriteConfigurtion(writer, trecConfiguration);
             }
 
-            byte[] content = Encoding.UTF8.GetBytes(contentBuilder.ToString());
+            byte[] content = Encoding.UTF8.GetBytes(contentWriter.ToString());
             var metaInfos = new[] { new EntryMetaInfo(BatchProjectDefinitions.NODE_NAME_ATTRIBUTE, trecConfiguration.Name) };
             entryGroup.AddOrReplaceEntry(trecConfiguration.Name, new ZipStoreEntryDescription(content, metaInfos, true), duplicateAction);
         }
