@@ -119,6 +119,28 @@ namespace Configurator.Tests
             Assert.Contains("Telnet reboot", _pec.Calls); // the reboot target is opened FTP-only, so the shell reboots it
         }
 
+        // System reboot of two controllers (the second one offline): the status bar's "System Reboot running..." is removed once, when both are done
+        [Fact]
+        public void SystemRebootOfTwoControllersEndsItsStatusOnce()
+        {
+            var list = new PecTargetList();
+            var runner = new OperationRunner();
+            int removed = 0;
+            bool offlineFailed = false;
+            runner.StatusControlEvent += (sender, e) =>
+            {
+                if (e.EventType == PECConfigurator.BL.Core.StatusControlEventType.Remove && e.Identification == "SystemReboot") Interlocked.Increment(ref removed);
+                if (e.Identification == "127.0.0.2" && e.InformationText == "Error during reboot") offlineFailed = true;
+            };
+            var system = new DRAVEVIO.CT.PecTool.Core.SystemDownload.SystemDownloadManager(list, new UpdateManager(list, runner),
+                new Lazy<RENLEZA.Framework.Plugins.Devices.IDeviceRegistry>(() => new PecRegistry(19080)));
+
+            system.SystemReboot(new System.Collections.Generic.List<string> { "127.0.0.1", "127.0.0.2" });
+            WaitFor(() => offlineFailed); // both reboots were handed on before
+
+            Assert.Equal(1, removed);
+        }
+
         private sealed class ArchiveTarget : CombinedPecTarget, IArchiveCombinedPecTarget
         {
             public ArchiveTarget(IPecTarget archive) : base(archive) { }

@@ -220,14 +220,17 @@ namespace DRAVEVIO.CT.PecTool.Core.SystemDownload
 
         private void StartSystemReboot()
         {
-            if (_rebootList.Count == 0)
+            lock (_rebootList)  // the reboot workers remove their entries
             {
-                return;
-            }
+                if (_rebootList.Count == 0)
+                {
+                    return;
+                }
 
-            if (!RebootServiceLinkSlaves())
-            {
-                RebootRemainingControllers();
+                if (!RebootServiceLinkSlaves())
+                {
+                    RebootRemainingControllers();
+                }
             }
         }
 
@@ -346,22 +349,28 @@ namespace DRAVEVIO.CT.PecTool.Core.SystemDownload
 
         private void HandleRebootUpdate(string ipAddress)
         {
-            if (!_rebootList.ContainsKey(ipAddress))
-                return;
-
-            var rebootItem = _rebootList[ipAddress];
-            if (_rebootList.ContainsKey(ipAddress))
+            lock (_rebootList)  // the reboot workers of the other controllers run at the same time
             {
-                _rebootList.Remove(ipAddress);
-            }
+                if (!_rebootList.ContainsKey(ipAddress))
+                    return;
 
-            if (_rebootList.Values.ToArray().Any(IsServiceLinkSlave))  // Do nothing as long as there are service link slaves in the reboot list
-                return;
-            
-            if (_rebootList.Count > 0 && IsServiceLinkSlave(rebootItem))
-            {
-                RebootRemainingControllers();
-                return;
+                var rebootItem = _rebootList[ipAddress];
+                if (_rebootList.ContainsKey(ipAddress))
+                {
+                    _rebootList.Remove(ipAddress);
+                }
+
+                if (_rebootList.Values.ToArray().Any(IsServiceLinkSlave))  // Do nothing as long as there are service link slaves in the reboot list
+                    return;
+                
+                if (_rebootList.Count > 0 && IsServiceLinkSlave(rebootItem))
+                {
+                    RebootRemainingControllers();
+                    return;
+                }
+
+                if (_rebootList.Count > 0)  // Do nothing as long as the remaining controllers are being rebooted
+                    return;
             }
             
             if (_systemRebootFailed)
