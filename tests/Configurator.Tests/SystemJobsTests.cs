@@ -77,6 +77,19 @@ namespace Configurator.Tests
             list.Dispose();
         }
 
+        // System download with no controller ticked: nothing is downloaded, and the system jobs are free again
+        [Fact]
+        public void SystemDownloadOfNothingLeavesTheSystemJobsFree()
+        {
+            var list = new PecTargetList();
+            var system = new SystemDownloadManager(list, new UpdateManager(list, new OperationRunner()),
+                new Lazy<RENLEZA.Framework.Plugins.Devices.IDeviceRegistry>(() => new PecRegistry(19080)));
+
+            Assert.Empty(system.SystemDownload(new Dictionary<string, string>(), false));
+
+            Assert.False(system.SystemDownloadActive);
+        }
+
         private sealed class ProjectArchive : CombinedPecTarget, IArchiveCombinedPecTarget
         {
             public ProjectArchive(IPecTarget archive) : base(archive) { }

@@ -149,6 +149,11 @@ namespace DRAVEVIO.CT.PecTool.Core.SystemDownload
                 _activeDownloadsArchivesByIpAddresses.Add(pecId, archiveId);
             }
 
+            if (_activeDownloadsArchivesByIpAddresses.Count == 0)  // No download was started (or all have ended), so no HandleDownloadUpdate is left to reset it
+            {
+                SystemDownloadActive = false;
+            }
+
             return failedDownloadsByIpAddress;
         }
 
